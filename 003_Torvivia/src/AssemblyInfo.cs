@@ -1,0 +1,66 @@
+using System;
+using System.Resources;
+using System.Runtime.CompilerServices;
+
+namespace Torvivia
+{
+    static class AssemblyInfo
+    {
+        internal const string Configuration = "RELEASE";
+
+        internal const string Company = "torvivia";
+
+        internal const string Produkt = "torvivia® social document management";
+
+        internal const string Copyright = "Copyright © torvivia 2016";
+
+        internal const string Trademark = "torvivia®";
+
+        internal const string InvariantCulture = "";
+
+
+        internal const Int32 Major = 4;
+
+        private const string MajorVersion  = "4.";
+
+
+        internal const Int32 Minor = 8;
+
+        private const string MinorVersion  = "8.";
+
+
+        internal const Int32 Build = 19;
+
+        private const string BuildVersion = "19.";
+
+
+        internal const string Version =
+ MajorVersion +
+ MinorVersion +
+ BuildVersion +
+ "0";
+
+
+
+        private const string AutoUpdaterMinorVersion  = "1.";
+
+
+        internal const Int32 AutoUpdaterBuild = 10;
+
+        private const string AutoUpdaterBuildVersion  = "10.";
+
+
+        internal const string AutoUpdaterVersion  = MajorVersion +
+                                                     AutoUpdaterMinorVersion +
+                                                     AutoUpdaterBuildVersion + "0";
+
+
+        internal const string FileVersion = MajorVersion +
+                                             MinorVersion +
+                                             BuildVersion + "0";
+
+        internal const string AutoUpdaterFileVersion = MajorVersion +
+                                                        AutoUpdaterMinorVersion +
+                                                        AutoUpdaterBuildVersion + "0";
+    }
+}

@@ -1,0 +1,293 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+using Shared = GarleVia;
+
+namespace Torvivia.WindowsClient
+{
+   /// <summary>
+   /// Holds one image list per pixel size, filled once from PNG files on disk when the class is
+   /// first used.
+   /// </summary>
+   internal static class GlobalImageLists
+   {
+      /// <summary>
+      /// The 7-pixel list sets no transparent color, unlike the larger lists, which treat white as
+      /// transparent.
+      /// </summary>
+      private static readonly ImageList ImageList7 = new ImageList { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new Size(7, 7) };
+      internal static readonly ImageList ImageList12 = new ImageList { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new Size(12, 12), TransparentColor = Color.White };
+      internal static readonly ImageList ImageList16 = new ImageList { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new Size(16, 16), TransparentColor = Color.White };
+      private static readonly ImageList ImageList32 = new ImageList { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new Size(32, 32), TransparentColor = Color.White };
+      private static readonly ImageList ImageList48 = new ImageList { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new Size(48, 48), TransparentColor = Color.White };
+
+      /// <summary>
+      /// A missing key in the image list does not throw; it yields null, so a null can come back
+      /// instead of the default image. The catch returns the default only when the lookup itself
+      /// fails.
+      /// </summary>
+      internal static Image GetImage7(string imageKey, Image defaultImage)
+      {
+         try
+         {
+            return ImageList7.Images[imageKey];
+         }
+         catch
+         {
+            return defaultImage;
+         }
+      }
+
+      internal static Image GetImage12(string imageKey, Image defaultImage)
+      {
+         try
+         {
+            return ImageList12.Images[imageKey];
+         }
+         catch
+         {
+            return defaultImage;
+         }
+      }
+
+      internal static Image GetImage16(string imageKey, Image defaultImage)
+      {
+         try
+         {
+            return ImageList16.Images[imageKey];
+         }
+         catch
+         {
+            return defaultImage;
+         }
+      }
+
+      internal static Image GetImage32(string imageKey, Image defaultImage)
+      {
+         try
+         {
+            return ImageList32.Images[imageKey];
+         }
+         catch
+         {
+            return defaultImage;
+         }
+      }
+
+      internal static Image GetImage48(string imageKey, Image defaultImage)
+      {
+         try
+         {
+            return ImageList48.Images[imageKey];
+         }
+         catch
+         {
+            return defaultImage;
+         }
+      }
+
+      /// <summary>
+      /// Several message types share one icon key, such as "properties", "magnet" and
+      /// "rubberstamp". A type that is not listed here makes GetActionImage throw
+      /// KeyNotFoundException.
+      /// </summary>
+      private static readonly Dictionary<Shared.ItemMessageType, string> ItemMessageTypeToImageKey = new Dictionary
+         <Shared.ItemMessageType, string>
+      {
+         {Shared.ItemMessageType.Properties, "properties"},
+         {Shared.ItemMessageType.Member, "member"},
+         {Shared.ItemMessageType.Overwritten, "overwritten"},
+         {Shared.ItemMessageType.DocProperties, "properties"},
+         {Shared.ItemMessageType.Trashed, "trash"},
+         {Shared.ItemMessageType.Restored, "restore"},
+         {Shared.ItemMessageType.DeletedFinally, "deletefinally"},
+         {Shared.ItemMessageType.Processed, "process"},
+         {Shared.ItemMessageType.Category, "properties"},
+         {Shared.ItemMessageType.Stamped, "rubberstamp"},
+         {Shared.ItemMessageType.UserProperties, "properties"},
+         {Shared.ItemMessageType.Checkin, "process"},
+         {Shared.ItemMessageType.Archived, "archived"},
+         {Shared.ItemMessageType.RequestedRegistration, "registernewuser"},
+         {Shared.ItemMessageType.RequestCanceled, "cancel"},
+         {Shared.ItemMessageType.AssignedRequestedRegistration, "registernewuser"},
+         {Shared.ItemMessageType.Scanned, "import"},
+         {Shared.ItemMessageType.DocMagnet, "magnet"},
+         {Shared.ItemMessageType.VersionMagnet, "magnet"},
+         {Shared.ItemMessageType.ItemCheckedOut, "item_checkout"},
+         {Shared.ItemMessageType.ItemCheckedIn, "item_checkin"},
+         {Shared.ItemMessageType.ItemAdded, "add"},
+         {Shared.ItemMessageType.ItemEditCanceled, "item_canceledit"},
+         {Shared.ItemMessageType.VersionRestored, "version_restored"},
+         {Shared.ItemMessageType.DocMagnetAttached, "magnet"},
+         {Shared.ItemMessageType.VersionMagnetAttached, "magnet"},
+         {Shared.ItemMessageType.DocStamped, "rubberstamp"},
+         {Shared.ItemMessageType.VersionStamped, "rubberstamp"},
+         {Shared.ItemMessageType.TaskAdded, "doctask"},
+         {Shared.ItemMessageType.WebLinkedItem, "weblink"},
+         {Shared.ItemMessageType.WebLinkedVersion, "weblink"},
+         {Shared.ItemMessageType.Unassigned, "messages"}
+      };
+
+      /// <summary>
+      /// Every size loads in the static constructor, so the first use of any member pays the cost
+      /// of all the disk reads. Images added later are never picked up.
+      /// </summary>
+      static GlobalImageLists()
+      {
+         LoadImages(ImageList7, "7");
+         LoadImages(ImageList12, "12");
+         LoadImages(ImageList16, "16");
+         LoadImages(ImageList32, "32");
+         LoadImages(ImageList48, "48");
+      }
+
+      /// <summary>
+      /// Each PNG is keyed by its file name without extension, so "16/magnet.png" becomes the key
+      /// "magnet". A missing folder, or a file that cannot be read, is skipped silently; only a
+      /// thread abort is passed on. A file name that repeats a key still in the list also lands in
+      /// the swallowed catch.
+      /// </summary>
+      private static void LoadImages(ImageList imageList, string directoryName)
+      {
+         try
+         {
+            foreach (string filename in Directory.GetFiles(Path.Combine(Tools.ImagesPath, directoryName), "*.png",
+               SearchOption.TopDirectoryOnly))
+            {
+               try
+               {
+                  // Image.FromFile keeps the file locked while the image is loaded.
+                  imageList.Images.Add(Path.GetFileNameWithoutExtension(filename), Image.FromFile(filename));
+               }
+               catch (ThreadAbortException)
+               {
+                  throw;
+               }
+               catch (Exception) { }
+            }
+         }
+         catch (ThreadAbortException)
+         {
+            throw;
+         }
+         catch (Exception) { }
+      }
+
+      /// <summary>
+      /// Looks up the overlay by indexing the list directly with no default image, so an icon file
+      /// that did not load gives null. Any state not handled below throws.
+      /// </summary>
+      internal static Image GetUserStateOverlay(TorviviaServiceReference.UserState state)
+      {
+         string key;
+         switch (state)
+         {
+            case TorviviaServiceReference.UserState.Busy:
+               key = "busy";
+               break;
+            case TorviviaServiceReference.UserState.LoggedOff:
+               // LoggedOff is shown with the "away" icon.
+               key = "away";
+               break;
+            case TorviviaServiceReference.UserState.Offline:
+               key = "offline";
+               break;
+            case TorviviaServiceReference.UserState.Meeting:
+               key = "meeting";
+               break;
+            case TorviviaServiceReference.UserState.Online:
+               key = "online";
+               break;
+            case TorviviaServiceReference.UserState.Phone:
+               key = "phone";
+               break;
+            case TorviviaServiceReference.UserState.Mobile:
+               key = "mobileonline";
+               break;
+            default:
+               throw new InvalidOperationException();
+         }
+         return ImageList16.Images[key];
+      }
+
+      /// <summary>
+      /// Has no fallback: an unmapped type throws, and an unloaded icon comes back as null.
+      /// </summary>
+      internal static Image GetActionImage(Shared.ItemMessageType type)
+      {
+         return ImageList16.Images[ItemMessageTypeToImageKey[type]];
+      }
+
+      /// <summary>
+      /// ContentType is a flags enum, so a combined value, None or All falls to the default case
+      /// and throws.
+      /// </summary>
+      public static string ToImageKey(this TorviviaServiceReference.ContentType contentType)
+      {
+         switch (contentType)
+         {
+            case TorviviaServiceReference.ContentType.User:
+               return "contact";
+            case TorviviaServiceReference.ContentType.Group:
+               return "group";
+            case TorviviaServiceReference.ContentType.Magnet:
+               return "magnet";
+            case TorviviaServiceReference.ContentType.Stamp:
+               return "rubberstamp";
+            case TorviviaServiceReference.ContentType.Content:
+               return "document";
+            default:
+               throw new InvalidOperationException();
+         }
+      }
+
+      /// <summary>
+      /// Falls back to the built-in 16-pixel images when the icon files on disk did not load. The
+      /// keys match the ones in ToImageKey.
+      /// </summary>
+      public static Image ToImage16(this TorviviaServiceReference.ContentType contentType)
+      {
+         switch (contentType)
+         {
+            case TorviviaServiceReference.ContentType.User:
+               return GetImage16("contact", Images16.Contact);
+            case TorviviaServiceReference.ContentType.Group:
+               return GetImage16("group", Images16.Group);
+            case TorviviaServiceReference.ContentType.Magnet:
+               return GetImage16("magnet", Images16.Magnet);
+            case TorviviaServiceReference.ContentType.Stamp:
+               return GetImage16("rubberstamp", Images16.Rubberstamp);
+            case TorviviaServiceReference.ContentType.Content:
+               return GetImage16("document", Images16.Document);
+            default:
+               throw new InvalidOperationException();
+         }
+      }
+
+      /// <summary>
+      /// The same mapping as ToImage16, using the 32-pixel list and its built-in defaults.
+      /// </summary>
+      public static Image ToImage32(this TorviviaServiceReference.ContentType contentType)
+      {
+         switch (contentType)
+         {
+            case TorviviaServiceReference.ContentType.User:
+               return GetImage32("contact", Images32.Contact);
+            case TorviviaServiceReference.ContentType.Group:
+               return GetImage32("group", Images32.Group);
+            case TorviviaServiceReference.ContentType.Magnet:
+               return GetImage32("magnet", Images32.Magnet);
+            case TorviviaServiceReference.ContentType.Stamp:
+               return GetImage32("rubberstamp", Images32.Rubberstamp);
+            case TorviviaServiceReference.ContentType.Content:
+               return GetImage32("document", Images32.Document);
+            default:
+               throw new InvalidOperationException();
+         }
+      }
+   }
+}

@@ -1,0 +1,21 @@
+using System.Diagnostics;
+
+namespace ZALVITRO.FormsUtilities {
+  using static User32;
+
+  /// <summary>
+  /// https://blogs.msdn.microsoft.com/winsdk/2012/08/06/tracking-user-interface-gdi-handles-you-can-blame-gdi-for-your-gdi-handles/
+  /// </summary>
+  public static class ProcessResources {
+    /// <summary>
+    /// The second argument selects the counter: 0 counts GDI objects, 1 counts USER objects of this
+    /// process.
+    /// </summary>
+    public static int GdiCount                               { get { return GetGuiResources(Process.GetCurrentProcess().Handle, 0); } }
+    public static int UserHandles                            { get { return GetGuiResources(Process.GetCurrentProcess().Handle, 1); } }
+    /// <summary>
+    /// Kernel handle count, unlike the two GUI object counters above.
+    /// </summary>
+    public static int Handles                                { get { return Process.GetCurrentProcess().HandleCount; } }
+  }
+}

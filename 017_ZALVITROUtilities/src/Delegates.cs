@@ -1,0 +1,9 @@
+namespace ZALVITRO.Utilities
+{
+	/// <summary>
+	/// Waits up to the given milliseconds; returns true if signalled.
+	/// </summary>
+	public delegate bool WaitOneDelegate(int millisecondsTimeout);
+
+	public delegate bool IsCancellationRequestedDelegate();
+}
