@@ -1,5 +1,4 @@
 using JetBrains.ReSharper.Annotations;
-using TSCollections;
 
 namespace ZALVITRO.Utilities
 {

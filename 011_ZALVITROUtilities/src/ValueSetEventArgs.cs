@@ -6,7 +6,7 @@ namespace ZALVITRO.Utilities {
     /// </summary>
     public class ValueSetEventArgs<T>:ValueEventArgs<T> {
         [PublicAPI]
-        public T Value=>ae;
+        public T Value=>base.Value;
         public ValueSetEventArgs(T value):base(value) {
         }
 

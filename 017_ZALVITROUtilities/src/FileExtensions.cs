@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 using ZALVITRO.Utilities;
 using JetBrains.ReSharper.Annotations;
-using TempPathTool;
+using ZALVITRO.TempPathTool;
 
 namespace ZALVITRO.Utilities
 {

@@ -37,7 +37,7 @@ namespace ZALVITRO.Utilities
         /// The second instance of <see cref="Stream"/>.
         /// </param>
         [ContractAnnotation("s1:null,s2:null=>true; s1:null,s2:notnull=>false; s1:notnull,s2:null=>false")]
-        [JetBrains.ReSharper.Annotations.PublicAPI]
+        [JetBrains.Annotations.PublicAPI]
         public static bool Equals(
             [CanBeNull] Stream s1, 
             [CanBeNull] Stream s2)
@@ -115,7 +115,7 @@ namespace ZALVITRO.Utilities
         /// Does not throw an exception while closing, except a 
         /// <see cref="System.Threading.ThreadAbortException"/>.
         /// </summary>
-        [JetBrains.ReSharper.Annotations.PublicAPI]
+        [JetBrains.Annotations.PublicAPI]
         public static void TryClose(this Stream stream)
         {
             if (stream != null)
@@ -143,7 +143,7 @@ namespace ZALVITRO.Utilities
         /// <param name="defaultValue">
         /// The value which is returned in case of exception.
         /// </param>
-        [JetBrains.ReSharper.Annotations.PublicAPI]
+        [JetBrains.Annotations.PublicAPI]
         public static long GetPosition(
             [NotNull] this Stream stream, 
             long defaultValue = -1)
@@ -166,7 +166,7 @@ namespace ZALVITRO.Utilities
         /// <param name="defaultValue">
         /// The value which is returned in case of exception.
         /// </param>
-        [JetBrains.ReSharper.Annotations.PublicAPI]
+        [JetBrains.Annotations.PublicAPI]
         public static long GetLength(
             [NotNull] this Stream stream, 
             long defaultValue = -1)
@@ -207,7 +207,7 @@ namespace ZALVITRO.Utilities
         /// returning zero before retrying.
         /// </param>
         [ContractAnnotation("stream:null=>null; stream:notnull=>notnull")]
-        [JetBrains.ReSharper.Annotations.PublicAPI]
+        [JetBrains.Annotations.PublicAPI]
         public static byte[] ToArray(
             this Stream stream,
             byte retriesForReadAtEndOfStream = 2,
@@ -324,7 +324,7 @@ namespace ZALVITRO.Utilities
         /// The maximal number of bytes to be read from the current stream.
         /// </param>
         [ContractAnnotation("buffer:null=>halt")]
-        [JetBrains.ReSharper.Annotations.PublicAPI]
+        [JetBrains.Annotations.PublicAPI]
         public static int ReadAndCheckReturnValue(
             [CanBeNull] this Stream stream,
             [NotNull] byte[] buffer,
@@ -361,7 +361,7 @@ namespace ZALVITRO.Utilities
         /// dependent of how many bytes are actually read.
         /// </param>
         [ContractAnnotation("stream:null=>halt; buffer:null=>halt")]
-        [JetBrains.ReSharper.Annotations.PublicAPI]
+        [JetBrains.Annotations.PublicAPI]
         public static bool ReadAndTrimBuffer(
             [NotNull] this Stream stream,
             [NotNull] ref byte[] buffer)
@@ -416,7 +416,7 @@ namespace ZALVITRO.Utilities
         /// of <paramref name="input"/>, in general, only <see cref="Stream.CanTimeout"/> can be used to 
         /// terminate it.</i></param>
         [ContractAnnotation("input:null=>halt; output:null=>halt; cancel:null=>halt")]
-        [JetBrains.ReSharper.Annotations.PublicAPI]
+        [JetBrains.Annotations.PublicAPI]
         public static bool CopyTo(
             [NotNull] this Stream input, 
             [NotNull] Stream output, 
@@ -471,7 +471,7 @@ namespace ZALVITRO.Utilities
         /// specified filename/path (non existent).</param>
         /// <param name="newFilePath">A <see cref="String"/> with a valid path, which is not existent.</param>
         [ContractAnnotation("stream:null=>halt; newFilePath:null=>halt")]
-        [JetBrains.ReSharper.Annotations.PublicAPI]
+        [JetBrains.Annotations.PublicAPI]
         public static void CopyToNewFile(
             [NotNull] this Stream stream,
             [NotNull] string newFilePath,
@@ -509,7 +509,7 @@ namespace ZALVITRO.Utilities
         /// <param name="stream">Readable stream which content will be saved as a file using
         /// a temporary path and filename</param>
         [ContractAnnotation("stream:null=>halt; =>notnull")]
-        [JetBrains.ReSharper.Annotations.PublicAPI]
+        [JetBrains.Annotations.PublicAPI]
         public static string CopyToNewFile(
             [NotNull] this Stream stream,
             int bufferSize = 131072)
@@ -543,7 +543,7 @@ namespace ZALVITRO.Utilities
         /// <param name="stream">Readable stream which content will be saved as a file with
         /// new sub-directory and random-filename.</param>
         [ContractAnnotation("stream:null=>halt; =>notnull")]
-        [JetBrains.ReSharper.Annotations.PublicAPI]
+        [JetBrains.Annotations.PublicAPI]
         public static string CopyToNewFileInNewSubFolder(
             [NotNull] this Stream stream,
             int bufferSize = 131072)

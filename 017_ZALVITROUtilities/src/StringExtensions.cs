@@ -9,7 +9,7 @@ namespace ZALVITRO.Utilities
 	using Range = System.ComponentModel.DataAnnotations.RangeAttribute;
 	using Re = System.Text.RegularExpressions.Regex;
 	using ReOpts = System.Text.RegularExpressions.RegexOptions;
-	using Annotations = JetBrains.ReSharper.Annotations;
+	using Annotations = JetBrains.Annotations;
 
 	/// <summary>
 	/// Provides a set of static methods for processing strings.
@@ -361,7 +361,7 @@ namespace ZALVITRO.Utilities
 		[Annotations.ContractAnnotation("s:null=>null; s:notnull=>notnull")]
 		[Annotations.Pure]
 		[PublicAPI]
-		[return: Annotations.CanBeNull]
+		[Annotations.CanBeNull]
 		public static string Truncate(
 			[Annotations.CanBeNull] this string s, [@Range(1, int.MaxValue)]int maxLen,
 			// ReSharper disable once RedundantArgumentDefaultValue
@@ -392,7 +392,7 @@ namespace ZALVITRO.Utilities
 		[Annotations.Pure]
 		[PublicAPI]
 		// ReSharper disable once RedundantNameQualifier
-		[return: Annotations.CanBeNull]
+		[Annotations.CanBeNull]
 		public static string Truncate([Annotations.CanBeNull] this string s, [@Range(1, int.MaxValue)]int maxLen, StringTruncationMode mode = StringTruncationMode.Truncate)
 		{
 			if (maxLen <= 0)
@@ -495,7 +495,7 @@ namespace ZALVITRO.Utilities
 		[Annotations.Pure]
 		[PublicAPI]
 		[NotNull]
-		public static string Parenthesize([CanBeNull] this string s, BracketType bracketType = BracketType.Round)
+		public static string Parenthesize([CanBeNull] this string s, BracketType bracketType = BracketType.Parenthesis)
 		{
 			BracketPair bracketPair;
 			// Every BracketType needs an entry in BracketsByType, or it ends up in the throw
@@ -561,10 +561,10 @@ namespace ZALVITRO.Utilities
 		/// </summary>
 		private static readonly Dictionary<BracketType, BracketPair> BracketsByType = new Dictionary<BracketType, BracketPair>
 		{
-			{ BracketType.Round, BracketPair.Parenthesis },
-			{ BracketType.Square, BracketPair.Brackets },
-			{ BracketType.Brace, BracketPair.Braces },
-			{ BracketType.Angle, BracketPair.AngleBrackets }
+			{ BracketType.Parenthesis, BracketPair.Parenthesis },
+			{ BracketType.Brackets, BracketPair.Brackets },
+			{ BracketType.Braces, BracketPair.Braces },
+			{ BracketType.AngleBrackets, BracketPair.AngleBrackets }
 		};
 
 		private struct BracketPair

@@ -4,7 +4,7 @@ namespace ZALVITRO.Utilities
 	using System.Collections.Generic;
 	using System.Threading;
 	using JetBrains.ReSharper.Annotations;
-	using Annotations = JetBrains.ReSharper.Annotations;
+	using Annotations = JetBrains.Annotations;
 
 	/// <summary>
 	/// <para>

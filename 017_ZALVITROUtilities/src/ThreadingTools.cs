@@ -4,7 +4,7 @@ namespace ZALVITRO.Utilities
 	using System.Threading;
 	using System.Threading.Tasks;
 	using JetBrains.ReSharper.Annotations;
-	using Annotations = JetBrains.ReSharper.Annotations;
+	using Annotations = JetBrains.Annotations;
 
 	/// <summary>
 	/// Defines the methods to support the use of multithreading in synchronous and asynchronous programming patterns.

@@ -249,7 +249,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         /// Determines whether the specified <see cref="T:System.Object"/> is equal to the current <see cref="T:System.Object"/>.
         /// </summary>
         /// <param name="other">The object to compare with the current object. </param>
-        [JetBrains.ReSharper.Annotations.ContractAnnotationAttribute("null=>false")]
+        [JetBrains.Annotations.ContractAnnotationAttribute("null=>false")]
         public virtual bool RuleEquals(Condition other) {
             return other != null && other.ConditionType == this.ConditionType;
         }

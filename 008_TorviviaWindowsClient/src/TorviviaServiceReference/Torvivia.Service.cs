@@ -871,7 +871,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         /// true if the current object is equal to the <paramref name="other"/> parameter; otherwise, false.
         ///</returns>
         ///<param name="other">An object to compare with this object.</param>
-        [JetBrains.ReSharper.Annotations.ContractAnnotation("null=>false")]
+        [JetBrains.Annotations.ContractAnnotation("null=>false")]
         public virtual bool Equals(MessageRecipient other)
         {
             return other != null &&

@@ -79,7 +79,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 			}
 		}
 		
-		System.Collections.Generic.List<ContentMenuDef> Torvivia.WindowsClient.IToolboxItem.Menus(ToolboxTab tab, [JetBrains.ReSharper.Annotations.CanBeNull] IContentSource contentSource) {
+		System.Collections.Generic.List<ContentMenuDef> Torvivia.WindowsClient.IToolboxItem.Menus(ToolboxTab tab, [JetBrains.Annotations.CanBeNull] IContentSource contentSource) {
 			bool isAdmin = Groups.Instance.IsAdmin(GroupId);
 			bool isDesigner = isAdmin || Groups.Instance.IsDesigner(GroupId);
 			bool isEditor = isDesigner || Groups.Instance.IsEditor(GroupId);

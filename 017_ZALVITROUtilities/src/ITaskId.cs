@@ -1,0 +1,9 @@
+namespace ZALVITRO.Utilities
+{
+	/// <summary>
+	/// Identifies a task of the TaskManager: tasks with equal ids stand for one task.
+	/// </summary>
+	public interface ITaskId
+	{
+	}
+}
