@@ -36,6 +36,7 @@ namespace Torvivia.InitLib
                     // without a trailing slash keeps its last segment.
                     client = new TorviviaInitServiceClient("Init", new EndpointAddress( 
                         new Uri(Path.Combine(baseUri.AbsoluteUri, "TorviviaInitService.svc"))));
+                    ((BasicHttpBinding)client.Endpoint.Binding).UseDefaultWebProxy |= useDefaultWebProxy;
 
                     // Create the arguments.
                     InitArg arg = new InitArg();
