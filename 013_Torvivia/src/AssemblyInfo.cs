@@ -33,6 +33,8 @@ namespace Torvivia
 
         private const string BuildVersion = "0.";
 
+        private const string Revision = "0";
+
         internal const string Version = MajorVersion + MinorVersion + BuildVersion + Revision;
 
         internal const string FileVersion = MajorVersion + MinorVersion + BuildVersion + Revision;
@@ -44,6 +46,8 @@ namespace Torvivia
         // NOTE: AutoUpdateMinorVersion is the minor version of the autoupdater executable itself !
 
         // AutoUpdateMinorVpersion = 1 and AutoUpdateBuild = 5 if AutoUpdateVersion = "2.1.5.0"
+
+        private const string AutoUpdaterMinor = "1";
 
         private const string AutoUpdaterMinorVersion = AutoUpdaterMinor + ".";
 

@@ -84,7 +84,7 @@ namespace Torvivia.UpdaterGui.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Updating Document Management. Please wait..
+        ///   Looks up a localized string similar to Loading the installation package. Please wait..
         /// </summary>
         internal static string InfoMessageLoadingInstallationPackage {
             get {
