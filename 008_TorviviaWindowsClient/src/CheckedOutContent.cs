@@ -1,7 +1,6 @@
 using LanbeVo;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
-using ZALVITRO.Windows.Forms;
 using JetBrains.Annotations;
 using System;
 using System.Drawing;

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.FormsUtilities;
 using ZALVITRO.Utilities;
-using ZALVITRO.Utilities.Toolbox;
 using JetBrains.Annotations;
 
 #endregion

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using LanbeVo;
 using LorvoMex;
 using NorvaRel;
-using Torvivia.UserInterfaces;
 using ZALVITRO.FormsUtilities.Controls;
 
 namespace Torvivia.WindowsClient {

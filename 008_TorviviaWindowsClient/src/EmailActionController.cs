@@ -7,10 +7,7 @@ namespace Torvivia.WindowsClient
     using System.Windows.Forms;
     using TorviviaServiceReference;
     using ZALVITRO.Utilities;
-    using Controls;
-    using Resources;
-    using Shared;
-    using Tools;
+    using static Tools;
 
     public class EmailActionController
     {

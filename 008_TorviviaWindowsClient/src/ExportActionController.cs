@@ -4,7 +4,7 @@ namespace Torvivia.WindowsClient
     using System.Linq;
     using TorviviaServiceReference;
     using ZALVITRO.Utilities;
-    using Tools;
+    using static Tools;
     using JetBrains.ReSharper.Annotations;
 
     public class ExportActionController

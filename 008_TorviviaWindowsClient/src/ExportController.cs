@@ -11,7 +11,6 @@ using ZALVITRO.DataExchangeUtilities;
 using ZALVITRO.TSCollections.Generic;
 using ZALVITRO.TSLogging;
 using ZALVITRO.Utilities;
-using ZALVITRO.Utilities.Tasks;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 

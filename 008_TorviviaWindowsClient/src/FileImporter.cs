@@ -16,7 +16,6 @@ using Torvivia.ClientExceptions;
 using NorvaRel;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.Utilities;
-using PersonalDesktop = Torvivia.WindowsClient.PersonalDesktopNET4.PersonalDesktop;
 using SetContentMagnetAttachmentResponse = Torvivia.WindowsClient.TorviviaServiceReference.SetContentMagnetAttachmentResponse;
 
 namespace Torvivia.WindowsClient

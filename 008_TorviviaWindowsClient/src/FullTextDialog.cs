@@ -6,7 +6,6 @@ using LorvoMex;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.FormsUtilities;
 using ZALVITRO.Utilities;
-using Torvivia.WindowsClient.Common;
 
 namespace Torvivia.WindowsClient
 {

@@ -5,12 +5,12 @@ using System.Windows.Forms;
 using ZALVITRO.FormsUtilities;
 using ZALVITRO.Utilities;
 using JetBrains.Annotations;
-using ZALVITRO.Windows.Forms;
 using Torvivia.ClientExceptions;
 using LorvoMex;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using LanbeVo;
+using ZALVITRO.TSCollections.Generic;
 
 namespace Torvivia.WindowsClient
 {

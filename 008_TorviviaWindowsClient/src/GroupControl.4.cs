@@ -10,17 +10,14 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.ServiceModel;
 using System.Windows.Forms;
-using ZALVITRO.Windows.Forms;
 
 using Torvivia.WindowsClient.TorviviaServiceReference;
 
 using LanbeVo;
 using GarleVia;
 
-using ZALVITRO.Collections;
 using ZALVITRO.Utilities;
 using ZALVITRO.FormsUtilities;
-using ZALVITRO.Logging;
 
 namespace Torvivia.WindowsClient
 {

@@ -6,23 +6,12 @@ using System.Linq;
 using System.Windows.Forms;
 using LanbeVo;
 using GarleVia;
-using Torvivia.WindowsClient.AddColumns;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Torvivia.WindowsClient.Properties;
-using ZALVITRO.DataAccess;
-using ZALVITRO.DataHelpers;
-using ZALVITRO.DataTypeDetector;
-using ZALVITRO.DataTypeDetector.FileFormatHandlingTypes;
 using ZALVITRO.FormsUtilities;
 using ZALVITRO.TSCollections.Generic;
 using ZALVITRO.Utilities;
-using ZALVITRO.Utilities.Diagnostics;
-using Torvivia.WindowsClient.Sorting;
 using JetBrains.ReSharper.Annotations;
-using TSLogging;
-using Utilities.Concurrent;
-using Utilities.Misc;
-using Utilities.Versioning;
 
 namespace Torvivia.WindowsClient
 {

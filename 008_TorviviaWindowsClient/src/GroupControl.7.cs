@@ -5,13 +5,9 @@ using System.Linq;
 using System.ServiceModel;
 using System.Windows.Forms;
 
-using Torvivia.Caching;
 using Torvivia.ClientExceptions;
-using Torvivia.IO;
-using Torvivia.Logging;
 using LorvoMex;
 using GarleVia;
-using Torvivia.Windows.ClickFinder;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 
 using ZALVITRO.FormsUtilities;

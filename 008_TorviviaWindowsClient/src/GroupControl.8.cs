@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Torvivia.WindowsClient.TorviviaServiceReference;
-using ZALVITRO.Diagnostics;
 using ZALVITRO.FormsUtilities;
-using ZALVITRO.Windows.Forms;
 using ZALVITRO.Utilities;
 using Torvivia.ClientExceptions;
-using Torvivia.Core;
 using GarleVia;
 using LorvoMex;
 

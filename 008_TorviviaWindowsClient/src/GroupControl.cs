@@ -1,11 +1,6 @@
-using ZALVITRO.Annotate;
-using ZALVITRO.Caching;
-using ZALVITRO.Collections;
 using ZALVITRO.FormsUtilities;
 using ZALVITRO.FormsUtilities.Controls;
-using ZALVITRO.Logging.TsLog;
 using ZALVITRO.Utilities;
-using ZALVITRO.Vintasoft.ImagingUtilities;
 using Microsoft.WindowsAPICodePack.Shell;
 using System;
 using System.Collections.Generic;
@@ -22,8 +17,6 @@ using Torvivia.WindowsClient.TorviviaServiceReference;
 using LanbeVo;
 using LorvoMex;
 using ZALVITRO.TSCollections.Generic;
-using ZALVITRO.Utilities.Text;
-using ZALVITRO.Vintasoft.Imaging;
 using Vintasoft.Imaging.Annotation.UI;
 using Vintasoft.Imaging.ZoomOperations;
 using System.Data;
@@ -31,15 +24,9 @@ using System.Linq.Expressions;
 using System.Threading;
 using Torvivia;
 using Torvivia.ClientExceptions;
-using Torvivia.Server;
 using GarleVia;
-using DropEventArgs = ZALVITRO.FormsUtilities.ListViewEx.DropEventArgs;
-using Utils = Torvivia.Utils;
 using FileInfo = System.IO.FileInfo;
 using ListViewItem = System.Windows.Forms.ListViewItem;
-using ZALVITRO.FormsUtilities.IconFetching;
-using ZALVITRO.FormsUtilities.VirtualFileDataObject;
-using ZALVITRO.Utilities.Extensions;
 
 namespace Torvivia.WindowsClient
 {

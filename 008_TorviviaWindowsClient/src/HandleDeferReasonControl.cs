@@ -8,7 +8,6 @@ using LanbeVo;
 using LorvoMex;
 using ZALVITRO.Utilities;
 using JetBrains.ReSharper.Annotations;
-using CollectionExtensions = ZALVITRO.Utilities.CollectionExtensions;
 
 namespace Torvivia.WindowsClient
 {

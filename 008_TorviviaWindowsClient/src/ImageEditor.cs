@@ -14,8 +14,6 @@ using Torvivia.WindowsClient.TorviviaServiceReference;
 using LorvoMex;
 using JetBrains.ReSharper.Annotations;
 using ZALVITRO.FormsUtilities;
-using ZALVITRO.FormsUtilities.Extensions;
-using ZALVITRO.FormsUtilities.Extensions.ForList;
 using SelectionMode = Vintasoft.Annotation.SelectionMode;
 
 namespace Torvivia.WindowsClient

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using JetBrains.ReSharper.Annotations;
-using Torvivia.Utilities;
 
 namespace Torvivia.WindowsClient
 {

@@ -14,9 +14,6 @@ using ZALVITRO.Utilities;
 using JetBrains.Annotations;
 using ZALVITRO.FormsUtilities;
 using Torvivia.ClientExceptions;
-using GarleVia.Extensions;
-using Torvivia.WindowsClient.Controls;
-using DataTools.Extensions;
 
 namespace Torvivia.WindowsClient
 {

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using LanbeVo;
-using LanbeVo.common;
-using VelvaTia;
 using ZALVITRO.FormsUtilities.Controls;
 using ZALVITRO.Utilities;
 

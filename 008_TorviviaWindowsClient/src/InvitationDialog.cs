@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using JetBrains.ReSharper.Annotations;
 
 using LanbeVo;
-using Torvivia.FormsUtilities;
-using Torvivia.FormsUtilities.Forms;
 using LorvoMex;
 using NorvaRel;
 using Torvivia.WindowsClient.TorviviaServiceReference;

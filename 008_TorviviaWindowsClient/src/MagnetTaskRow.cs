@@ -7,7 +7,6 @@ using LanbeVo;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.Utilities;
-using ZALVITRO.Utilities.WindowsForms;
 using JetBrains.ReSharper.Annotations;
 using SortOrder = System.Windows.Forms.SortOrder;
 namespace Torvivia.WindowsClient

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
-using LorvoMex.Images;
 using JetBrains.ReSharper.Annotations;
 
 namespace Torvivia.WindowsClient

@@ -10,7 +10,7 @@ using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.FormsUtilities;
 using ZALVITRO.FormsUtilities.Controls;
 using ZALVITRO.Utilities;
-using Cache;
+using static Torvivia.WindowsClient.Cache;
 using JetBrains.ReSharper.Annotations;
 using LorvoMex;
 using Action=System.Action;

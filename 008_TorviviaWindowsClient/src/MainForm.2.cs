@@ -11,7 +11,6 @@ using System.Text;
 
 using ZALVITRO.FormsUtilities;
 using ZALVITRO.Utilities;
-using ZALVITRO.Windows.Forms;
 using Torvivia.ClientExceptions;
 using LanbeVo;
 using LorvoMex;

@@ -7,7 +7,6 @@ using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.TSCollections.Generic;
 using ZALVITRO.Utilities;
-using ZALVITRO.Caching;
 
 namespace Torvivia.WindowsClient
 {

@@ -13,7 +13,6 @@ using LorvoMex;
 using GarleVia;
 using NorvaRel;
 using Torvivia.WindowsClient.TorviviaServiceReference;
-using ZALVITRO.Caching;
 using ZALVITRO.FormsUtilities;
 using ZALVITRO.Utilities;
 using ZALVITRO.WpfUtils;

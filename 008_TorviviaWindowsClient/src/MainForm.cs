@@ -20,8 +20,6 @@ using JetBrains.ReSharper.Annotations;
 using Microsoft.Win32;
 using ServiceClient = Torvivia.WindowsClient.ServiceClient.TorviviaService;
 using ZALVITRO.Utilities;
-using ZALVITRO.Utilities.Enums;
-using ZALVITRO.Utilities.Extensions;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using System.ServiceProcess;
 

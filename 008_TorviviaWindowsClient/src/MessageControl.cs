@@ -9,7 +9,7 @@ using LorvoMex;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.FormsUtilities;
 using ZALVITRO.Utilities;
-using Cache;
+using static Torvivia.WindowsClient.Cache;
 
 namespace Torvivia.WindowsClient
 {

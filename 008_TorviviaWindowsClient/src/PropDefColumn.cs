@@ -1,7 +1,7 @@
 using System;
 using ZALVITRO.Utilities;
 using LorvoMex;
-using Cache;
+using static Torvivia.WindowsClient.Cache;
 using LanbeVo;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using GarleVia;

@@ -5,13 +5,7 @@ using System.Drawing;
 using LorvoMex;
 using System.Diagnostics.CodeAnalysis;
 using System.ServiceModel;
-using Torvivia.DocumentServices;
-using ZALVITRO.Wcf;
 using Torvivia.WindowsClient.TorviviaServiceReference;
-using Wm.Logging;
-using Torvivia.CredentialStore;
-using ZALVITRO.Windows.Forms;
-using ZALVITRO.Wcf.Utils;
 using ZALVITRO.Utilities;
 
 

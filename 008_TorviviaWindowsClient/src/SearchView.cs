@@ -6,7 +6,6 @@ using LanbeVo;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using LorvoMex;
-using LorvoMex.Images;
 using ZALVITRO.Utilities;
 using JetBrains.ReSharper.Annotations;
 

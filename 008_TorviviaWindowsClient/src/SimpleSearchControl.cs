@@ -10,11 +10,9 @@ namespace Torvivia.WindowsClient
     using GarleVia;
 	using Torvivia.WindowsClient.TorviviaServiceReference;
 	using ZALVITRO.Utilities;
+	using LanbeVo;
 
-	using Controls;
-	using Controls.Resources;
-	using Resources;
-	using Tools;
+	using static Tools;
 
 	/// <summary>
 	/// A box that lets the user enter search terms and press the search button to start a search

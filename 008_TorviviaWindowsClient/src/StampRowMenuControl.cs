@@ -5,7 +5,6 @@ namespace Torvivia.WindowsClient
 	using System.Windows.Forms;
 	using System.ComponentModel;
 
-	using ZALVITRO.Windows.Forms;
 	using ZALVITRO.Utilities;
 
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LorvoMex;
-using LorvoMex.Images;
 using JetBrains.ReSharper.Annotations;
 
 namespace Torvivia.WindowsClient

@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Torvivia.Application;
-using Torvivia.Application.Implementation;
-using Torvivia.Library;
 using LorvoMex;
-using Torvivia.Utility;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ContentType = GarleVia.ContentType;
 using SystemColors = System.Drawing.SystemColors;

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZALVITRO.FormsUtilities;
 using ZALVITRO.Utilities;
-using ZALVITRO.Utilities.DiffTool;
+using static ZALVITRO.Utilities.DiffTool;
 using LorvoMex;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;

@@ -7,14 +7,12 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using LanbeVo;
-using Torvivia.ImportStampProvider;
 using LorvoMex;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.FormsUtilities.Controls;
 using ZALVITRO.Utilities;
 using JetBrains.ReSharper.Annotations;
-using TSCollections;
 
 namespace Torvivia.WindowsClient
 {

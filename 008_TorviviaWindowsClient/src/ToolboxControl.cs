@@ -11,13 +11,10 @@ using Torvivia.WindowsClient.Properties;
 using ZALVITRO.FormsUtilities;
 using ZALVITRO.FormsUtilities.Controls;
 using ZALVITRO.Utilities;
-using ZALVITRO.Utilities.Forms;
-using ReSharperAnnotations;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
-using ZALVITRO.Resources.FormsUtilities;
 
 namespace Torvivia.WindowsClient
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using LorvoMex;
 using GarleVia;
 using ZALVITRO.Utilities;
-using ZALVITRO.Windows.Forms;
 using JetBrains.ReSharper.Annotations;
 
 namespace Torvivia.WindowsClient

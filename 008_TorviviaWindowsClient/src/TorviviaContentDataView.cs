@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using LorvoMex;
 using System.ComponentModel;
-using Cache;
 using GarleVia;
 using Button = System.Windows.Forms.Button;
 using JetBrains.ReSharper.Annotations;

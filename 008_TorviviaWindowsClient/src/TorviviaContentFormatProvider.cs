@@ -1,8 +1,6 @@
 using LanbeVo;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.Utilities;
-using TSCollections;
-using TSLogging;
 using JetBrains.ReSharper.Annotations;
 
 namespace Torvivia.WindowsClient

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Drawing;
-using Torvivia.Info;
 using SysIcon = System.Drawing.Icon;
 
 namespace Torvivia.WindowsClient

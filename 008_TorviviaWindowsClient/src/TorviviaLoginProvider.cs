@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Torvivia.ClientExceptions;
 using Torvivia.WindowsClient.TorviviaServiceReference;
-using ZALVITRO.Windows.Forms;
 
 namespace Torvivia.WindowsClient
 {

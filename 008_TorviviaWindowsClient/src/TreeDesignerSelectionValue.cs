@@ -2,17 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GarleVia.Product;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using System.Resources;
 using JetBrains.ReSharper.Annotations;
 using LanbeVo;
 using Torvivia.WindowsClient;
-using Utilities4;
-using Torvivia.Properties;
 using ZALVITRO.Utilities;
-using ZALVITRO.Windows.Forms;
-using Torvivia.Tool;
 
 namespace Torvivia.WindowsClient
 {

@@ -15,7 +15,6 @@ using ZALVITRO.FormsUtilities;
 using ZALVITRO.FormsUtilities.Controls;
 using ZALVITRO.Utilities;
 using FileExtensions = ZALVITRO.Utilities.FileExtensions;
-using WindowUtil = ZALVITRO.FormsUtilities.WindowUtil;
 
 namespace Torvivia.WindowsClient
 {

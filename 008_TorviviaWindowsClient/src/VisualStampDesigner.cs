@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using LanbeVo;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
-using Torvivia.WindowsClient.ServiceClient;
+using static Torvivia.WindowsClient.ServiceClient;
 using ZALVITRO.Utilities;
 
 using ColorValue = GarleVia.ColorValue;
