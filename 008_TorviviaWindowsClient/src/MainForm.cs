@@ -37,6 +37,9 @@ namespace Torvivia.WindowsClient
 
 		bool _inHotKeyPressedHandler;
 
+		/// <summary>
+		/// Set on shutdown; the background loops check it between sleeps and exit.
+		/// </summary>
 		bool _endApp;
 		bool _minimized;
 		bool _showMessageOnClose = true;
@@ -68,11 +71,23 @@ namespace Torvivia.WindowsClient
 
 		// Groups
 		TorviviaGroup[] _torviviaGroups = Empty<TorviviaGroup>.Array;
+		/// <summary>
+		/// Lowest message number loaded so far; starts at long.MaxValue so the first loaded message
+		/// lowers it.
+		/// </summary>
 		long _reloadNo = long.MaxValue;
 
 		// Messages
+		/// <summary>
+		/// Guards _messages and _nextMessageHandling between the poller, HandleMessage and the
+		/// handling thread.
+		/// </summary>
 		readonly object _messagesSync = new object();
 		readonly SimpleList<TorviviaMessage> _messages = new SimpleList<TorviviaMessage>();
+		/// <summary>
+		/// The default value lies in the past, so the first tick of the handling thread runs a
+		/// batch at once.
+		/// </summary>
 		DateTime _nextMessageHandling;
 		readonly SimpleList<MessagePredicate> _messagePredicates = new SimpleList<MessagePredicate>();
 

@@ -603,18 +603,6 @@ namespace Torvivia.WindowsClient
 			});
 		}
 
-		class Fulltexts
-		{
-			public string Text1;
-			public string Text2;
-
-			public Fulltexts(string text1, string text2)
-			{
-				Text1 = text1;
-				Text2 = text2;
-			}
-		}
-
 		static Fulltexts GetFullText4Compare(TorviviaContent v1, TorviviaContent v2)
 		{
 			// The same file version has the same full text, so the two service calls are skipped.

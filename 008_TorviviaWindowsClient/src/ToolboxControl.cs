@@ -114,7 +114,6 @@ namespace Torvivia.WindowsClient
 		private Guid _currentPropDefId;
 		private IContentSource _contentSource;
 
-		private IContainer components;
 		private PictureBox itemImage;
 		private SolidLabel itemLabel;
 		private TabPage tabMagnetfield;
