@@ -1,4 +1,6 @@
 using System;
+using System.Windows.Forms;
+using LanbeVo;
 using ZALVITRO.Utilities;
 using JetBrains.Annotations;
 using LorvoMex;
@@ -55,6 +57,16 @@ namespace Torvivia.WindowsClient
         internal readonly ContentMenuType MenuType;
 
         /// <summary>
+        /// Marks an item meant as a button of the toolbox tool bar.
+        /// </summary>
+        internal readonly bool ToolBarButton;
+
+        /// <summary>
+        /// Not shown in any menu.
+        /// </summary>
+        internal readonly bool Hidden;
+
+        /// <summary>
         /// Base for every non-separator item: IsChecked defaults to "never checked" until the
         /// checkbox constructor replaces it.
         /// </summary>
@@ -103,20 +115,36 @@ namespace Torvivia.WindowsClient
         /// <param name="titleKey">Ключ для заголовка (в файле ResourceStrings.Designer.cs).</param>
         /// <param name="menuImage">Изображения в меню.</param>
         /// <param name="menuAction">Действие в меню.</param>
+        /// <param name="loadIconImmediatly">Loads both images now instead of when the menu is built.</param>
+        /// <param name="needConfirm">The action runs only after the user answers Yes to "Question.&lt;titleKey&gt;".</param>
         internal ContentMenuDef([NotNull] string titleKey, [NotNull] MenuImage menuImage,
-                                [NotNull] Action<IToolboxItem> menuAction, string toolTipKey = null, bool translate = true)
+                                [NotNull] Action<IToolboxItem> menuAction, string toolTipKey = null, bool translate = true,
+                                bool loadIconImmediatly = false, bool needConfirm = false, bool toolBarButton = false, bool hidden = false)
             : this(titleKey, menuAction, menuImage, toolTipKey, translate)
         {
+            if (loadIconImmediatly)
+            {
+                menuImage.Image16.GetImage();
+                menuImage.Image32.GetImage();
+            }
+            if (needConfirm)
+                MenuAction = content =>
+                {
+                    if (TorviviaMessageBox.ShowQuestion("Question." + titleKey) == DialogResult.Yes)
+                        menuAction(content);
+                };
+            ToolBarButton = toolBarButton;
+            Hidden = hidden;
         }
 
         /// <summary>
         /// Конструктор для элемента ContextMenu с подменю.
         /// </summary>
-        internal ContentMenuDef([NotNull] string titleKey, [NotNull] MenuImage menuImage, [NotNull] ContentMenuDef[] subMenus)
+        internal ContentMenuDef([NotNull] string titleKey, [NotNull] MenuImage menuImage, [NotNull] ContentMenuDef[] submenu)
             : this(titleKey, Empty<IToolboxItem>.Action, menuImage)
         {
             // A group does nothing on click itself; its action is the empty action.
-            SubMenus = subMenus;
+            SubMenus = submenu;
             MenuType = ContentMenuType.Group;
         }
 
@@ -127,16 +155,16 @@ namespace Torvivia.WindowsClient
         /// <param name="menuImage">Изображения в меню.</param>
         /// <param name="isChecked">Проверяет, нужно ли отметить пункт данного меню.</param>
         /// <param name="menuAction">Действие в меню.</param>
-        /// <param name="rcbc">Вспомогательный класс: сбрасывает значение в false у дочерних элементов.</param>
+        /// <param name="group">Вспомогательный класс: сбрасывает значение в false у дочерних элементов.</param>
         internal ContentMenuDef([NotNull] string titleKey, [NotNull] MenuImage menuImage, [NotNull] Action<IToolboxItem> menuAction,
-                                [NotNull] Func<bool> isChecked, RadioCheckBoxControler rcbc = null)
+                                [NotNull] Func<bool> isChecked, RadioCheckBoxControler group = null)
             : this(titleKey, menuAction, menuImage)
         {
             IsChecked = isChecked;
-            RadioCheckBoxControler = rcbc;
+            RadioCheckBoxControler = group;
             // A radio checkbox is marked only by a controller being passed; without one the item
             // is a plain checkbox.
-            MenuType = rcbc == null ? ContentMenuType.Checkbox : ContentMenuType.RadioCheckbox;
+            MenuType = group == null ? ContentMenuType.CheckBox : ContentMenuType.RadioCheckBox;
         }
 
         /// <summary>

@@ -242,8 +242,8 @@ namespace Torvivia.WindowsClient {
                         if (ofd.ShowDialog() == DialogResult.OK && ofd.FileNames.HasValues()) {
                             FileImporter.ImportFiles(ofd.FileNames, _groupId);
                         }
-                    }, isShownAsButton: true),
-                    new ContentMenuDef("MenuItem.ScanDocuments", MenuImage.Scanner, content=>TorviviaGroup.Scan(_groupId), isShownAsButton: true)
+                    }, toolBarButton: true),
+                    new ContentMenuDef("MenuItem.ScanDocuments", MenuImage.Scanner, content=>TorviviaGroup.Scan(_groupId), toolBarButton: true)
                 };
 
                 // Template menus come after import and scan, so those two stay first in the New
@@ -279,7 +279,7 @@ namespace Torvivia.WindowsClient {
                                 }
                             }
                         }
-                    }, isShownAsButton: true));
+                    }, toolBarButton: true));
                     items.Add(new ContentMenuDef("MenuItem.AddMagnet", MenuImage.Magnet, content => {
                         var ted = ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg {
                             Filter = new GetPropertyDefinitionsFilter {
@@ -321,7 +321,7 @@ namespace Torvivia.WindowsClient {
                                 }
                             }
                         }
-                    }, isShownAsButton: true));
+                    }, toolBarButton: true));
                 }
 
                 menus.Add(new ContentMenuDef("MenuItem.New", MenuImage.Add, items.ToArray()));

@@ -68,7 +68,7 @@ namespace Torvivia.WindowsClient
 					                   MenuImage.ViewDetailsPersonal,
 					                   content => _searchControl.ViewType = Controls.DataViewType.DetailsPersonal,
 					                   () => _searchControl.ViewType == Controls.DataViewType.DetailsPersonal, dataViewControler),
-					new ContentMenuDef("GroupControl.ViewMenu.EditDetails", MenuImage.Empty, content => _searchControl.EditDetailsView(), null),
+					new ContentMenuDef("GroupControl.ViewMenu.EditDetails", MenuImage.Empty, content => _searchControl.EditDetailsView()),
 					new ContentMenuDef(),
 					new ContentMenuDef("GroupControl.ViewMenu.Icons", MenuImage.ViewIcons,
 					                   content => _searchControl.ViewType = Controls.DataViewType.Icons,

@@ -222,7 +222,7 @@ namespace Torvivia.WindowsClient
 			// Submenus get their own controller list, so radio groups never span nesting levels.
 			List<RadioCheckBoxControler> subRcbcs = new List<RadioCheckBoxControler>( );
 			var contextmenu = new ContextMenuStrip { ShowCheckMargin = true };
-			foreach (var submd in md.SubMenus)
+			foreach (var submd in md.SubMenus.Where(m => !m.Hidden))
 				contextmenu.Items.Add(CreateMenu(content, submd, subRcbcs));
 
 			ToolStripDropDownItem submenu = rcbcs != null
@@ -264,7 +264,7 @@ namespace Torvivia.WindowsClient
 			if (content == null) return;
 
 			var mds = content.Menus(tab, _contentSource);
-			foreach (var md in mds)
+			foreach (var md in mds.Where(m => !m.Hidden))
 				toolboxMenu.Items.Add(CreateMenu(content, md));
 
 			switch (tab)

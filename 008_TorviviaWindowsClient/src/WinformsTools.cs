@@ -48,6 +48,8 @@ namespace Torvivia.WindowsClient
         {
             foreach (var md in menuDefs)
             {
+                if (md.Hidden)
+                    continue;
                 if (md.MenuType == ContentMenuType.Separator)
                 {
                     toolStripItemCollection.Add(new ToolStripSeparator());
