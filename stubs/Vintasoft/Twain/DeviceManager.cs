@@ -156,18 +156,26 @@ namespace Vintasoft.Twain
 		{
 			_images.Add(image);
 		}
+
+		internal void Clear()
+		{
+			foreach (var image in _images)
+				image.Bitmap.Dispose();
+			_images.Clear();
+		}
 	}
 
 	public sealed class AcquiredImage
 	{
-		private readonly Bitmap _bitmap;
 		private readonly PixelType _pixelType;
 
 		internal AcquiredImage(Bitmap bitmap, PixelType pixelType)
 		{
-			_bitmap = bitmap;
+			Bitmap = bitmap;
 			_pixelType = pixelType;
 		}
+
+		internal Bitmap Bitmap { get; }
 
 		/// <summary>
 		/// Saves the page into the stream; a stream that already holds a TIFF or PDF of earlier pages gets this
@@ -176,9 +184,9 @@ namespace Vintasoft.Twain
 		public void Save(Stream stream, ImageFileFormat format)
 		{
 			if (format == ImageFileFormat.Tiff)
-				ImageFileWriters.AddTiffPage(stream, _bitmap, _pixelType);
+				ImageFileWriters.AddTiffPage(stream, Bitmap, _pixelType);
 			else
-				ImageFileWriters.AddPdfPage(stream, _bitmap);
+				ImageFileWriters.AddPdfPage(stream, Bitmap);
 		}
 	}
 
@@ -218,6 +226,7 @@ namespace Vintasoft.Twain
 		public void Dispose()
 		{
 			Close();
+			AcquiredImages.Clear();
 		}
 
 		/// <summary>
