@@ -11,7 +11,7 @@ namespace GarleVia
         [DataMember(IsRequired = true)]
         public readonly ContentType ContentType;
 
-        public ContentId(Guid id, ContentType contentType)
+        public ContentId(Guid id, ContentType contentType = ContentType.All)
         {
             Id = id;
             ContentType = contentType;

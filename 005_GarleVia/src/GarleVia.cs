@@ -157,7 +157,7 @@ namespace GarleVia {
 				MessageFilter ruleValue;
 				// Only a missing entry or an explicit Inherit is replaced; any other value,
 				// including one with no flags set, is kept as the group's own rule.
-				if (Filters.TryGetValue(type, out ruleValue) && ruleValue != MessageFilter.Inherit) {
+				if (Filters.TryGetValue(type, out ruleValue) && ruleValue != MessageFilter.Inherited) {
 					continue;
 				}
 				// If the parent also lacks the type, the entry stays missing or Inherit, so a

@@ -23,6 +23,16 @@ namespace GarleVia
 
         NotifyIconPopup = 1 << 3,
 
-        EMail = 1 << 4
+        EMail = 1 << 4,
+
+        /// <summary>
+        /// The presets' names (MessageFilters): Notification only counts the message, as None;
+        /// All shows it everywhere; Highlight lies outside All and marks it.
+        /// </summary>
+        Notification = None,
+
+        All = ListMessage | NotifyIconBlink | NotifyIconPopup | EMail,
+
+        Highlight = 1 << 5
     }
 }

@@ -12,6 +12,7 @@ namespace GarleVia
     /// A stamp is a bordered box of text rows with a background. X and Y hold its position as
     /// bytes, and the grid column and row are derived from them.
     /// </summary>
+    [DataContract]
     public class TorviviaVisualStampDef
         : ICloneable
           , IEquatable<TorviviaVisualStampDef>
@@ -340,13 +341,13 @@ namespace GarleVia
             {
                 switch(rowDefMakro.MakroType)
                 {
-                    case NorvaRel.VisualStampRowMakro.Type.String:
+                    case NorvaRel.VisualStampRowMakro.Type.StaticValue:
                         clone.Append(rowDefMakro.String);
                         break;
 
                     // Field macros are rewritten to the mapped id. An id with no mapping throws
                     // instead of keeping the old id.
-                    case NorvaRel.VisualStampRowMakro.Type.Field:
+                    case NorvaRel.VisualStampRowMakro.Type.PropDefId:
                         Guid newFieldId;
                         if (!idMapping.TryGetValue(rowDefMakro.Id, out newFieldId))
                             throw new NotMappableFieldIdException(rowDefMakro.Id);
