@@ -22,12 +22,21 @@ namespace LorvoMex
 	/// ResourceStrings.Entries. Column 0 shows the id, columns 1 and 2 show read-only labels, and
 	/// column 3 holds the editable text boxes.
 	/// </summary>
-	internal sealed class StringResourceEditor : Form
+	public sealed class StringResourceEditor : Form
 	{
 		public StringResourceEditor()
 		{
 			InitializeComponent();
 			New();
+		}
+
+		/// <summary>
+		/// Opens the editor on the strings file given.
+		/// </summary>
+		public StringResourceEditor(string path)
+			: this()
+		{
+			LoadFile(path);
 		}
 
 		#region Eventhandler
