@@ -97,7 +97,7 @@ namespace LanbeVo
 			}
 		}
 
-		[WinFormsDescription(WinFormsProperty.CheckedChanged)]
+		[WinFormsDescription(WinFormsProperty.CheckBoxCheckedChanged)]
 		[PublicAPI]
 		[PropertyChangedCategory]
 		public event EventHandler<CheckedChangedEventArgs> CheckedChanged;

@@ -284,7 +284,7 @@ namespace LanbeVo
                 CultureInfo.CurrentCulture, 
                 out decimalValue))
             {
-                return NumericValueValidity.InvalidText;
+                return NumericValueValidity.Invalid;
             }
 
             try
@@ -307,7 +307,7 @@ namespace LanbeVo
                 // still holds the last value that fit, and its sign is the sign of the input. That
                 // sign picks the overflow direction.
                 return decimalValue < 0
-                    ? NumericValueValidity.TooSmall : NumericValueValidity.TooLarge;
+                    ? NumericValueValidity.ToLow : NumericValueValidity.ToHigh;
             }
 
             value = (long)decimalValue;
@@ -468,7 +468,7 @@ namespace LanbeVo
                     // Text below the range jumps to the smallest representable value. Stepping
                     // happens only from a valid, non-empty value, and the bound check keeps the
                     // long addition from overflowing.
-                    if (validity == NumericValueValidity.TooSmall)
+                    if (validity == NumericValueValidity.ToLow)
                     {
                         var minValue = (long.MinValue / _factor).ToString(CurrentFormat, CultureInfo.CurrentCulture);
                         SetText(minValue);
@@ -492,7 +492,7 @@ namespace LanbeVo
                     var validity = TryGetValue(out oldValue);
                     // Text above the range jumps to the largest representable value, mirroring the
                     // Up case.
-                    if (validity == NumericValueValidity.TooLarge)
+                    if (validity == NumericValueValidity.ToHigh)
                     {
 						decimal val = long.MaxValue / _factor;
 						var maxValue = val.ToString(CurrentFormat, CultureInfo.CurrentCulture);
@@ -511,7 +511,7 @@ namespace LanbeVo
                 {
                     long? oldValue;
                     var validity = TryGetValue(out oldValue);
-                    if (validity == NumericValueValidity.TooSmall)
+                    if (validity == NumericValueValidity.ToLow)
                     {
 						decimal val = long.MinValue / _factor;
 						var minValue = val.ToString(CurrentFormat, CultureInfo.CurrentCulture);
@@ -533,7 +533,7 @@ namespace LanbeVo
                 {
                     long? oldValue;
                     var validity = TryGetValue(out oldValue);
-                    if (validity == NumericValueValidity.TooLarge)
+                    if (validity == NumericValueValidity.ToHigh)
                     {
                         decimal val = long.MaxValue / _factor;
 						var maxValue = val.ToString(CurrentFormat, CultureInfo.CurrentCulture);
@@ -552,7 +552,7 @@ namespace LanbeVo
                 {
                     long? oldValue;
                     var validity = TryGetValue(out oldValue);
-                    if (validity == NumericValueValidity.TooSmall)
+                    if (validity == NumericValueValidity.ToLow)
                     {
                         decimal val = long.MinValue / _factor;
 						var minValue = val.ToString(CurrentFormat, CultureInfo.CurrentCulture);
@@ -573,7 +573,7 @@ namespace LanbeVo
                 {
                     long? oldValue;
                     var validity = TryGetValue(out oldValue);
-                    if (validity == NumericValueValidity.TooLarge)
+                    if (validity == NumericValueValidity.ToHigh)
                     {
                         decimal val = long.MaxValue / _factor;
 						var maxValue = val.ToString(CurrentFormat, CultureInfo.CurrentCulture);
@@ -592,7 +592,7 @@ namespace LanbeVo
                 {
                     long? oldValue;
                     var validity = TryGetValue(out oldValue);
-                    if (validity == NumericValueValidity.TooSmall)
+                    if (validity == NumericValueValidity.ToLow)
                     {
                         decimal val = long.MinValue / _factor;
 						var minValue = val.ToString(CurrentFormat, CultureInfo.CurrentCulture);
@@ -611,7 +611,7 @@ namespace LanbeVo
                 {
                     long? oldValue;
                     var validity = TryGetValue(out oldValue);
-                    if (validity == NumericValueValidity.TooSmall)
+                    if (validity == NumericValueValidity.ToLow)
                     {
                         decimal val = long.MinValue / _factor;
                         var minValue = val.ToString(CurrentFormat, CultureInfo.CurrentCulture);
@@ -630,7 +630,7 @@ namespace LanbeVo
                 {
                     long? oldValue;
                     var validity = TryGetValue(out oldValue);
-                    if (validity == NumericValueValidity.TooLarge)
+                    if (validity == NumericValueValidity.ToHigh)
                     {
                         decimal val = long.MaxValue / _factor;
 						var maxValue = val.ToString(CurrentFormat, CultureInfo.CurrentCulture);
@@ -649,7 +649,7 @@ namespace LanbeVo
                 {
                     long? oldValue;
                     var validity = TryGetValue(out oldValue);
-                    if (validity == NumericValueValidity.TooLarge)
+                    if (validity == NumericValueValidity.ToHigh)
                     {
                         decimal val = long.MaxValue / _factor;
 						var maxValue = val.ToString(CurrentFormat, CultureInfo.CurrentCulture);
