@@ -9,6 +9,9 @@ namespace NorvaRel
 	public static class PasswordTool
 	{
 		private static readonly SymmetricAlgorithm CryptoService = new TripleDESCryptoServiceProvider { Mode = CipherMode.ECB };
+		// Western Windows' ANSI code page, fixed: it keeps every byte of the cipher text, where
+		// Encoding.Default under Mono is UTF-8 and loses them.
+		private static readonly Encoding TextEncoding = Encoding.GetEncoding(1252);
 
 		public static String Encrypt(String text, Byte[] key)
 		{
@@ -22,7 +25,7 @@ namespace NorvaRel
 
 		private static String Transform(String text, ICryptoTransform cryptoTransform)
 		{
-			var contentBytes = Encoding.Default.GetBytes(text);
+			var contentBytes = TextEncoding.GetBytes(text);
 			using (var ms = new MemoryStream(contentBytes.Length))
 			{
 				using (var stream = new CryptoStream(ms, cryptoTransform, CryptoStreamMode.Write))
@@ -30,7 +33,7 @@ namespace NorvaRel
 					stream.Write(contentBytes, 0, contentBytes.Length);
 					stream.FlushFinalBlock();
 
-					return Encoding.Default.GetString(ms.ToArray());
+					return TextEncoding.GetString(ms.ToArray());
 				}
 			}
 		}
