@@ -689,7 +689,7 @@ namespace Torvivia.WindowsClient
                 return;
 
             UserSettings.SearchHotKeyInstalled = true;
-            hotKeyContainer.HotKeyPressed += SearchHotKeyPressed;
+            hotKeyContainer.HotKeyPressed += ExHotKeyPressed;
         }
     }
 }

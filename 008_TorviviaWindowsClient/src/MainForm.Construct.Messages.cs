@@ -246,7 +246,7 @@ namespace Torvivia.WindowsClient {
 			foreach (var msg in response.Messages) {
 				var userMsg = msg as ItemMessage;
 				if (userMsg == null || !userMsg.Ignore()) {
-					if (MessageGroup.Add(msg) == ResponseResult.OK) {
+					if (MessageGroup.Add(msg) == AddMessageResult.Added) {
 						// _reloadNo keeps the lowest message number added, so the next call
 						// continues from older messages.
 						if (_reloadNo > msg.No) _reloadNo = msg.No;

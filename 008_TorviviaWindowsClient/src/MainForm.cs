@@ -206,7 +206,7 @@ namespace Torvivia.WindowsClient
 			: base(false)
 		{
 			#region Construct
-			HandleCreated += MainFormHandleCreated;
+			HandleCreated += InstallSearchHotKey;
 
 			// initialize default variables and display components with default
 			InitializeComponent();
@@ -252,7 +252,7 @@ namespace Torvivia.WindowsClient
 				DashboardConstruct();
 				#endregion Construct panels
 
-				// Forcing the handle inside the constructor lets MainFormHandleCreated run and
+				// Forcing the handle inside the constructor lets InstallSearchHotKey run and
 				// lets Invoke work before the form is shown.
 				this.CreateHandle();
 				// Caps the form at the working area of the screen it is created on, so maximizing
@@ -429,6 +429,8 @@ namespace Torvivia.WindowsClient
 				// user does not see the window jump.
 				Visible = true;
 				CheckLicense();
+				if (!TorviviaClientSettings.SupressFirstHelp)
+					new WelcomeDialog(true).Show(this);
 				Tools.StartTask(StartMessageHandling);
 				#region Get email group emails
 

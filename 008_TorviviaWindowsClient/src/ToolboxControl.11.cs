@@ -77,7 +77,7 @@ namespace Torvivia.WindowsClient
 
 				if (tab == ToolboxTab.Messages)
 				{
-					mainMessageGroupControl.ReloadOlderMessages();
+					mainMessageGroupControl.ReloadOlderMessages(true);
 				}
 
 				if (tabPage == tabVersions)

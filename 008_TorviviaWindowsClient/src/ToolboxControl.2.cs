@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ZALVITRO.FormsUtilities;
 using ZALVITRO.FormsUtilities.Controls;
 using ZALVITRO.Utilities;
-using Microsoft.WindowsAPICodePack.Shell;
 using LorvoMex;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;

@@ -14,7 +14,6 @@ using ZALVITRO.Utilities;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 
 namespace Torvivia.WindowsClient
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using JetBrains.ReSharper.Annotations;
 using Vintasoft.Annotation;
 using Vintasoft.Imaging.VisualTools;
+using SelectionMode = Vintasoft.Annotation.SelectionMode;
 
 namespace Torvivia.WindowsClient
 {

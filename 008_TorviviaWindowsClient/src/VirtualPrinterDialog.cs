@@ -276,7 +276,7 @@ namespace Torvivia.WindowsClient
 
 			// The dialog is started from the print pipeline and may open behind other windows, so
 			// it is brought to the front explicitly.
-			ZALVITRO.FormsUtilities.WindowUtil.BringToFront(Handle);
+			WindowUtil.BringToFront(Handle);
 		}
 		#endregion
 

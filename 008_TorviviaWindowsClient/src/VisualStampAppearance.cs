@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using ZALVITRO.FormsUtilities;
+using GarleVia;
 using JetBrains.ReSharper.Annotations;
 
 
