@@ -11,6 +11,7 @@ namespace Torvivia.WindowsClient
     using ZALVITRO.Utilities;
 
     using JetBrains.ReSharper.Annotations;
+    using Shared = GarleVia;
 
     #endregion
 

@@ -226,19 +226,19 @@ namespace Torvivia.WindowsClient
       /// ContentType is a flags enum, so a combined value, None or All falls to the default case
       /// and throws.
       /// </summary>
-      public static string ToImageKey(this TorviviaServiceReference.ContentType contentType)
+      public static string ToImageKey(this GarleVia.ContentType contentType)
       {
          switch (contentType)
          {
-            case TorviviaServiceReference.ContentType.User:
+            case GarleVia.ContentType.User:
                return "contact";
-            case TorviviaServiceReference.ContentType.Group:
+            case GarleVia.ContentType.Group:
                return "group";
-            case TorviviaServiceReference.ContentType.Magnet:
+            case GarleVia.ContentType.Magnet:
                return "magnet";
-            case TorviviaServiceReference.ContentType.Stamp:
+            case GarleVia.ContentType.Stamp:
                return "rubberstamp";
-            case TorviviaServiceReference.ContentType.Content:
+            case GarleVia.ContentType.Content:
                return "document";
             default:
                throw new InvalidOperationException();
@@ -249,19 +249,19 @@ namespace Torvivia.WindowsClient
       /// Falls back to the built-in 16-pixel images when the icon files on disk did not load. The
       /// keys match the ones in ToImageKey.
       /// </summary>
-      public static Image ToImage16(this TorviviaServiceReference.ContentType contentType)
+      public static Image ToImage16(this GarleVia.ContentType contentType)
       {
          switch (contentType)
          {
-            case TorviviaServiceReference.ContentType.User:
+            case GarleVia.ContentType.User:
                return GetImage16("contact", Images16.Contact);
-            case TorviviaServiceReference.ContentType.Group:
+            case GarleVia.ContentType.Group:
                return GetImage16("group", Images16.Group);
-            case TorviviaServiceReference.ContentType.Magnet:
+            case GarleVia.ContentType.Magnet:
                return GetImage16("magnet", Images16.Magnet);
-            case TorviviaServiceReference.ContentType.Stamp:
+            case GarleVia.ContentType.Stamp:
                return GetImage16("rubberstamp", Images16.Rubberstamp);
-            case TorviviaServiceReference.ContentType.Content:
+            case GarleVia.ContentType.Content:
                return GetImage16("document", Images16.Document);
             default:
                throw new InvalidOperationException();
@@ -271,19 +271,19 @@ namespace Torvivia.WindowsClient
       /// <summary>
       /// The same mapping as ToImage16, using the 32-pixel list and its built-in defaults.
       /// </summary>
-      public static Image ToImage32(this TorviviaServiceReference.ContentType contentType)
+      public static Image ToImage32(this GarleVia.ContentType contentType)
       {
          switch (contentType)
          {
-            case TorviviaServiceReference.ContentType.User:
+            case GarleVia.ContentType.User:
                return GetImage32("contact", Images32.Contact);
-            case TorviviaServiceReference.ContentType.Group:
+            case GarleVia.ContentType.Group:
                return GetImage32("group", Images32.Group);
-            case TorviviaServiceReference.ContentType.Magnet:
+            case GarleVia.ContentType.Magnet:
                return GetImage32("magnet", Images32.Magnet);
-            case TorviviaServiceReference.ContentType.Stamp:
+            case GarleVia.ContentType.Stamp:
                return GetImage32("rubberstamp", Images32.Rubberstamp);
-            case TorviviaServiceReference.ContentType.Content:
+            case GarleVia.ContentType.Content:
                return GetImage32("document", Images32.Document);
             default:
                throw new InvalidOperationException();

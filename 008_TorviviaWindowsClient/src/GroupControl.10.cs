@@ -17,7 +17,6 @@ using JetBrains.ReSharper.Annotations;
 using Condition = Torvivia.WindowsClient.TorviviaServiceReference.Condition;
 using ContextMenuStrip = System.Windows.Forms.ContextMenuStrip;
 using CultureInfo = System.Globalization.CultureInfo;
-using DataError = Torvivia.WindowsClient.TorviviaServiceReference.DataError;
 using FieldExistsCondition = Torvivia.WindowsClient.TorviviaServiceReference.FieldExistsCondition;
 using FixedRangeDateTimeCondition = Torvivia.WindowsClient.TorviviaServiceReference.FixedRangeDateTimeCondition;
 using FixedRangeLongCondition = Torvivia.WindowsClient.TorviviaServiceReference.FixedRangeLongCondition;

@@ -12,8 +12,6 @@ using ZALVITRO.FormsUtilities;
 using ZALVITRO.FormsUtilities.Controls;
 using ZALVITRO.TSCollections.Generic;
 using ZALVITRO.Utilities;
-using FilterType = Torvivia.WindowsClient.TorviviaServiceReference.FilterType;
-using NameValue = Torvivia.WindowsClient.TorviviaServiceReference.NameValue;
 using PropertyGroup = Torvivia.WindowsClient.TorviviaServiceReference.PropertyGroup;
 
 namespace Torvivia.WindowsClient

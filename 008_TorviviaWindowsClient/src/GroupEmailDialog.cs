@@ -80,7 +80,7 @@ namespace Torvivia.WindowsClient
             }
             // Cached addresses are dropped only on Success; any other result leaves the cache
             // untouched.
-            if (result.Result == UpdateGroupEmailsResult.Success)
+            if (result.Result == UpdateGroupEmailsResult.Successfully)
             {
                 foreach (KeyValuePair<Guid, GroupEmail[]> emailGroup in emailGroups)
                 {

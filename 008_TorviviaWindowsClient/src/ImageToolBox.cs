@@ -2355,7 +2355,7 @@ namespace Torvivia.WindowsClient
                 get { return 0; }
             }
 
-            public Image GetImage(DataViewFormatProvider formatProvider, DataViewType viewType = DataViewType.Preview, int pageIndex = 0)
+            public Image GetImage(DataViewFormatProvider formatProvider, DataViewType viewType = DataViewType.Details, int pageIndex = 0)
             {
                 return _image;
             }

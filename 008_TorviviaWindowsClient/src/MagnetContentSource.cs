@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using GarleVia;
 using ZALVITRO.Utilities;
+using Shared = GarleVia;
 
 namespace Torvivia.WindowsClient
 {

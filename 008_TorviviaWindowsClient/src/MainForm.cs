@@ -18,7 +18,6 @@ using ZALVITRO.FormsUtilities.Controls;
 using ZALVITRO.TSCollections.Generic;
 using JetBrains.ReSharper.Annotations;
 using Microsoft.Win32;
-using ServiceClient = Torvivia.WindowsClient.ServiceClient.TorviviaService;
 using ZALVITRO.Utilities;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using System.ServiceProcess;

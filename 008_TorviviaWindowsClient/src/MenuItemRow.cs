@@ -38,7 +38,7 @@ namespace Torvivia.WindowsClient
             get { return 0; }
         }
 
-        public Image GetImage(DataViewFormatProvider formatProvider, DataViewType viewType = DataViewType.List, int pageIndex = 0)
+        public Image GetImage(DataViewFormatProvider formatProvider, DataViewType viewType = DataViewType.Details, int pageIndex = 0)
         {
             return _image16.Image;
         }

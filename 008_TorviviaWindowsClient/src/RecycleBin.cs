@@ -1,6 +1,8 @@
 using System;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.Utilities;
+using Shared = GarleVia;
+using Controls = LanbeVo;
 
 namespace Torvivia.WindowsClient
 {

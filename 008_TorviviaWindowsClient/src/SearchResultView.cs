@@ -5,6 +5,7 @@ using LanbeVo;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.Utilities;
 using JetBrains.ReSharper.Annotations;
+using Controls = LanbeVo;
 
 namespace Torvivia.WindowsClient
 {

@@ -13,6 +13,7 @@ namespace Torvivia.WindowsClient
 	using LanbeVo;
 
 	using static Tools;
+	using Shared = GarleVia;
 
 	/// <summary>
 	/// A box that lets the user enter search terms and press the search button to start a search

@@ -9,7 +9,6 @@ using static ZALVITRO.Utilities.DiffTool;
 using LorvoMex;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
-using Result = Torvivia.WindowsClient.TorviviaServiceReference.Result;
 
 namespace Torvivia.WindowsClient
 {
@@ -219,7 +218,7 @@ namespace Torvivia.WindowsClient
                     );
                 // Only on success is the cached copy dropped and the editor refreshed; on failure
                 // the editor keeps the unsaved entries.
-                if (response.Result == Result.Successfully) {
+                if (response.Result == UpdateGroupEmailsResult.Successfully) {
                     // The cache is keyed by content.Id, while the request uses result.GroupId.
                     Cache.GroupEmails.Remove(content.Id);
                     owner.groupEmailGroup.SetEntries(result.GroupEmails);

@@ -9,6 +9,7 @@ using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Torvivia.WindowsClient.Properties;
 using JetBrains.ReSharper.Annotations;
+using Shared = GarleVia;
 
 namespace Torvivia.WindowsClient
 {

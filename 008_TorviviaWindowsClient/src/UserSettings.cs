@@ -6,6 +6,7 @@ using ZALVITRO.Utilities;
 using Torvivia.ClientExceptions;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
+using Shared = GarleVia;
 
 namespace Torvivia.WindowsClient {
     /// <summary>
