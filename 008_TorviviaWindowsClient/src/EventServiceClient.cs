@@ -4,7 +4,6 @@ using System.ServiceModel;
 using System.ServiceModel.Security;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
-using ZALVITRO.Windows.Forms;
 
 namespace Torvivia.WindowsClient
 {

@@ -10,7 +10,6 @@ using LanbeVo;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.Utilities;
 using JetBrains.ReSharper.Annotations;
-using LogonProviders;
 
 namespace Torvivia.WindowsClient
 {
@@ -99,7 +98,7 @@ namespace Torvivia.WindowsClient
                                     // new login succeeds. The shared counter caps this: starting
                                     // from 3, at most two re-logins lead to a repeat call, and
                                     // after that the default response is returned.
-                                    if (Program.LoginProvider.Login() == LoginResult.Ok && --maxRetryCount > 0)
+                                    if (Program.LoginProvider.Login() == LoginStatus.Success && --maxRetryCount > 0)
                                         continue;
                                     break;
                                 case "WrongPassword":

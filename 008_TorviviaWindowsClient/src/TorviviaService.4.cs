@@ -1,5 +1,4 @@
 using Torvivia.WindowsClient.TorviviaServiceReference;
-using TSStandard;
 
 namespace Torvivia.WindowsClient
 {

@@ -42,7 +42,7 @@ namespace Torvivia.WindowsClient
         {
             // The fallback reports only a result code. No ids are carried back, so a failed delete
             // gives no detail about which query was affected.
-            return this.CallServiceMethod<DeleteSearchQueryResponse, DeleteSearchQueryArg>(delegate (DeleteSearchQueryArg a)
+            return CallServiceMethod<DeleteSearchQueryResponse, DeleteSearchQueryArg>(delegate (DeleteSearchQueryArg a)
             {
                 return this.ServiceClient.DeleteSearchQuery(a);
             }, "DeleteSearchQuery", arg, delegate (bool authenticationError)
@@ -63,7 +63,7 @@ namespace Torvivia.WindowsClient
         {
             // A failed read leaves the server's last viewed time untouched as far as this client
             // can tell. Only the ErrorReadingSystemMessage result comes back.
-            return this.CallServiceMethod<ReadSystemMessageResponse, ReadSystemMessageArg>(delegate (ReadSystemMessageArg a)
+            return CallServiceMethod<ReadSystemMessageResponse, ReadSystemMessageArg>(delegate (ReadSystemMessageArg a)
             {
                 return this.ServiceClient.ReadSystemMessage(a);
             }, "ReadSystemMessage", arg, delegate (bool authenticationError)
@@ -191,7 +191,7 @@ namespace Torvivia.WindowsClient
             // treat the whole request as failed without inspecting the server state. The view
             // refresh below runs for any result other than ErrorCheckingOutContents, which
             // includes partial outcomes, not just full success.
-            var response = this.CallServiceMethod<CheckOutContentsResponse, CheckOutContentsArg>(delegate (CheckOutContentsArg a)
+            var response = CallServiceMethod<CheckOutContentsResponse, CheckOutContentsArg>(delegate (CheckOutContentsArg a)
             {
                 return this.ServiceClient.CheckOutContents(a);
             }, "CheckOutContents", arg, delegate (bool authenticationError)
@@ -224,7 +224,7 @@ namespace Torvivia.WindowsClient
 		/// <returns>Response describing the results of the apply new versions operation.</returns>
 		public ApplyNewVersionsResponse ApplyNewVersions(ApplyNewVersionsArg arg)
         {
-            return this.CallServiceMethod<ApplyNewVersionsResponse, ApplyNewVersionsArg>(delegate (ApplyNewVersionsArg a)
+            return CallServiceMethod<ApplyNewVersionsResponse, ApplyNewVersionsArg>(delegate (ApplyNewVersionsArg a)
             {
                 return this.ServiceClient.ApplyNewVersions(a);
             }, "ApplyNewVersions", arg, delegate (bool authenticationError)
@@ -248,7 +248,7 @@ namespace Torvivia.WindowsClient
         public GetCheckedOutContentsResponse GetCheckedOutContents(GetCheckedOutContentsArg arg)
         {
             // The fallback carries no content list, only the error result.
-            return this.CallServiceMethod<GetCheckedOutContentsResponse, GetCheckedOutContentsArg>(delegate (GetCheckedOutContentsArg a)
+            return CallServiceMethod<GetCheckedOutContentsResponse, GetCheckedOutContentsArg>(delegate (GetCheckedOutContentsArg a)
             {
                 return this.ServiceClient.GetCheckedOutContents(a);
             }, "GetCheckedOutContents", arg, delegate (bool authenticationError)
@@ -267,7 +267,7 @@ namespace Torvivia.WindowsClient
         /// <returns>Response describing the results of the revert check out.</returns>
         public RevertCheckOutResponse RevertCheckOut(RevertCheckOutArg arg)
         {
-            return this.CallServiceMethod<RevertCheckOutResponse, RevertCheckOutArg>(delegate (RevertCheckOutArg a)
+            return CallServiceMethod<RevertCheckOutResponse, RevertCheckOutArg>(delegate (RevertCheckOutArg a)
             {
                 return this.ServiceClient.RevertCheckOut(a);
             }, "RevertCheckOut", arg, delegate (bool authenticationError)
@@ -291,7 +291,7 @@ namespace Torvivia.WindowsClient
         {
             // A failure here means the log off request for the other instance was not created. The
             // result name reflects that the call only files a request.
-            return this.CallServiceMethod<LogOffOtherInstanceResponse, LogOffOtherInstanceArg>(delegate (LogOffOtherInstanceArg a)
+            return CallServiceMethod<LogOffOtherInstanceResponse, LogOffOtherInstanceArg>(delegate (LogOffOtherInstanceArg a)
             {
                 return this.ServiceClient.LogOffOtherInstance(a);
             }, "LogOffOtherInstance", arg, delegate (bool authenticationError)
@@ -312,7 +312,7 @@ namespace Torvivia.WindowsClient
         {
             // The fallback still returns a response object rather than throwing, so shutdown code
             // that calls this can go on after a failure.
-            return this.CallServiceMethod<LogOffResponse, LogOffArg>(delegate (LogOffArg a)
+            return CallServiceMethod<LogOffResponse, LogOffArg>(delegate (LogOffArg a)
             {
                 return this.ServiceClient.LogOff(a);
             }, "LogOff", arg, delegate (bool authenticationError)
@@ -333,7 +333,7 @@ namespace Torvivia.WindowsClient
         {
             // On failure the response holds only the error result, so whether a log off request
             // exists is unknown, not false.
-            return this.CallServiceMethod<HasLogOffRequestResponse, HasLogOffRequestArg>(delegate (HasLogOffRequestArg a)
+            return CallServiceMethod<HasLogOffRequestResponse, HasLogOffRequestArg>(delegate (HasLogOffRequestArg a)
             {
                 return this.ServiceClient.HasLogOffRequest(a);
             }, "HasLogOffRequest", arg, delegate (bool authenticationError)
@@ -354,7 +354,7 @@ namespace Torvivia.WindowsClient
         {
             // A failed call returns no per-document detail. The fallback does not list which
             // documents kept their old state.
-            return this.CallServiceMethod<SetDocumentsSyncStateResponse, SetDocumentsSyncStateArg>(delegate (SetDocumentsSyncStateArg a)
+            return CallServiceMethod<SetDocumentsSyncStateResponse, SetDocumentsSyncStateArg>(delegate (SetDocumentsSyncStateArg a)
             {
                 return this.ServiceClient.SetDocumentsSyncState(a);
             }, "SetDocumentsSyncState", arg, delegate (bool authenticationError)
@@ -375,7 +375,7 @@ namespace Torvivia.WindowsClient
 		{
 			// The fallback gives the error result without a status, so it must not be read as the
 			// user being logged off.
-			return this.CallServiceMethod<GetLogonStatusResponse, GetLogonStatusArg>(delegate (GetLogonStatusArg a)
+			return CallServiceMethod<GetLogonStatusResponse, GetLogonStatusArg>(delegate (GetLogonStatusArg a)
 			{
 				return this.ServiceClient.GetLogonStatus(a);
 			}, "GetLogonStatus", arg, delegate (bool authenticationError)
@@ -396,7 +396,7 @@ namespace Torvivia.WindowsClient
 		{
 			// The result member is spelled ErrorUpdatingUserMailSettings, not ...EmailSettings.
 			// Use that exact name when matching on it.
-			return this.CallServiceMethod<UpdateUserEmailSettingsResponse, UpdateUserEmailSettingsArg>(delegate (UpdateUserEmailSettingsArg a)
+			return CallServiceMethod<UpdateUserEmailSettingsResponse, UpdateUserEmailSettingsArg>(delegate (UpdateUserEmailSettingsArg a)
 			{
 				return this.ServiceClient.UpdateUserEmailSettings(a);
 			}, "UpdateUserEmailSettings", arg, delegate (bool authenticationError)
@@ -435,7 +435,7 @@ namespace Torvivia.WindowsClient
 		{
 			// The argument is passed through as is, even though it carries nothing used for the
 			// lookup.
-			return this.CallServiceMethod<GetStampActionsResponse, GetStampActionsArg>(delegate (GetStampActionsArg a)
+			return CallServiceMethod<GetStampActionsResponse, GetStampActionsArg>(delegate (GetStampActionsArg a)
 			{
 				return this.ServiceClient.GetStampActions(a);
 			}, "GetStampActions", arg, delegate (bool authenticationError)
@@ -455,7 +455,7 @@ namespace Torvivia.WindowsClient
 		public DeleteStampActionResponse DeleteStampAction(DeleteStampActionArg arg)
 		{
 			// A failed delete returns only the error result.
-			return this.CallServiceMethod<DeleteStampActionResponse, DeleteStampActionArg>(delegate (DeleteStampActionArg a)
+			return CallServiceMethod<DeleteStampActionResponse, DeleteStampActionArg>(delegate (DeleteStampActionArg a)
 			{
 				return this.ServiceClient.DeleteStampAction(a);
 			}, "DeleteStampAction", arg, delegate (bool authenticationError)
@@ -475,7 +475,7 @@ namespace Torvivia.WindowsClient
 		public GetSelectionValueNodeResponse GetSelectionValueNode(GetSelectionValueNodeArg arg)
 		{
 			// The fallback holds no node, only the error result.
-			return this.CallServiceMethod<GetSelectionValueNodeResponse, GetSelectionValueNodeArg>(delegate (GetSelectionValueNodeArg a)
+			return CallServiceMethod<GetSelectionValueNodeResponse, GetSelectionValueNodeArg>(delegate (GetSelectionValueNodeArg a)
 			{
 				return this.ServiceClient.GetSelectionValueNode(a);
 			}, "GetSelectionValueNode", arg, delegate (bool authenticationError)
@@ -496,7 +496,7 @@ namespace Torvivia.WindowsClient
 		{
 			// The fallback returns only the error result, so the definitions sent in arg are not
 			// confirmed as saved.
-			return this.CallServiceMethod<SaveFieldImportDefinitionsResponse, SaveFieldImportDefinitionsArg>(delegate (SaveFieldImportDefinitionsArg a)
+			return CallServiceMethod<SaveFieldImportDefinitionsResponse, SaveFieldImportDefinitionsArg>(delegate (SaveFieldImportDefinitionsArg a)
 			{
 				return this.ServiceClient.SaveFieldImportDefinitions(a);
 			}, "SaveFieldImportDefinitions", arg, delegate (bool authenticationError)
@@ -516,7 +516,7 @@ namespace Torvivia.WindowsClient
 		public UpdateSelectionPropertyResponse UpdateSelectionProperty(UpdateSelectionPropertyArg arg)
 		{
 			// A failed update returns only the error result.
-			return this.CallServiceMethod<UpdateSelectionPropertyResponse, UpdateSelectionPropertyArg>(delegate (UpdateSelectionPropertyArg a)
+			return CallServiceMethod<UpdateSelectionPropertyResponse, UpdateSelectionPropertyArg>(delegate (UpdateSelectionPropertyArg a)
 			{
 				return this.ServiceClient.UpdateSelectionProperty(a);
 			}, "UpdateSelectionProperty", arg, delegate (bool authenticationError)
@@ -536,7 +536,7 @@ namespace Torvivia.WindowsClient
 		{
 			// This fallback, like the one below, uses explicit constructor parentheses. That has
 			// the same effect as the other initialisers in this class.
-			return this.CallServiceMethod<UpdateContentPropertiesResponse, UpdateContentPropertiesArg>(delegate (UpdateContentPropertiesArg a)
+			return CallServiceMethod<UpdateContentPropertiesResponse, UpdateContentPropertiesArg>(delegate (UpdateContentPropertiesArg a)
 			{
 				return this.ServiceClient.UpdateContentProperties(a);
 			}, "UpdateContentProperties", arg, delegate (bool authenticationError)
@@ -556,7 +556,7 @@ namespace Torvivia.WindowsClient
         public GetMagnetWithParentsResponse GetMagnetWithParents(GetMagnetWithParentsArg arg)
         {
             // The fallback holds no magnet or parents, only the error result.
-            return this.CallServiceMethod<GetMagnetWithParentsResponse, GetMagnetWithParentsArg>(delegate (GetMagnetWithParentsArg a)
+            return CallServiceMethod<GetMagnetWithParentsResponse, GetMagnetWithParentsArg>(delegate (GetMagnetWithParentsArg a)
             {
                 return this.ServiceClient.GetMagnetWithParents(a);
             }, "GetMagnetWithParents", arg, delegate (bool authenticationError)

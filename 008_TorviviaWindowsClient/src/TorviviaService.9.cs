@@ -4,11 +4,9 @@ using System.Security;
 using System.ServiceModel;
 using System.Windows.Forms;
 using GarleVia;
-using GarleVia.Utilities;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Torvivia.WindowsClient.Properties;
 using ZALVITRO.Utilities;
-using ZALVITRO.Utilities.WindowsServiceHosts;
 
 namespace Torvivia.WindowsClient {
 	/// <summary>
@@ -24,6 +22,31 @@ namespace Torvivia.WindowsClient {
 		/// Lock object for this service instance.
 		/// </summary>
 		private readonly object _syncObj = new object();
+
+		#region Constants
+
+		/// <summary>
+		/// How many repeats the call has for WCF errors?
+		/// </summary>
+		private const int Replies = 3;
+
+		/// <summary>
+		/// How many milliseconds for sleep between replies?
+		/// </summary>
+		private const int SleepBetweenReplies = 200;
+
+		#endregion
+
+		#region Fields
+
+		private TorviviaServiceClient _serviceClient = null;
+
+		/// <summary>
+		/// Time when the last maintenance message was sent.
+		/// </summary>
+		static long _lastMaintenanceMessage = -1;
+
+		#endregion
 
 
 

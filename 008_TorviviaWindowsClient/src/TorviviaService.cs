@@ -24,31 +24,6 @@ namespace Torvivia.WindowsClient
     internal sealed partial class TorviviaService : TorviviaServiceReference.ITorviviaService
     {
 
-        #region Constants
-
-        /// <summary>
-        /// How many repeats the call has for WCF errors?
-        /// </summary>
-        private const int Replies = 3;
-
-        /// <summary>
-        /// How many milliseconds for sleep between replies?
-        /// </summary>
-        private const int SleepBetweenReplies = 200;
-
-        #endregion
-
-        #region Fields
-
-        private TorviviaServiceClient _serviceClient = null;
-
-        /// <summary>
-        /// Time when the last maintenance message was sent.
-        /// </summary>
-        static long _lastMaintenanceMessage = -1;
-
-        #endregion
-
         #region ITorviviaService
 
         /// <summary>

@@ -58,7 +58,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 
         public abstract object Clone();
 
-        public abstract Shared.StampActionType ActionType { get; }
+        public abstract GarleVia.StampActionType ActionType { get; }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -66,26 +66,26 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     [DataContract(Name = "EmailStampAction", Namespace = "http://schemas.datacontract.org/2004/07/Torvivia.ExternalServiceContracts")]
     public class EmailStampAction : StampAction, IEquatable<EmailStampAction>
     {
-        private Shared.ContentFileType AttachmentsField;
+        private GarleVia.ContentFileType AttachmentsField;
 
         private string BodyField;
 
-        private Shared.PointOfMessageEventType PointOfMessageEventTypeField;
+        private GarleVia.PointOfMessageEventType PointOfMessageEventTypeField;
 
         private MessageRecipient[] RecipientsField;
 
         private string SubjectField;
 
-        public override Shared.StampActionType ActionType
+        public override GarleVia.StampActionType ActionType
         {
             get
             {
-                return Shared.StampActionType.Email;
+                return GarleVia.StampActionType.Email;
             }
         }
 
         [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
-        public Shared.ContentFileType Attachments {
+        public GarleVia.ContentFileType Attachments {
             get {
                 return this.AttachmentsField;
             }
@@ -105,7 +105,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         }
 
         [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
-        public Shared.PointOfMessageEventType PointOfMessageEventType {
+        public GarleVia.PointOfMessageEventType PointOfMessageEventType {
             get {
                 return this.PointOfMessageEventTypeField;
             }

@@ -9,10 +9,9 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Torvivia.ClientExceptions;
 using LanbeVo;
-using Torvivia.Modules;
 using LorvoMex;
 using GarleVia;
-using Torvivia.WindowsClient.ServiceClient;
+using static Torvivia.WindowsClient.ServiceClient;
 using ZALVITRO.Utilities;
 using JetBrains.ReSharper.Annotations;
 
@@ -51,14 +50,14 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 		<
 			Guid,
 			Dictionary <bool,
-			Dictionary <Shared.BranchId, BranchColumns>>
+			Dictionary <GarleVia.BranchId, BranchColumns>>
 		>
 
 		Cache = new Dictionary
 		<
 			Guid,
 			Dictionary <bool,
-			Dictionary <Shared.BranchId, BranchColumns>>
+			Dictionary <GarleVia.BranchId, BranchColumns>>
 		>
 		(
 			GuidComparer.Instance

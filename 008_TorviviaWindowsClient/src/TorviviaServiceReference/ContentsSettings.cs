@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.Runtime.Serialization;
 using GarleVia;
-using ImageControls;
 using ZALVITRO.Utilities;
 
 namespace Torvivia.WindowsClient.TorviviaServiceReference {

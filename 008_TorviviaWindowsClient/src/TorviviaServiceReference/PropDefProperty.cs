@@ -10,7 +10,6 @@ using NorvaRel;
 using ZALVITRO.FormsUtilities;
 using ZALVITRO.FormsUtilities.Controls;
 using ZALVITRO.Utilities;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using JetBrains.ReSharper.Annotations;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 

@@ -72,7 +72,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         public override string ToString()
         {
             GetPropertyDefinitionsResponse result = Torvivia.WindowsClient.ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg { Filter = new GetPropertyDefinitionsFilter { ContentTypeFilter = GarleVia.ContentType.Date, SourceFilter = PropDefSourceType.All, TypeFilter = PropDefType.DateTime } });
-            if (result.Result != Shared.InitErrors.Ok)
+            if (result.Result != GetPropertyDefinitionsResult.Successfully)
             {
                 return string.Empty;
             }

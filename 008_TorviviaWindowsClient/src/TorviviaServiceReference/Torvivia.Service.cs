@@ -711,8 +711,8 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         /// </summary>
         /// <param name="ma">Instance to convert to the <see cref="GarleVia.ContentId"/> equivalence</param>
         /// <returns>New instance of <see cref="GarleVia.ContentId"/></returns>
-        public static Shared.ContentId ToContentId(MagnetAttachment ma) { return ma.MagnetId.ToMagnetId(); }
-        Shared.ContentId ToContentId() { return ToContentId(this); }
+        public static GarleVia.ContentId ToContentId(MagnetAttachment ma) { return ma.MagnetId.ToMagnetId(); }
+        GarleVia.ContentId ToContentId() { return ToContentId(this); }
         #endregion
 
         #region ID

@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using TSLogging;
 using ZALVITRO.Utilities;
-using Utilities;
 
 namespace Torvivia.WindowsClient.TorviviaServiceReference
 {
@@ -47,7 +45,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
-        public Shared.ContentType ContentTypeFilter
+        public GarleVia.ContentType ContentTypeFilter
         {
             get
             {
@@ -267,7 +265,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
     {
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
-        private Shared.TorviviaEventType EventTypesField;
+        private GarleVia.TorviviaEventType EventTypesField;
         
         private UnsubscriptionResult ResultField;
         
@@ -284,7 +282,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
-        public Shared.TorviviaEventType EventTypes
+        public GarleVia.TorviviaEventType EventTypes
         {
             get
             {

@@ -18,13 +18,12 @@ using LorvoMex;
 using GarleVia;
 using NorvaRel;
 using Torvivia.WindowsClient;
-using ZALVITRO.Caching;
 using ZALVITRO.DataExchangeUtilities;
 using ZALVITRO.FormsUtilities;
 using ZALVITRO.TempPathTool;
 using ZALVITRO.Utilities;
 using JetBrains.ReSharper.Annotations;
-using Images24 = LorvoMex.Images24;
+using Images24 = Torvivia.WindowsClient.Images24;
 
 namespace Torvivia.WindowsClient.TorviviaServiceReference
 {

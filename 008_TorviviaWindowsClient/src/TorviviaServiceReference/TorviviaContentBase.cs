@@ -9,7 +9,6 @@ using System.Runtime.Serialization;
 using System.Threading;
 using ZALVITRO.Utilities;
 using System.Diagnostics;
-using Torvivia.Utility;
 
 #endregion
 
@@ -23,7 +22,6 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
     [KnownType(typeof(TorviviaGroup))]
     [KnownType(typeof(TorviviaUser))]
     [DataContract(Name = "TorviviaContentBase", Namespace = "http://schemas.datacontract.org/2004/07/Torvivia.ExternalServiceContracts")]
-    [KnownType(typeof(SearchResultRow))]
     [KnownType(typeof(TorviviaContent))]
     [KnownType(typeof(TorviviaMagnet))]
     [KnownType(typeof(TorviviaStamp))]

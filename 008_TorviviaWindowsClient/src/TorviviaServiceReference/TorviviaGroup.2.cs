@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Torvivia.ClientExceptions;
-using Torvivia.Compare;
 using LanbeVo;
 using LorvoMex;
 using GarleVia;

@@ -128,7 +128,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 									                                                                                                                                                                                                           Filter = new GetPropertyDefinitionsFilter
 									                                                                                                                                                                                                                    {
 										                                                                                                                                                                                                                    GroupIds = GroupId.WrapInArray(),
-										                                                                                                                                                                                                                    ContentTypeFilter = Shared.ContentType.File,
+										                                                                                                                                                                                                                    ContentTypeFilter = GarleVia.ContentType.File,
 										                                                                                                                                                                                                                    SourceFilter = PropDefSourceType.All,
 										                                                                                                                                                                                                                    TypeFilter = PropDefType.All,
 										                                                                                                                                                                                                                    SearchableFilter = true,
@@ -194,7 +194,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 							{
 								switch (clipboard.ContentType)
 								{
-									case Shared.ContentType.Magnet:
+									case GarleVia.ContentType.Magnet:
 										{
 											if (isDesigner)
 											{
@@ -207,7 +207,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 											}
 											break;
 										}
-									case Shared.ContentType.File:
+									case GarleVia.ContentType.File:
 										{
 											if (clipboardMenus.Count > 0)
 											{
@@ -536,7 +536,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 			var parent = destItem as IMagnetParent;
 			if (parent == null) return;
 			var clipboard = GroupContentClipboard.Get(parent.GroupId);
-			if (clipboard.ContentCount <= 0 || clipboard.ContentType != Shared.ContentType.Magnet) return;
+			if (clipboard.ContentCount <= 0 || clipboard.ContentType != GarleVia.ContentType.Magnet) return;
 
 			CopyMagnets(parent, move, System.Array.ConvertAll(clipboard.GetContents(), m => (TorviviaMagnet) m));
 		}

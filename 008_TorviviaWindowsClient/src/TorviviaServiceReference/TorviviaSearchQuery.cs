@@ -1,7 +1,6 @@
 using System.Drawing;
 using LanbeVo;
 using LorvoMex;
-using Torvivia.WindowsClient.Controls;
 using JetBrains.ReSharper.Annotations;
 
 namespace Torvivia.WindowsClient.TorviviaServiceReference

@@ -11,11 +11,9 @@ using JetBrains.ReSharper.Annotations;
 using LanbeVo;
 using LorvoMex;
 using GarleVia;
-using GarleVia.Utilities;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Torvivia.WindowsClient.Properties;
 using ZALVITRO.Utilities;
-using ZALVITRO.Windows.Forms;
 
 namespace Torvivia.WindowsClient.TorviviaServiceReference {
 	#region EnumComboBoxProperty

@@ -8,7 +8,6 @@ using LanbeVo;
 using LorvoMex;
 using GarleVia;
 using NorvaRel;
-using Torvivia.WindowsClient.Authentication;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Torvivia.WindowsClient.Properties;
 using ZALVITRO.Utilities;

@@ -89,7 +89,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 
     #region Properties
 
-    internal override Shared.ContentType ContentType => Shared.ContentType.User;
+    internal override GarleVia.ContentType ContentType => GarleVia.ContentType.User;
 
     public override ClipboardItemType ClipboardItemType => ClipboardItemType.User;
 

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Torvivia.Extensions;
 using LorvoMex;
 using GarleVia;
 using ZALVITRO.Utilities;
