@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using ZALVITRO.FormsUtilities;
 using ZALVITRO.Utilities;
 using JetBrains.ReSharper.Annotations;
 
@@ -107,7 +108,6 @@ namespace LanbeVo
 			AttachDragEvents(_preview);
 
 			_scrollBar.Dock = DockStyle.Right;
-			_scrollBar.Visible = false;
 			_scrollBar.Scroll += ScrollBarOnScroll;
 
 			_footer.Dock = DockStyle.Bottom;
@@ -215,11 +215,13 @@ namespace LanbeVo
 		/// </summary>
 		public void RefreshDisplay(bool updateCount, bool scrollToFirstRow = false)
 		{
+			// The selection is read from the rows shown so far, before they are dropped.
+			var selected = SelectedRowIds();
 			if (updateCount)
 				ClearCache();
 			if (scrollToFirstRow)
 				_firstIndex = 0;
-			ShowRows(scrollToFirstRow);
+			ShowRows(scrollToFirstRow, selected);
 		}
 
 		public void ClearDataRows(bool resetScroll)
@@ -345,6 +347,8 @@ namespace LanbeVo
 				_preview.SelectRow(rowId, add);
 				return;
 			}
+			// The shown rows are fetched first, so a row is found even before the grid painted.
+			GetRow(Math.Max(_grid.FirstDisplayedScrollingRowIndex, 0));
 			for (var i = 0; i < _maxItemCount; i++)
 			{
 				if (!_cache.Contains(i, 1) || !rowId.Equals(_cache.Get(i, 1)[0].RowId))
@@ -473,9 +477,9 @@ namespace LanbeVo
 		/// Shows the rows again and keeps the selected rows selected where they are still shown; a
 		/// selection that changes by this is reported as not direct.
 		/// </summary>
-		private void ShowRows(bool scrollToFirstRow)
+		private void ShowRows(bool scrollToFirstRow, IRowId[] selected = null)
 		{
-			var selected = SelectedRowIds();
+			selected = selected ?? SelectedRowIds();
 			_updating = true;
 			try
 			{
@@ -552,7 +556,7 @@ namespace LanbeVo
 				_scrollBar.LargeChange = capacity;
 				_scrollBar.SmallChange = perRow;
 				_scrollBar.Value = Math.Min(_firstIndex, _scrollBar.Maximum);
-				_scrollBar.Visible = _maxItemCount > capacity;
+				_scrollBar.Enabled = _maxItemCount > capacity;
 			}
 			finally
 			{
@@ -659,8 +663,9 @@ namespace LanbeVo
 				_gridShown = _grid.Visible = gridMode;
 				_preview.Visible = !gridMode;
 				_footer.Visible = gridMode && _footerVisible;
-				if (gridMode)
-					_scrollBar.Visible = false;
+				// The scroll bar keeps its place in the preview, so the page size does not change
+				// when it is needed.
+				_scrollBar.Visible = !gridMode;
 			}
 			finally
 			{
@@ -794,7 +799,7 @@ namespace LanbeVo
 
 		private void ViewOnSelectionChanged(object sender, EventArgs e)
 		{
-			if (!_updating)
+			if (!_updating && !_grid.Rebinding)
 				OnSelectionChanged(true);
 		}
 
@@ -982,15 +987,45 @@ namespace LanbeVo
 		}
 
 		/// <summary>
-		/// Tells of a press before the grid acts on it.
+		/// Tells of a press before the grid acts on it, and keeps the grid from selecting its first
+		/// row by itself when its handle or binding context is made.
 		/// </summary>
 		private sealed class DetailsGrid : DataGridView
 		{
 			public event MouseEventHandler BeforeMouseDown;
 
+			public bool Rebinding { get; private set; }
+
 			public DetailsGrid()
 			{
 				DoubleBuffered = true;
+			}
+
+			protected override void OnHandleCreated(EventArgs e)
+			{
+				Rebind(() => base.OnHandleCreated(e));
+			}
+
+			protected override void OnBindingContextChanged(EventArgs e)
+			{
+				Rebind(() => base.OnBindingContextChanged(e));
+			}
+
+			private void Rebind(Action rebind)
+			{
+				var selected = SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToArray();
+				Rebinding = true;
+				try
+				{
+					rebind();
+					ClearSelection();
+					foreach (var index in selected)
+						Rows[index].Selected = true;
+				}
+				finally
+				{
+					Rebinding = false;
+				}
 			}
 
 			protected override void OnMouseDown(MouseEventArgs e)

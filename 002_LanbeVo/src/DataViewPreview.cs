@@ -558,12 +558,12 @@ namespace LanbeVo
                     {
                         // Keeps the old indices that are not in the given list. If nothing was
                         // selected, the result is empty.
-                        if (_selectedIndices.HasValues()) newList = Array.FindAll(_selectedIndices, ind => !newList.Contains(ind)).ToList(NullOrEmptyConversion.NullToEmpty);
+                        if (_selectedIndices.HasValues()) newList = Array.FindAll(_selectedIndices, ind => !newList.Contains(ind)).ToList(NullOrEmptyConversion.ToEmpty);
                         else newList.Clear();
                     }
                     else if (add != SelectMode.Select && _selectedIndices.HasValues())
                     {
-                        var oldList = _selectedIndices.ToList(NullOrEmptyConversion.NotConvert);
+                        var oldList = _selectedIndices.ToList(NullOrEmptyConversion.NoConversion);
                         switch (add)
                         {
                             case SelectMode.Add:
@@ -586,7 +586,7 @@ namespace LanbeVo
                     }
                     // An empty result is passed as null, so the cleared state always has the same
                     // representation.
-                    SetSelectedIndices(newList.ToArray(NullOrEmptyConversion.EmptyToNull));
+                    SetSelectedIndices(newList.ToArray(NullOrEmptyConversion.ToNull));
                 }
                 else if (add == SelectMode.Select) SetSelectedIndices(null);
             }
