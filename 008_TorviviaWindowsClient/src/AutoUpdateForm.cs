@@ -8,6 +8,7 @@ namespace Torvivia.WindowsClient
 	using ZALVITRO.FormsUtilities;
 	using LanbeVo;
 	using Torvivia.WindowsClient.TorviviaServiceReference;
+	using Resources = LorvoMex;
 
 	public sealed class AutoUpdateForm : TorviviaClientForm
 	{
@@ -102,7 +103,7 @@ namespace Torvivia.WindowsClient
 
 				// Any other result, or an exception, leaves the browser empty; installing is still
 				// possible.
-				if (productChanges.Result == GetProductChangesResult.Ok)
+				if (productChanges.Result == GetProductChangesResult.Successfully)
 				{
 					webBrowser.DocumentText =
 						"<html><body style=\"font-family: Tahoma, Verdana, Geneva, sans-serif; font-size: x-small; font-color: #C0C0C0\">" +

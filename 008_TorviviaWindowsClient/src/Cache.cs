@@ -75,7 +75,7 @@ namespace Torvivia.WindowsClient
                 if (reqList.Count > 0)
                 {
                     var temp = ServiceClient.TorviviaServiceClient.GetContentDetails(new GetContentDetailsArg { Requests = reqList.ToArray() });
-                    if (temp.Result == ResultCode.Success)
+                    if (temp.Result == GetContentDetailsResult.Successfully)
                     foreach (var r in temp.ContentDetails)
                     {
                         if ((r.Type & ContentDetailType.Name) != 0 && r.Name != null)
@@ -229,7 +229,7 @@ namespace Torvivia.WindowsClient
                     // On any failure the NextTry entry stays in the dictionary, so the next call
                     // honours the back-off; another thread may still have cached the name
                     // meanwhile, hence the final lookup.
-                    if (temp.Result != ResultCode.Success || temp.ContentDetails.IsNullOrEmpty() ||
+                    if (temp.Result != GetContentDetailsResult.Successfully || temp.ContentDetails.IsNullOrEmpty() ||
                         (temp.ContentDetails[0].Type & ContentDetailType.Name) == 0 || (name = temp.ContentDetails[0].Name) == null)
                     {
                         lock (NamesSync)
@@ -359,7 +359,7 @@ namespace Torvivia.WindowsClient
                         {
                             Requests = idsToRequest
                         });
-                    if (temp.Result == ResultCode.Success && temp.ContentDetails.HasValues())
+                    if (temp.Result == GetContentDetailsResult.Successfully && temp.ContentDetails.HasValues())
                         foreach (var r in temp.ContentDetails)
                             if ((r.Type & ContentDetailType.Name) != 0 && r.Name != null)
                             {
@@ -498,7 +498,7 @@ namespace Torvivia.WindowsClient
                         {
                             Requests = idsToRequest
                         });
-                    if (temp.Result == ResultCode.Success)
+                    if (temp.Result == GetContentDetailsResult.Successfully)
                         foreach (var r in temp.ContentDetails)
                             if ((r.Type & ContentDetailType.Icon) != 0)
                             {
@@ -562,7 +562,7 @@ namespace Torvivia.WindowsClient
                             });
                         // A failed request caches nothing and returns null; a successful one with
                         // no fields caches an empty array.
-                        if (temp.Result == ResultCode.Success) CachedStampFields[stampId] = result = temp.StampFields.NullToEmpty();
+                        if (temp.Result == GetStampFieldsResult.Successfully) CachedStampFields[stampId] = result = temp.StampFields.NullToEmpty();
                     }
                     return result;
                 }
@@ -651,7 +651,7 @@ namespace Torvivia.WindowsClient
                     {
                         var temp = ServiceClient.TorviviaServiceClient.GetPropertyDefinition(new GetPropertyDefinitionArg(propertyDefinitionId));
                         // Failures are not cached, so each later call retries the server.
-                        if (temp.Result != ResultCode.Success) return null;
+                        if (temp.Result != GetPropertyDefinitionResult.Successfully) return null;
                         // Only the definition dictionary is filled here; the caption, type and
                         // flag dictionaries are filled only through Set(PropertyDefinition).
                         CachedPropertyDefinitions[propertyDefinitionId] = propertyDefinition = temp.Definition;
@@ -679,7 +679,7 @@ namespace Torvivia.WindowsClient
                             });
                         // Failures and empty results are not cached, so each later call retries
                         // the server.
-                        if (temp.Result != ResultCode.Success || temp.Definitions.IsNullOrEmpty()) return null;
+                        if (temp.Result != GetPropertyDefinitionsResult.Successfully || temp.Definitions.IsNullOrEmpty()) return null;
                         // The server is filtered by group, and the result is then narrowed to one
                         // property group; other property groups of the same response are not
                         // cached.
@@ -910,7 +910,7 @@ namespace Torvivia.WindowsClient
                     if (!CachedPropertyGroups.TryGetValue(groupId, out propertyGroups))
                     {
                         var propertyGroupsResp = ServiceClient.TorviviaServiceClient.GetPropertyGroups(new GetPropertyGroupsArg(groupId.WrapInArray()));
-                        if (propertyGroupsResp.Result == ResultCode.Success)
+                        if (propertyGroupsResp.Result == GetPropertyGroupsResult.Successfully)
                         {
                             // Every cached list starts with a generated default property group,
                             // which is always open, followed by the server's groups.
@@ -995,7 +995,7 @@ namespace Torvivia.WindowsClient
                             });
                         // A successful response is cached even if Actions is null, so null may be
                         // returned without a further request.
-                        if (temp.Result == ResultCode.Success) CachedStampActions[stampId] = result = temp.Actions;
+                        if (temp.Result == GetStampActionsResult.Successfully) CachedStampActions[stampId] = result = temp.Actions;
                     }
                     return result;
                 }
@@ -1030,7 +1030,7 @@ namespace Torvivia.WindowsClient
                 try
                 {
                     var output = ServiceClient.TorviviaServiceClient.GetFulltext(new GetFulltextArg(id, fileVersion));
-                    if (output.Result != ResultCode.Success) return null;
+                    if (output.Result != GetFulltextResult.Successfully) return null;
                     if (fileVersion > 0)
                     {
                         // Oldest entry is dropped first, keeping at most ten entries.
@@ -1083,7 +1083,7 @@ namespace Torvivia.WindowsClient
                         CachedGroupEmails.Clear();
                         // An empty id list requests the e-mails of all groups.
                         var output = ServiceClient.TorviviaServiceClient.GetGroupEmails(new GetGroupEmailsArg(new Guid[0]));
-                        if (output.Result == ResultCode.Success)
+                        if (output.Result == GetGroupEmailsResult.Successfully)
                         {
                             foreach (var item in output.GroupEmails.Where(item => !CachedGroupEmails.ContainsKey(item.Key)))
                                 CachedGroupEmails.Add(item.Key, item.Value.ToList());
@@ -1106,7 +1106,7 @@ namespace Torvivia.WindowsClient
                     if (!CachedGroupEmails.TryGetValue(groupId, out groupEmails))
                     {
                         var output = ServiceClient.TorviviaServiceClient.GetGroupEmails(new GetGroupEmailsArg(new[] { groupId }));
-                        if (output.Result == ResultCode.Success)
+                        if (output.Result == GetGroupEmailsResult.Successfully)
                             CachedGroupEmails[groupId] = groupEmails = output.GroupEmails.HasValues() ? output.GroupEmails[groupId].ToList() : new List<GroupEmail>();
                     }
                     return groupEmails ?? new List<GroupEmail>();
@@ -1135,7 +1135,7 @@ namespace Torvivia.WindowsClient
                     {
                         var output = ServiceClient.TorviviaServiceClient.GetGroupEmails(new GetGroupEmailsArg(requestedGroupIds.ToArray()));
 
-                        if (output.Result == ResultCode.Success)
+                        if (output.Result == GetGroupEmailsResult.Successfully)
                             foreach (var item in output.GroupEmails)
                                 CachedGroupEmails[item.Key] = item.Value.ToList();
                     }
@@ -1189,7 +1189,7 @@ namespace Torvivia.WindowsClient
                 while (webLinks == null)
                 {
                     var temp = ServiceClient.TorviviaServiceClient.GetWebLinksToContent(new GetWebLinksToContentArg(contentId));
-                    if (temp.Result == ResultCode.Success) webLinks = temp.WebLinks.NullToEmpty();
+                    if (temp.Result == GetWebLinksToContentResult.Successfully) webLinks = temp.WebLinks.NullToEmpty();
                     else
                     {
                         if (update) lock (Sync) ContentToUpdateWebLinks.InsertBinaryIfNotExists(contentId);
@@ -1227,7 +1227,7 @@ namespace Torvivia.WindowsClient
                         var temp = ServiceClient.TorviviaServiceClient.GetContentTemplates(new GetContentTemplatesArg());
                         // A failed load leaves the cache null, so every call retries until one
                         // succeeds.
-                        if (temp.Result == ResultCode.Success) _cache = new List<TorviviaContent>(temp.Templates);
+                        if (temp.Result == GetContentTemplatesResult.Successfully) _cache = new List<TorviviaContent>(temp.Templates);
                     }
                     return Find(groupId);
                 }
@@ -1283,7 +1283,7 @@ namespace Torvivia.WindowsClient
                     if (Cache.TryGetValue(groupId, out var result)) return result.Values.ToArray(NullOrEmptyConversion.CreateNew);
                 }
                 var temp = ServiceClient.TorviviaServiceClient.GetSearchQueries(new GetSearchQueriesArg(groupId));
-                if (temp.Result == ResultCode.Success)
+                if (temp.Result == GetSearchQueriesResult.Successfully)
                     lock (Sync)
                     {
                         // Keyed by query id; a duplicate id in the response would make Add throw.

@@ -155,7 +155,7 @@ namespace Torvivia.WindowsClient
                             });
 
                         // A failed archive update is reported, but the group stays created.
-                        if (response2.Result != UpdateGroupArchiveResult.UpdateSucceded)
+                        if (response2.Result != UpdateGroupArchiveResult.Successfully)
                           TorviviaMessageBox.ShowError(response2.Result.ToString(), true);
                       }
                   }

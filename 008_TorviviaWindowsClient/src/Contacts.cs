@@ -9,6 +9,7 @@ using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.Utilities;
 using JetBrains.ReSharper.Annotations;
+using Resources = LorvoMex;
 
 #endregion
 

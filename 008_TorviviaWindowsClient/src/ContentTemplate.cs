@@ -48,7 +48,7 @@ namespace Torvivia.WindowsClient
                             TemplateContentId = _templateContent.Id
                         });
 
-                    if (response.Result == CreateContentResult.Successfully)
+                    if (response.Result == CreateContentWithTemplateResult.Successfully)
                     {
                         // After the server creates the document, the template file is saved
                         // locally under the new name, uploaded, selected and opened for editing.
@@ -61,7 +61,7 @@ namespace Torvivia.WindowsClient
                     }
                     // A specific creation failure shows its own resource text; otherwise a generic
                     // save error is shown.
-                    if (response.CreateNewContentResult != CreateContentResult.Successfully) {
+                    if (response.CreateNewContentResult != CreateNewContentResult.Successfully) {
                         TorviviaMessageBox.ShowError(ResourceStrings.Get("HandleDefferedImport.DeferReason.Text." + response.CreateNewContentResult), true);
                     }
                     else {

@@ -113,7 +113,7 @@ namespace Torvivia.WindowsClient
                     {
                         var response = ServiceClient.TorviviaServiceClient.GetNewestContents(new GetNewestContentsArg());
 
-                        if (response.Result == OperationResult.Success)
+                        if (response.Result == GetNewestContentsResult.Successfully)
                         {
                             // The list is cleared only after a successful response, so a failure
                             // never leaves an empty cache marked as loaded.
@@ -158,7 +158,7 @@ namespace Torvivia.WindowsClient
                         var response = ServiceClient.TorviviaServiceClient.GetLastEditedContents(
                             new GetLastEditedContentsArg());
 
-                        if (response.Result == OperationResult.Success)
+                        if (response.Result == GetLastEditedContentsResult.Successfully)
                         {
                             _lastEdited.Clear();
                             hadChanges = true;
@@ -198,7 +198,7 @@ namespace Torvivia.WindowsClient
                         // a binary search and drops duplicate entries from the response.
                         var response = ServiceClient.TorviviaServiceClient.GetFavorites(new GetFavoritesArg());
 
-                        if (response.Result == OperationResult.Success)
+                        if (response.Result == GetFavoritesResult.Successfully)
                         {
                             _favorites.Clear();
                             hadChanges = true;
@@ -242,7 +242,7 @@ namespace Torvivia.WindowsClient
                         var response = ServiceClient.TorviviaServiceClient.GetCheckedOutContentsInfos(
                             new GetCheckedOutContentsInfosArg());
 
-                        if (response.Result == OperationResult.Success)
+                        if (response.Result == GetCheckedOutContentsInfosResult.Successfully)
                         {
                             _onDesktop.Clear();
                             hadChanges = true;
@@ -547,7 +547,7 @@ namespace Torvivia.WindowsClient
                                                                               Ids = contentInfo.Id.Id.WrapInArray(),
                                                                               Remove = remove
                                                                           });
-            if (response.Result != OperationResult.Success) return false;
+            if (response.Result != SetFavoritesResult.Successfully) return false;
 
             bool hadChanges;
             lock (_favoritesSync)

@@ -135,7 +135,7 @@ namespace Torvivia.WindowsClient
 
                     // The archive end date is left out of group fields, so it can never be chosen
                     // as the reference.
-                    if (response.Result == ResponseType.Ok && response.Definitions.HasValues())
+                    if (response.Result == GetPropertyDefinitionsResult.Successfully && response.Definitions.HasValues())
                     {
                         // Archivierungsende ausschließen.
                         foreach (PropertyDefinition propertyDefinition in

@@ -61,7 +61,7 @@ namespace Torvivia.WindowsClient
                         Language = Thread.CurrentThread.CurrentCulture.Name
                     });
                 // If a template cannot be read the field is left as the view had it.
-                if (subjectResult.Result == OperationResult.Ok)
+                if (subjectResult.Result == GetTemplateTextResult.Successfully)
                 {
                     _view.Subject = GetText(subjectResult);
                 }
@@ -72,7 +72,7 @@ namespace Torvivia.WindowsClient
                         TextType = TemplateTextType.EmailBody,
                         Language = Thread.CurrentThread.CurrentCulture.Name
                     });
-                if (bodyResult.Result == OperationResult.Ok)
+                if (bodyResult.Result == GetTemplateTextResult.Successfully)
                 {
                     _view.Body = GetText(bodyResult);
                 }

@@ -113,13 +113,13 @@ namespace Torvivia.WindowsClient
 						return false;
 					}
 					// A successful but empty tree is reported as information, not as an error.
-					if (getContentTreeResponse.Result == GetContentTreeResult.NoError && getContentTreeResponse.ContentTrees.Length <= 0)
+					if (getContentTreeResponse.Result == GetContentTreeResult.Successfully && getContentTreeResponse.ContentTrees.Length <= 0)
 					{
 						progress.Cancel();
 						TorviviaMessageBox.ShowInfo("ExportDialog.Info.NoContentsFound", MessageBoxIcon.Information);
 						return false;
 					}
-					if (getContentTreeResponse.Result != GetContentTreeResult.NoError)
+					if (getContentTreeResponse.Result != GetContentTreeResult.Successfully)
 					{
 						switch (getContentTreeResponse.Result)
 						{
@@ -156,7 +156,7 @@ namespace Torvivia.WindowsClient
 					var currentIds = contentIds.GetRange(0, count);
 
 					var getContentByIdsResponse = ServiceClient.TorviviaServiceClient.GetContentByIds(new GetContentByIdsArg(currentIds.ToArray()));
-					if (getContentByIdsResponse.Result != GetContentByIdsResult.NoError || getContentByIdsResponse.Contents.IsNullOrEmpty())
+					if (getContentByIdsResponse.Result != GetContentByIdsResult.Successfully || getContentByIdsResponse.Contents.IsNullOrEmpty())
 					{
 						TorviviaMessageBox.ShowError("Error.ErrorGettingContents");
 						return false;
@@ -333,7 +333,7 @@ namespace Torvivia.WindowsClient
 						var response = ServiceClient.TorviviaServiceClient.GetVersionInfos(new GetVersionInfosArg(c.Id));
 						// If the version lookup fails, the content is silently skipped and is not
 						// recorded as exported.
-						if (response.Result != GetVersionInfosResult.NoError)
+						if (response.Result != GetVersionInfosResult.Successfully)
 							return;
 						
 						foreach (var versionInfo in response.Versions)
@@ -350,7 +350,7 @@ namespace Torvivia.WindowsClient
 					break;
 				case ExportDialog.SettingVersion.Version.All:
 					var response2 = ServiceClient.TorviviaServiceClient.GetVersionInfos(new GetVersionInfosArg(c.Id));
-					if (response2.Result != GetVersionInfosResult.NoError)
+					if (response2.Result != GetVersionInfosResult.Successfully)
 						return;
 
 					var versions = response2.Versions;

@@ -191,7 +191,7 @@ namespace Torvivia.WindowsClient
             var res = ServiceClient.TorviviaServiceClient.GetFulltext(new GetFulltextArg(contentId, 0));
             // Ok with no text gives an empty string, and any other result gives null, which the
             // callers treat as "no update".
-            return res.Result == ServiceResult.Ok ? res.Fulltext.NullToEmpty() : null;
+            return res.Result == GetFulltextResult.Successfully ? res.Fulltext.NullToEmpty() : null;
         }
     }
 }

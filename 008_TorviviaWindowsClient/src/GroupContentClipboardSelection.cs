@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using ZALVITRO.TSCollections.Generic;
 using ZALVITRO.Utilities;
+using Resources = LorvoMex;
 
 namespace Torvivia.WindowsClient
 {

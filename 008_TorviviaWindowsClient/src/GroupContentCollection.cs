@@ -1058,7 +1058,7 @@ namespace Torvivia.WindowsClient
             var response = ServiceClient.GetContentByIds(new GetContentByIdsArg(contentIds));
             lock (_contentsSync)
             {
-                if (response.Result == GetContentByIdsResult.Success && response.Contents.HasValues())
+                if (response.Result == GetContentByIdsResult.Successfully && response.Contents.HasValues())
                 {
                     foreach (var content in response.Contents)
                     {

@@ -4,6 +4,7 @@ using System.Linq;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.TSCollections.Generic;
 using JetBrains.ReSharper.Annotations;
+using Resources = LorvoMex;
 
 namespace Torvivia.WindowsClient
 {

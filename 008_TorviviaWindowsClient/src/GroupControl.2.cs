@@ -199,7 +199,7 @@ namespace Torvivia.WindowsClient
                     new GetClickFinderConditionsArg(_groupId));
 
                 // On a failed call the existing condition nodes are left as they were.
-                if (conditionsResult.Result != ServiceCallResult.OK)
+                if (conditionsResult.Result != GetClickFinderConditionsResult.Successfully)
                     return;
 
                 treeView.InvokeAction(() => _clickFinderNode.Clear());
@@ -223,7 +223,7 @@ namespace Torvivia.WindowsClient
             var magnetsResult = ServiceClient.GetMagnets(
                 new GetMagnetsArg {GroupId = _groupId, ParentMagnetId = Guid.Empty});
 
-            if (magnetsResult.Result != ServiceCallResult.OK)
+            if (magnetsResult.Result != GetMagnetsResult.Successfully)
                 return;
 
             // Sorting by parent id first puts root magnets (empty parent) ahead of the others, so
@@ -312,7 +312,7 @@ namespace Torvivia.WindowsClient
             var countResult = ServiceClient.TorviviaServiceClient.GetGroupContentCount(
                 new GetGroupContentCountArg {GroupId = _groupId, IgnoreMagnetAffinity = MagnetAffinity.Dynamic});
 
-            if (countResult.Result == ServiceCallResult.OK)
+            if (countResult.Result == GetGroupContentCountResult.Successfully)
             {
                 // The assignment stores the count for FillTree, which chooses this node only when
                 // the count is positive.
@@ -409,7 +409,7 @@ namespace Torvivia.WindowsClient
             });
 
             // On a failed request the old field tree is kept rather than cleared.
-            if (getDefResult.Result != ServiceCallResult.OK)
+            if (getDefResult.Result != GetPropertyDefinitionsResult.Successfully)
                 return;
 
             _fieldsNode.Clear();

@@ -214,7 +214,7 @@ namespace Torvivia.WindowsClient
 					var resp = ServiceClient.GetMagnets(new GetMagnetsArg { GroupId = GroupId, ParentMagnetId = tnMagnet.Id});
 					// On failure or an empty list the node is left unchanged, including any dummy
 					// child it already has.
-					if (resp.Result != TorviviaServiceMagnetResult.Successfully || resp.Magnets.Length <= 0)
+					if (resp.Result != GetMagnetsResult.Successfully || resp.Magnets.Length <= 0)
 						return;
 					int count = tnMagnet.Nodes.Count;
 					var ids = new List<Guid>();
@@ -302,7 +302,7 @@ namespace Torvivia.WindowsClient
 				});
 				switch (moveResp.Result)
 				{
-					case TorviviaServicePropResult.Successfully:
+					case MovePropDefsToPropGroupResult.Successfully:
 						// The cached definitions and stamps are cleared so the new grouping is
 						// read again from the service.
 						Cache.PropertyDefinitions.Clear();

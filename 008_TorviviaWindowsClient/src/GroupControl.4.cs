@@ -400,7 +400,7 @@ namespace Torvivia.WindowsClient
 			GetSearchResultsResponse getContentResponse = ServiceClient.TorviviaServiceClient.GetSearchResults(
 				new GetSearchResultsArg
 					{StartIndex = startIndex, Count = itemCount.LimitToByte(), ForGroupId = _groupId});
-			if (getContentResponse.Result != GetContentResult.Successfully)
+			if (getContentResponse.Result != GetSearchResultsResult.Successfully)
 			{
 				return Empty<IDataRow>.Array;
 			}

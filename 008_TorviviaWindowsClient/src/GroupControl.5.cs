@@ -66,7 +66,7 @@ namespace Torvivia.WindowsClient
           if (_stamps == null)
           {
             GetStampsResponse res = ServiceClient.GetStamps(new GetStampsArg(_groupId));
-            if (res.Result != TorviviaResult.Successful)
+            if (res.Result != GetStampsResult.Successfully)
             {
               // A failed load leaves _stamps null, so the next call asks the service again instead
               // of keeping an empty cache.
@@ -223,7 +223,7 @@ namespace Torvivia.WindowsClient
             return;
           }
           GetMagnetsByIdsResponse res = ServiceClient.GetMagnetsByIds(new GetMagnetsByIdsArg(mids));
-          if (res.Result != TorviviaResult.Successful || !res.Magnets.HasValues())
+          if (res.Result != GetMagnetsByIdsResult.Successfully || !res.Magnets.HasValues())
           {
             return;
           }
@@ -254,7 +254,7 @@ namespace Torvivia.WindowsClient
             return;
           }
           GetStampsByIdsResponse res = ServiceClient.GetStampsByIds(new GetStampsByIdsArg(selected.ToIds()));
-          if (res.Result != TorviviaResult.Successful || res.Stamps == null)
+          if (res.Result != GetStampsByIdsResult.Successfully || res.Stamps == null)
           {
             return;
           }
@@ -623,7 +623,7 @@ namespace Torvivia.WindowsClient
       if (missing.Count > 0)
       {
         GetContentByIdsResponse resp = ServiceClient.TorviviaServiceClient.GetContentByIds(new GetContentByIdsArg(missing.ToArray()));
-        if (resp.Result != TorviviaResult.Successful)
+        if (resp.Result != GetContentByIdsResult.Successfully)
         {
           // If that call fails, the input array is returned unchanged.
           return contents;

@@ -503,7 +503,7 @@ namespace Torvivia.WindowsClient {
             if (result == null && fromServiceIfNotCached) {
                 GetMagnetsByIdsResponse response = ServiceClient.TorviviaServiceClient.GetMagnetsByIds(new GetMagnetsByIdsArg(new[] { id }));
                 // Only the first magnet is used, since exactly one id was requested.
-                if (response.Result == TorviviaErrorCode.Success && response.Magnets.Length > 0) {
+                if (response.Result == GetMagnetsByIdsResult.Successfully && response.Magnets.Length > 0) {
                     result = response.Magnets[0];
                 }
             }

@@ -47,7 +47,7 @@ namespace Torvivia.WindowsClient
 			}
 
 			GetStampsResponse response = ServiceClient.GetStamps(new GetStampsArg(groupId));
-			return (response.Result == ActionResult.Ok ? response.Stamps : null).NullToEmpty();
+			return (response.Result == GetStampsResult.Successfully ? response.Stamps : null).NullToEmpty();
 		}
 
 		/// <summary>

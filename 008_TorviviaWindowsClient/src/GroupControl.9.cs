@@ -309,7 +309,7 @@ namespace Torvivia.WindowsClient
                 });
                 // Any status other than Ok, or an empty reply, gives an empty result rather than
                 // null.
-                return resp.Result == ResponseStatus.Ok && resp.ChildConditions.HasValues() ? resp.ChildConditions : Empty<Guid>.Array;
+                return resp.Result == GetChildConditionsWithResultResult.Successfully && resp.ChildConditions.HasValues() ? resp.ChildConditions : Empty<Guid>.Array;
             }
 
             /// <summary>

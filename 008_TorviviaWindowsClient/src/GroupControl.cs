@@ -379,7 +379,7 @@ namespace Torvivia.WindowsClient
 
                 var response = ServiceClient.TorviviaServiceClient.GetClickFinderConditionsById(
                     new GetClickFinderConditionsByIdArg { GroupId = GroupId, ConditionIds = conditionIds });
-                if (response.Result != ResultCode.Ok || response.Conditions.IsNullOrEmpty())
+                if (response.Result != GetClickFinderConditionsByIdResult.Successfully || response.Conditions.IsNullOrEmpty())
                 {
                     return;
                 }
@@ -520,7 +520,7 @@ namespace Torvivia.WindowsClient
         {
             var response = ServiceClient.TorviviaServiceClient.GetMagnetsByIds(new GetMagnetsByIdsArg(new[] { magnetId }));
             // Exactly one magnet must come back. Any other count is treated as a load failure.
-            if (response.Result == ResultCode.Ok && response.Magnets.Length == 1)
+            if (response.Result == GetMagnetsByIdsResult.Successfully && response.Magnets.Length == 1)
             {
                 TorviviaMagnet magnet = response.Magnets[0];
                 AddMagnetToTree(magnet);

@@ -58,7 +58,7 @@ namespace Torvivia.WindowsClient
 					// The server call runs while the lock is held, so other readers of the list
 					// wait until every changed group has been fetched.
 					var resp = ServiceClient.TorviviaServiceClient.GetGroup(new GetGroupArg(groupId));
-					if (resp.Result == ResultCode.Success && resp.Group != null)
+					if (resp.Result == GetGroupResult.Successfully && resp.Group != null)
 					{
 						var index = _groups.FindIndex(g => g.Id == resp.Group.Id);
 						if (index >= 0)
@@ -106,7 +106,7 @@ namespace Torvivia.WindowsClient
 				if (!GroupsLoaded || reload)
 				{
 					var resp = ServiceClient.TorviviaServiceClient.GetGroups(new GetGroupsArg());
-					if (resp.Result == ResultCode.Success)
+					if (resp.Result == GetGroupsResult.Successfully)
 					{
 						//get all user and group contacts from groups
 						var ids = new List<ContentId>();
@@ -330,7 +330,7 @@ namespace Torvivia.WindowsClient
 						}
 
 						var resp = ServiceClient.TorviviaServiceClient.AcceptInvitation(new AcceptInvitationArg {Pin = invitationPin});
-						if (resp.Result != ResultCode.Success)
+						if (resp.Result != AcceptInvitationResult.Successfully)
 							TorviviaMessageBox.ShowError("Error." + resp.Result);
 					},
 					toolBarButton: true
@@ -393,7 +393,7 @@ namespace Torvivia.WindowsClient
 					VersioningType = versioningType.SelectedValue,
 					ArchiveSettings = new ArchiveSettings {ArchiveType = archiveType.SelectedValue}
 				});
-			if (resp.Result == ResultCode.Success)
+			if (resp.Result == CreateNewGroupResult.Successfully)
 			{
 				if (resp.Group != null)
 				{
@@ -435,7 +435,7 @@ namespace Torvivia.WindowsClient
 									}
 								});
 
-							if (updateResp.Result != ResultCode.Success)
+							if (updateResp.Result != UpdateGroupArchiveResult.Successfully)
 								TorviviaMessageBox.ShowError(updateResp.Result.ToString());
 						}
 					}

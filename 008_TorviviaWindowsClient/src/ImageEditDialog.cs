@@ -505,7 +505,7 @@ namespace Torvivia.WindowsClient
                     .ToArray());
                 GetContentByIdsResponse response = ServiceClient.TorviviaServiceClient
                     .GetContentByIds(new GetContentByIdsArg(new[] { ContentId }));
-                if (response.Result != Result.Successfully)
+                if (response.Result != GetContentByIdsResult.Successfully)
                 {
                     return;
                 }
@@ -602,7 +602,7 @@ namespace Torvivia.WindowsClient
                                         PageNo = pageNo,
                                         Version = 0
                                     });
-                                if (response.Result == Result.Successfully
+                                if (response.Result == GetTextExtractionResult.Successfully
                                     && response.TextExtraction.Existence == ExtractionStatus.Ok)
                                 {
                                     if (response.TextExtraction.TextExtractionItems.HasValues())

@@ -663,7 +663,7 @@ namespace Torvivia.WindowsClient
 			_annotations.Clear();
 			_content = content;
 			var resp = ServiceClient.TorviviaServiceClient.GetAnnotations(new GetAnnotationsArg(content.Id));
-			if (resp.Result != GetAnnotationsResult.Successful)
+			if (resp.Result != GetAnnotationsResult.Successfully)
 				return;
 			_loadedAnnotations = resp.Annotations;
 			if (resp.Annotations.HasValues())

@@ -43,7 +43,7 @@ namespace Torvivia.WindowsClient
 				if (Cache.TryGetValue(contentId, out conversion))
 					return conversion.PageInfos.CloneObj();
 
-				if(response.Result == ResultCode.Success && response.Conversions != null)
+				if(response.Result == GetImageConversionsResult.Successfully && response.Conversions != null)
 				{
 					// Conversions still in progress are not cached, so they are fetched again next
 					// time.
@@ -100,7 +100,7 @@ namespace Torvivia.WindowsClient
 				if (VersionCache.TryGetValue(versionId, out conversion))
 					return conversion.PageInfos.CloneObj();
 
-				if (response.Result == ResultCode.Success)
+				if (response.Result == GetImageConversionResult.Successfully)
 				{
 					conversion = response.ImageConversion;
 					if (conversion != null)
@@ -130,7 +130,7 @@ namespace Torvivia.WindowsClient
 				if (Cache.TryGetValue(contentId, out conversion))
 					return conversion.Existence;
 
-				if (response.Result == ResultCode.Success && response.Conversions != null)
+				if (response.Result == GetImageConversionsResult.Successfully && response.Conversions != null)
 				{
 					conversion = Array.Find(response.Conversions, cnv => cnv.ContentId == contentId && cnv.Existence != ImageConversionStatus.InProgress);
 					if (conversion != null)
@@ -161,7 +161,7 @@ namespace Torvivia.WindowsClient
 
 			response = ServiceClient.TorviviaServiceClient.GetImageConversions(new GetImageConversionsArg(contentIds));
 
-			if (response.Result == ResultCode.Success && response.Conversions.HasValues())
+			if (response.Result == GetImageConversionsResult.Successfully && response.Conversions.HasValues())
 			{
 				lock (Sync)
 					foreach (ImageConversion conversion in response.Conversions)

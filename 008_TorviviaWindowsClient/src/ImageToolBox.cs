@@ -386,7 +386,7 @@ namespace Torvivia.WindowsClient
             });
 
             // Any result other than Successfully shows the not-stamped message and places nothing.
-            if (respose.Result != StampContentsResult.Successfully)
+            if (respose.Result != GetStampImageResult.Successfully)
             {
                 TorviviaStamp.ShowStampContentMessage(respose.NotStampedContentIds, null);
                 return false;

@@ -54,7 +54,7 @@ namespace Torvivia.WindowsClient
 
                         // A failed server lookup throws rather than returning a chain that is cut
                         // short.
-                        if (res.Result != TorviviaMagnetResult.Ok)
+                        if (res.Result != GetMagnetWithParentsResult.Successfully)
                             throw new ClientExceptions.TorviviaClientException("Error getting parent magnets",
                                                                              printDefaultInfo: true);
 

@@ -108,7 +108,7 @@ namespace Torvivia.WindowsClient
             var response = ServiceClient.TorviviaServiceClient.GetContentByIds(
                new GetContentByIdsArg(new[] {file.ContentId}));
 
-            if (response.Result == WebServiceResult.Ok && response.Contents.HasValues())
+            if (response.Result == GetContentByIdsResult.Successfully && response.Contents.HasValues())
             {
                new OpenWithDialog(response.Contents[0]).ShowDialog();
             }
@@ -145,7 +145,7 @@ namespace Torvivia.WindowsClient
             var resp = ServiceClient.TorviviaServiceClient.GetContentByIds(new GetContentByIdsArg(
                new[] {contentId}));
 
-            if (resp.Result == WebServiceResult.Ok && resp.Contents.HasValues())
+            if (resp.Result == GetContentByIdsResult.Successfully && resp.Contents.HasValues())
             {
                new OpenWithDialog(resp.Contents[0]).ShowDialog();
             }
@@ -759,7 +759,7 @@ namespace Torvivia.WindowsClient
       public void ShowSystemMessage(Guid id, string messageText, long createDate)
       {
          var response = ServiceClient.TorviviaServiceClient.ReadSystemMessage(new ReadSystemMessageArg { Id = id });
-         if (response.Result != WebServiceResult.Ok)
+         if (response.Result != ReadSystemMessageResult.Successfully)
          {
             return; 
          }

@@ -160,7 +160,7 @@ namespace Torvivia.WindowsClient
 							// The cast relies on MissingParent being returned only for
 							// MessageComment instances.
 							var result = ServiceClient.TorviviaServiceClient.GetMessage(new TorviviaServiceReference.GetMessageArg { MessageId = ((MessageComment) message).CommentedMessageId });
-							if (result.Result == TorviviaResult.Success) {
+							if (result.Result == GetMessageResult.Successfully) {
 								MessageGroup.Add(result.Message);
 								MessageGroup.Add(message);
 							}

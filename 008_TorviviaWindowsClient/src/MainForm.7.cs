@@ -64,7 +64,7 @@ namespace Torvivia.WindowsClient
 										// Ok with at least one item; any other outcome falls
 										// through to the number check and then to a text search.
 										GetContentByIdsResponse response = ServiceClient.TorviviaServiceClient.GetContentByIds(new GetContentByIdsArg(new[] { contentId }));
-										if (response.Result == TorviviaServiceResult.Ok && response.Contents.HasValues())
+										if (response.Result == GetContentByIdsResult.Successfully && response.Contents.HasValues())
 										{
 											new OpenWithDialog(response.Contents[0]).ShowDialog();
 											return;

@@ -52,7 +52,7 @@ namespace Torvivia.WindowsClient {
 								});
 								// The error is shown once per failure streak and re-armed by the
 								// next success.
-								if (response.Result == ResponseResult.OK) {
+								if (response.Result == SubscriptionResult.Successfully) {
 									errorShown = false;
 								} else {
 									if (!errorShown) {
@@ -64,7 +64,7 @@ namespace Torvivia.WindowsClient {
 								var messResp = ServiceClient.TorviviaServiceClient.GetEventMessages(new GetEventMessagesArg());
 								// A failed fetch is answered with a new subscription attempt,
 								// whose result is not checked here.
-								if (messResp.Result != ResponseResult.OK) {
+								if (messResp.Result != GetEventMessagesResult.Successfully) {
 									ServiceClient.TorviviaServiceClient.SubscribeEvents(new EventSubscriptionArg {
 										EventTypes = TorviviaEventType.All, Password = LogonDialog.Password
 									});
@@ -136,7 +136,7 @@ namespace Torvivia.WindowsClient {
 							Date = DateTime.Now, No = -1
 					});
 
-					if (response.Result == ResponseResult.OK) {
+					if (response.Result == GetMessagesResult.Successfully) {
 						if (response.Messages.HasValues()) {
 							foreach (var msg in response.Messages) {
 								var userMsg = msg as ItemMessage;
@@ -239,7 +239,7 @@ namespace Torvivia.WindowsClient {
 			var response = ServiceClient.TorviviaServiceClient.GetMessages(new GetMessagesArg {
 				Date = DateTime.Now, No = _reloadNo
 			});
-			if (response.Result != ResponseResult.OK) {
+			if (response.Result != GetMessagesResult.Successfully) {
 				return;
 			}
 

@@ -160,7 +160,7 @@ namespace Torvivia.WindowsClient
 					CommentedMessageId = _message.Id
 				});
 
-			if (createNewCommentResponse.Result != ReCreateMessageResult.Ok)
+			if (createNewCommentResponse.Result != CreateNewCommentResult.Successfully)
 			{
 				new LogMessage(String.Format("Error: creating comment resulted '{0}' in '{1}'.", createNewCommentResponse.Result, Name));
 				TorviviaMessageBox.ShowError("ErrorMessage.ErrorCreateNewComment");

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using LanbeVo;
 using JetBrains.ReSharper.Annotations;
+using Resources = LorvoMex;
 
 namespace Torvivia.WindowsClient
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using LanbeVo;
 using ZALVITRO.Utilities;
 using JetBrains.ReSharper.Annotations;
+using Resources = LorvoMex;
 
 namespace Torvivia.WindowsClient
 {

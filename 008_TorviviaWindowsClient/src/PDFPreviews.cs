@@ -46,7 +46,7 @@ namespace Torvivia.WindowsClient
 					return result;
 				}
 
-				if (pdfResult.Result == Result.OK && pdfResult.Conversions != null)
+				if (pdfResult.Result == GetPDFConversionsResult.Successfully && pdfResult.Conversions != null)
 				{
 				    var conversion = Array.Find(pdfResult.Conversions,
 				                                cnv => cnv.ContentId == contentId);
@@ -88,7 +88,7 @@ namespace Torvivia.WindowsClient
 					return result;
 				}
 
-				if (pdfResult.Result == Result.OK &&
+				if (pdfResult.Result == GetPDFConversionResult.Successfully &&
 				    pdfResult.ConversionStatus != PDFConversionStatus.InProgress)
 				{
 				    VersionCache[versionId] = result =
@@ -116,7 +116,7 @@ namespace Torvivia.WindowsClient
 
             var result = ServiceClient.TorviviaServiceClient.GetPDFConversions(
                 new GetPDFConversionsArg(contentIds));
-			if (result.Result != Result.OK ||
+			if (result.Result != GetPDFConversionsResult.Successfully ||
 			    !result.Conversions.HasValues())
 			{
 				return;

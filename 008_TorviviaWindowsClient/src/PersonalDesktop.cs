@@ -199,7 +199,7 @@ namespace Torvivia.WindowsClient
 						try
 						{
 							GetCheckedOutContentsResponse resp = ServiceClient.TorviviaServiceClient.GetCheckedOutContents(new GetCheckedOutContentsArg());
-							if (resp.Result == OperationResult.Successful)
+							if (resp.Result == GetCheckedOutContentsResult.Successfully)
 							{
 								// The timestamp moves only on a successful response, so a failed
 								// call is retried on the next read instead of waiting 15 seconds.
@@ -391,7 +391,7 @@ namespace Torvivia.WindowsClient
 									}.WrapInArray()
 							});
 
-						if (resp.Result != SetDocumentsSyncStateResult.Successful)
+						if (resp.Result != SetDocumentsSyncStateResult.Successfully)
 						{
 							continue;
 						}
@@ -539,7 +539,7 @@ namespace Torvivia.WindowsClient
 										.ToArray()
 							});
 
-						if (resp.Result == SetDocumentsSyncStateResult.Successful ||
+						if (resp.Result == SetDocumentsSyncStateResult.Successfully ||
 							resp.Result == SetDocumentsSyncStateResult.PartialSuccessfully)
 						{
 							if (resp.NotChanged.HasValues())

@@ -292,7 +292,7 @@ namespace Torvivia.WindowsClient {
                         });
                         // Without the property definitions the magnet dialog cannot build a
                         // condition, so the action stops here.
-                        if (ted.Result != StandardReturnCodes.Ok) {
+                        if (ted.Result != GetPropertyDefinitionsResult.Successfully) {
                             new LogMessage($"Error: getting property definitions resulted '{ted.Result}' in '{ToString()}'.");
                             TorviviaMessageBox.ShowError("ErrorMessage.ErrorPropertyDefinition");
                             return;

@@ -143,7 +143,7 @@ namespace Torvivia.WindowsClient
 
                 using (this.GetUpdateSuspender())
                 {
-                    if (resp.Result != GetPropertyDefinitionReferencesResult.Ok)
+                    if (resp.Result != GetPropertyDefinitionReferencesResult.Successfully)
                     {
                         // On failure the loading node stays and only its caption changes; on
                         // success it is removed before the groups are added.

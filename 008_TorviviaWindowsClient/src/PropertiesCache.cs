@@ -78,7 +78,7 @@ namespace Torvivia.WindowsClient
                     var r =
                         ServiceClient.TorviviaServiceClient.GetContentProperties(
                             new GetContentPropertiesArg(content.Id));
-                    if (r.Result == OperationResult.Ok)
+                    if (r.Result == GetContentPropertiesResult.Successfully)
                     {
                         CachedProperties[content.Id] = pce =
                             new PropertyCacheEntry(content.GroupId, r.Version, r.Properties);
@@ -131,7 +131,7 @@ namespace Torvivia.WindowsClient
                     var r =
                         ServiceClient.TorviviaServiceClient.GetContentProperties(
                             new GetContentPropertiesArg(content.Id));
-                    if (r.Result == OperationResult.Ok)
+                    if (r.Result == GetContentPropertiesResult.Successfully)
                     {
                         CachedProperties[content.Id] = pce =
                             new PropertyCacheEntry(content.GroupId, r.Version, r.Properties);

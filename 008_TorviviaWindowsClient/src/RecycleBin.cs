@@ -3,6 +3,7 @@ using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.Utilities;
 using Shared = GarleVia;
 using Controls = LanbeVo;
+using Resources = LorvoMex;
 
 namespace Torvivia.WindowsClient
 {
@@ -26,7 +27,7 @@ namespace Torvivia.WindowsClient
 		{
 			GetGroupContentCountResponse response=ServiceClient.TorviviaServiceClient.GetGroupContentCount(new GetGroupContentCountArg {VisibilityStatus=VisibilityStatus.Trashed});
 			// On a failed call the cached count and all events stay as they were.
-			if(ResultCode.Success!=response.Result)
+			if(GetGroupContentCountResult.Successfully!=response.Result)
 				return;
 			// The service total is limited to Int32 range before it is stored.
 			Int32 count=response.TotalCount.LimitToInt();

@@ -5,6 +5,7 @@ using LanbeVo;
 using GarleVia;
 using ZALVITRO.Utilities;
 using JetBrains.ReSharper.Annotations;
+using Resources = LorvoMex;
 
 namespace Torvivia.WindowsClient
 {

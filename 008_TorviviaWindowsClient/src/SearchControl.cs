@@ -177,7 +177,7 @@ namespace Torvivia.WindowsClient
             var resp = ServiceClient.GetSearchResultContentIds(null);
 
             // A failed request and an empty result both give an empty array, never null.
-            if (resp.Result != TorviviaResult.Ok || !resp.ContentIds.HasValues())
+            if (resp.Result != GetSearchResultContentIdsResult.Successfully || !resp.ContentIds.HasValues())
                 return Empty<ContentId>.Array;
 
             return resp.ContentIds.Select(id => id.ToContentId()).ToArray();
@@ -306,7 +306,7 @@ namespace Torvivia.WindowsClient
         {
             GetPropertyDefinitionsResponse resp = GetSearchProperties(groupId);
 
-            if (resp.Result == TorviviaResult.Ok)
+            if (resp.Result == GetPropertyDefinitionsResult.Successfully)
             {
                 _simpleSearchControl.FieldDefinitions = resp.Definitions;
             }
@@ -351,7 +351,7 @@ namespace Torvivia.WindowsClient
 
             GetPropertyDefinitionsResponse resp = GetSearchProperties(groupId);
 
-            if (resp.Result != TorviviaResult.Ok)
+            if (resp.Result != GetPropertyDefinitionsResult.Successfully)
             {
                 new LogMessage("Error getting property definitions for search: " + resp.Result);
                 TorviviaMessageBox.ShowError("Error.ErrorGettingFields", true);
@@ -619,7 +619,7 @@ namespace Torvivia.WindowsClient
                     DeleteSearchQueryResponse resp = ServiceClient.TorviviaServiceClient.DeleteSearchQuery(
                         new DeleteSearchQueryArg { SearchQueryId = id });
 
-                    if (resp.Result == TorviviaResult.Ok)
+                    if (resp.Result == DeleteSearchQueryResult.Successfully)
                     {
                         ContentEventHolder.InvokeSearchQueryDeleted(GroupId, id);
                     }

@@ -6,6 +6,7 @@ using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.Utilities;
 using JetBrains.ReSharper.Annotations;
 using Controls = LanbeVo;
+using Resources = LorvoMex;
 
 namespace Torvivia.WindowsClient
 {

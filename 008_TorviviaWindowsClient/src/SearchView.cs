@@ -122,7 +122,7 @@ namespace Torvivia.WindowsClient
                             var c = ServiceClient.GetSearchResultContentIds(GroupId);
                             // A failed query or an empty result list ends the action without
                             // showing a dialog.
-                            if (c.Result != QueryResult.Ok || c.ContentIds.IsNullOrEmpty())
+                            if (c.Result != GetSearchResultContentIdsResult.Successfully || c.ContentIds.IsNullOrEmpty())
                                 return;
                             var ids = c.ContentIds.Select(cId => cId.ToContentId()).ToArray();
                             var exportDialog = new ExportDialog();
@@ -229,7 +229,7 @@ namespace Torvivia.WindowsClient
                                             ForAllGroupMembers = value.Value,
                                             SearchCondition = _condition ?? _searchControl.SearchCondition
                                         });
-                                    if (b.Result == QueryResult.Ok)
+                                    if (b.Result == CreateNewSearchQueryResult.Successfully)
                                     {
                                         ContentEventHolder.InvokeSearchQueryCreated(GroupId, b.SearchQuery.Id);
                                         // The view is shown again after saving, rebuilt from
@@ -275,7 +275,7 @@ namespace Torvivia.WindowsClient
                                 }
                             });
 
-                        if (gpdResponse.Result != QueryResult.Ok)
+                        if (gpdResponse.Result != GetPropertyDefinitionsResult.Successfully)
                         {
                             new LogMessage(string.Format(
                                 "Error: getting property definitions resulted '{0}' in '{1}'.",

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using LanbeVo;
 using ZALVITRO.Utilities;
+using Resources = LorvoMex;
 
 namespace Torvivia.WindowsClient
 {

@@ -318,7 +318,7 @@ namespace Torvivia.WindowsClient
                         if (propDef.MainPropDefId.IsNotEmpty())
                         {
                             var response = ServiceClient.TorviviaServiceClient.GetPropertyDefinition(new GetPropertyDefinitionArg(propDef.MainPropDefId));
-                            if(response.Result == GetPropertyDefinitionResult.Success && response.Definition != null)
+                            if(response.Result == GetPropertyDefinitionResult.Successfully && response.Definition != null)
                                 foreach (SelectionValueNode node in ((SelectionPropDef)response.Definition).SelectionValueNodes)
                                 {
                                     // Top-level nodes start checked only when they are in

@@ -47,7 +47,7 @@ namespace Torvivia.WindowsClient
                     lock (Sync)
                     {
                         // Once an Ok result is held, settings are never fetched again.
-                        if (_settings.Result == GetSettingsResult.Ok)
+                        if (_settings.Result == GetSettingsResult.Successfully)
                             return;
 
                         // Only one thread fetches at a time; the others poll every 50 ms until it
@@ -70,7 +70,7 @@ namespace Torvivia.WindowsClient
                 {
                     // A failed reply keeps the error state, so the next caller tries again;
                     // WebLinksBaseUrl can therefore be null.
-                    if (settings.Result == GetSettingsResult.Ok)
+                    if (settings.Result == GetSettingsResult.Successfully)
                         _settings = settings;
 
                     _getting         = false;

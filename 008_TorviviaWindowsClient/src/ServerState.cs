@@ -3,6 +3,7 @@ using System;
 using ZALVITRO.Utilities;
 
 using JetBrains.ReSharper.Annotations;
+using Resources = LorvoMex;
 
 namespace Torvivia.WindowsClient
 {

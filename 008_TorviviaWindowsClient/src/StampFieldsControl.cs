@@ -521,7 +521,7 @@ namespace Torvivia.WindowsClient
                             {
                                 var propertyDefinition = ServiceClient.TorviviaServiceClient.GetPropertyDefinition(new GetPropertyDefinitionArg(propDef.MainPropDefId));
 
-                                if (propertyDefinition.Result == GetPropertyDefinitionResult.Success && propertyDefinition.Definition != null)
+                                if (propertyDefinition.Result == GetPropertyDefinitionResult.Successfully && propertyDefinition.Definition != null)
                                 {
                                     text = CreateSelectionControlText(((SelectionPropDef)propertyDefinition.Definition).SelectionValueNodes, string.Empty, propDef, ids);
                                 }
@@ -831,7 +831,7 @@ namespace Torvivia.WindowsClient
 
             // Names are inserted in sorted, unique, lower-case form. This is required by the
             // BinarySearch in EditCheckAndAddNewStampField.
-            if (propDefsResponse.Result == GetPropertyDefinitionsResult.Success && propDefsResponse.Definitions.HasValues())
+            if (propDefsResponse.Result == GetPropertyDefinitionsResult.Successfully && propDefsResponse.Definitions.HasValues())
             {
                 foreach (var def in propDefsResponse.Definitions)
                 {

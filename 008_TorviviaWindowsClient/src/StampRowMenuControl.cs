@@ -6,6 +6,7 @@ namespace Torvivia.WindowsClient
 	using System.ComponentModel;
 
 	using ZALVITRO.Utilities;
+	using Resources = LorvoMex;
 
 	/// <summary>
 	/// Row toolbar that re-raises each button click as a public event.

@@ -137,7 +137,7 @@ namespace Torvivia.WindowsClient
                     // On failure the loading node stays in place with its text swapped, so the
                     // user sees that loading failed rather than an empty tree. The lookup by key
                     // depends on OnHandleCreated having added that node.
-                    if (resp.Result != GetStampReferencesResult.Ok)
+                    if (resp.Result != GetStampReferencesResult.Successfully)
                     {
                         Nodes[NodeKey.LoadingNode].Text = ResourceStrings.Get("References.TreeNodeCaption.NotLoaded");
                         return;

@@ -6,6 +6,7 @@ using LanbeVo;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.Utilities;
 using GarleVia = GarleVia;
+using Resources = LorvoMex;
 
 namespace Torvivia.WindowsClient
 {

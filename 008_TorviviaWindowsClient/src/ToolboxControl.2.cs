@@ -148,7 +148,7 @@ namespace Torvivia.WindowsClient
 					ContentId = torviviaContent.Id,
 					Version = v
 				});
-			if (gvr.Result == Shared.ResultCode.Success)
+			if (gvr.Result == GetVersionResult.Successfully)
 			{
 				// Marks the loaded content as an older version before caching it; failed calls are
 				// not cached, so a later request retries the service.
@@ -305,7 +305,7 @@ namespace Torvivia.WindowsClient
 			{
 				GetContentByIdsResponse gar = ServiceClient.TorviviaServiceClient.GetContentByIds(
 					new GetContentByIdsArg(new[] { torviviaContent.Id }));
-				if (gar.Result == Shared.ResultCode.Success
+				if (gar.Result == GetContentByIdsResult.Successfully
 					&& gar.Contents.HasValues())
 				{
 					ShowContent(gar.Contents[0], SearchCondition, ignoreEqualContent);
@@ -328,7 +328,7 @@ namespace Torvivia.WindowsClient
 
 				GetContentByIdsResponse gar = ServiceClient.TorviviaServiceClient.GetContentByIds(
 					new GetContentByIdsArg(new[] { torviviaContent.Id }));
-				if (gar.Result == Shared.ResultCode.Success
+				if (gar.Result == GetContentByIdsResult.Successfully
 					&& gar.Contents.HasValues())
 				{
 					ShowContent(gar.Contents[0], SearchCondition, ignoreEqualContent);
@@ -393,7 +393,7 @@ namespace Torvivia.WindowsClient
 					{
 						GetTorviviaContentByIdResponse resp = ServiceClient.TorviviaServiceClient.GetTorviviaContentById(
 							new GetTorviviaContentByIdArg { Id = contentInfo.Id });
-						if (resp.Result == Shared.ResultCode.Success)
+						if (resp.Result == GetTorviviaContentByIdResult.Successfully)
 							item = resp.Content;
 					}
 					break;

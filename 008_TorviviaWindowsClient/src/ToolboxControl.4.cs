@@ -706,7 +706,7 @@ namespace Torvivia.WindowsClient
                                         }
                                 });
 
-                        if(fields.Result != TorviviaResult.Ok)
+                        if(fields.Result != GetPropertyDefinitionsResult.Successfully)
                             TorviviaMessageBox.ShowError("Error.ErrorGettingFields", true);
                         else
                         {

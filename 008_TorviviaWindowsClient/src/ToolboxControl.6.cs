@@ -384,7 +384,7 @@ namespace Torvivia.WindowsClient
                                                 GroupId = _importFieldsDesigner.GroupId,
                                                 PropDefId = _currentPropDefId
 						                    });
-						if(saveresponse.Result != ResponseResult.Success)
+						if(saveresponse.Result != SaveFieldImportDefinitionsResult.Successfully)
 						{
 							TorviviaMessageBox.ShowError("Error.SavingFieldImportDefinitions", true);
 							return;

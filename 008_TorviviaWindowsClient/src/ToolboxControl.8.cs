@@ -112,7 +112,7 @@ namespace Torvivia.WindowsClient
             if (!pd.MainPropDefId.IsEmpty())
             {
               var pdResponse = ServiceClient.TorviviaServiceClient.GetPropertyDefinition(new GetPropertyDefinitionArg(pd.MainPropDefId));
-              if (pdResponse.Result == PropertyDefinitionResult.Ok)
+              if (pdResponse.Result == GetPropertyDefinitionResult.Successfully)
               {
                 var prop = pdResponse.Definition as SelectionPropDef;
                 if (prop != null)

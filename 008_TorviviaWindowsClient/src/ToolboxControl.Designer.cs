@@ -99,7 +99,7 @@ namespace Torvivia.WindowsClient
 		{
 			var setLanguageResponse = ServiceClient.TorviviaServiceClient.SetLanguage(new SetLanguageArg { Language = language });
 			
-			if (setLanguageResponse.Result == SetLanguageResult.LanguageOk)
+			if (setLanguageResponse.Result == SetLanguageResult.Successfully)
 			{
 				Program.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo(language);
 				Program.MainForm.ResetResources();
@@ -420,7 +420,7 @@ namespace Torvivia.WindowsClient
 						Program.MainForm.AddMessagePredicate(ItemMessageType.UpdateContent, Guid.Empty, LogonDialog.AuthenticatedUserId);
 						Tools.StartTask(() =>
 						{
-							if (ServiceClient.TorviviaServiceClient.UpdateUserEmailSettings(ues).Result != UpdateUserEmailSettingsResult.Ok)
+							if (ServiceClient.TorviviaServiceClient.UpdateUserEmailSettings(ues).Result != UpdateUserEmailSettingsResult.Successfully)
 								return;
 
 							user.EmailSettings = emailSettings;

@@ -262,7 +262,7 @@ namespace Torvivia.WindowsClient
 
 				// On failure or an empty reply the rows stay as they were and totals are not
 				// recalculated.
-				if (result.Result != TorviviaServiceReference.ReturnValueEnum.Success ||
+				if (result.Result != GetContentByIdsResult.Successfully ||
 						result.Contents.IsNullOrEmpty())
 					return;
 

@@ -64,7 +64,7 @@ namespace Torvivia.WindowsClient
             // The server call runs outside the lock so a slow call does not block readers of the
             // counts.
             GetTasksCountsResponse serverResult = ServiceClient.TorviviaServiceClient.GetTasksCounts(new GetTasksCountsArg());
-            if (serverResult.Result != ExecutionResult.Success) return;
+            if (serverResult.Result != GetTasksCountsResult.Successfully) return;
             bool countChanged = false;
             var changedMagnetIds = new List<Guid>();
             bool magnetIdsChanged = false;

@@ -7,6 +7,7 @@ using Torvivia.ClientExceptions;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Shared = GarleVia;
+using Resources = LorvoMex;
 
 namespace Torvivia.WindowsClient {
     /// <summary>
@@ -203,7 +204,7 @@ namespace Torvivia.WindowsClient {
                 var difference = MessageFilters.GetDifference(newFilterGroup.Filters, GetMessageFilters().Filters);
                 var request = ServiceClient.TorviviaServiceClient.SetMessageFilters(new SetMessageFiltersArg { MessageFilters = new[] { new MessageFilters { Filters = difference } } });
 
-                if (request.Result == Result.Successfully) {
+                if (request.Result == SetMessageFiltersResult.Successfully) {
                     // The cache changes only on success, but messages are refreshed either way.
                     MessageFiltersCache[Guid.Empty] = newFilterGroup;
                 }
