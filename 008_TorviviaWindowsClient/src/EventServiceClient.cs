@@ -127,8 +127,8 @@ namespace Torvivia.WindowsClient
                             _torviviaEventServiceClient.ClientCredentials.UserName.Password = LogonDialog.Password;
                         }
                     }
-                    var subscriptionRes = _torviviaEventServiceClient.Subscribe(new SubscriptionArg { EventTypes = TorviviaEventType.Message | TorviviaEventType.UserStateChanged | TorviviaEventType.LogoffRequest | TorviviaEventType.SystemMessage });
-                    if (subscriptionRes.Result != TorviviaEventServiceResult.Successfully)
+                    var subscriptionRes = _torviviaEventServiceClient.Subscribe(new SubscriptionArg { EventTypes = TorviviaEventType.Message | TorviviaEventType.UserStateChange | TorviviaEventType.LogOffRequest | TorviviaEventType.SystemMessage });
+                    if (subscriptionRes.Result != SubscriptionResult.Successfully)
                     {
                         ClearEventService();
                         // The exception is created but not thrown; the true argument is passed to
@@ -174,7 +174,7 @@ namespace Torvivia.WindowsClient
                         if (EventServiceClientIsOpen)
                         {
                             // Must use the same event types as Subscribe.
-                            _torviviaEventServiceClient.Unsubscribe(new UnsubscriptionArg { EventTypes = TorviviaEventType.Message | TorviviaEventType.UserStateChanged | TorviviaEventType.LogoffRequest | TorviviaEventType.SystemMessage });
+                            _torviviaEventServiceClient.Unsubscribe(new UnsubscriptionArg { EventTypes = TorviviaEventType.Message | TorviviaEventType.UserStateChange | TorviviaEventType.LogOffRequest | TorviviaEventType.SystemMessage });
                         }
                     }
                     catch (Exception ex)

@@ -252,7 +252,7 @@ namespace Torvivia.WindowsClient
                 arg, authenticationError => new UpdateStampResponse { Result = UpdateStampResult.ErrorUpdatingStamp });
             // The cached actions and fields for this stamp are removed only when the update
             // succeeds, so the next read has to fetch them from the server again.
-            if (result.Result == UpdateStampResult.Ok)
+            if (result.Result == UpdateStampResult.Successfully)
             {
                 Cache.StampActions.Remove(arg.StampId);
                 Cache.StampFields.Remove(arg.StampId);

@@ -95,7 +95,7 @@ namespace Torvivia.WindowsClient
 
 			// Names and icons are pre-loaded only for a successful response. On any error result
 			// the arrays are not read and the cache is left untouched.
-			if (response.Result == GetReferencesResult.Success)
+			if (response.Result == GetReferencesResult.Successfully)
 			{
 				// Ids from magnets come first, then ids from content references. Duplicates are
 				// not removed here; an id that appears in both arrays is passed to the cache

@@ -54,11 +54,11 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
             switch (_optionType)
             {
                 case BoolOptionType.AllowServersideImport:
-                    var setAllowServersideImportResponse = Tools.ServiceClient.SetAllowServersideImport(
+                    var setAllowServersideImportResponse = ServiceClient.TorviviaServiceClient.SetAllowServersideImport(
                         new SetAllowServersideImportArg
                         {
                             GroupId = contentId,
-                            AllowServersideImport = newValue
+                            AllowServersideImport = newValue ? ServerSideImport.ImportWithMetaDataFiles : ServerSideImport.None
                         });
                     // On success, messages are refreshed. Value is left unchanged here in either
                     // case.

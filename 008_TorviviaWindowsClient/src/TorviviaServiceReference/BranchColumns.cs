@@ -354,9 +354,9 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 					if ( groupId.IsEmpty() ) //not selected group
 						return new BranchColumns ( dataView, true, branchId, OverallDefault, true );
 
-					var response = TorviviaServiceClient.GetGroupColumns ( new GetGroupColumnsArg { GroupId = groupId } );
+					var response = ServiceClient.TorviviaServiceClient.GetGroupColumns ( new GetGroupColumnsArg { GroupId = groupId } );
 
-					if ( response.Result != GroupColumnsResult.Successfully )
+					if ( response.Result != GetGroupColumnsResult.Successfully )
 						return new BranchColumns ( dataView, true, branchId, GroupDefault, true );
 
 					groupCache =
@@ -422,7 +422,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 
 			lock ( GetGroupSync ( branchColumns.GroupId ) )
 			{
-				var response = TorviviaServiceClient.SetBranchColumns
+				var response = ServiceClient.TorviviaServiceClient.SetBranchColumns
 				(
 					new SetBranchColumnsArg
 					{
@@ -555,7 +555,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 			{
 				if ( !branchColumns._readonly )
 				{
-					var response = TorviviaServiceClient.DeleteBranchColumns
+					var response = ServiceClient.TorviviaServiceClient.DeleteBranchColumns
 					(
 						new DeleteBranchColumnsArg
 						{

@@ -161,25 +161,25 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                     case GarleVia.ItemMessageType.UnanchoredContentFromMagnet:
                         return string.Format(LorvoMex.ResourceStrings.Get("Message.Caption.UnanchoredContentFromMagnet"), Cache.Names.GetContentName(TargetIdField), Cache.Names.GetMagnetName(new Guid(DetailField)));
                     case ItemMessageType.ContentDeleted:
-                        return string.Format(Resources.ResourceStrings.Get("Message.Caption.ContentDeleted"), DetailField.Substring(33));
+                        return string.Format(LorvoMex.ResourceStrings.Get("Message.Caption.ContentDeleted"), DetailField.Substring(33));
                     case ItemMessageType.UserTaskCreated:
-                        return string.Format(Resources.ResourceStrings.Get("Message.Caption.UserTaskCreated"), Cache.Names.GetContentName(TargetIdField), Cache.Names.GetGroupName(new Guid(DetailField.Split(", ".WrapInArray(), StringSplitOptions.None).First())));
+                        return string.Format(LorvoMex.ResourceStrings.Get("Message.Caption.UserTaskCreated"), Cache.Names.GetContentName(TargetIdField), Cache.Names.GetGroupName(new Guid(DetailField.Split(", ".WrapInArray(), StringSplitOptions.None).First())));
                     case ItemMessageType.MagnetCreated:
-                        return string.Format(Resources.ResourceStrings.Get("Message.Caption.MagnetCreated"), Cache.Names.GetMagnetName(TargetIdField), Cache.Names.GetGroupName(GroupIdField));
+                        return string.Format(LorvoMex.ResourceStrings.Get("Message.Caption.MagnetCreated"), Cache.Names.GetMagnetName(TargetIdField), Cache.Names.GetGroupName(GroupIdField));
                     case ItemMessageType.MagnetConditionChanged:
-                        return string.Format(Resources.ResourceStrings.Get("Message.Caption.MagnetConditionChanged"), Cache.Names.GetMagnetName(TargetIdField));
+                        return string.Format(LorvoMex.ResourceStrings.Get("Message.Caption.MagnetConditionChanged"), Cache.Names.GetMagnetName(TargetIdField));
                     case ItemMessageType.StampCreated:
-                        return string.Format(Resources.ResourceStrings.Get("Message.Caption.StampCreated"), Cache.Names.GetStampName(TargetIdField), Cache.Names.GetGroupName(GroupIdField));
+                        return string.Format(LorvoMex.ResourceStrings.Get("Message.Caption.StampCreated"), Cache.Names.GetStampName(TargetIdField), Cache.Names.GetGroupName(GroupIdField));
                     case ItemMessageType.StampChanged:
-                        return string.Format(Resources.ResourceStrings.Get("Message.Caption.StampChanged"), Cache.Names.GetStampName(TargetIdField));
+                        return string.Format(LorvoMex.ResourceStrings.Get("Message.Caption.StampChanged"), Cache.Names.GetStampName(TargetIdField));
                     case ItemMessageType.VisualStampDefChanged:
-                        return string.Format(Resources.ResourceStrings.Get("Message.Caption.VisualStampDefChanged"), Cache.Names.GetStampName(TargetIdField));
+                        return string.Format(LorvoMex.ResourceStrings.Get("Message.Caption.VisualStampDefChanged"), Cache.Names.GetStampName(TargetIdField));
                     case ItemMessageType.VisualStampDefRemoved:
-                        return string.Format(Resources.ResourceStrings.Get("Message.Caption.VisualStampDefRemoved"), Cache.Names.GetStampName(TargetIdField));
+                        return string.Format(LorvoMex.ResourceStrings.Get("Message.Caption.VisualStampDefRemoved"), Cache.Names.GetStampName(TargetIdField));
                     case ItemMessageType.WebLinkCreated:
-                        return string.Format(Resources.ResourceStrings.Get("Message.Caption.WebLinkCreated"), Cache.Names.GetContentName(TargetIdField));
+                        return string.Format(LorvoMex.ResourceStrings.Get("Message.Caption.WebLinkCreated"), Cache.Names.GetContentName(TargetIdField));
                     case ItemMessageType.WebLinkUsed:
-                        return string.Format(Resources.ResourceStrings.Get("Message.Caption.WebLinkUsed"), Cache.Names.GetContentName(TargetIdField), DetailField);
+                        return string.Format(LorvoMex.ResourceStrings.Get("Message.Caption.WebLinkUsed"), Cache.Names.GetContentName(TargetIdField), DetailField);
                     default:
                         if (this.IsDeletedMessage)
                             return string.Format(LorvoMex.ResourceStrings.Get("Message.Caption.Deleted"), DetailField.Substring(33));

@@ -879,7 +879,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                                                                                        {
                                                                                        		PropertyDefinition = propDef
                                                                                        });
-			if (response.Result != UpdatePropertyDefinitionResponseResult.Success)
+			if (response.Result != UpdatePropertyDefinitionResult.Successfully)
 			{
 				TorviviaMessageBox.ShowError("ErrorMessage.UpdatePropertyDefinitionResult", true);
 			}
@@ -892,7 +892,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 																										PropDefIds = propDef.Id.WrapInArray(),
 				                                                                           	PropGroupId = propDef.PropGroupId,
 				                                                                           });
-				if (response2.Result != MovePropDefsToPropGroupResponseResult.Success)
+				if (response2.Result != MovePropDefsToPropGroupResult.Successfully)
 				{
 					TorviviaMessageBox.ShowError("MovePropDefsToPropGroupResult.ErrorMovingPropDefsToPropGroup", true);
 				}

@@ -1519,7 +1519,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                 return;
             }
             var result = ServiceClient.TorviviaServiceClient.GetReferences(new GetReferencesArg(Id));
-            if (result.Result != ReferenceResult.Successfully)
+            if (result.Result != GetReferencesResult.Successfully)
             {
                 return;
             }
@@ -1786,7 +1786,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                         var preValue = (propDefId == PropertyDefinitionInfo.Name.Id)
                                            ? (content == null ? string.Empty : content.NameWithoutFileExt)
                                            : (properties.Length > 0
-                                                  ? (((SingleLineTextProperty)properties[stampField.EffectiveOverwriteOption == OverwriteOption.First ? 0 : properties.Length - 1]).Value ?? string.Empty)
+                                                  ? (((SingleLineTextProperty)properties[stampField.EffectiveOverwriteOption == OverwriteType.First ? 0 : properties.Length - 1]).Value ?? string.Empty)
                                                   : string.Empty);
                         using (var prop = new InputDialog(InputDialogBase.InputType.SingleLineText)
                         {
@@ -1876,7 +1876,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                             var datesProp = content.GetProperties(p => p.PropertyDefId == propDefId);
                             if (datesProp.Length > 0)
                             {
-                                var firstDateP = datesProp[stampField.EffectiveOverwriteOption == OverwriteOption.First ? 0 : datesProp.Length - 1] as DateTimeProperty;
+                                var firstDateP = datesProp[stampField.EffectiveOverwriteOption == OverwriteType.First ? 0 : datesProp.Length - 1] as DateTimeProperty;
                                 if (firstDateP != null)
                                 {
                                     dynamicDateSettings = new DynamicDateSettings
@@ -1903,7 +1903,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                         {
                             var properties = content.GetProperties(p => p.PropertyDefId == propDefId);
                             var prefValue = properties.Length > 0
-                                                ? ((LongProperty)properties[stampField.EffectiveOverwriteOption == OverwriteOption.First ? 0 : properties.Length - 1]).Value
+                                                ? ((LongProperty)properties[stampField.EffectiveOverwriteOption == OverwriteType.First ? 0 : properties.Length - 1]).Value
                                                 : (long?)null;
                             using (var prop = new InputDialog(longProp.DecimalPlaces, longProp.Format)
                             {
@@ -1930,7 +1930,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                                     var properties = content.GetProperties(p => p.PropertyDefId == propDefId);
                                     if (properties.Length > 0)
                                     {
-                                        var selectionProperty = properties[stampField.EffectiveOverwriteOption == OverwriteOption.First ? 0 : properties.Length - 1] as SelectionProperty;
+                                        var selectionProperty = properties[stampField.EffectiveOverwriteOption == OverwriteType.First ? 0 : properties.Length - 1] as SelectionProperty;
                                         if (selectionProperty != null)
                                         {
                                             selectedIds = selectionProperty.SelectedIds ?? Empty<Guid>.Array;
@@ -2002,7 +2002,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                         var preValue = (propDefId == PropertyDefinitionInfo.Name.Id)
                                            ? content.NameWithoutFileExt
                                            : (properties.Length > 0
-                                                  ? (((SingleLineTextProperty)properties[stampField.EffectiveOverwriteOption == OverwriteOption.First ? 0 : properties.Length - 1]).Value ?? string.Empty)
+                                                  ? (((SingleLineTextProperty)properties[stampField.EffectiveOverwriteOption == OverwriteType.First ? 0 : properties.Length - 1]).Value ?? string.Empty)
                                                   : string.Empty);
                         result.Add(new TextFieldInputInfo(firldSingleLineText, index, true, (stampField.StringValue == null && stampField.EffectiveAddOption != AddType.Always) && properties.Length > 0 ? preValue : ReplaceMakros(stampField.EffectiveStringValue, preValue)));
                     }
@@ -2042,7 +2042,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                         if (settings == null)
                         {
                             var settingsDates = dateProps.FindAll(p => p.PropertyDefId == propDefId).ToArray();
-                            settings = settingsDates.Length > 0 ? new DynamicDateSettings { DateTimeValue = settingsDates[stampField.EffectiveOverwriteOption == OverwriteOption.First ? 0 : settingsDates.Length - 1].Value } : dateFieldProps.DefaultValue;
+                            settings = settingsDates.Length > 0 ? new DynamicDateSettings { DateTimeValue = settingsDates[stampField.EffectiveOverwriteOption == OverwriteType.First ? 0 : settingsDates.Length - 1].Value } : dateFieldProps.DefaultValue;
                         }
                         if (content.ArchiveEndDate != null && content.ArchiveEndDate.Value < DateTime.MaxValue.Ticks &&
                             content.ArchiveEndDate.Value > DateTime.MinValue.Ticks)
@@ -2065,7 +2065,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                             {
                                 var properties = content.GetProperties(p => p.PropertyDefId == propDefId);
                                 prefValue = properties.Length > 0
-                                                ? ((LongProperty)properties[stampField.EffectiveOverwriteOption == OverwriteOption.First ? 0 : properties.Length - 1]).Value
+                                                ? ((LongProperty)properties[stampField.EffectiveOverwriteOption == OverwriteType.First ? 0 : properties.Length - 1]).Value
                                                 : longFielProps.DefaultValue;
                             }
                             result.Add(new LongFieldInputInfo(longFielProps, index, prefValue));
@@ -2080,7 +2080,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                                 {
                                     var properties = content.GetProperties(p => p.PropertyDefId == propDefId);
                                     selectedIds = properties.Length > 0
-                                                      ? ((SelectionProperty)properties[stampField.EffectiveOverwriteOption == OverwriteOption.First ? 0 : properties.Length - 1]).SelectedIds
+                                                      ? ((SelectionProperty)properties[stampField.EffectiveOverwriteOption == OverwriteType.First ? 0 : properties.Length - 1]).SelectedIds
                                                       : selectionProps.DefaultSelectedIds;
                                 }
                                 result.Add(new SelectionFieldInputInfo(selectionProps, index, selectedIds));
@@ -4238,7 +4238,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                                     {
                                         var group = Groups.Instance.TryGetGroup(GroupId);
                                         if (group != null &&
-                                            group.ArchiveSettings.ArchiveType != ArchiveType.Disabled)
+                                            group.ArchiveSettings.ArchiveType != ArchiveType.NoArchive)
                                         {
                                             contentMenus.Add(new ContentMenuDef("MenuItem.Archive",
                                                                                 MenuImage.Archiving,
