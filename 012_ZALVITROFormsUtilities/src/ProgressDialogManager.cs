@@ -388,6 +388,69 @@ namespace ZALVITRO.FormsUtilities
 
       internal readonly TForm Form;
 
+      /// <summary>
+      /// Builds the form from the settings: texts and bars in one column, the image left of it or
+      /// above the main message, the cancel button at the bottom.
+      /// </summary>
+      internal ProgressDialog(Settings settings)
+      {
+        _getCountMessage = settings.GetCountMessage;
+        _showMessageBox = settings.ShowMessageBox ?? ShowMessageBox;
+        _stepLengths = settings.StepLengths;
+        Form = new TForm
+               {
+                 Text = settings.DialogTitle,
+                 FormBorderStyle = FormBorderStyle.FixedDialog,
+                 ControlBox = false,
+                 ShowInTaskbar = false,
+                 StartPosition = FormStartPosition.CenterScreen,
+                 AutoSize = true,
+                 AutoSizeMode = AutoSizeMode.GrowAndShrink
+               };
+        var width = TextRenderer.MeasureText(settings.MainMessage.NullToEmpty(), Form.Font).Width
+                                .LimitTo(settings.MaxMainProgressBarWidth, settings.MinMainProgressBarWidth);
+        var row = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
+        var column = new FlowLayoutPanel { AutoSize = true, WrapContents = false, FlowDirection = FlowDirection.TopDown };
+        if (settings.ImageSize != Size.Empty)
+        {
+          _imageBox = new PictureBox { Size = settings.ImageSize, SizeMode = PictureBoxSizeMode.Zoom, Margin = settings.ImageMargin };
+          (settings.ImageAboveMainMessage ? column : row).Controls.Add(_imageBox);
+        }
+        row.Controls.Add(column);
+        if (settings.MainMessage != null)
+          column.Controls.Add(_mainMessageLabel = new WrapLabel { Padding = settings.MainMessagePadding, Width = width + settings.MainMessagePadding.Horizontal, Text = settings.MainMessage });
+        column.Controls.Add(_stepTitleLabel = NewLabel(settings.StepTitle, settings.StepTitlePadding, width));
+        column.Controls.Add(_progressBar = new ProgressBarEx { Width = width, Maximum = settings.Steps, Margin = settings.MainProgressBarMargin });
+        column.Controls.Add(_stepDetailLabel = NewLabel(settings.StepDetail, settings.StepDetailPadding, width));
+        column.Controls.Add(_subProgressBar = new ProgressBarEx { Width = width, Step = 1, Margin = settings.SubProgressBarMargin, Visible = settings.ShowSubProgressBar });
+        if (_getCountMessage != null)
+          column.Controls.Add(_countMessageLabel = NewLabel(_getCountMessage(1, _stepLengths.Length), settings.CountMessagePadding, width));
+        if (settings.ShowCancelButton)
+        {
+          _cancelButton = new TButton
+                          {
+                            Text = settings.CancelButtonText,
+                            AutoSize = true,
+                            Padding = settings.CancelButtonPadding,
+                            Margin = settings.CancelButtonMargin,
+                            TextAlign = settings.CancelButtonTextAllign,
+                            ImageAlign = settings.CancelButtonImageAllign,
+                            TextImageRelation = settings.CancelButtonTextImageRelation,
+                            Anchor = settings.CancelButtonAlignment == HorizontalAlignment.Left ? AnchorStyles.Left
+                                     : settings.CancelButtonAlignment == HorizontalAlignment.Right ? AnchorStyles.Right : AnchorStyles.None
+                          };
+          _cancelButton.Click += cancelButton_Click;
+          column.Controls.Add(_cancelButton);
+          Form.CancelButton = _cancelButton;
+        }
+        Form.Controls.Add(row);
+      }
+
+      private static Label NewLabel(string text, Padding padding, int width)
+      {
+        return new Label { AutoSize = true, Padding = padding, Margin = Padding.Empty, MaximumSize = new Size(width + padding.Horizontal, 0), Text = text };
+      }
+
       internal void SetImages(Settings settings)
       {
         var icon = settings.Icon;

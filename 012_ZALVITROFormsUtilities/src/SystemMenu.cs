@@ -17,16 +17,16 @@ namespace ZALVITRO.FormsUtilities {
     public bool InsertMenu(int pos, int                  id,    [LocalizationRequired] string item) { return InsertMenu(pos, ItemFlags.ByPosition, id, item); }
 
     /// <summary>
-    /// Returns true only when the native call returned 0.
+    /// Returns true when the native call succeeded (returned non-zero).
     /// </summary>
     [PublicAPI]
-    public bool InsertMenu(int     pos, ItemFlags flags, int id, [LocalizationRequired] string item) { return ApiInsertMenu(_sysMenu, pos, (int)flags, id, item) == 0; }
+    public bool InsertMenu(int     pos, ItemFlags flags, int id, [LocalizationRequired] string item) { return ApiInsertMenu(_sysMenu, pos, (int)flags, id, item) != 0; }
 
     [PublicAPI]
     public bool AppendSeparator() { return AppendMenu(0, string.Empty, ItemFlags.Separator); }
 
     [PublicAPI]
-    public bool AppendMenu(int id, [LocalizationRequired] string item, ItemFlags flags = ItemFlags.Unchecked) { return ApiAppendMenu(_sysMenu, (int)flags, id, item) == 0; }
+    public bool AppendMenu(int id, [LocalizationRequired] string item, ItemFlags flags = ItemFlags.Unchecked) { return ApiAppendMenu(_sysMenu, (int)flags, id, item) != 0; }
 
     /// <summary>
     /// Passing True to the system-menu call restores the window's default system menu and drops

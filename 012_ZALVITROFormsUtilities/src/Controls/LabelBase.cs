@@ -34,7 +34,7 @@ namespace ZALVITRO.FormsUtilities.Controls
     {
       // When copying is disabled, the current clipboard text is captured before base handling can
       // overwrite it with the label's text.
-      if( !CopyTextOnDoubleClick && m.Msg == (int)Msg.WM_LBUTTONDBLCLK )
+      if( !CopyTextOnDoubleClick && m.Msg == WindowMessage.LButtonDblClk )
       {
         IDataObject iData = Clipboard.GetDataObject();
         if( iData != null && iData.GetDataPresent(DataFormats.Text) )
