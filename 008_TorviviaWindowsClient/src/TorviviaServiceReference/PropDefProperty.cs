@@ -92,7 +92,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 					GetPropertyDefinitionsResponse propDefSelections =
 						ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg
 							                                                         { Filter = new GetPropertyDefinitionsFilter { GroupIds = propDef.GroupId.WrapInArray(), ContentTypeFilter = GarleVia.ContentType.Property, SourceFilter = PropDefSourceType.UserDefined, TypeFilter = PropDefType.Selection } });
-					if (propDefSelections.Result == GetPropertyDefinitionsResult.Success)
+					if (propDefSelections.Result == GetPropertyDefinitionsResult.Successfully)
 					{
 						var selections = propDefSelections.Definitions.FindAllToList(f => ( ( SelectionPropDef ) f ).SelectionValueNodes.HasValues(), NullOrEmptyConversion.EmptyIfNull);
 

@@ -1,5 +1,6 @@
 namespace Torvivia.WindowsClient.TorviviaServiceReference {
     using System;
+    using LanbeVo;
     using LorvoMex;
     using ZALVITRO.Utilities;
     

@@ -93,7 +93,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         }
         
         public override GarleVia.ConditionType ConditionType {
-            get { return GarleVia.ConditionType.FieldExists; }
+            get { return GarleVia.ConditionType.FieldExistsCondition; }
         }
         
         /// <summary>
@@ -119,7 +119,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     public class FieldNotExistsCondition : Torvivia.WindowsClient.TorviviaServiceReference.MultiFieldCondition {
         
         public override GarleVia.ConditionType ConditionType {
-            get { return GarleVia.ConditionType.FieldNotExists; }
+            get { return GarleVia.ConditionType.FieldNotExistsCondition; }
         }
     }
     
@@ -189,7 +189,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         }
         
         public override GarleVia.ConditionType ConditionType {
-            get { return GarleVia.ConditionType.FixedRange; }
+            get { return GarleVia.ConditionType.FixedRangeDateTimeCondition; }
         }
         
         /// <summary>
@@ -272,7 +272,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         }
         
         public override GarleVia.ConditionType ConditionType {
-            get { return GarleVia.ConditionType.Future; }
+            get { return GarleVia.ConditionType.FutureDateTimeCondition; }
         }
         
         /// <summary>
@@ -295,7 +295,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     public class GtoeDateTimeCondition : Torvivia.WindowsClient.TorviviaServiceReference.FixedRangeDateTimeConditionBase {
         
         public override GarleVia.ConditionType ConditionType {
-            get { return GarleVia.ConditionType.Gtoe; }
+            get { return GarleVia.ConditionType.GtoeDateTimeCondition; }
         }
         
         /// <summary>
@@ -312,7 +312,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     public class LtoeDateTimeCondition : Torvivia.WindowsClient.TorviviaServiceReference.FixedRangeDateTimeConditionBase {
         
         public override GarleVia.ConditionType ConditionType {
-            get { return GarleVia.ConditionType.Ltoe; }
+            get { return GarleVia.ConditionType.LtoeDateTimeCondition; }
         }
         
         /// <summary>
@@ -386,7 +386,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     public class SelectionContainsAllIdsCondition : Torvivia.WindowsClient.TorviviaServiceReference.SelectionContainsIdCondition {
         
         public override GarleVia.ConditionType ConditionType {
-            get { return GarleVia.ConditionType.SelectionContainsAllIds; }
+            get { return GarleVia.ConditionType.SelectionContainsAllIdsCondition; }
         }
         
         /// <summary>
@@ -405,7 +405,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     public class SelectionContainsAnyIdCondition : Torvivia.WindowsClient.TorviviaServiceReference.SelectionContainsIdCondition {
         
         public override GarleVia.ConditionType ConditionType {
-            get { return GarleVia.ConditionType.SelectionContainsAnyId; }
+            get { return GarleVia.ConditionType.SelectionContainsAnyIdCondition; }
         }
 
         /// <summary>
@@ -434,7 +434,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     public class SelectionEqualsCondition : Torvivia.WindowsClient.TorviviaServiceReference.SelectionCondition {
         
         public override GarleVia.ConditionType ConditionType {
-            get { return GarleVia.ConditionType.SelectionEquals; }
+            get { return GarleVia.ConditionType.SelectionEqualsCondition; }
         }
         
         /// <summary>
@@ -454,7 +454,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         private string ValueField;
         
         public override GarleVia.ConditionType ConditionType {
-            get { return GarleVia.ConditionType.StringEquals; }
+            get { return GarleVia.ConditionType.StringEqualsCondition; }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
@@ -493,7 +493,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         private GarleVia.ContentType TypeField;
         
         public override GarleVia.ConditionType ConditionType {
-            get { return GarleVia.ConditionType.Type; }
+            get { return GarleVia.ConditionType.TypeCondition; }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]

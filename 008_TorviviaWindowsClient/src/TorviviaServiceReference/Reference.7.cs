@@ -97,7 +97,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     public sealed class ContainsAllStringsNearbyCondition : MultiTermsStringCondition {
 
         public override GarleVia.ConditionType ConditionType {
-            get { return GarleVia.ConditionType.ContainsAllStringsNearby; }
+            get { return GarleVia.ConditionType.ContainsAllStringsNearbyCondition; }
         }
     }
 
@@ -108,7 +108,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     public sealed class ContainsAnyStringCondition : ContainsStringCondition {
              
         public override GarleVia.ConditionType ConditionType {
-            get { return GarleVia.ConditionType.ContainsAnyString; }
+            get { return GarleVia.ConditionType.ContainsAnyStringCondition; }
         }
     }
 
@@ -119,7 +119,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     public sealed class FieldStartsWithAnyStringCondition : MultiTermsStringCondition {
 
         public override GarleVia.ConditionType ConditionType {
-            get { return GarleVia.ConditionType.FieldStartsWithAnyString; }
+            get { return GarleVia.ConditionType.FieldStartsWithAnyStringCondition; }
         }
     }
 }

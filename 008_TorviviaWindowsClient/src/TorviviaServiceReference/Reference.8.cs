@@ -58,7 +58,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                 case (int)SelectionDefinitionType.SelectionDefinition:
                     SelectionPropDef mainSelectionPropDef;
                     GetPropertyDefinitionResponse response = ServiceClient.TorviviaServiceClient.GetPropertyDefinition(new GetPropertyDefinitionArg(selectionPropDef.MainPropDefId));
-                    return response.Result == GetPropertyDefinitionResult.Ok && response.Definition != null && (mainSelectionPropDef = response.Definition as SelectionPropDef) != null ? mainSelectionPropDef.SelectionValueNodesField : null;
+                    return response.Result == GetPropertyDefinitionResult.Successfully && response.Definition != null && (mainSelectionPropDef = response.Definition as SelectionPropDef) != null ? mainSelectionPropDef.SelectionValueNodesField : null;
                 default:
                     throw new ZALVITRO.Utilities.NotSupportedValueException<SelectionDefinitionType>(selectionPropDef.SelectionDefType);
             }

@@ -20,7 +20,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         {
             get
             {
-                return GarleVia.ConditionType.Regex;
+                return GarleVia.ConditionType.RegexCondition;
             }
         }
         

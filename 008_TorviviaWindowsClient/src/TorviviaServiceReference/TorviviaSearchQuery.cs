@@ -26,7 +26,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                 var result = ServiceClient.TorviviaServiceClient.GetCondition(new GetConditionArg { SearchQueryId = Id });
                 // On any non-success result nothing is stored, so the next read asks the server
                 // again.
-                if (result.Result == Result.Success)
+                if (result.Result == GetConditionResult.Successfully)
                     _condition = result.Condition;
                 return _condition;
             }

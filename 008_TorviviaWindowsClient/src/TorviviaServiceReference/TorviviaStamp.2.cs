@@ -127,7 +127,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 
 				var resp = ServiceClient.TorviviaServiceClient.GetVisualStampDefs(new GetVisualStampDefsArg(new[] {Id}));
 				TorviviaVisualStampDef vsd;
-				if(resp.Result == Result.Successfully && resp.VisualStampDefs != null)
+				if(resp.Result == GetVisualStampDefsResult.Successfully && resp.VisualStampDefs != null)
 					resp.VisualStampDefs.TryGetValue(Id, out vsd);
 				else
 					vsd = null;
@@ -269,7 +269,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 			                                                                            		}
 			                                                                            });
 
-			if(propDefsResp.Result != Result.Successfully)
+			if(propDefsResp.Result != GetPropertyDefinitionsResult.Successfully)
 			{
 				TorviviaMessageBox.ShowError("Error.ErrorGettingFields", true);
 				return;
@@ -501,7 +501,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 			if(stampsWithVsd.Length == 0)
 				return randomVsd;
 			var resp = ServiceClient.TorviviaServiceClient.GetVisualStampDefs(new GetVisualStampDefsArg(stampsWithVsd));
-			if(resp.Result != Result.Successfully || resp.VisualStampDefs == null)
+			if(resp.Result != GetVisualStampDefsResult.Successfully || resp.VisualStampDefs == null)
 				return randomVsd;
 			//Alle Stamp-Positions werden ausgezählt
 			//1. Hashtable column(int) / Hastable Row(int)
@@ -578,7 +578,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 				                                                         			StampableFilter = true,
 				                                                         		}
 				                                                         });
-			if(resp.Result != Result.Successfully)
+			if(resp.Result != GetPropertyDefinitionsResult.Successfully)
 			{
 				new LogMessage(string.Format("Error: getting property definitions resulted '{0}'.", resp.Result));
 				TorviviaMessageBox.ShowError("ErrorMessage.ErrorPropertyDefinition", true);
