@@ -98,6 +98,18 @@ namespace ZALVITRO.FormsUtilities
             return (buttons & (MouseButtons.Left | MouseButtons.Right)) != 0;
         }
 
+        [PublicAPI, Pure]
+        public static bool Left(this MouseButtons buttons)
+        {
+            return (buttons & MouseButtons.Left) != 0;
+        }
+
+        [PublicAPI, Pure]
+        public static bool Right(this MouseButtons buttons)
+        {
+            return (buttons & MouseButtons.Right) != 0;
+        }
+
         /// <summary>
         /// The mouse event of a child control (the sender) in the coordinates of its parent.
         /// </summary>

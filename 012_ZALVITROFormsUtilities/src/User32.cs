@@ -55,14 +55,6 @@ namespace ZALVITRO.FormsUtilities {
 
     public const int SW_RESTORE = 9;
 
-    public delegate bool EnumWindowsProc(IntPtr hWnd, IntPtr lParam);
-
-    [DllImport("user32.dll")]
-    public static extern bool EnumWindows(EnumWindowsProc callback, IntPtr lParam);
-
-    [DllImport("user32.dll")]
-    public static extern bool IsWindowVisible(IntPtr hWnd);
-
     [DllImport("user32.dll")]
     public static extern bool IsIconic(IntPtr hWnd);
 
@@ -71,11 +63,5 @@ namespace ZALVITRO.FormsUtilities {
 
     [DllImport("user32.dll")]
     public static extern bool SetForegroundWindow(IntPtr hWnd);
-
-    [DllImport("user32.dll")]
-    public static extern IntPtr WindowFromPoint(System.Drawing.Point point);
-
-    [DllImport("user32.dll", CharSet = CharSet.Auto)]
-    public static extern int GetWindowText(IntPtr hWnd, System.Text.StringBuilder text, int maxCount);
   }
 }

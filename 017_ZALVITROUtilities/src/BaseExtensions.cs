@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 
 namespace ZALVITRO.Utilities
 {
@@ -65,6 +66,49 @@ namespace ZALVITRO.Utilities
         public static bool HasValues<T>([CanBeNull] this ICollection<T> collection)
         {
             return collection != null && collection.Count > 0;
+        }
+
+        [PublicAPI]
+        public static bool HasValues<TCollection>([CanBeNull] this TCollection collection, out int count) where TCollection : ICollection
+        {
+            count = collection == null ? 0 : collection.Count;
+            return count > 0;
+        }
+
+        /// <summary>
+        /// With nullItemsCount false, a collection of nothing but null items has no values.
+        /// </summary>
+        [PublicAPI]
+        public static bool HasValues<T>([CanBeNull] this ICollection<T> collection, bool nullItemsCount)
+        {
+            return collection != null && (nullItemsCount ? collection.Count > 0 : collection.Any(item => item != null));
+        }
+
+        [PublicAPI]
+        public static bool IsNullOrEmpty<TCollection>([CanBeNull] this TCollection collection) where TCollection : ICollection
+        {
+            return !collection.HasValues();
+        }
+
+        [PublicAPI]
+        public static bool IsNullOrEmpty<T>([CanBeNull] this ICollection<T> collection)
+        {
+            return !collection.HasValues();
+        }
+
+        /// <summary>
+        /// The count of the collection, 0 for null.
+        /// </summary>
+        [PublicAPI]
+        public static int GetLength<TCollection>([CanBeNull] this TCollection collection) where TCollection : ICollection
+        {
+            return collection == null ? 0 : collection.Count;
+        }
+
+        [PublicAPI, Pure]
+        public static bool IsNotDefault<T>(this T value) where T : struct
+        {
+            return !EqualityComparer<T>.Default.Equals(value, default(T));
         }
 
         [PublicAPI]

@@ -88,6 +88,16 @@ namespace ZALVITRO.Utilities
             return values != null && candidates != null && values.Intersect(candidates).Any();
         }
 
+        /// <summary>
+        /// Adds the item and returns the list, so that calls can be chained.
+        /// </summary>
+        [NotNull, PublicAPI]
+        public static List<T> Append<T>([NotNull] this List<T> list, T item)
+        {
+            list.Add(item);
+            return list;
+        }
+
         [PublicAPI, Pure]
         public static bool TryGetSingle<T>([CanBeNull] this IList<T> list, out T value)
         {

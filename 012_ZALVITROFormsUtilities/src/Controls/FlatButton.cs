@@ -28,10 +28,20 @@ namespace ZALVITRO.FormsUtilities.Controls
         [DefaultValue(typeof(Color), "")]
         public Color FocusedBackColor { get; set; }
 
+        private bool _useFocusedBackColor = true;
+
+        [Category("Appearance")]
+        [DefaultValue(true)]
+        public bool UseFocusedBackColor
+        {
+            get { return _useFocusedBackColor; }
+            set { _useFocusedBackColor = value; }
+        }
+
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);
-            if (FocusedBackColor.IsEmpty || _focusColorShown)
+            if (!UseFocusedBackColor || FocusedBackColor.IsEmpty || _focusColorShown)
                 return;
             _backColorBeforeFocus = base.BackColor;
             _focusColorShown = true;
