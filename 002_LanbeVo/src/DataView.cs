@@ -39,6 +39,7 @@ namespace LanbeVo
 		private DragStartInfo _dragStartInfo;
 		[NotNull]
 		private IDataRow[] _watchedRows = Empty<IDataRow>.Array;
+		private IRowId[] _keptSelection;
 
 		[Category("Behavior")]
 		public event EventHandler<DataViewSelectionChangedEventArgs> SelectionChanged;
@@ -248,10 +249,11 @@ namespace LanbeVo
 		{
 			using (GetDelayedDisplayRefresher(false, false))
 			{
+				var selected = SelectedRowIds();
 				_viewType = viewType;
 				if (setDefaultColumns)
 					BuildGridColumns();
-				ApplyMode();
+				ApplyMode(selected);
 			}
 		}
 
@@ -261,6 +263,7 @@ namespace LanbeVo
 		/// </summary>
 		public void SetColumns([NotNull] DataViewColumn[] columns, DataViewColumn sortColumn, bool descending)
 		{
+			var selected = SelectedRowIds();
 			foreach (var old in _columns)
 			{
 				if (Array.IndexOf(columns, old) >= 0)
@@ -280,7 +283,7 @@ namespace LanbeVo
 			_sortOrder = sortColumn == null ? SortOrder.None : descending ? SortOrder.Descending : SortOrder.Ascending;
 			_preview.SortedColumn = sortColumn;
 			BuildGridColumns();
-			ApplyMode();
+			ApplyMode(selected);
 		}
 
 		/// <summary>
@@ -467,10 +470,13 @@ namespace LanbeVo
 				BeginInvoke((Action)_grid.Invalidate);
 		}
 
+		/// <summary>
+		/// While the view type changes, the selection of the view shown before.
+		/// </summary>
 		[NotNull]
 		private IRowId[] SelectedRowIds()
 		{
-			return SelectedRows<IDataRow>().Select(row => row.RowId).ToArray();
+			return _keptSelection ?? SelectedRows<IDataRow>().Select(row => row.RowId).ToArray();
 		}
 
 		/// <summary>
@@ -491,6 +497,7 @@ namespace LanbeVo
 			finally
 			{
 				_updating = false;
+				_keptSelection = null;
 			}
 			var now = SelectedRowIds();
 			if (now.Length != selected.Length || now.Where((id, i) => !id.Equals(selected[i])).Any())
@@ -642,12 +649,18 @@ namespace LanbeVo
 			}
 		}
 
-		private void ApplyMode()
+		/// <summary>
+		/// Shows the grid or the preview; on a change, the given selection is kept for the next
+		/// display.
+		/// </summary>
+		private void ApplyMode(IRowId[] selected = null)
 		{
 			var gridMode = GridMode;
 			_updating = true;
 			try
 			{
+				if (gridMode != _gridShown && selected != null)
+					_keptSelection = selected;
 				// Rows fetched for the other view are dropped, so that the grid watches the rows it
 				// shows.
 				if (gridMode && !_gridShown)
