@@ -1,0 +1,40 @@
+// Stands in for the document-management server, which can't be had: the stand-in's own settings
+// (server.settings.xml): where it listens and the users that may sign in.
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace Torvivia.ServerStandIn
+{
+    internal sealed class ServerSettings
+    {
+        internal sealed class User
+        {
+            internal string Name, Password, DisplayName, Language;
+        }
+
+        internal int Port;
+        internal string BasePath;
+        internal int MaxUploadSize;
+        internal readonly List<User> Users = new List<User>();
+
+        internal static ServerSettings Load(string path)
+        {
+            var root = XDocument.Load(path).Root;
+            var settings = new ServerSettings
+            {
+                Port = (int)root.Attribute("Port"),
+                BasePath = ((string)root.Attribute("BasePath") ?? "").Trim('/'),
+                MaxUploadSize = (int?)root.Attribute("MaxUploadSize") ?? 0
+            };
+            settings.Users.AddRange(root.Elements("User").Select(u => new User
+            {
+                Name = (string)u.Attribute("Name"),
+                Password = (string)u.Attribute("Password"),
+                DisplayName = (string)u.Attribute("DisplayName"),
+                Language = (string)u.Attribute("Language")
+            }));
+            return settings;
+        }
+    }
+}

@@ -1,0 +1,199 @@
+// Stands in for the document-management server, which can't be had: documents, their fields
+// (the fixed ones and the user-defined properties) and how they are ordered.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using GarleVia;
+using Torvivia.WindowsClient.TorviviaServiceReference;
+
+namespace Torvivia.ServerStandIn
+{
+    internal sealed partial class Store
+    {
+        private int _documentNo;
+
+        /// <summary>
+        /// A deep copy through the data contract, as the client would receive it.
+        /// </summary>
+        internal static T Clone<T>(T value)
+        {
+            if (value == null)
+                return value;
+            var serializer = new DataContractSerializer(value.GetType());
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, value);
+                stream.Position = 0;
+                return (T)serializer.ReadObject(stream);
+            }
+        }
+
+        internal Doc NewDoc(Guid groupId, string name, Guid userId)
+        {
+            TorviviaGroup group;
+            Groups.TryGetValue(groupId, out group);
+            var now = DateTime.Now;
+            var doc = new Doc
+            {
+                Content = new TorviviaContent
+                {
+                    Id = Guid.NewGuid(),
+                    GroupId = groupId,
+                    CreatorId = userId,
+                    EditorId = userId,
+                    CreateDate = now,
+                    ChangeDate = now,
+                    FileCreateDate = now,
+                    FileChangeDate = now,
+                    DocumentNo = ++_documentNo,
+                    Version = 1,
+                    State = ContentState.Ready,
+                    VisibilityStatus = VisibilityStatus.Normal,
+                    Versioning = group?.Versioning ?? VersioningType.All,
+                    Properties = new TorviviaProperty[0],
+                    VersionInfos = new VersionInfo[0],
+                    StampedInfos = new StampedInfo[0],
+                    WebLinks = new TorviviaWebLink[0]
+                }
+            };
+            Docs[doc.Content.Id] = doc;
+            Names[doc.Content.Id] = name;
+            return doc;
+        }
+
+        internal void Delete(Doc doc)
+        {
+            Docs.Remove(doc.Content.Id);
+            foreach (var ids in Attached.Values)
+                ids.Remove(doc.Content.Id);
+            foreach (var other in Docs.Values)
+                other.Assignments.RemoveAll(a => a.ContentId == doc.Content.Id);
+        }
+
+        /// <summary>
+        /// The group of a content, magnet or stamp; empty for anything else.
+        /// </summary>
+        internal Guid GroupOf(Guid id)
+        {
+            if (Docs.TryGetValue(id, out var doc)) return doc.Content.GroupId;
+            if (Magnets.TryGetValue(id, out var magnet)) return magnet.GroupId;
+            if (Stamps.TryGetValue(id, out var stamp)) return stamp.GroupId;
+            return Guid.Empty;
+        }
+
+        /// <summary>
+        /// The visible document of the group with that name (names are unique in a group, ignoring
+        /// case).
+        /// </summary>
+        internal Doc DocNamed(Guid groupId, string name, Doc except = null)
+        {
+            return DocsOf(groupId).FirstOrDefault(d => d != except && string.Equals(NameOf(d.Content.Id), name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// "name (2).ext", "name (3).ext" … for the first name not used in the group.
+        /// </summary>
+        internal string FreeName(Guid groupId, string name)
+        {
+            var ext = Path.GetExtension(name);
+            var stem = name.Substring(0, name.Length - ext.Length);
+            for (var i = 2; ; i++)
+            {
+                var candidate = stem + " (" + i + ")" + ext;
+                if (DocNamed(groupId, candidate) == null)
+                    return candidate;
+            }
+        }
+
+        /// <summary>
+        /// Records the content as it is and counts up its version; fileChanged also counts up the
+        /// file version.
+        /// </summary>
+        internal void Changed(Doc doc, Guid userId, bool fileChanged = false)
+        {
+            var content = doc.Content;
+            doc.Versions.Add(Clone(content));
+            content.Version++;
+            if (fileChanged)
+                content.FileVersion = doc.Files.Count;
+            content.EditorId = userId;
+            content.ChangeDate = DateTime.Now;
+            content.VersionInfos = content.VersionInfos.Concat(new[] { new VersionInfo { Version = content.Version, FileVersion = content.FileVersion, EditorId = userId, ChangeDate = content.ChangeDate.Ticks } }).ToArray();
+        }
+
+        /// <summary>
+        /// The value of a field of the content: a fixed field (name, dates, numbers…) or a
+        /// user-defined property; null when it has none. Texts, longs, dates and id lists.
+        /// </summary>
+        internal object FieldValue(Doc doc, Guid fieldId)
+        {
+            var c = doc.Content;
+            var name = NameOf(c.Id) ?? "";
+            if (fieldId == PropertyDefinitionInfo.Name.Id) return name;
+            if (fieldId == PropertyDefinitionInfo.NameWithoutExt.Id) return Path.GetFileNameWithoutExtension(name);
+            if (fieldId == PropertyDefinitionInfo.Ext.Id) return Path.GetExtension(name).TrimStart('.');
+            if (fieldId == PropertyDefinitionInfo.DocumentNo.Id) return (long)c.DocumentNo;
+            if (fieldId == PropertyDefinitionInfo.Group.Id) return NameOf(c.GroupId);
+            if (fieldId == PropertyDefinitionInfo.OriginalFilename.Id) return c.FileImportPath == null ? null : Path.GetFileName(c.FileImportPath);
+            if (fieldId == PropertyDefinitionInfo.OriginalFileDirectory.Id) return c.FileImportPath == null ? null : Path.GetDirectoryName(c.FileImportPath);
+            if (fieldId == PropertyDefinitionInfo.Fulltext.Id) return Text(doc);
+            if (fieldId == PropertyDefinitionInfo.Author.Id) return NameOf(c.CreatorId);
+            if (fieldId == PropertyDefinitionInfo.Editor.Id) return NameOf(c.EditorId);
+            if (fieldId == PropertyDefinitionInfo.CheckedOutBy.Id) return c.CheckedOutById == Guid.Empty ? null : NameOf(c.CheckedOutById);
+            if (fieldId == PropertyDefinitionInfo.CreateDate.Id) return c.CreateDate;
+            if (fieldId == PropertyDefinitionInfo.ChangeDate.Id) return c.ChangeDate;
+            if (fieldId == PropertyDefinitionInfo.FileCreatedAt.Id) return c.FileCreateDate;
+            if (fieldId == PropertyDefinitionInfo.FileEditedAt.Id) return c.FileChangeDate;
+            if (fieldId == PropertyDefinitionInfo.FileVersion.Id) return (long)c.FileVersion;
+            if (fieldId == PropertyDefinitionInfo.ArchiveEndDate.Id) return c.ArchiveEndDate == null ? (object)null : new DateTime(c.ArchiveEndDate.Value);
+            var property = (c.Properties ?? new TorviviaProperty[0]).FirstOrDefault(p => p.PropertyDefId == fieldId);
+            switch (property)
+            {
+                case SingleLineTextProperty text: return text.Value;
+                case LongProperty number: return number.Value;
+                case DateTimeProperty date: return date.Value;
+                case SelectionProperty selection: return selection.SelectedIds;
+                default: return null;
+            }
+        }
+
+        internal IEnumerable<Doc> Sorted(IEnumerable<Doc> docs, Guid sortFieldId, bool descending)
+        {
+            var key = sortFieldId == Guid.Empty ? PropertyDefinitionInfo.Name.Id : sortFieldId;
+            var comparer = Comparer<object>.Create(CompareValues);
+            return descending ? docs.OrderByDescending(d => FieldValue(d, key), comparer) : docs.OrderBy(d => FieldValue(d, key), comparer);
+        }
+
+        private static int CompareValues(object x, object y)
+        {
+            if (x == null || y == null)
+                return x == null ? (y == null ? 0 : -1) : 1;
+            if (x is string a && y is string b)
+                return string.Compare(a, b, StringComparison.CurrentCultureIgnoreCase);
+            if (x is Guid[] || y is Guid[])
+                return ((x as Guid[])?.Length ?? 0).CompareTo((y as Guid[])?.Length ?? 0);
+            if (x.GetType() == y.GetType() && x is IComparable comparable)
+                return comparable.CompareTo(y);
+            return string.Compare(x.ToString(), y.ToString(), StringComparison.CurrentCultureIgnoreCase);
+        }
+
+        /// <summary>
+        /// The text of the content's current file, when it is a text file; the streams are the
+        /// client's gzip-compressed uploads.
+        /// </summary>
+        internal string Text(Doc doc)
+        {
+            var ext = Path.GetExtension(NameOf(doc.Content.Id) ?? "").ToLowerInvariant();
+            if (doc.Files.Count == 0 || !TextExtensions.Contains(ext))
+                return null;
+            using (var compressed = new MemoryStream(Streams[doc.Files[doc.Files.Count - 1]].SelectMany(b => b).ToArray()))
+            using (var gzip = new System.IO.Compression.GZipStream(compressed, System.IO.Compression.CompressionMode.Decompress))
+            using (var reader = new StreamReader(gzip))
+                return reader.ReadToEnd();
+        }
+
+        private static readonly HashSet<string> TextExtensions = new HashSet<string> { ".txt", ".csv", ".xml", ".htm", ".html", ".md", ".log", ".ini", ".json" };
+    }
+}

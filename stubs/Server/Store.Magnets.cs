@@ -1,0 +1,180 @@
+// Stands in for the document-management server, which can't be had: folders and magnets, the
+// contents attached to them and those their conditions find, and the evaluation of conditions.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using GarleVia;
+using Torvivia.WindowsClient.TorviviaServiceReference;
+
+namespace Torvivia.ServerStandIn
+{
+    internal sealed partial class Store
+    {
+        internal readonly Dictionary<Guid, TorviviaMagnet> Magnets = new Dictionary<Guid, TorviviaMagnet>();
+        /// <summary>The condition of a magnet or search query; a folder has none.</summary>
+        internal readonly Dictionary<Guid, Condition> Conditions = new Dictionary<Guid, Condition>();
+        /// <summary>The contents attached to each magnet by hand (static affinity).</summary>
+        internal readonly Dictionary<Guid, HashSet<Guid>> Attached = new Dictionary<Guid, HashSet<Guid>>();
+
+        internal IEnumerable<TorviviaMagnet> MagnetsOf(Guid groupId) => Magnets.Values.Where(m => m.GroupId == groupId);
+
+        internal IEnumerable<TorviviaMagnet> ChildrenOf(Guid magnetId) => Magnets.Values.Where(m => m.ParentMagnetId == magnetId);
+
+        internal void UpdateHasChilds(Guid magnetId)
+        {
+            if (Magnets.TryGetValue(magnetId, out var magnet))
+                magnet.HasChilds = ChildrenOf(magnetId).Any();
+        }
+
+        internal HashSet<Guid> AttachedTo(Guid magnetId)
+        {
+            if (!Attached.TryGetValue(magnetId, out var ids))
+                Attached[magnetId] = ids = new HashSet<Guid>();
+            return ids;
+        }
+
+        internal bool IsStatic(Guid magnetId, Guid contentId) => Attached.TryGetValue(magnetId, out var ids) && ids.Contains(contentId);
+
+        internal bool IsDynamic(Guid magnetId, Doc doc) => Conditions.TryGetValue(magnetId, out var condition) && Magnets.ContainsKey(magnetId) && Matches(doc, condition);
+
+        /// <summary>
+        /// The visible contents of a magnet with the affinity asked for; without
+        /// ignoreDynamicOfChildren also those its sub-magnets find by their conditions.
+        /// </summary>
+        internal IEnumerable<Doc> ContentsOfMagnet(Guid magnetId, MagnetAffinity affinity, bool ignoreDynamicOfChildren = true)
+        {
+            if (!Magnets.TryGetValue(magnetId, out var magnet))
+                return Enumerable.Empty<Doc>();
+            var children = ChildrenOf(magnetId).ToList();
+            return DocsOf(magnet.GroupId).Where(d => d.Content.VisibilityStatus == VisibilityStatus.Normal).Where(d =>
+                (affinity & MagnetAffinity.Static) != 0 && IsStatic(magnetId, d.Content.Id) ||
+                (affinity & MagnetAffinity.Dynamic) != 0 && (IsDynamic(magnetId, d) || !ignoreDynamicOfChildren && children.Any(c => IsDynamic(c.Id, d))));
+        }
+
+        /// <summary>
+        /// The affinity of the content to any magnet: static when attached to one, dynamic when a
+        /// magnet's condition finds it.
+        /// </summary>
+        internal MagnetAffinity AffinityOf(Doc doc)
+        {
+            var affinity = MagnetAffinity.None;
+            foreach (var magnet in MagnetsOf(doc.Content.GroupId))
+            {
+                if (IsStatic(magnet.Id, doc.Content.Id)) affinity |= MagnetAffinity.Static;
+                if (IsDynamic(magnet.Id, doc)) affinity |= MagnetAffinity.Dynamic;
+            }
+            return affinity;
+        }
+
+        /// <summary>
+        /// A magnet whose condition selects the user (a user selected in a selection field).
+        /// </summary>
+        internal bool SelectsUser(Guid magnetId, Guid userId)
+        {
+            return Conditions.TryGetValue(magnetId, out var condition) && All(condition).OfType<SelectionCondition>().Any(s => s.SelectedIds != null && s.SelectedIds.Contains(userId));
+        }
+
+        internal static IEnumerable<Condition> All(Condition condition)
+        {
+            yield return condition;
+            if (condition is ConditionGroup group && group.SubConditions != null)
+                foreach (var sub in group.SubConditions.Where(s => s != null).SelectMany(All))
+                    yield return sub;
+        }
+
+        internal bool Matches(Doc doc, Condition condition)
+        {
+            switch (condition)
+            {
+                case null:
+                    return false;
+                case ConditionGroup group:
+                {
+                    var results = (group.SubConditions ?? new Condition[0]).Where(s => s != null).Select(s => Matches(doc, s));
+                    switch (group.Operator)
+                    {
+                        case LogicalOperator.Or: return results.Any(r => r);
+                        case LogicalOperator.Nor: return !results.Any(r => r);
+                        default: return results.All(r => r);
+                    }
+                }
+                case AlwaysTrueCondition _:
+                    return true;
+                case TypeCondition type:
+                    return (type.Type & ContentType.Content) != 0;
+                case ContentIsStampedCondition stamped:
+                    return IsStamped(doc, stamped.StampId);
+                case ContentIsNotStampedCondition notStamped:
+                    return !IsStamped(doc, notStamped.StampId);
+                case MultiFieldCondition multi:
+                    return Values(doc, multi.FieldIds).Any(v => MatchesValue(v, multi)) || multi is FieldNotExistsCondition && !Values(doc, multi.FieldIds).Any();
+                default:
+                    return false;
+            }
+        }
+
+        private bool IsStamped(Doc doc, Guid stampId) => (doc.Content.StampedInfos ?? new StampedInfo[0]).Any(s => stampId == Guid.Empty || s.StampId == stampId);
+
+        /// <summary>
+        /// The values of the fields; without fields, the name, the text of the file and the
+        /// text properties.
+        /// </summary>
+        private IEnumerable<object> Values(Doc doc, SearchFieldId[] fieldIds)
+        {
+            var ids = fieldIds.HasItems()
+                ? fieldIds.Select(f => f.FieldId)
+                : new[] { PropertyDefinitionInfo.Name.Id, PropertyDefinitionInfo.Fulltext.Id }.Concat((doc.Content.Properties ?? new TorviviaProperty[0]).OfType<SingleLineTextProperty>().Select(p => p.PropertyDefId));
+            return ids.Select(id => FieldValue(doc, id)).Where(v => v != null && !(v is string s && s.Length == 0) && !(v is Guid[] g && g.Length == 0));
+        }
+
+        private static bool MatchesValue(object value, MultiFieldCondition condition)
+        {
+            var text = value as string;
+            switch (condition)
+            {
+                case FieldExistsCondition exists:
+                    return exists.FieldIsFilled != false;
+                case FieldNotExistsCondition _:
+                    return false;
+                case StringEqualsCondition equals:
+                    return text != null && string.Equals(text, equals.Value, StringComparison.CurrentCultureIgnoreCase);
+                case RegexCondition regex:
+                    return text != null && regex.Pattern != null && Regex.IsMatch(text, regex.Pattern, RegexOptions.IgnoreCase);
+                case ContainsAnyStringCondition any:
+                    return text != null && Terms(any).Any(t => Contains(text, t));
+                case FieldStartsWithAnyStringCondition startsWith:
+                    return text != null && Terms(startsWith).Any(t => text.StartsWith(t, StringComparison.CurrentCultureIgnoreCase));
+                case MultiTermsStringCondition all:
+                    return text != null && Terms(all).All(t => Contains(text, t));
+                case ComparingLongCondition comparing when value is long number:
+                    switch (comparing.Operator)
+                    {
+                        case ValueComparingOperator.LessThan: return number < comparing.Value;
+                        case ValueComparingOperator.LessThanOrEqual: return number <= comparing.Value;
+                        case ValueComparingOperator.GreaterThan: return number > comparing.Value;
+                        case ValueComparingOperator.GreaterThanOrEqual: return number >= comparing.Value;
+                        default: return number == comparing.Value;
+                    }
+                case FixedRangeLongCondition range when value is long number:
+                    return number >= range.LowerBoundField && number <= range.UpperBoundField;
+                case DateTimeCondition date when value is DateTime time:
+                    return date.Matches(time);
+                case SelectionCondition selection when value is Guid[] ids:
+                    return selection.Matches(ids);
+                default:
+                    return false;
+            }
+        }
+
+        private static IEnumerable<string> Terms(MultiTermsStringCondition condition) => (condition.Terms ?? new string[0]).Where(t => !string.IsNullOrEmpty(t));
+
+        private static bool Contains(string text, string term) => term != null && text.IndexOf(term, StringComparison.CurrentCultureIgnoreCase) >= 0;
+
+    }
+
+    internal static class Items
+    {
+        internal static bool HasItems<T>(this T[] items) => items != null && items.Length > 0;
+    }
+}
