@@ -42,39 +42,39 @@ namespace Torvivia.WindowsClient
          }
       }
 
-      internal static Image GetImage12(string imageKey, Image defaultImage)
+      internal static Image GetImage12(string imageKey, ImageBase defaultImage = null)
       {
          try
          {
-            return ImageList12.Images[imageKey];
+            return ImageList12.Images[imageKey] ?? defaultImage?.Image;
          }
          catch
          {
-            return defaultImage;
+            return defaultImage?.Image;
          }
       }
 
-      internal static Image GetImage16(string imageKey, Image defaultImage)
+      internal static Image GetImage16(string imageKey, ImageBase defaultImage = null)
       {
          try
          {
-            return ImageList16.Images[imageKey];
+            return ImageList16.Images[imageKey] ?? defaultImage?.Image;
          }
          catch
          {
-            return defaultImage;
+            return defaultImage?.Image;
          }
       }
 
-      internal static Image GetImage32(string imageKey, Image defaultImage)
+      internal static Image GetImage32(string imageKey, ImageBase defaultImage = null)
       {
          try
          {
-            return ImageList32.Images[imageKey];
+            return ImageList32.Images[imageKey] ?? defaultImage?.Image;
          }
          catch
          {
-            return defaultImage;
+            return defaultImage?.Image;
          }
       }
 
@@ -98,38 +98,38 @@ namespace Torvivia.WindowsClient
       private static readonly Dictionary<Shared.ItemMessageType, string> ItemMessageTypeToImageKey = new Dictionary
          <Shared.ItemMessageType, string>
       {
-         {Shared.ItemMessageType.Properties, "properties"},
-         {Shared.ItemMessageType.Member, "member"},
-         {Shared.ItemMessageType.Overwritten, "overwritten"},
-         {Shared.ItemMessageType.DocProperties, "properties"},
+         {Shared.ItemMessageType.AdditionalPropertiesChanged, "properties"},
+         {Shared.ItemMessageType.ChangedUserRole, "member"},
+         {Shared.ItemMessageType.StreamChanged, "overwritten"},
+         {Shared.ItemMessageType.PropDefsChanged, "properties"},
          {Shared.ItemMessageType.Trashed, "trash"},
          {Shared.ItemMessageType.Restored, "restore"},
-         {Shared.ItemMessageType.DeletedFinally, "deletefinally"},
-         {Shared.ItemMessageType.Processed, "process"},
-         {Shared.ItemMessageType.Category, "properties"},
+         {Shared.ItemMessageType.ContentDeleted, "deletefinally"},
+         {Shared.ItemMessageType.ExtractionUpdated, "process"},
+         {Shared.ItemMessageType.PropGroupsChanged, "properties"},
          {Shared.ItemMessageType.Stamped, "rubberstamp"},
-         {Shared.ItemMessageType.UserProperties, "properties"},
-         {Shared.ItemMessageType.Checkin, "process"},
+         {Shared.ItemMessageType.UserCreated, "properties"},
+         {Shared.ItemMessageType.IndexUpdated, "process"},
          {Shared.ItemMessageType.Archived, "archived"},
-         {Shared.ItemMessageType.RequestedRegistration, "registernewuser"},
-         {Shared.ItemMessageType.RequestCanceled, "cancel"},
-         {Shared.ItemMessageType.AssignedRequestedRegistration, "registernewuser"},
-         {Shared.ItemMessageType.Scanned, "import"},
-         {Shared.ItemMessageType.DocMagnet, "magnet"},
-         {Shared.ItemMessageType.VersionMagnet, "magnet"},
-         {Shared.ItemMessageType.ItemCheckedOut, "item_checkout"},
-         {Shared.ItemMessageType.ItemCheckedIn, "item_checkin"},
-         {Shared.ItemMessageType.ItemAdded, "add"},
-         {Shared.ItemMessageType.ItemEditCanceled, "item_canceledit"},
-         {Shared.ItemMessageType.VersionRestored, "version_restored"},
-         {Shared.ItemMessageType.DocMagnetAttached, "magnet"},
-         {Shared.ItemMessageType.VersionMagnetAttached, "magnet"},
-         {Shared.ItemMessageType.DocStamped, "rubberstamp"},
-         {Shared.ItemMessageType.VersionStamped, "rubberstamp"},
-         {Shared.ItemMessageType.TaskAdded, "doctask"},
-         {Shared.ItemMessageType.WebLinkedItem, "weblink"},
-         {Shared.ItemMessageType.WebLinkedVersion, "weblink"},
-         {Shared.ItemMessageType.Unassigned, "messages"}
+         {Shared.ItemMessageType.AddedUserToGroup, "registernewuser"},
+         {Shared.ItemMessageType.RemovedUserFromGroup, "cancel"},
+         {Shared.ItemMessageType.EmailImportChanged, "registernewuser"},
+         {Shared.ItemMessageType.ContentCreated, "import"},
+         {Shared.ItemMessageType.AttachedContentToMagnet, "magnet"},
+         {Shared.ItemMessageType.UnattachedContentFromMagnet, "magnet"},
+         {Shared.ItemMessageType.CheckedOutContent, "item_checkout"},
+         {Shared.ItemMessageType.CheckedInContent, "item_checkin"},
+         {Shared.ItemMessageType.NewVersionApplied, "add"},
+         {Shared.ItemMessageType.RevertedCheckOut, "item_canceledit"},
+         {Shared.ItemMessageType.OldVersionRestored, "version_restored"},
+         {Shared.ItemMessageType.AnchoredContentToMagnet, "magnet"},
+         {Shared.ItemMessageType.UnanchoredContentFromMagnet, "magnet"},
+         {Shared.ItemMessageType.StampCreated, "rubberstamp"},
+         {Shared.ItemMessageType.StampChanged, "rubberstamp"},
+         {Shared.ItemMessageType.UserTaskCreated, "doctask"},
+         {Shared.ItemMessageType.WebLinkCreated, "weblink"},
+         {Shared.ItemMessageType.WebLinkUsed, "weblink"},
+         {Shared.ItemMessageType.UserMessage, "messages"}
       };
 
       /// <summary>
@@ -155,7 +155,7 @@ namespace Torvivia.WindowsClient
       {
          try
          {
-            foreach (string filename in Directory.GetFiles(Path.Combine(Tools.ImagesPath, directoryName), "*.png",
+            foreach (string filename in Directory.GetFiles(Path.Combine(AppGlobal.ImagesPath, directoryName), "*.png",
                SearchOption.TopDirectoryOnly))
             {
                try
@@ -240,51 +240,6 @@ namespace Torvivia.WindowsClient
                return "rubberstamp";
             case GarleVia.ContentType.Content:
                return "document";
-            default:
-               throw new InvalidOperationException();
-         }
-      }
-
-      /// <summary>
-      /// Falls back to the built-in 16-pixel images when the icon files on disk did not load. The
-      /// keys match the ones in ToImageKey.
-      /// </summary>
-      public static Image ToImage16(this GarleVia.ContentType contentType)
-      {
-         switch (contentType)
-         {
-            case GarleVia.ContentType.User:
-               return GetImage16("contact", Images16.Contact);
-            case GarleVia.ContentType.Group:
-               return GetImage16("group", Images16.Group);
-            case GarleVia.ContentType.Magnet:
-               return GetImage16("magnet", Images16.Magnet);
-            case GarleVia.ContentType.Stamp:
-               return GetImage16("rubberstamp", Images16.Rubberstamp);
-            case GarleVia.ContentType.Content:
-               return GetImage16("document", Images16.Document);
-            default:
-               throw new InvalidOperationException();
-         }
-      }
-
-      /// <summary>
-      /// The same mapping as ToImage16, using the 32-pixel list and its built-in defaults.
-      /// </summary>
-      public static Image ToImage32(this GarleVia.ContentType contentType)
-      {
-         switch (contentType)
-         {
-            case GarleVia.ContentType.User:
-               return GetImage32("contact", Images32.Contact);
-            case GarleVia.ContentType.Group:
-               return GetImage32("group", Images32.Group);
-            case GarleVia.ContentType.Magnet:
-               return GetImage32("magnet", Images32.Magnet);
-            case GarleVia.ContentType.Stamp:
-               return GetImage32("rubberstamp", Images32.Rubberstamp);
-            case GarleVia.ContentType.Content:
-               return GetImage32("document", Images32.Document);
             default:
                throw new InvalidOperationException();
          }

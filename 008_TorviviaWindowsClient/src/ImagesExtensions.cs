@@ -23,50 +23,66 @@ namespace Torvivia.WindowsClient
         private static readonly Dictionary<ItemMessageType, Images16> ItemMessageTypeToImage16 = 
             new Dictionary<ItemMessageType, Images16>
             {
-                {ItemMessageType.EditProperties, Images16.Properties},
-                {ItemMessageType.EditProperty, Images16.Properties},
-                {ItemMessageType.Overwrite, Images16.Overwritten},
-                {ItemMessageType.EditName, Images16.Properties},
-                {ItemMessageType.Remove, Images16.Trash},
-                {ItemMessageType.UnRemove, Images16.Restore},
-                {ItemMessageType.RemoveFinally, Images16.DeleteFinally},
-                {ItemMessageType.Extract, Images16.Process},
-                {ItemMessageType.ExtractAggregateProperties, Images16.Properties},
-                {ItemMessageType.DeleteFinallyRubberStamp, Images16.Rubberstamp}, 
-                {ItemMessageType.Move, Images16.Properties},
-                {ItemMessageType.GenerateThumbnail, Images16.Process},
-                {ItemMessageType.Archive, Images16.Archived},
-                {ItemMessageType.Rename, Images16.Properties},
-                {ItemMessageType.ChangeSecurityLevel, Images16.Properties},
-                {ItemMessageType.ValidateProperties, Images16.Properties},
-                {ItemMessageType.Email, Images16.RegisterNewUser},
-                {ItemMessageType.EmailReject, Images16.Cancel},
-                {ItemMessageType.EmailApprove, Images16.RegisterNewUser},
-                {ItemMessageType.EmailRequest, Images16.RegisterNewUser},
-                {ItemMessageType.AdminDeleteFinallyItem, Images16.DeleteFinally},
-                {ItemMessageType.Import, Images16.Import},
-                {ItemMessageType.Magnet, Images16.Magnet},
-                {ItemMessageType.UnMagnet, Images16.Magnet},
-                {ItemMessageType.CheckOut, Images16.ItemCheckOut},
-                {ItemMessageType.CancelCheckIn, Images16.ItemCheckIn},
-                {ItemMessageType.NewVersion, Images16.Add},
-                {ItemMessageType.CancelCheckOut, Images16.ItemCancelEdit},
-                {ItemMessageType.RestoreVersion, Images16.VersionRestored},
-                {ItemMessageType.AnchorItem, Images16.Anchor},
-                {ItemMessageType.UnanchorItem, Images16.Anchor},
-                {ItemMessageType.DeleteRedactVersion, Images16.DeleteFinally},
-                {ItemMessageType.MagnetItem, Images16.Magnet},
-                {ItemMessageType.UnmagnetItem, Images16.Magnet},
-                {ItemMessageType.DeleteFinallyVersion, Images16.DeleteFinally},
-                {ItemMessageType.AttachRubberStampToItem, Images16.Rubberstamp},
-                {ItemMessageType.RemoveRubberStampFromItem, Images16.Rubberstamp},
-                {ItemMessageType.AttachRubberStampToVersion, Images16.Rubberstamp},
-                {ItemMessageType.RemoveRubberStampFromVersion, Images16.Rubberstamp},
-                {ItemMessageType.DeleteFinallyRubberStampFromAllItems, Images16.DeleteFinally},
-                {ItemMessageType.TransferTask, Images16.DocTask},
-                {ItemMessageType.InsertLinkFolder, Images16.WebLink},
-                {ItemMessageType.InsertLinkOffice, Images16.WebLink},
-                {ItemMessageType.OfficeMessage, Images16.Messages},
+                {ItemMessageType.AdditionalPropertiesChanged, Images16.Properties},
+                {ItemMessageType.PropDefsChanged, Images16.Properties},
+                {ItemMessageType.StreamChanged, Images16.Overwritten},
+                {ItemMessageType.NameChanged, Images16.Properties},
+                {ItemMessageType.Trashed, Images16.Trash},
+                {ItemMessageType.Restored, Images16.Restore},
+                {ItemMessageType.ContentDeleted, Images16.DeleteFinally},
+                {ItemMessageType.ExtractionUpdated, Images16.Process},
+                {ItemMessageType.PropGroupsChanged, Images16.Properties},
+                {ItemMessageType.StampDeleted, Images16.Rubberstamp}, 
+                {ItemMessageType.IconChanged, Images16.Properties},
+                {ItemMessageType.PreviewImageChanged, Images16.Process},
+                {ItemMessageType.Archived, Images16.Archived},
+                {ItemMessageType.VersioningTypeChanged, Images16.Properties},
+                {ItemMessageType.ChangedUserRole, Images16.Properties},
+                {ItemMessageType.ImportBehaviourChanged, Images16.Properties},
+                {ItemMessageType.UserCreated, Images16.RegisterNewUser},
+                {ItemMessageType.RemovedUserFromGroup, Images16.Cancel},
+                {ItemMessageType.AddedUserToGroup, Images16.RegisterNewUser},
+                {ItemMessageType.EmailImportChanged, Images16.RegisterNewUser},
+                {ItemMessageType.Deleted, Images16.DeleteFinally},
+                {ItemMessageType.ContentCreated, Images16.Import},
+                {ItemMessageType.AttachedContentToMagnet, Images16.Magnet},
+                {ItemMessageType.UnattachedContentFromMagnet, Images16.Magnet},
+                {ItemMessageType.CheckedOutContent, Images16.ItemCheckOut},
+                {ItemMessageType.CheckedInContent, Images16.ItemCheckIn},
+                {ItemMessageType.NewVersionApplied, Images16.Add},
+                {ItemMessageType.RevertedCheckOut, Images16.ItemCancelEdit},
+                {ItemMessageType.OldVersionRestored, Images16.VersionRestored},
+                {ItemMessageType.AnchoredContentToMagnet, Images16.Anchor},
+                {ItemMessageType.UnanchoredContentFromMagnet, Images16.Anchor},
+                {ItemMessageType.PropDefRemoved, Images16.DeleteFinally},
+                {ItemMessageType.MagnetCreated, Images16.Magnet},
+                {ItemMessageType.MagnetConditionChanged, Images16.Magnet},
+                {ItemMessageType.MagnetDeleted, Images16.DeleteFinally},
+                {ItemMessageType.Stamped, Images16.Rubberstamp},
+                {ItemMessageType.StampChanged, Images16.Rubberstamp},
+                {ItemMessageType.StampCreated, Images16.Rubberstamp},
+                {ItemMessageType.VisualStampDefChanged, Images16.Rubberstamp},
+                {ItemMessageType.VisualStampDefRemoved, Images16.DeleteFinally},
+                {ItemMessageType.UserTaskCreated, Images16.DocTask},
+                {ItemMessageType.WebLinkCreated, Images16.WebLink},
+                {ItemMessageType.WebLinkUsed, Images16.WebLink},
+                {ItemMessageType.UserMessage, Images16.Messages},
+                {ItemMessageType.AnnotationChanged, Images16.Annotations},
+                {ItemMessageType.IndexUpdated, Images16.Process},
+                {ItemMessageType.LayerImageChanged, Images16.Process},
+                {ItemMessageType.TemplateTypeChanged, Images16.Properties},
+                {ItemMessageType.SearchQueryCreated, Images16.Find},
+                {ItemMessageType.SearchQueryDeleted, Images16.Find},
+                {ItemMessageType.UserTaskDeleted, Images16.DocTask},
+                {ItemMessageType.WebLinkDeleted, Images16.WebLink},
+                {ItemMessageType.NewGroupEmailsCreated, Images16.AutoMailImport},
+                {ItemMessageType.ClickFinderFieldAdded, Images16.ClickFinder},
+                {ItemMessageType.ClickFinderFieldDeleted, Images16.ClickFinder},
+                {ItemMessageType.ClickFinderConditionAdded, Images16.ClickFinder},
+                {ItemMessageType.ClickFinderConditionDeleted, Images16.ClickFinder},
+                {ItemMessageType.ClickFinderConditionContentAdded, Images16.ClickFinder},
+                {ItemMessageType.ClickFinderTreeRebuilded, Images16.ClickFinder},
+                {ItemMessageType.StateChanged, Images16.Process},
             };
 
         #endregion
@@ -164,15 +180,15 @@ namespace Torvivia.WindowsClient
         {
             switch (contentType)
             {
-                case ContentType.Contact:
+                case ContentType.User:
                     return Images16.Contact;
                 case ContentType.Group:
                     return Images16.Group;
                 case ContentType.Magnet:
                     return Images16.Magnet;
-                case ContentType.RubberStamp:
+                case ContentType.Stamp:
                     return Images16.Rubberstamp;
-                case ContentType.Link:
+                case ContentType.Content:
                     return Images16.Document;
                 default:
                     throw new InvalidOperationException();
@@ -211,15 +227,15 @@ namespace Torvivia.WindowsClient
         {
             switch (contentType)
             {
-                case ContentType.Contact:
+                case ContentType.User:
                     return Images32.Contact;
                 case ContentType.Group:
                     return Images32.Group;
                 case ContentType.Magnet:
                     return Images32.Magnet;
-                case ContentType.RubberStamp:
+                case ContentType.Stamp:
                     return Images32.Rubberstamp;
-                case ContentType.Link:
+                case ContentType.Content:
                     return Images32.Document;
                 default:
                     throw new InvalidOperationException();

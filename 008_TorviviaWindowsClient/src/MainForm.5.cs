@@ -60,23 +60,23 @@ namespace Torvivia.WindowsClient
 				// to them.
 				if (itemMessage != null) {
 					switch (itemMessage.ItemMessageType) {
-						case ItemMessageType.CreateImage:
-						case ItemMessageType.CreateStream:
+						case ItemMessageType.PreviewImageChanged:
+						case ItemMessageType.LayerImageChanged:
 							// The cached previews and layer images are dropped before the id is
 							// queued, so whatever reacts to the later change events loads fresh
 							// images.
 							ImagePreviews.Remove(itemMessage.TargetId);
 							TorviviaContent.PreviewImageCache.RemoveAll(key => key.ContentId == itemMessage.TargetId);
 							TorviviaContent.LayerImageCache.RemoveAll(key => key.ContentId == itemMessage.TargetId);
-							if (itemMessage.ItemMessageType == ItemMessageType.CreateStream)
+							if (itemMessage.ItemMessageType == ItemMessageType.LayerImageChanged)
 								contentLayerImagesChanged.InsertBinaryIfNotExists(itemMessage.TargetId);
 							else
 								contentImagesChanged.InsertBinaryIfNotExists(itemMessage.TargetId);
 							contentCreated.InsertBinaryIfNotExists(itemMessage.TargetId);
 							break;
-						case ItemMessageType.CreatePropertyDefinition:
-						case ItemMessageType.CreatePropertyGroup:
-						case ItemMessageType.UpdateMultipleProperties:
+						case ItemMessageType.PropDefsChanged:
+						case ItemMessageType.PropGroupsChanged:
+						case ItemMessageType.PropDefRemoved:
 							// The initiating client is not sent through the stamp cache reset for
 							// its own property changes.
 							if (itemMessage.InitiatorId == LogonDialog.AuthenticatedUserId)
@@ -85,7 +85,7 @@ namespace Torvivia.WindowsClient
 							Cache.PropertyGroups.Remove(itemMessage.GroupId);
 							groupStampTreeChanged.InsertBinaryIfNotExists(itemMessage.GroupId);
 
-							if ((itemMessage.ItemMessageType == ItemMessageType.CreatePropertyDefinition || itemMessage.ItemMessageType == ItemMessageType.UpdateMultipleProperties) &&
+							if ((itemMessage.ItemMessageType == ItemMessageType.PropDefsChanged || itemMessage.ItemMessageType == ItemMessageType.PropDefRemoved) &&
 								itemMessage.Detail.GetLength() > 31 &&
 								Guid.TryParse(itemMessage.Detail.Split('\u001F')[0], out Guid propertyDefinitionId))
 								Cache.PropertyDefinitions.Update(propertyDefinitionId);
@@ -93,7 +93,7 @@ namespace Torvivia.WindowsClient
 						case ItemMessageType.TemplateTypeChanged:
 							ContentEventHolder.InvokeTemplateTypeChanged(itemMessage.TargetId);
 							break;
-						case ItemMessageType.CreateUserStack:
+						case ItemMessageType.ClickFinderConditionAdded:
 							if (Guid.TryParse(itemMessage.Detail, out Guid createdStackId))
 							{
 								if (!clickFinderConditionsNew.TryGetValue(itemMessage.GroupId, out var stackIds))
@@ -101,12 +101,12 @@ namespace Torvivia.WindowsClient
 								stackIds.TryAdd(createdStackId);
 							}
 							break;
-						case ItemMessageType.ClickFinderStackChanged:
+						case ItemMessageType.ClickFinderConditionDeleted:
 							if (Guid.TryParse(itemMessage.Detail, out Guid deletedStackId))
 								GroupControl.RemoveClickFinderCondition(itemMessage.GroupId, deletedStackId);
 							break;
-						case ItemMessageType.DeleteClickFinder:
-						case ItemMessageType.EditClickFinder:
+						case ItemMessageType.ClickFinderFieldDeleted:
+						case ItemMessageType.ClickFinderFieldAdded:
 							if (itemMessage.InitiatorId == LogonDialog.AuthenticatedUserId)
 								break;
 							// The click finder is reopened only when the toolbox is showing one
@@ -115,10 +115,10 @@ namespace Torvivia.WindowsClient
 								break;
 							Program.MainForm.Toolbox.Show(new ClickFinder(itemMessage.GroupId), null, false);
 							break;
-						case ItemMessageType.RebuildClickFinder:
+						case ItemMessageType.ClickFinderTreeRebuilded:
 							GroupControl.RebuildClickFinder(itemMessage.GroupId);
 							break;
-						case ItemMessageType.RemovedGroupFromLockedByClickFinder:
+						case ItemMessageType.ClickFinderConditionContentAdded:
 							contentAddedToGroup.InsertBinaryIfNotExists(itemMessage.GroupId);
 							break;
 						case ItemMessageType.SearchQueryCreated:
@@ -129,10 +129,10 @@ namespace Torvivia.WindowsClient
 						case ItemMessageType.SearchQueryDeleted:
 							ContentEventHolder.InvokeSearchQueryDeleted(itemMessage.GroupId, new Guid(itemMessage.Detail));
 							break;
-						case ItemMessageType.EditWebLink:
+						case ItemMessageType.WebLinkUsed:
 							webLinksChanged.InsertBinaryIfNotExists(itemMessage.TargetId);
 							break;
-						case ItemMessageType.EditTask:
+						case ItemMessageType.UserTaskDeleted:
 							deletedUpdateNew = true;
 							break;
 					}
@@ -186,12 +186,12 @@ namespace Torvivia.WindowsClient
 						// ProvideNamesAndIcons call afterwards fetches names and icons for all of
 						// them.
 						if (itemMessage.TargetId.IsNotEmpty())
-							clientRequestedContentInfos.InsertBinaryIfNotExists(new ContentId(itemMessage.TargetId, itemMessage.GetTargetType(itemMessage.TargetId)));
+							clientRequestedContentInfos.InsertBinaryIfNotExists(new ContentId(itemMessage.TargetId, (ContentType)itemMessage.GetTargetType(itemMessage.TargetId)));
 
 						// Interpret item message
 						switch (itemMessage.ItemMessageType)
 						{
-							case ItemMessageType.FieldEdited:
+							case ItemMessageType.NameChanged:
 
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
@@ -207,7 +207,7 @@ namespace Torvivia.WindowsClient
 								contentNamesChanged.InsertBinaryIfNotExists(id);
 								break;
 
-							case ItemMessageType.IconEdited:
+							case ItemMessageType.IconChanged:
 
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
@@ -222,13 +222,13 @@ namespace Torvivia.WindowsClient
 								contentIconsChanged.InsertBinaryIfNotExists(id2);
 								break;
 
-							case ItemMessageType.EditImage:
-							case ItemMessageType.EditDocument:
+							case ItemMessageType.StreamChanged:
+							case ItemMessageType.ExtractionUpdated:
 
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
 
-								if (itemMessage.ItemMessageType == ItemMessageType.EditImage) {
+								if (itemMessage.ItemMessageType == ItemMessageType.StreamChanged) {
 									ImagePreviews.Remove(itemMessage.TargetId);
 									contentStreamChanged.InsertBinaryIfNotExists(itemMessage.TargetId);
 								}
@@ -238,7 +238,7 @@ namespace Torvivia.WindowsClient
 								contentChanged.InsertBinaryIfNotExists(itemMessage.TargetId);
 								break;
 
-							case ItemMessageType.EditGroup: // Group or desktop edited: Reload group tabs
+							case ItemMessageType.AdditionalPropertiesChanged: // Group or desktop edited: Reload group tabs
 
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
@@ -262,7 +262,7 @@ namespace Torvivia.WindowsClient
 									contentChanged.InsertBinaryIfNotExists(itemMessage.TargetId);
 								break;
 
-							case ItemMessageType.EditAnnotation:
+							case ItemMessageType.AnnotationChanged:
 
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
@@ -272,7 +272,7 @@ namespace Torvivia.WindowsClient
 								break;
 
 							// Update group content tabs
-							case ItemMessageType.AddToGroup:
+							case ItemMessageType.Trashed:
 
 								// AddToGroup is queued as trashed, and the recycle bin and group
 								// trash are refreshed with it.
@@ -283,7 +283,7 @@ namespace Torvivia.WindowsClient
 								groupTrashChanged.InsertBinaryIfNotExists(itemMessage.GroupId);
 								break;
 
-							case ItemMessageType.MagnetContent:
+							case ItemMessageType.Restored:
 
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
@@ -293,17 +293,17 @@ namespace Torvivia.WindowsClient
 								recycleBinChanged = true;
 								break;
 
-							case ItemMessageType.RemoveLink:
-							case ItemMessageType.EditContentProperties:
+							case ItemMessageType.UnattachedContentFromMagnet:
+							case ItemMessageType.StateChanged:
 							case ItemMessageType.TemplateTypeChanged:
-							case ItemMessageType.DeleteVersion:
+							case ItemMessageType.OldVersionRestored:
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
 								contentChanged.InsertBinaryIfNotExists(itemMessage.TargetId);
 								break;
 
-							case ItemMessageType.AddLink:
-							case ItemMessageType.MoveLink:
+							case ItemMessageType.AttachedContentToMagnet:
+							case ItemMessageType.AnchoredContentToMagnet:
 
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
@@ -317,7 +317,7 @@ namespace Torvivia.WindowsClient
 									contentChanged.InsertBinaryIfNotExists(itemMessage.TargetId);
 								break;
 
-							case ItemMessageType.AddGroupLink:
+							case ItemMessageType.ImportBehaviourChanged:
 
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
@@ -326,7 +326,7 @@ namespace Torvivia.WindowsClient
 								contentChanged.InsertBinaryIfNotExists(itemMessage.GroupId);
 								break;
 
-							case ItemMessageType.AddUser:
+							case ItemMessageType.AddedUserToGroup:
 
 								// Contacts are reloaded only when the added user is not in the
 								// local contact cache yet.
@@ -337,7 +337,7 @@ namespace Torvivia.WindowsClient
 								break;
 
 							// Reload groups when user removed from group
-							case ItemMessageType.RemovedFromGroup:
+							case ItemMessageType.RemovedUserFromGroup:
 							{
 								// On a network server the contact list is reloaded whenever
 								// someone leaves a group.
@@ -353,34 +353,34 @@ namespace Torvivia.WindowsClient
 								break;
 							}
 
-							case ItemMessageType.EditUserRole:
+							case ItemMessageType.ChangedUserRole:
 								groupsToReload.InsertBinaryIfNotExists(itemMessage.GroupId);
 								groupsChanged = true;
 								break;
 
-							case ItemMessageType.EditUser:
+							case ItemMessageType.UserCreated:
 								contactsChanged = true;
 								break;
 
-							case ItemMessageType.StackEdited:
-							case ItemMessageType.DockingStation:
-							case ItemMessageType.ScanContent:
-							case ItemMessageType.ImportContent:
-							case ItemMessageType.CopyContent:
+							case ItemMessageType.ContentCreated:
+							case ItemMessageType.Stamped:
+							case ItemMessageType.Archived:
+							case ItemMessageType.IndexUpdated:
+							case ItemMessageType.UnanchoredContentFromMagnet:
 
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
 
-								if (itemMessage.ItemMessageType == ItemMessageType.StackEdited)
+								if (itemMessage.ItemMessageType == ItemMessageType.ContentCreated)
 									addedContentFeatureChanged = true;
 
 								contentChanged.InsertBinaryIfNotExists(itemMessage.TargetId);
 								groupContentChanged.InsertBinaryIfNotExists(itemMessage.GroupId);
 								break;
 
-							case ItemMessageType.RemovedFromStack:
-							case ItemMessageType.AddToStack:
-							case ItemMessageType.AddVersion:
+							case ItemMessageType.RevertedCheckOut:
+							case ItemMessageType.CheckedOutContent:
+							case ItemMessageType.NewVersionApplied:
 
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
@@ -392,14 +392,14 @@ namespace Torvivia.WindowsClient
 
 								// && binds tighter than ||, so RemovedFromStack always qualifies,
 								// while AddToStack qualifies only when this user started it.
-								if (itemMessage.ItemMessageType == ItemMessageType.RemovedFromStack || itemMessage.ItemMessageType == ItemMessageType.AddToStack && itemMessage.InitiatorId == LogonDialog.AuthenticatedUserId)
+								if (itemMessage.ItemMessageType == ItemMessageType.RevertedCheckOut || itemMessage.ItemMessageType == ItemMessageType.CheckedOutContent && itemMessage.InitiatorId == LogonDialog.AuthenticatedUserId)
 								{
 									var affectedContentInfo = new ContentInfo
 									{
 										Id = itemMessage.TargetId.ToContentId(),
 										GroupId = itemMessage.GroupId,
 										MessageNo = itemMessage.No,
-										CheckedOutByMe = itemMessage.ItemMessageType == ItemMessageType.AddToStack,
+										CheckedOutByMe = itemMessage.ItemMessageType == ItemMessageType.CheckedOutContent,
 									};
 									// affectedContentInfos stays sorted for BinarySearch. When
 									// several messages touch the same content, the one with the
@@ -413,7 +413,7 @@ namespace Torvivia.WindowsClient
 										affectedContentInfo = affectedContentInfos[i];
 										if (itemMessage.No > affectedContentInfo.MessageNo)
 										{
-											affectedContentInfo.CheckedOutByMe = itemMessage.ItemMessageType == ItemMessageType.AddToStack;
+											affectedContentInfo.CheckedOutByMe = itemMessage.ItemMessageType == ItemMessageType.CheckedOutContent;
 											affectedContentInfo.MessageNo = itemMessage.No;
 										}
 									}
@@ -425,7 +425,7 @@ namespace Torvivia.WindowsClient
 								deletedUpdateNew = true;
 								break;
 
-							case ItemMessageType.RestoreVersion:
+							case ItemMessageType.CheckedInContent:
 
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
@@ -454,34 +454,34 @@ namespace Torvivia.WindowsClient
 
 								contentChanged.InsertBinaryIfNotExists(itemMessage.TargetId);
 								updateContentListInstant.InsertBinaryIfNotExists(itemMessage.GroupId);
-								if (itemMessage.InitiatorId != LogonDialog.AuthenticatedUserId && UserSettings.MessageAppliesFilter(ItemMessageType.RestoreVersion, MessageFilter.CheckInDocument))
+								if (itemMessage.InitiatorId != LogonDialog.AuthenticatedUserId && UserSettings.MessageAppliesFilter(ItemMessageType.CheckedInContent, MessageFilter.NotifyIconPopup))
 									SetNotification(NotificationType.ContentCheckedIn, itemMessage.TargetId);
 								groupTrashChanged.InsertBinaryIfNotExists(itemMessage.GroupId);
 								deletedUpdateNew = true;
 								break;
 
-							case ItemMessageType.AddCondition:
-							case ItemMessageType.RemoveCondition:
+							case ItemMessageType.MagnetCreated:
+							case ItemMessageType.MagnetDeleted:
 
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
 
 								// A condition this user added is skipped, while a removal this
 								// user made is still queued for the tree.
-								if (messageInitiatedByMe && itemMessage.ItemMessageType != ItemMessageType.RemoveCondition)
+								if (messageInitiatedByMe && itemMessage.ItemMessageType != ItemMessageType.MagnetDeleted)
 									break;
 
 								groupMagnetIds.Add(new GroupMagnetId(itemMessage.GroupId, itemMessage.TargetId));
 								break;
 
-							case ItemMessageType.EditStampCategory:
+							case ItemMessageType.StampCreated:
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
 								else
 									groupStampTreeChanged.InsertBinaryIfNotExists(itemMessage.GroupId);
 								break;
 
-							case ItemMessageType.SetStampCategories:
+							case ItemMessageType.StampChanged:
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
 								else
@@ -495,7 +495,7 @@ namespace Torvivia.WindowsClient
 								Cache.StampActions.Remove(itemMessage.TargetId);
 								break;
 
-							case ItemMessageType.AddVisualStamp:
+							case ItemMessageType.VisualStampDefChanged:
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
 								if (!visualStampsAdded.TryGetValue(itemMessage.GroupId, out var addedStamps))
@@ -503,7 +503,7 @@ namespace Torvivia.WindowsClient
 								addedStamps.InsertBinaryIfNotExists(itemMessage.TargetId);
 								break;
 
-							case ItemMessageType.RemoveVisualStamp:
+							case ItemMessageType.VisualStampDefRemoved:
 								if (messageInitiatedByMe)
 									doUpdateLastEdited = true;
 								if (!visualStampsRemoved.TryGetValue(itemMessage.GroupId, out var removedStamps))
@@ -511,16 +511,16 @@ namespace Torvivia.WindowsClient
 								removedStamps.InsertBinaryIfNotExists(itemMessage.TargetId);
 								break;
 
-							case ItemMessageType.CreateTask:
+							case ItemMessageType.UserTaskCreated:
 								deletedUpdateNew = true;
 								break;
 
-							case ItemMessageType.CreateWebLink:
-							case ItemMessageType.DeleteWebLink:
+							case ItemMessageType.WebLinkCreated:
+							case ItemMessageType.WebLinkDeleted:
 								webLinksChanged.InsertBinaryIfNotExists(itemMessage.TargetId);
 								break;
 
-							case ItemMessageType.PersonalMessage:
+							case ItemMessageType.UserMessage:
 
 								_newPersonalMessage = true;
 
@@ -783,7 +783,7 @@ namespace Torvivia.WindowsClient
 					var deletedMessage = deletedMessages.Find(imm => imm.GetTargetId() == toolboxContentId);
 					if (deletedMessage != null) {
 						// target content was deleted, move to desktop
-						Toolbox.Show(Groups.Instance.TryGetGroup(deletedMessage.GroupId) ?? Contacts.Me);
+						Toolbox.Show((IToolboxItem)Groups.Instance.TryGetGroup(deletedMessage.GroupId) ?? Contacts.Me);
 					}
 					else
 					{

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using LanbeVo;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.Utilities;
-using GarleVia = GarleVia;
+using GarleVia;
 using Resources = LorvoMex;
 
 namespace Torvivia.WindowsClient

@@ -66,14 +66,6 @@ namespace Torvivia.WindowsClient.Properties
             }
         }
 
-        internal static System.Drawing.Bitmap add1
-        {
-            get
-            {
-                return (System.Drawing.Bitmap)ResourceManager.GetObject("add1", resourceCulture);
-            }
-        }
-
         #endregion Properties
     }
 }
