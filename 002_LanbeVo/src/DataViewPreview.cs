@@ -635,7 +635,7 @@ namespace LanbeVo
             // Without multi-select, modifiers are ignored, so every arrow move is a plain single
             // selection.
             if (!_multiSelect) keys = Keys.None;
-            var c = FocusedControl ?? Controls.OfType<DataViewItem>().FirstOrDefault(uc => uc.Focused) ?? Controls.OfType<DataViewItem>().FirstOrDefault(item => item.Focused);
+            var c = FocusedControl ?? (Control)Controls.OfType<DataViewItem>().FirstOrDefault(uc => uc.Focused) ?? Controls.OfType<DataViewPreviewItem>().FirstOrDefault(item => item.Focused);
             if (c == null) return;
             int index = 0;
             int currentIndex = Controls.IndexOf(c);
