@@ -813,7 +813,7 @@ namespace Torvivia.WindowsClient
 				{
 					// A branch id is built once, only for branch conditions; other conditions
 					// return the empty default.
-					if (_branchId.IsEmpty && Condition.ConditionType == ConditionType.Branch)
+					if (_branchId.IsEmpty && Condition.ConditionType == ConditionType.FieldExistsCondition)
 					{
 						return _branchId = new BranchId(_groupControl.GroupId, Guid.Empty, GetFieldIds());
 					}

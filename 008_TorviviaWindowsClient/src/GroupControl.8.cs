@@ -46,7 +46,7 @@ namespace Torvivia.WindowsClient
 
                 switch (cond.ConditionType)
                 {
-                    case ConditionType.FieldExists:
+                    case ConditionType.FieldExistsCondition:
 
                         var fec = cond as FieldExistsCondition;
                         if (fec != null)
@@ -56,7 +56,7 @@ namespace Torvivia.WindowsClient
                         }
 
                         break;
-                    case ConditionType.StringEquals:
+                    case ConditionType.StringEqualsCondition:
 
                         var sec = cond as StringEqualsCondition;
                         if (sec != null)
@@ -65,7 +65,7 @@ namespace Torvivia.WindowsClient
                         }
 
                         break;
-                    case ConditionType.LongInterval:
+                    case ConditionType.FixedRangeLongCondition:
 
                         var lc = cond as FixedRangeLongCondition;
                         if (lc != null)
@@ -84,7 +84,7 @@ namespace Torvivia.WindowsClient
                         }
 
                         break;
-                    case ConditionType.DateTimeInterval:
+                    case ConditionType.FixedRangeDateTimeCondition:
 
                         var dc = cond as FixedRangeDateTimeCondition;
                         if (dc != null)
@@ -107,7 +107,7 @@ namespace Torvivia.WindowsClient
                         }
 
                         break;
-                    case ConditionType.SelectionContainsId:
+                    case ConditionType.SelectionContainsAnyIdCondition:
 
                         var sci = cond as SelectionContainsIdCondition;
                         if (sci != null)
@@ -171,7 +171,7 @@ namespace Torvivia.WindowsClient
                 }
 
                 Guid? fieldId = null;
-                if (cond.ConditionType == ConditionType.FieldExists)
+                if (cond.ConditionType == ConditionType.FieldExistsCondition)
                 {
                     var fec = cond as FieldExistsCondition;
                     if (fec != null)
@@ -236,7 +236,7 @@ namespace Torvivia.WindowsClient
                     // holds at most maxItemsPerGroup, or until the length reaches maxGroupLength -
                     // 1. For example, with 50 items and a limit of 20, if the one-letter group "A"
                     // still holds 30 items, the loop retries with two letters.
-                    while (!groupsMatch && i < maxGroupLength && elements.All(e => e.Condition.ConditionType == ConditionType.FieldExists || e.Condition.ConditionType == ConditionType.StringEquals))
+                    while (!groupsMatch && i < maxGroupLength && elements.All(e => e.Condition.ConditionType == ConditionType.FieldExistsCondition || e.Condition.ConditionType == ConditionType.StringEqualsCondition))
                     {
                         // The loop variable is copied so that the GroupBy lambda captures this
                         // pass's length.
@@ -245,7 +245,7 @@ namespace Torvivia.WindowsClient
                         // FieldExists and DateTimeInterval nodes are kept out of the groups and
                         // appended unchanged at the end. The Substring length is clamped, so a
                         // text shorter than the prefix becomes its own group key.
-                        conditionTypes = elements.Where(c => c.Condition.ConditionType != ConditionType.FieldExists && c.Condition.ConditionType != ConditionType.DateTimeInterval)
+                        conditionTypes = elements.Where(c => c.Condition.ConditionType != ConditionType.FieldExistsCondition && c.Condition.ConditionType != ConditionType.FixedRangeDateTimeCondition)
                             .GroupBy(e => e.Condition.Text.Substring(0, ki > e.Condition.Text.Length ? e.Condition.Text.Length : ki))
                             .ToList();
 
@@ -295,7 +295,7 @@ namespace Torvivia.WindowsClient
                 }
 
                 // These nodes were never grouped, so they follow all group headers.
-                result.AddRange(elements.Where(c => c.Condition.ConditionType == ConditionType.FieldExists || c.Condition.ConditionType == ConditionType.DateTimeInterval));
+                result.AddRange(elements.Where(c => c.Condition.ConditionType == ConditionType.FieldExistsCondition || c.Condition.ConditionType == ConditionType.FixedRangeDateTimeCondition));
 
                 return result.ToArray();
             }

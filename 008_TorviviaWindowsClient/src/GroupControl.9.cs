@@ -36,7 +36,7 @@ namespace Torvivia.WindowsClient
                 {
                     switch (newCond.ConditionType)
                     {
-                        case ConditionType.Selection:
+                        case ConditionType.SelectionContainsAnyIdCondition:
                             var fieldExistsCond = newCond as SelectionContainsAnyIdCondition;
                             // Each selection condition must name exactly one field. Its node is
                             // grouped under that single field.
@@ -48,7 +48,7 @@ namespace Torvivia.WindowsClient
                                 FieldIsFilled = true,
                                 Id = Guid.NewGuid()
                             };
-                            var childrenConds = cConditions.Where(cond => cond.ConditionType == ConditionType.Selection
+                            var childrenConds = cConditions.Where(cond => cond.ConditionType == ConditionType.SelectionContainsAnyIdCondition
                                                                             && ((SelectionContainsAnyIdCondition)cond).FieldIds[0].FieldId == fieldIntegerFieldId).ToArray();
                             // Look in the tree first, then among field nodes made earlier in this
                             // call. This way several conditions on one field share one "is filled"
@@ -63,7 +63,7 @@ namespace Torvivia.WindowsClient
                             var fieldIntegerNode = new ConditionNode(groupControl, fieldExistsCond, childrenConds, false, false);
                             ((Control)groupControl).InvokeAction(() => existsNode.Nodes.Add(fieldIntegerNode), false);
                             break;
-                        case ConditionType.FixedRangeDateTime:
+                        case ConditionType.FixedRangeDateTimeCondition:
                             var fieldMaksTypeCond = newCond as FixedRangeDateTimeCondition;
                             if (fieldMaksTypeCond == null) throw new ArgumentNullException();
                             ConditionNode maskTypeNode = null;
@@ -87,7 +87,7 @@ namespace Torvivia.WindowsClient
                                 EndDate = fieldMaksTypeCond.Date.EndOfMonth(),
                                 FieldIds = fieldMaksTypeCond.FieldIds
                             };
-                            var childConditions = cConditions.Where(cond => cond.ConditionType == ConditionType.FixedRangeDateTime
+                            var childConditions = cConditions.Where(cond => cond.ConditionType == ConditionType.FixedRangeDateTimeCondition
                                                     && ((FixedRangeDateTimeCondition)cond).FieldIds[0].FieldId == maskTypeFieldId).ToArray();
                             existsNode = GetNodeByCondition(nodes, maskTypeFieldExistCond) ?? addNodes.Find(node => node.FieldId == maskTypeFieldId);
                             // Whether the field node was found decides two things later. A new
@@ -113,7 +113,7 @@ namespace Torvivia.WindowsClient
                             // Create virtual date nodes.
                             var virtualDateConditions =
                                 GetVirtualDateConditions(fieldMaksTypeCond.FieldIds);
-                            var yearNodes = conds.Where(cond => cond.ConditionType == ConditionType.FixedRangeDateTime)
+                            var yearNodes = conds.Where(cond => cond.ConditionType == ConditionType.FixedRangeDateTimeCondition)
                                 .OfType<FixedRangeDateTimeCondition>().ToArray();
                             if (virtualDateConditions.HasValues())
                             {
@@ -172,7 +172,7 @@ namespace Torvivia.WindowsClient
                             var newNode = new ConditionNode(groupControl, fieldMaksTypeCond, childConditions, false, false);
                             ((Control) groupControl.treeView).InvokeAction(() => nodeToAdd.Nodes.Add(newNode), false);
                             break;
-                        case ConditionType.FixedRangeLong:
+                        case ConditionType.FixedRangeLongCondition:
                             var fixedRangeFieldIntCond = newCond as FixedRangeLongCondition;
                             if (fixedRangeFieldIntCond == null || fixedRangeFieldIntCond.FieldIds.Length != 1) throw new ArgumentNullException();
                             var fixedIntFieldId = fixedRangeFieldIntCond.FieldIds[0].FieldId;
@@ -182,7 +182,7 @@ namespace Torvivia.WindowsClient
                                 FieldIsFilled = true,
                                 Id = Guid.NewGuid()
                             };
-                            childConditions = cConditions.Where(cond => cond.ConditionType == ConditionType.FixedRangeLong
+                            childConditions = cConditions.Where(cond => cond.ConditionType == ConditionType.FixedRangeLongCondition
                                                                         && ((FixedRangeLongCondition)cond).FieldIds[0].FieldId == fixedIntFieldId).ToArray();
                             existsNode = GetNodeByCondition(nodes, fixedIntFieldIntCond) ?? addNodes.Find(node => node.FieldId == fixedIntFieldId);
                             if (existsNode == null)
@@ -194,7 +194,7 @@ namespace Torvivia.WindowsClient
                             var fixedIntFieldNode = new ConditionNode(groupControl, fixedRangeFieldIntCond, childConditions, false, false);
                             ((Control) groupControl.treeView).InvokeAction(() => existsNode.Nodes.Add(fixedIntFieldNode), false);
                             break;
-                        case ConditionType.StringEquals:
+                        case ConditionType.StringEqualsCondition:
                             var stringEqualsCond = newCond as StringEqualsCondition;
                             if (stringEqualsCond == null || stringEqualsCond.FieldIds.Length != 1) throw new ArgumentNullException();
                             // A string condition without a value gets no node.
@@ -206,7 +206,7 @@ namespace Torvivia.WindowsClient
                                 FieldIsFilled = true,
                                 Id = Guid.NewGuid()
                             };
-                            childConditions = cConditions.Where(cond => cond.ConditionType == ConditionType.StringEquals
+                            childConditions = cConditions.Where(cond => cond.ConditionType == ConditionType.StringEqualsCondition
                                                                         && ((StringEqualsCondition)cond).FieldIds[0].FieldId == stringFieldId).ToArray();
                             existsNode = GetNodeByCondition(nodes, stringExistsCond) ?? addNodes.Find(node => node.FieldId == stringFieldId);
                             if (existsNode == null)
@@ -368,31 +368,31 @@ namespace Torvivia.WindowsClient
                         var otherConditionType = others.ConditionType;
                         // A match needs the same condition type and equal rules. Id and text play
                         // no part.
-                        if (fieldExistsCond != null && otherConditionType == ConditionType.FieldExists)
+                        if (fieldExistsCond != null && otherConditionType == ConditionType.FieldExistsCondition)
                         {
                             var otherFieldExistsCond = others as FieldExistsCondition;
                             if (otherFieldExistsCond != null && otherFieldExistsCond.RuleEquals(fieldExistsCond))
                                 return (ConditionNode)childGroup;
                         }
-                        else if (fixedRangeFieldIntCond != null && otherConditionType == ConditionType.FixedRangeLong)
+                        else if (fixedRangeFieldIntCond != null && otherConditionType == ConditionType.FixedRangeLongCondition)
                         {
                             var otherFixedRangeIntCond = others as FixedRangeLongCondition;
                             if (otherFixedRangeIntCond != null && otherFixedRangeIntCond.RuleEquals(fixedRangeFieldIntCond))
                                 return (ConditionNode)childGroup;
                         }
-                        else if (fieldContainsCond != null && otherConditionType == ConditionType.Selection)
+                        else if (fieldContainsCond != null && otherConditionType == ConditionType.SelectionContainsAnyIdCondition)
                         {
                             var selectionCond = others as SelectionContainsAnyIdCondition;
                             if (selectionCond != null && selectionCond.RuleEquals(fieldContainsCond))
                                 return (ConditionNode)childGroup;
                         }
-                        else if (fieldMaksTypeCond != null && otherConditionType == ConditionType.FixedRangeDateTime)
+                        else if (fieldMaksTypeCond != null && otherConditionType == ConditionType.FixedRangeDateTimeCondition)
                         {
                             var fixedDateCond = others as FixedRangeDateTimeCondition;
                             if (fixedDateCond != null && fixedDateCond.RuleEquals(fieldMaksTypeCond))
                                 return (ConditionNode)childGroup;
                         }
-                        else if (stringEqualsCond != null && otherConditionType == ConditionType.StringEquals)
+                        else if (stringEqualsCond != null && otherConditionType == ConditionType.StringEqualsCondition)
                         {
                             var stringCond = others as StringEqualsCondition;
                             if (stringCond != null && stringCond.RuleEquals(stringEqualsCond))
@@ -541,17 +541,17 @@ namespace Torvivia.WindowsClient
                         {
                             // Under a sibling field node, its value nodes are cleared and marked
                             // not expanded. Separators and date nodes are kept.
-                            if (child.Condition.ConditionType == ConditionType.FieldExists)
+                            if (child.Condition.ConditionType == ConditionType.FieldExistsCondition)
                             {
                                 foreach (var item in child.Nodes)
                                 {
                                     var cond = item as ConditionNode;
-                                    if (cond == null || cond.Seperator || cond.Condition.ConditionType == ConditionType.FixedRangeDateTime) continue;
+                                    if (cond == null || cond.Seperator || cond.Condition.ConditionType == ConditionType.FixedRangeDateTimeCondition) continue;
                                     cond.Clear();
                                     cond.Expanded = false;
                                 }
                             }
-                            else if (child.IsExpanded && !child.Seperator && child.Condition.ConditionType != ConditionType.FixedRangeDateTime)
+                            else if (child.IsExpanded && !child.Seperator && child.Condition.ConditionType != ConditionType.FixedRangeDateTimeCondition)
                             {
                                 child.Clear();
                                 child.Expanded = false;

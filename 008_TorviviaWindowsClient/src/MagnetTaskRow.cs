@@ -79,14 +79,14 @@ namespace Torvivia.WindowsClient
         {
             switch (viewType)
             {
-                case DataViewType.List:
-                case DataViewType.ReportColumns:
+                case DataViewType.Details:
+                case DataViewType.Icon:
                     return Cache.Icons.Get16(_magnetId, Images16.Magnet).Image;
-                case DataViewType.Tile:
+                case DataViewType.LargeIcon:
                     return Cache.Icons.Get48(_magnetId, Images48.Magnet).Image;
-                case DataViewType.Medium:
-                case DataViewType.Large:
-                case DataViewType.ExtraLarge:
+                case DataViewType.SmallPreview:
+                case DataViewType.MediumPreview:
+                case DataViewType.LargePreview:
                     // The enum values for these view types serve directly as the thumbnail edge in
                     // pixels.
                     int thumbnailSize = (int)viewType;

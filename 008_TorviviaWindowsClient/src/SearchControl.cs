@@ -757,7 +757,7 @@ namespace Torvivia.WindowsClient
             searchTermsQueries.BackColor = Color.Transparent;
             searchTermsQueries.ContextMenuStrip = contextMenuStrip;
             searchTermsQueries.Dock = DockStyle.Fill;
-            searchTermsQueries.InitialViewType = DataViewType.List;
+            searchTermsQueries.InitialViewType = DataViewType.Details;
             searchTermsQueries.Location = new Point(0, 0);
             searchTermsQueries.Name = "searchTermsQueries";
             searchTermsQueries.Size = new Size(250, 271);

@@ -73,7 +73,7 @@ namespace Torvivia.WindowsClient
                     var multi = condition as MultiTermsStringCondition;
                     switch (condition.ConditionType)
                     {
-                        case ConditionType.Contains: // Fulltext-Search
+                        case ConditionType.ContainsAnyStringCondition: // Fulltext-Search
                             if (multi == null) throw new InvalidOperationException();
 
                             // Does content contain the search terms?
@@ -113,8 +113,8 @@ namespace Torvivia.WindowsClient
                             }
                             break;
 
-                        case ConditionType.ContainsAll:
-                        case ConditionType.ContainsAnd: // JQL-Search
+                        case ConditionType.ContainsAllStringsCondition:
+                        case ConditionType.ContainsAllStringsNearbyCondition: // JQL-Search
                             if (multi == null) throw new InvalidOperationException();
 
                             // Does content contain the search terms?
@@ -153,7 +153,7 @@ namespace Torvivia.WindowsClient
                             }
                             break;
 
-                        case ConditionType.StartsWith: // Prefix-Search
+                        case ConditionType.FieldStartsWithAnyStringCondition: // Prefix-Search
                             if (multi == null) throw new InvalidOperationException();
 
                             // Does content start with a keyword?
@@ -181,7 +181,7 @@ namespace Torvivia.WindowsClient
                             }
                             break;
 
-                        case ConditionType.RegEx: // Regex-Search (if multi lines only first match from keyword is shown)
+                        case ConditionType.RegexCondition: // Regex-Search (if multi lines only first match from keyword is shown)
                             var regexCondition = (RegexCondition) condition;
                             // "continue" moves on to the next condition of the same property, so
                             // the check on relevantPropType at the end of the loop is skipped for
@@ -202,7 +202,7 @@ namespace Torvivia.WindowsClient
                             }
                             break;
 
-                        case ConditionType.StringEquals: // Is property equals with a keyword
+                        case ConditionType.StringEqualsCondition: // Is property equals with a keyword
                             var strequalsCondition = (StringEqualsCondition) condition;
                             if (strequalsCondition.Value == null) continue;
                             foreach (var issueText in torviviaContent.GetPropertyStrings(propId, "g"))
@@ -217,8 +217,8 @@ namespace Torvivia.WindowsClient
                             }
                             break;
 
-                        case ConditionType.IncludingRange: // Range-Condition (to long condition)
-                        case ConditionType.ExcludingRange:
+                        case ConditionType.FixedRangeLongCondition: // Range-Condition (to long condition)
+                        case ConditionType.ComparingLongCondition:
                             var longCondition = (FixedRangeLongConditionBase) condition;
                             if (longCondition == null) continue;
 
@@ -237,11 +237,11 @@ namespace Torvivia.WindowsClient
                             }
                             break;
 
-                        case ConditionType.ValidDateTime: // Datetime validation
-                        case ConditionType.DateThisYear:
-                        case ConditionType.DateRange:
-                        case ConditionType.DateBefore:
-                        case ConditionType.DateAfter:
+                        case ConditionType.GtoeDateTimeCondition: // Datetime validation
+                        case ConditionType.LtoeDateTimeCondition:
+                        case ConditionType.FixedRangeDateTimeCondition:
+                        case ConditionType.PastDateTimeCondition:
+                        case ConditionType.FutureDateTimeCondition:
                             var dateCondition = condition as DateTimeCondition;
                             if (dateCondition == null) continue;
 
@@ -258,18 +258,18 @@ namespace Torvivia.WindowsClient
                             }
                             break;
 
-                        case ConditionType.AlwaysTrue:
-                        case ConditionType.AlwaysFalse:
-                        case ConditionType.IsEmpty:
-                        case ConditionType.IsNotEmpty:
+                        case ConditionType.AlwaysTrueCondition:
+                        case ConditionType.AlwaysFalseCondition:
+                        case ConditionType.FieldNotExistsCondition:
+                        case ConditionType.FieldExistsCondition:
                             // These conditions carry no value to show. They are only recorded, so
                             // that a search built solely from them can leave the tab hidden.
                             hasFixedOnlyConditions = true;
                             break; // Ignore
 
-                        case ConditionType.Selection:
-                        case ConditionType.SelectionExcluding:
-                        case ConditionType.SelectionIncludingAll:
+                        case ConditionType.SelectionContainsAnyIdCondition:
+                        case ConditionType.SelectionEqualsCondition:
+                        case ConditionType.SelectionContainsAllIdsCondition:
                             var selOperatorCondition = condition as SelectionCondition;
                             if (selOperatorCondition == null) continue;
 

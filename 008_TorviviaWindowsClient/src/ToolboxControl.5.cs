@@ -551,7 +551,7 @@ namespace Torvivia.WindowsClient
                 var terms = condition as MultiTermsStringCondition;
                 switch (condition.ConditionType)
                 {
-                    case ConditionType.StringContainsPattern:
+                    case ConditionType.ContainsAllStringsNearbyCondition:
                         // These condition types must be MultiTermsStringCondition, or they throw.
                         // Null term lists are treated as empty.
                         if (terms == null)
@@ -559,8 +559,8 @@ namespace Torvivia.WindowsClient
                         result.AddRange(GetStringMatches(text, terms.Terms.NullToEmpty()));
                         break;
 
-                    case ConditionType.StringContainsAny:
-                    case ConditionType.StringContainsAll:
+                    case ConditionType.ContainsAnyStringCondition:
+                    case ConditionType.ContainsAllStringsCondition:
                         if (terms == null)
                             throw new InvalidOperationException();
 
@@ -587,7 +587,7 @@ namespace Torvivia.WindowsClient
                             result.AddRange(extendedMatches);
                         break;
 
-                    case ConditionType.StringStartsWithPattern:
+                    case ConditionType.FieldStartsWithAnyStringCondition:
                         if (terms == null)
                             throw new InvalidOperationException();
 
@@ -602,7 +602,7 @@ namespace Torvivia.WindowsClient
                         }
                         break;
 
-                    case ConditionType.StringEquals:
+                    case ConditionType.StringEqualsCondition:
                         var stringEqualCondition = (StringEqualsCondition)condition;
                         var value = stringEqualCondition.Value;
                         // Equality holds only for the whole text, so the match always spans the
@@ -611,7 +611,7 @@ namespace Torvivia.WindowsClient
                             result.Add(new SearchMatch(value, 0));
                         break;
 
-                    case ConditionType.Regex:
+                    case ConditionType.RegexCondition:
                         var regexCondition = (RegexCondition)condition;
                         var pattern2 = regexCondition.Pattern;
                         if (pattern2 != null)

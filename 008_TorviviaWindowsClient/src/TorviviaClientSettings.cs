@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization;
 using LanbeVo;
 using Torvivia.WindowsClient.TorviviaServiceReference;
@@ -278,13 +279,13 @@ namespace Torvivia.WindowsClient
                     switch (kvp.Value)
                     {
                         case ListViewViewType.Details:
-                            _groupContentDataViewTypes[kvp.Key] = DataViewType.List;
+                            _groupContentDataViewTypes[kvp.Key] = DataViewType.Details;
                             break;
                         case ListViewViewType.Icons:
-                            _groupContentDataViewTypes[kvp.Key] = DataViewType.IconsLarge;
+                            _groupContentDataViewTypes[kvp.Key] = DataViewType.LargeIcon;
                             break;
                         case ListViewViewType.Preview:
-                            _groupContentDataViewTypes[kvp.Key] = DataViewType.PreviewSmall;
+                            _groupContentDataViewTypes[kvp.Key] = DataViewType.SmallPreview;
                             break;
                     }
                 }
@@ -299,41 +300,41 @@ namespace Torvivia.WindowsClient
                 // makes the replacement below possible.
                 foreach (var kvp in _groupContentDataViewTypes.ToArray()) // ToArray da während der Iteration ein Wert ersetzt wird
                 {
-                    if (kvp.Value == DataViewType.IconsSmall)
+                    if (kvp.Value == DataViewType.Icon)
                     {
-                        _groupContentDataViewTypes[kvp.Key] = DataViewType.IconsLarge; // IconsSmall wird nicht mehr unterstützt
+                        _groupContentDataViewTypes[kvp.Key] = DataViewType.LargeIcon; // IconsSmall wird nicht mehr unterstützt
                     }
                 }
             }
             // None means no search view type was stored, so it is derived from the old list view
             // type. This must happen before _searchListViewType is reset below. Any value other
             // than Details or Preview, including the default, becomes IconsLarge.
-            if (_searchDataViewType == DataViewType.None)
+            if (_searchDataViewType == default(DataViewType))
             {
                 switch (_searchListViewType)
                 {
                     case ListViewViewType.Details:
-                        _searchDataViewType = DataViewType.List;
+                        _searchDataViewType = DataViewType.Details;
                         break;
                     case ListViewViewType.Preview:
-                        _searchDataViewType = DataViewType.PreviewSmall;
+                        _searchDataViewType = DataViewType.SmallPreview;
                         break;
                     default:
-                        _searchDataViewType = DataViewType.IconsLarge;
+                        _searchDataViewType = DataViewType.LargeIcon;
                         break;
                 }
             }
-            else if (_searchDataViewType == DataViewType.IconsSmall) // IconsSmall wird nicht mehr unterstützt
+            else if (_searchDataViewType == DataViewType.Icon) // IconsSmall wird nicht mehr unterstützt
             {
-                _searchDataViewType = DataViewType.IconsLarge;
+                _searchDataViewType = DataViewType.LargeIcon;
             }
             _searchListViewType = ListViewViewType.Icons;
 
             // A missing recycle bin view type is stored as IconsLarge, so the getter and the next
             // Save both see a concrete value.
-            if (_recycleBinDataViewType == DataViewType.None)
+            if (_recycleBinDataViewType == default(DataViewType))
             {
-                _recycleBinDataViewType = DataViewType.IconsLarge;
+                _recycleBinDataViewType = DataViewType.LargeIcon;
             }
         }
 
@@ -1167,7 +1168,7 @@ namespace Torvivia.WindowsClient
                 }
 
                 // None is shown as IconsLarge. The second argument is true only for List.
-                return new TorviviaContentDataViewType(searchDataViewType == DataViewType.None ? DataViewType.IconsLarge : searchDataViewType, searchDataViewType == DataViewType.List);
+                return new TorviviaContentDataViewType(searchDataViewType == default(DataViewType) ? DataViewType.LargeIcon : searchDataViewType, searchDataViewType == DataViewType.Details);
             }
             set
             {
@@ -1190,13 +1191,13 @@ namespace Torvivia.WindowsClient
 
                 switch (recycleBinDataViewType)
                 {
-                    case DataViewType.List:
+                    case DataViewType.Details:
                         return TorviviaContentDataViewType.PersonalDetails;
-                    case DataViewType.PreviewSmall:
+                    case DataViewType.SmallPreview:
                         return TorviviaContentDataViewType.SmallPreview;
-                    case DataViewType.PreviewMedium:
+                    case DataViewType.MediumPreview:
                         return TorviviaContentDataViewType.MediumPreview;
-                    case DataViewType.PreviewLarge:
+                    case DataViewType.LargePreview:
                         return TorviviaContentDataViewType.LargePreview;
                     default:
                         return TorviviaContentDataViewType.LargeIcon;
@@ -1343,9 +1344,9 @@ namespace Torvivia.WindowsClient
             lock (Sync)
             {
                 // A missing dictionary, a missing group or a stored None all give IconsLarge.
-                dataViewType = _instance._groupContentDataViewTypes != null && _instance._groupContentDataViewTypes.TryGetValue(groupId, out dataViewType) && dataViewType != DataViewType.None ? dataViewType : DataViewType.IconsLarge;
+                dataViewType = _instance._groupContentDataViewTypes != null && _instance._groupContentDataViewTypes.TryGetValue(groupId, out dataViewType) && dataViewType != default(DataViewType) ? dataViewType : DataViewType.LargeIcon;
                 bool detailedPersonal = false;
-                if (dataViewType == DataViewType.List)
+                if (dataViewType == DataViewType.Details)
                 {
                     // Standard ist true, weil die persönlichen Tags wichtiger sind und konsistenter: In der RecycleBin immer, in LoginGroup immer, in anderen Gruppen aber nicht!
                     if (_instance._groupContentDataViewDetailsPersonal == null || !_instance._groupContentDataViewDetailsPersonal.TryGetValue(groupId, out detailedPersonal))
@@ -1366,7 +1367,7 @@ namespace Torvivia.WindowsClient
                 (_instance._groupContentDataViewTypes ?? (_instance._groupContentDataViewTypes = new Dictionary<Guid, DataViewType>(GuidComparer.Instance)))[groupId] = (DataViewType)torviviaContentDataViewType;
                 // The personal-details flag is stored only for List. Any other view keeps the
                 // group's earlier flag.
-                if ((DataViewType)torviviaContentDataViewType == DataViewType.List)
+                if ((DataViewType)torviviaContentDataViewType == DataViewType.Details)
                 {
                     (_instance._groupContentDataViewDetailsPersonal ?? (_instance._groupContentDataViewDetailsPersonal = new Dictionary<Guid, bool>(GuidComparer.Instance)))[groupId] = torviviaContentDataViewType == TorviviaContentDataViewType.PersonalDetails;
                 }

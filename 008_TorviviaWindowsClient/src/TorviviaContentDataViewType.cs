@@ -62,27 +62,24 @@ namespace Torvivia.WindowsClient
         }
 
         public static TorviviaContentDataViewType PersonalDetails
-            = new TorviviaContentDataViewType(DataViewType.DataViewTypeDetails, true);
+            = new TorviviaContentDataViewType(DataViewType.Details, true);
 
         public static TorviviaContentDataViewType DesignDetails
-            = new TorviviaContentDataViewType(DataViewType.DataViewTypeDetails);
+            = new TorviviaContentDataViewType(DataViewType.Details);
 
         public static TorviviaContentDataViewType Icon
-            = new TorviviaContentDataViewType(DataViewType.DataViewTypeIcon);
+            = new TorviviaContentDataViewType(DataViewType.Icon);
 
         public static TorviviaContentDataViewType LargeIcon
-            = new TorviviaContentDataViewType(DataViewType.DataViewTypeLargeIcon);
+            = new TorviviaContentDataViewType(DataViewType.LargeIcon);
 
-        /// <summary>
-        /// Each preview combines the preview flag with one size flag.
-        /// </summary>
         public static TorviviaContentDataViewType SmallPreview
-            = new TorviviaContentDataViewType(DataViewType.DataViewTypePreview | DataViewType.DataViewTypeSmall);
+            = new TorviviaContentDataViewType(DataViewType.SmallPreview);
 
         public static TorviviaContentDataViewType MediumPreview
-            = new TorviviaContentDataViewType(DataViewType.DataViewTypePreview | DataViewType.DataViewTypeMedium);
+            = new TorviviaContentDataViewType(DataViewType.MediumPreview);
 
         public static TorviviaContentDataViewType LargePreview
-            = new TorviviaContentDataViewType(DataViewType.DataViewTypePreview | DataViewType.DataViewTypeLarge);
+            = new TorviviaContentDataViewType(DataViewType.LargePreview);
     }
 }
