@@ -193,7 +193,7 @@ namespace ZALVITRO.Utilities
 
 		#region other methods
 
-		public static bool DeleteFile(string path, bool removeReadOnly=false, byte retries=2, byte sleepCentiSeconds=20)
+		public static bool DeleteFile(this string path, bool removeReadOnly=false, byte retries=2, byte sleepCentiSeconds=20)
 		{
 			// Loops while the file exists, so a missing file, or one removed by someone else
 			// between retries, counts as success.
@@ -274,7 +274,7 @@ namespace ZALVITRO.Utilities
 			return true;
 		}
 
-		public static void DeleteEmptyDirectories(string path, bool removeReadOnly=false)
+		public static void DeleteEmptyDirectories(this string path, bool removeReadOnly=false)
 		{
 			try
 			{
@@ -645,7 +645,7 @@ namespace ZALVITRO.Utilities
 		[NotNull]
 		public static System.IO.FileStream GetFileStream
 		(
-			[NotNull] string path,
+			[NotNull] this string path,
 			FileMode fileMode,
 			FileAccess fileAccess,
 			FileShare fileShare=FileShare.None,
@@ -727,7 +727,7 @@ namespace ZALVITRO.Utilities
 		[NotNull]
 		public static System.IO.FileStream GetReadFileStream
 		(
-			[NotNull] string path,
+			[NotNull] this string path,
 			int bufferSize=0x2000,
 			byte retries=2,
 			byte sleepCentiSeconds=10,
@@ -983,7 +983,7 @@ namespace ZALVITRO.Utilities
 		}
 		#pragma warning restore 420
 
-		public static Icon GetIconForExtension(string extension, Icon unknownIcon=null, IconSize iconSize=IconSize.MediumIcon32)
+		public static Icon GetIconForExtension(this string extension, Icon unknownIcon=null, IconSize iconSize=IconSize.MediumIcon32)
 		{
 			SHFILEINFO shilIcon=new SHFILEINFO();
 			try

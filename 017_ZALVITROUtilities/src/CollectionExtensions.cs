@@ -98,6 +98,55 @@ namespace ZALVITRO.Utilities
             return list;
         }
 
+        [PublicAPI, Pure, CanBeNull]
+        public static T SingleOrNothing<T>([CanBeNull] this IEnumerable<T> values) where T : class
+        {
+            T single;
+            return values != null && values.Take(2).ToArray().TryGetSingle(out single) ? single : null;
+        }
+
+        [PublicAPI, Pure, ContractAnnotation("array:null=>null; array:notnull=>notnull")]
+        public static TOut[] Cast<TIn, TOut>([CanBeNull] this TIn[] array) where TOut : TIn
+        {
+            return array == null ? null : Array.ConvertAll(array, item => (TOut)item);
+        }
+
+        /// <summary>
+        /// A copy without the element at the index.
+        /// </summary>
+        [NotNull, PublicAPI, Pure]
+        public static T[] RemoveAt<T>([NotNull] this T[] array, int index)
+        {
+            var result = new List<T>(array);
+            result.RemoveAt(index);
+            return result.ToArray();
+        }
+
+        /// <summary>
+        /// A copy without the last count elements; null when none are left, so that cropping again
+        /// and again comes to an end.
+        /// </summary>
+        [PublicAPI, Pure, CanBeNull]
+        public static T[] Crop<T>([CanBeNull] this T[] array, int count)
+        {
+            return array == null || array.Length <= count ? null : array.Take(array.Length - count).ToArray();
+        }
+
+        /// <summary>
+        /// The dictionary (a new one for null) with a value for both keys, false and true.
+        /// </summary>
+        [NotNull, PublicAPI]
+        public static Dictionary<bool, TValue> Filled<TValue>([CanBeNull] this Dictionary<bool, TValue> dictionary) where TValue : new()
+        {
+            dictionary = dictionary ?? new Dictionary<bool, TValue>();
+            foreach (var key in new[] { false, true })
+            {
+                if (!dictionary.ContainsKey(key))
+                    dictionary.Add(key, new TValue());
+            }
+            return dictionary;
+        }
+
         [PublicAPI, Pure]
         public static bool TryGetSingle<T>([CanBeNull] this IList<T> list, out T value)
         {
