@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.Serialization;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 
@@ -14,20 +13,16 @@ namespace Torvivia.ServerStandIn
     {
         private int _documentNo;
 
+        private static readonly System.Reflection.MethodInfo MemberwiseClone = typeof(object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
         /// <summary>
-        /// A deep copy through the data contract, as the client would receive it.
+        /// A shallow copy (the client's types run client code when deserialized, so no copy goes
+        /// through the serializer); arrays and properties of stored items are replaced, never
+        /// changed in place, so copies keep their values.
         /// </summary>
-        internal static T Clone<T>(T value)
+        internal static T Clone<T>(T value) where T : class
         {
-            if (value == null)
-                return value;
-            var serializer = new DataContractSerializer(value.GetType());
-            using (var stream = new MemoryStream())
-            {
-                serializer.WriteObject(stream, value);
-                stream.Position = 0;
-                return (T)serializer.ReadObject(stream);
-            }
+            return value == null ? null : (T)MemberwiseClone.Invoke(value, null);
         }
 
         internal Doc NewDoc(Guid groupId, string name, Guid userId)
@@ -115,6 +110,7 @@ namespace Torvivia.ServerStandIn
         {
             var content = doc.Content;
             doc.Versions.Add(Clone(content));
+            doc.OldAnnotations[content.Version] = doc.Annotations;
             content.Version++;
             if (fileChanged)
                 content.FileVersion = doc.Files.Count;
@@ -188,11 +184,47 @@ namespace Torvivia.ServerStandIn
             var ext = Path.GetExtension(NameOf(doc.Content.Id) ?? "").ToLowerInvariant();
             if (doc.Files.Count == 0 || !TextExtensions.Contains(ext))
                 return null;
-            using (var compressed = new MemoryStream(Streams[doc.Files[doc.Files.Count - 1]].SelectMany(b => b).ToArray()))
-            using (var gzip = new System.IO.Compression.GZipStream(compressed, System.IO.Compression.CompressionMode.Decompress))
-            using (var reader = new StreamReader(gzip))
+            using (var reader = new StreamReader(new MemoryStream(FileBytes(doc.Files[doc.Files.Count - 1]))))
                 return reader.ReadToEnd();
         }
+
+        /// <summary>
+        /// A content, group, magnet, stamp or user by its id, as far as the user may see it.
+        /// </summary>
+        internal TorviviaContent Item(Guid id, Guid userId)
+        {
+            if (Docs.TryGetValue(id, out var doc)) return IsMember(doc.Content.GroupId, userId) ? doc.Content : null;
+            if (Groups.TryGetValue(id, out var group)) return IsMember(id, userId) ? group : null;
+            if (Magnets.TryGetValue(id, out var magnet)) return IsMember(magnet.GroupId, userId) ? magnet : null;
+            if (Stamps.TryGetValue(id, out var stamp)) return IsMember(stamp.GroupId, userId) ? stamp : null;
+            return ContactsOf(userId).FirstOrDefault(a => a.User.Id == id)?.User;
+        }
+
+        /// <summary>
+        /// The id, kind and group of a content, group or magnet; null for anything else.
+        /// </summary>
+        internal ContentInfo Info(Guid id)
+        {
+            if (Docs.TryGetValue(id, out var doc)) return new ContentInfo { Id = new ContentId(id, ContentType.Content), GroupId = doc.Content.GroupId };
+            if (Groups.ContainsKey(id)) return new ContentInfo { Id = new ContentId(id, ContentType.Group), GroupId = id };
+            if (Magnets.TryGetValue(id, out var magnet))
+                return new MagnetInfo { Id = new ContentId(id, ContentType.Magnet), GroupId = magnet.GroupId, ParentMagnetId = magnet.ParentMagnetId, HasCondition = magnet.HasCondition };
+            return null;
+        }
+
+        /// <summary>
+        /// The end of the archive time the settings give for the content; null for no archiving.
+        /// </summary>
+        internal long? ArchiveEnd(Doc doc, ArchiveSettings settings)
+        {
+            var date = settings.DateSettings;
+            if (settings.ArchiveType == ArchiveType.NoArchive || date == null)
+                return null;
+            var start = date.DateTimeValue ?? (date.FieldRefId != null ? FieldValue(doc, date.FieldRefId.Value) as DateTime? : null) ?? DateTime.Now;
+            return Add(Add(start, date.AddToDateTimeValueType, date.AddToDateTimeValue), date.SubtractFromDateTimeValueType, -date.SubtractFromDateTimeValue).Ticks;
+        }
+
+        private static DateTime Add(DateTime date, DateUnit unit, long value) => unit == DateUnit.Month ? date.AddMonths((int)value) : date.AddTicks(value);
 
         private static readonly HashSet<string> TextExtensions = new HashSet<string> { ".txt", ".csv", ".xml", ".htm", ".html", ".md", ".log", ".ini", ".json" };
     }

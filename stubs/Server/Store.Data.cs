@@ -24,13 +24,15 @@ namespace Torvivia.ServerStandIn
             /// <summary>The content as it was at each earlier version.</summary>
             internal readonly List<TorviviaContent> Versions = new List<TorviviaContent>();
             internal TorviviaAnnotation[] Annotations = new TorviviaAnnotation[0];
+            /// <summary>The annotations as they were at each earlier version.</summary>
+            internal readonly Dictionary<int, TorviviaAnnotation[]> OldAnnotations = new Dictionary<int, TorviviaAnnotation[]>();
+
+            internal TorviviaAnnotation[] VersionAnnotations(int version) => OldAnnotations.TryGetValue(version, out var annotations) ? annotations : new TorviviaAnnotation[0];
             internal readonly List<ContentAssignment> Assignments = new List<ContentAssignment>();
         }
 
         internal readonly Dictionary<Guid, TorviviaGroup> Groups = new Dictionary<Guid, TorviviaGroup>();
         internal readonly Dictionary<Guid, Doc> Docs = new Dictionary<Guid, Doc>();
-        /// <summary>Uploaded streams: the chunks as the client sent them (compressed by the client).</summary>
-        internal readonly Dictionary<Guid, List<byte[]>> Streams = new Dictionary<Guid, List<byte[]>>();
         internal readonly Dictionary<Guid, TorviviaIcon> Icons = new Dictionary<Guid, TorviviaIcon>();
 
         internal Role RoleOf(Guid groupId, Guid userId)

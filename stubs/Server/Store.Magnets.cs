@@ -17,6 +17,104 @@ namespace Torvivia.ServerStandIn
         /// <summary>The contents attached to each magnet by hand (static affinity).</summary>
         internal readonly Dictionary<Guid, HashSet<Guid>> Attached = new Dictionary<Guid, HashSet<Guid>>();
 
+        internal readonly Dictionary<Guid, TorviviaSearchQuery> SearchQueries = new Dictionary<Guid, TorviviaSearchQuery>();
+        private readonly Dictionary<Guid, List<Guid>> _clickFinderFields = new Dictionary<Guid, List<Guid>>();
+
+        internal TorviviaMagnet NewMagnet(Guid groupId, Guid parentId, string name, Condition condition, Guid userId)
+        {
+            var now = DateTime.Now;
+            var magnet = new TorviviaMagnet
+            {
+                Id = Guid.NewGuid(),
+                GroupId = groupId,
+                ParentMagnetId = parentId,
+                CreatorId = userId,
+                EditorId = userId,
+                CreateDate = now,
+                ChangeDate = now,
+                Version = 1,
+                State = ContentState.Ready,
+                VisibilityStatus = VisibilityStatus.Normal
+            };
+            Magnets[magnet.Id] = magnet;
+            Names[magnet.Id] = name;
+            SetCondition(magnet, condition);
+            UpdateHasChilds(parentId);
+            return magnet;
+        }
+
+        internal void SetCondition(TorviviaMagnet magnet, Condition condition)
+        {
+            if (condition != null)
+                Conditions[magnet.Id] = condition;
+            else
+                Conditions.Remove(magnet.Id);
+            magnet.HasCondition = condition != null;
+        }
+
+        internal void DeleteMagnet(TorviviaMagnet magnet)
+        {
+            foreach (var child in ChildrenOf(magnet.Id).ToList())
+                DeleteMagnet(child);
+            Magnets.Remove(magnet.Id);
+            Conditions.Remove(magnet.Id);
+            Attached.Remove(magnet.Id);
+            UpdateHasChilds(magnet.ParentMagnetId);
+        }
+
+        internal TorviviaMagnet CopyMagnet(TorviviaMagnet magnet, Guid parentId, string name, bool withContents, Guid userId)
+        {
+            var copy = NewMagnet(magnet.GroupId, parentId, name, Conditions.TryGetValue(magnet.Id, out var condition) ? condition : null, userId);
+            if (withContents)
+                AttachedTo(copy.Id).UnionWith(AttachedTo(magnet.Id));
+            foreach (var child in ChildrenOf(magnet.Id).Where(c => c.Id != copy.Id).ToList())
+                CopyMagnet(child, copy.Id, NameOf(child.Id), withContents, userId);
+            return copy;
+        }
+
+        internal List<Guid> ClickFinderFields(Guid groupId)
+        {
+            if (!_clickFinderFields.TryGetValue(groupId, out var fields))
+                _clickFinderFields[groupId] = fields = new List<Guid>();
+            return fields;
+        }
+
+        /// <summary>
+        /// Per click finder field of the group: "the field is filled", and one condition per value
+        /// its visible contents have there. Their ids follow from group, field and value, so they
+        /// stay the same between calls.
+        /// </summary>
+        internal IEnumerable<Condition> ClickFinderConditions(Guid groupId)
+        {
+            var docs = DocsOf(groupId).Where(d => d.Content.VisibilityStatus == VisibilityStatus.Normal).ToList();
+            foreach (var field in ClickFinderFields(groupId))
+            {
+                var fieldIds = new[] { new SearchFieldId { FieldId = field, ContentType = ContentType.Content } };
+                yield return Keep(new FieldExistsCondition { FieldIds = fieldIds, FieldIsFilled = true }, groupId, field, "");
+                foreach (var value in docs.Select(d => FieldValue(d, field)).Where(v => v != null).SelectMany(v => v is Guid[] ids ? ids.Cast<object>() : new[] { v }).Distinct())
+                {
+                    Condition condition;
+                    switch (value)
+                    {
+                        case long number: condition = new FixedRangeLongCondition { LowerBoundField = number, UpperBoundField = number }; break;
+                        case DateTime date: condition = new FixedRangeDateTimeCondition { Date = date.Date, EndDate = date.Date.AddDays(1).AddTicks(-1) }; break;
+                        case Guid id: condition = new SelectionContainsAnyIdCondition { SelectedIds = new[] { id } }; break;
+                        default: condition = new StringEqualsCondition { Value = value.ToString() }; break;
+                    }
+                    ((MultiFieldCondition)condition).FieldIds = fieldIds;
+                    yield return Keep(condition, groupId, field, value is DateTime day ? day.Date.Ticks.ToString() : value.ToString());
+                }
+            }
+        }
+
+        private Condition Keep(Condition condition, Guid groupId, Guid field, string value)
+        {
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+                condition.Id = new Guid(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(groupId + "/" + field + "/" + value)));
+            Conditions[condition.Id] = condition;
+            return condition;
+        }
+
         internal IEnumerable<TorviviaMagnet> MagnetsOf(Guid groupId) => Magnets.Values.Where(m => m.GroupId == groupId);
 
         internal IEnumerable<TorviviaMagnet> ChildrenOf(Guid magnetId) => Magnets.Values.Where(m => m.ParentMagnetId == magnetId);
@@ -73,6 +171,19 @@ namespace Torvivia.ServerStandIn
         internal bool SelectsUser(Guid magnetId, Guid userId)
         {
             return Conditions.TryGetValue(magnetId, out var condition) && All(condition).OfType<SelectionCondition>().Any(s => s.SelectedIds != null && s.SelectedIds.Contains(userId));
+        }
+
+        /// <summary>
+        /// A magnet with its statically attached contents and its sub-magnets, for the export.
+        /// </summary>
+        internal ContentTreeFolder Tree(Guid magnetId)
+        {
+            return new ContentTreeFolder
+            {
+                Id = magnetId,
+                Files = AttachedTo(magnetId).Where(id => Docs.TryGetValue(id, out var d) && d.Content.VisibilityStatus == VisibilityStatus.Normal).ToArray(),
+                Folders = ChildrenOf(magnetId).Select(m => Tree(m.Id)).ToArray()
+            };
         }
 
         internal static IEnumerable<Condition> All(Condition condition)

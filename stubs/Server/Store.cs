@@ -26,6 +26,12 @@ namespace Torvivia.ServerStandIn
             internal TorviviaEventType Subscribed;
             internal readonly List<TorviviaMessage> Events = new List<TorviviaMessage>();
             internal readonly Dictionary<Guid, UserState> UserStates = new Dictionary<Guid, UserState>();
+            internal readonly HashSet<Guid> Favorites = new HashSet<Guid>();
+            /// <summary>The contents the user's last search found, in their order.</summary>
+            internal List<Guid> SearchResult = new List<Guid>();
+            internal MessageFilters[] MessageFilters;
+            internal HotKey? SearchHotKey;
+            internal HotKeyModifier? SearchHotKeyModifier;
         }
 
         internal readonly object Sync = new object();
