@@ -4,10 +4,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using GarleVia;
 using LanbeVo;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.Utilities;
-using static Torvivia.WindowsClient.ServiceClient;
 
 namespace Torvivia.WindowsClient
 {
@@ -37,19 +37,19 @@ namespace Torvivia.WindowsClient
         /// </summary>
         internal void LoadPropDefs(Guid groupId)
         {
-            var response = TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg
+            var response = ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg
             {
                 Filter = new GetPropertyDefinitionsFilter
                 {
                     GroupIds = groupId.WrapInArray(),
-                    ContentTypeFilter = ContentType.Image,
+                    ContentTypeFilter = ContentType.Content,
                     SourceFilter = PropDefSourceType.All,
                     TypeFilter = PropDefType.All,
                     ReferencableFromStampActionsAndVisualStampRowsFilter = true,
                 }
             });
 
-            if (response.Result != TorviviaServiceResult.Success || response.Definitions == null)
+            if (response.Result != GetPropertyDefinitionsResult.Successfully || response.Definitions == null)
             {
                 TorviviaMessageBox.ShowError("ErrorMessage.ErrorGettingPropertyDefinitions", true);
                 return;
