@@ -30,9 +30,10 @@ namespace ZALVITRO.DataExchangeUtilities
                     {
                         header.Append(column).Append(FieldSeparator);
                     }
-                    // Each cell gets a trailing separator, and the last one is trimmed. For
-                    // example, cells a and b with ';' give "a;b;" and then "a;b".
-                    sw.WriteLine(header.ToString().TrimEnd(FieldSeparator));
+                    // Each cell gets a trailing separator, and the last one is cut off. For
+                    // example, cells a and b with ';' give "a;b;" and then "a;b"; an empty last cell
+                    // keeps its separator (cells a and "" give "a;").
+                    sw.WriteLine(header.ToString(0, Math.Max(0, header.Length - 1)));
                 }
 
                 SimpleList<string> csvRows = new SimpleList<string>();
@@ -45,7 +46,7 @@ namespace ZALVITRO.DataExchangeUtilities
                     {
                         rowString.Append(cell).Append(FieldSeparator);
                     }
-                    csvRows.Add(rowString.ToString().TrimEnd(FieldSeparator));
+                    csvRows.Add(rowString.ToString(0, Math.Max(0, rowString.Length - 1)));
                 });
 
                 foreach (var csvRow in csvRows.ExtractAll())

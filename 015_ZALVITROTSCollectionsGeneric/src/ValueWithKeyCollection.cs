@@ -318,9 +318,8 @@ namespace ZALVITRO.TSCollections.Generic
 
 			internal ReadOnlyWrapper(Dictionary<TKey,TValue> dictionary,TValue defaultItem)
 			{
-				// The copy keeps the default comparer rather than the source's, so a snapshot of a
-				// collection built with a custom comparer can look up keys differently.
-				_dictionary=new Dictionary<TKey,TValue>(dictionary);
+				// The copy keeps the source's comparer, so the snapshot finds the same keys.
+				_dictionary=new Dictionary<TKey,TValue>(dictionary,dictionary.Comparer);
 				_defaultItem=defaultItem;
 			}
 
