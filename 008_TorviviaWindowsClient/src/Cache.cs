@@ -672,7 +672,7 @@ namespace Torvivia.WindowsClient
                                 Filter = new GetPropertyDefinitionsFilter
                                     {
                                         GroupIds = groupId.WrapInArray(),
-                                        ContentTypeFilter = ContentType.Container,
+                                        ContentTypeFilter = ContentType.Content,
                                         SourceFilter = PropDefSourceType.UserDefined,
                                         TypeFilter = PropDefType.All
                                     }

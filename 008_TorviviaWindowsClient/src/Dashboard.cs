@@ -274,10 +274,10 @@ namespace Torvivia.WindowsClient
             // Initialize waits for up to four server requests on the calling thread.
             var ids = new List<Guid>(1024);
             // Only documents are collected for previews; other content types are left out.
-            ids.AddRange(Array.ConvertAll(Array.FindAll(GetNewDocs(), ci => ci.Id.ContentType == Shared.ContentType.Document), ci => ci.Id.Id));
-            ids.AddRange(Array.ConvertAll(Array.FindAll(GetLastEdited(), ci => ci.Id.ContentType == Shared.ContentType.Document), ci => ci.Id.Id));
-            ids.AddRange(Array.ConvertAll(Array.FindAll(GetFavorites(), ci => ci.Id.ContentType == Shared.ContentType.Document), ci => ci.Id.Id));
-            ids.AddRange(Array.ConvertAll(Array.FindAll(GetOnDesktop(), ci => ci.Id.ContentType == Shared.ContentType.Document), ci => ci.Id.Id));
+            ids.AddRange(Array.ConvertAll(Array.FindAll(GetNewDocs(), ci => ci.Id.ContentType == Shared.ContentType.Content), ci => ci.Id.Id));
+            ids.AddRange(Array.ConvertAll(Array.FindAll(GetLastEdited(), ci => ci.Id.ContentType == Shared.ContentType.Content), ci => ci.Id.Id));
+            ids.AddRange(Array.ConvertAll(Array.FindAll(GetFavorites(), ci => ci.Id.ContentType == Shared.ContentType.Content), ci => ci.Id.Id));
+            ids.AddRange(Array.ConvertAll(Array.FindAll(GetOnDesktop(), ci => ci.Id.ContentType == Shared.ContentType.Content), ci => ci.Id.Id));
 
             // The ids are passed as the task state rather than captured, and preview loading runs
             // off the calling thread.

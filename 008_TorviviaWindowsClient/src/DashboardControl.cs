@@ -372,7 +372,7 @@ namespace Torvivia.WindowsClient {
             var contentInfo = (ContentInfo)listView.SelectedItems[0].Tag;
 
             switch (contentInfo.Id.ContentType) {
-                case ContentType.Message:
+                case ContentType.User:
                     Program.MainForm.Toolbox.Show(contentInfo, ToolboxTab.Messages);
                     Program.MainForm.Toolbox.FocusMessageControl();
                     break;
@@ -392,7 +392,7 @@ namespace Torvivia.WindowsClient {
                     GroupControl.ShowGroupWithStamp(contentInfo.GroupId, (Guid)contentInfo.Id, ToolboxTab.None);
                     break;
 
-                case ContentType.Document:
+                case ContentType.Content:
                     // Entries from the desk list are opened only through CheckedOutContent.View().
                     // If the toolbox holds anything else, nothing opens, and these entries never
                     // reach the preview or view path below.

@@ -127,7 +127,7 @@ namespace Torvivia.WindowsClient
                                 Filter = new GetPropertyDefinitionsFilter
                                 {
                                     GroupIds = _content.Id.WrapInArray(),
-                                    ContentTypeFilter = ContentType.Dossier,
+                                    ContentTypeFilter = ContentType.Content,
                                     TypeFilter = PropDefType.DateTime,
                                     SourceFilter = PropDefSourceType.All
                                 }

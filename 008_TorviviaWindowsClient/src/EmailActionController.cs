@@ -6,6 +6,7 @@ namespace Torvivia.WindowsClient
     using System.Threading;
     using System.Windows.Forms;
     using TorviviaServiceReference;
+    using GarleVia;
     using ZALVITRO.Utilities;
     using static Tools;
 
@@ -34,7 +35,7 @@ namespace Torvivia.WindowsClient
                     Filter = new GetPropertyDefinitionsFilter()
                     {
                         GroupIds = _groupId.WrapInArray(),
-                        ContentTypeFilter = ContentType.Branch,
+                        ContentTypeFilter = ContentType.Content,
                         SourceFilter = PropDefSourceType.All,
                         TypeFilter = PropDefType.All,
                         ReferencableFromStampActionsAndVisualStampRowsFilter = true

@@ -204,7 +204,7 @@ namespace Torvivia.WindowsClient
 
 					// Selecting documents always exports flat, whatever the folder-structure
 					// setting. Only the first selected id decides this.
-					if (settingFolderStructure == ExportDialog.SettingFolderStructure.FolderStructure.None || _contentIds[0].ContentType == ContentType.Document)
+					if (settingFolderStructure == ExportDialog.SettingFolderStructure.FolderStructure.None || _contentIds[0].ContentType == ContentType.Content)
 					{
 						foreach (var content in ContentDict)
 						{
@@ -222,7 +222,7 @@ namespace Torvivia.WindowsClient
 					{
 						// For a folder selection, only the first tree is searched for the first
 						// selected folder. A miss yields null, and the loop then fails.
-						var toExportTrees = _contentIds[0].ContentType == ContentType.Folder
+						var toExportTrees = _contentIds[0].ContentType == ContentType.Magnet
 							                    ? GetSpecifiedContentTree(getContentTreeResponse.ContentTrees[0], _contentIds[0]).WrapInArray()
 							                    : getContentTreeResponse.ContentTrees;
 						foreach(var tree in toExportTrees)

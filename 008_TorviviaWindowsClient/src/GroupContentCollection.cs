@@ -81,7 +81,7 @@ namespace Torvivia.WindowsClient
             bool isEditor = isAdmin || Groups.Instance.IsEditor(GroupId);
             if (isEditor)
             {
-                if (ContentType == ContentType.Document)
+                if (ContentType == ContentType.Content)
                 {
                     // Editing is offered only when every content is ready and checked out by
                     // nobody. AllContent is false for an empty collection.
@@ -120,7 +120,7 @@ namespace Torvivia.WindowsClient
                 {
                     switch (ContentType)
                     {
-                        case ContentType.Document:
+                        case ContentType.Content:
                             // Archive available?
                             if (AllContent(c => c.ArchiveEndDate == null || c.ArchiveEndDate.Value <= DateTime.Now.Ticks))
                             {

@@ -402,7 +402,7 @@ namespace Torvivia.WindowsClient
                 Filter = new GetPropertyDefinitionsFilter
                 {
                     GroupIds = _groupId.WrapInArray(),
-                    ContentTypeFilter = ContentType.Container,
+                    ContentTypeFilter = ContentType.Content,
                     SourceFilter = PropDefSourceType.UserDefined,
                     TypeFilter = PropDefType.All
                 }

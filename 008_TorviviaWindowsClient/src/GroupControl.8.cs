@@ -274,7 +274,7 @@ namespace Torvivia.WindowsClient
                                 {
                                     Text = node.Key,
                                     Terms = BaseExtensions.WrapInArray(node.Key),
-                                    FieldIds = BaseExtensions.WrapInArray(new SearchFieldId(node.First().FieldId))
+                                    FieldIds = BaseExtensions.WrapInArray(new SearchFieldId(node.First().FieldId, ContentType.Content))
                                 },
                                 null,
                                 false,

@@ -199,7 +199,7 @@ namespace Torvivia.WindowsClient
         {
             // The condition control is sized to the panel's width at construction time. The right
             // anchor then lets it follow later resizing of the dialog.
-            var conditionControl = new RootConditionControl(simpleMagnetConditionPanel.Width, propertyDefinitions, ContentType.Both, condition, null, false, groupId)
+            var conditionControl = new RootConditionControl(simpleMagnetConditionPanel.Width, propertyDefinitions, ContentType.Content, condition, null, false, groupId)
               {
                   Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right
               };

@@ -103,7 +103,7 @@ namespace Torvivia.WindowsClient
 
 			switch (type)
 			{
-				case ContentType.File:
+				case ContentType.Content:
 					var filesToFileDataObject = new List<VirtualFileDataObject.FileDescriptor>();
 					foreach (var content in contents)
 					{
@@ -129,7 +129,7 @@ namespace Torvivia.WindowsClient
 					// dragged as the row objects themselves, with a Link effect.
 					DoDragDrop(filesDataObject, DragDropEffects.Copy);
 					break;
-				case ContentType.Profile:
+				case ContentType.User:
 					DoDragDrop(contents, DragDropEffects.Link);
 					break;
 			}
@@ -196,7 +196,7 @@ namespace Torvivia.WindowsClient
 				case ContentType.Group:
 					GroupControl.ShowGroup(content.Id);
 					break;
-				case ContentType.File:
+				case ContentType.Content:
 					if (TorviviaClientSettings.OpenContentWithPreview)
 						content.ViewPreview(_contentSourceCreator == null ? null : _contentSourceCreator(content.Id));
 					else
@@ -205,7 +205,7 @@ namespace Torvivia.WindowsClient
 				case ContentType.Magnet:
 					GroupControl.ShowGroupWithMagnet(content.GroupId, content.Id);
 					break;
-				case ContentType.Profile:
+				case ContentType.User:
 					Program.MainForm.Toolbox.Show(content);
 					break;
 			}
@@ -248,9 +248,9 @@ namespace Torvivia.WindowsClient
 
 					switch (type)
 					{
-						case ContentType.Profile:
-						case ContentType.File:
-							if (type == ContentType.File)
+						case ContentType.User:
+						case ContentType.Content:
+							if (type == ContentType.Content)
 							{
 								// Files that all share one group are shown as that group's
 								// selection. Files from different groups fall back to the default
@@ -287,10 +287,10 @@ namespace Torvivia.WindowsClient
 					case ContentType.Group:
 						item = content as TorviviaGroup;
 						break;
-					case ContentType.Profile:
+					case ContentType.User:
 						item = content as TorviviaUser;
 						break;
-					case ContentType.File:
+					case ContentType.Content:
 						item = GetContentById(content);
 						if (_contentSourceCreator != null)
 							source = _contentSourceCreator(content.Id);

@@ -681,7 +681,7 @@ namespace Torvivia.WindowsClient
         {
             HotKey hotKey = UserSettings.SearchHotKey;
             HotKeyModifier modifier = UserSettings.SearchHotKeyModifier;
-            if (HotKeyTool.GetSuitability(hotKey, modifier) == Suitability.Unsuitable)
+            if (HotKeyTool.GetSuitability(hotKey, modifier) == Suitability.NotSuitable)
                 return;
 
             var hotKeyContainer = new HotKeyContainer(this);

@@ -94,7 +94,7 @@ namespace Torvivia.WindowsClient
 											{
 												new SearchFieldId
 												{
-													ContentType = ContentType.Document,
+													ContentType = ContentType.Content,
 													FieldId = PropertyDefinitionInfo.DocumentNo.Id
 												}
 											}

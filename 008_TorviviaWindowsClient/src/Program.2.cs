@@ -284,7 +284,7 @@ namespace Torvivia.WindowsClient {
                         var ted = ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg {
                             Filter = new GetPropertyDefinitionsFilter {
                                 GroupIds = _groupId.WrapInArray(),
-                                ContentTypeFilter = ContentType.Document,
+                                ContentTypeFilter = ContentType.Content,
                                 SourceFilter = PropDefSourceType.All,
                                 TypeFilter = PropDefType.All,
                                 SearchableFilter = true

@@ -338,11 +338,11 @@ namespace Torvivia.WindowsClient
                                 // Both content searches require the field to exist and then split
                                 // on the archive end date compared with the time of the
                                 // double-click.
-                                FieldIds = new SearchFieldId(pdId, ContentType.Date).WrapInArray()
+                                FieldIds = new SearchFieldId(pdId, ContentType.Content).WrapInArray()
                             },
                             new GtoeDateTimeCondition
                             {
-                                FieldIds = new SearchFieldId(PropertyDefinitionInfo.ArchiveEndDate.Id, ContentType.Date).WrapInArray(),
+                                FieldIds = new SearchFieldId(PropertyDefinitionInfo.ArchiveEndDate.Id, ContentType.Content).WrapInArray(),
                                 Date = DateTime.Now
                             }
                         }
@@ -360,7 +360,7 @@ namespace Torvivia.WindowsClient
                             {
                                 // Non-archived means no archive end date or one on or before now,
                                 // the complement of the archived search.
-                                FieldIds = new SearchFieldId(pdId, ContentType.Date).WrapInArray(),
+                                FieldIds = new SearchFieldId(pdId, ContentType.Content).WrapInArray(),
                             },
                             new ConditionGroup
                             {
@@ -369,11 +369,11 @@ namespace Torvivia.WindowsClient
                                 {
                                     new FieldNotExistsCondition
                                     {
-                                        FieldIds = new SearchFieldId(PropertyDefinitionInfo.ArchiveEndDate.Id, ContentType.Date).WrapInArray()
+                                        FieldIds = new SearchFieldId(PropertyDefinitionInfo.ArchiveEndDate.Id, ContentType.Content).WrapInArray()
                                     },
                                     new LtoeDateTimeCondition
                                     {
-                                        FieldIds = new SearchFieldId(PropertyDefinitionInfo.ArchiveEndDate.Id, ContentType.Date).WrapInArray(),
+                                        FieldIds = new SearchFieldId(PropertyDefinitionInfo.ArchiveEndDate.Id, ContentType.Content).WrapInArray(),
                                         Date = DateTime.Now
                                     }
                                 }

@@ -48,7 +48,7 @@ namespace Torvivia.WindowsClient
 		{
 			get
 			{
-				return string.Format(Resources.ResourceStrings.Get("MultiSelection." + ContentType.RecycleBinContent), _count);
+				return string.Format(Resources.ResourceStrings.Get("MultiSelection.RecycleBinContent"), _count);
 			}
 		}
 

@@ -246,7 +246,7 @@ namespace Torvivia.WindowsClient
                 }
                 : new GetPropertyDefinitionsFilter
                 {
-                    ContentTypeFilter = ContentType.Branch,
+                    ContentTypeFilter = ContentType.Content,
                     GroupIds = groupId.WrapInArray(),
                     SourceFilter = PropDefSourceType.All,
                     TypeFilter = PropDefType.All,
@@ -361,7 +361,7 @@ namespace Torvivia.WindowsClient
             ConditionControlBase rootConditionControl;
             ObjectTool.Set(out rootConditionControl,
                 out _rootConditionControl, new RootConditionControl(searchConditionResultSplitContainer.Panel1.Width,
-                resp.Definitions, groupId.IsEmpty() ? ContentType.Content : ContentType.Branch,
+                resp.Definitions, groupId.IsEmpty() ? ContentType.Content : ContentType.Content,
                 searchCondition, searchButton, true, groupId)
                 {
                     Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right

@@ -48,20 +48,20 @@ namespace Torvivia.WindowsClient
 
 			if (documentChecked.Checked)
 			{
-				ret |= ContentType.Document;
-				contentTypes.Add(ContentType.Document);
+				ret |= ContentType.Content;
+				contentTypes.Add(ContentType.Content);
 			}
 
 			if (magnetChecked.Checked)
 			{
-				ret |= ContentType.Case;
-				contentTypes.Add(ContentType.Case);
+				ret |= ContentType.Magnet;
+				contentTypes.Add(ContentType.Magnet);
 			}
 
 			if (groupChecked.Checked)
 			{
-				ret |= ContentType.UserGroup;
-				contentTypes.Add(ContentType.UserGroup);
+				ret |= ContentType.Group;
+				contentTypes.Add(ContentType.Group);
 			}
 
 			if (userChecked.Checked)
@@ -81,7 +81,7 @@ namespace Torvivia.WindowsClient
 
 			// If no type is selected, chose the default (Document)
 			if (type == 0)
-			    contentTypes.Add(ContentType.Document);
+			    contentTypes.Add(ContentType.Content);
 
             // With no types checked, this falls back to Document. The list then always has at
             // least one entry, which makes the conds[0] below safe.

@@ -140,7 +140,7 @@ namespace Torvivia.WindowsClient
                     Filter = new GetPropertyDefinitionsFilter
                     {
                         GroupIds           = groupId.WrapInArray(),
-                        ContentTypeFilter  = ContentType.Folder,
+                        ContentTypeFilter  = ContentType.Content,
                         SourceFilter       = PropDefSourceType.All,
                         TypeFilter         = PropDefType.All,
                         StampableFilter    = true
@@ -815,7 +815,7 @@ namespace Torvivia.WindowsClient
                     {
                         Filter = new GetPropertyDefinitionsFilter
                                  {
-                                     ContentTypeFilter = ContentType.Folder,
+                                     ContentTypeFilter = ContentType.Content,
                                      TypeFilter        = PropDefType.All,
                                      GroupIds          = _groupId.WrapInArray(),
                                      StampableFilter   = true,

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using LanbeVo;
@@ -163,7 +164,7 @@ namespace Torvivia.WindowsClient
                     {
                         //grpId, cntId
                         Program.MainForm.AddMessagePredicate<UpdateDateTimePropertyResponse, UpdateDateTimePropertyResult>(
-                            GarleVia.ItemMessageType.ItemUpdated,
+                            GarleVia.ItemMessageType.AdditionalPropertiesChanged,
                             ((IGroupItem)Content).GroupId,
                             Content.Id,
                             () => ServiceClient.TorviviaServiceClient.UpdateDateTimeProperty(
@@ -311,7 +312,7 @@ namespace Torvivia.WindowsClient
                             arg.StampId = Content.Id;
 
                             var stampResponse = Program.MainForm.AddMessagePredicate<UpdateStampResponse, UpdateStampResult>(
-                                                GarleVia.ItemMessageType.StampUpdated,
+                                                GarleVia.ItemMessageType.StampChanged,
                                                 Content.Id,null
                                                 , () => ServiceClient.TorviviaServiceClient.UpdateStamp(
                                                     arg), UpdateStampResult.Successfully);
@@ -351,7 +352,7 @@ namespace Torvivia.WindowsClient
                             var newValue = dlg.SelectedValue;
 
                             var response = Program.MainForm.AddMessagePredicate<SetAllowDuplicatedContentResponse, SetAllowDuplicatedContentResult>(
-                                GarleVia.ItemMessageType.ItemUpdated,
+                                GarleVia.ItemMessageType.AdditionalPropertiesChanged,
                                 ContentId,null,
                                 () => ServiceClient.TorviviaServiceClient.SetAllowDuplicatedContent(
                                     new SetAllowDuplicatedContentArg
@@ -383,7 +384,7 @@ namespace Torvivia.WindowsClient
                             var newValue = dlg.SelectedValue;
 
                             var response = Program.MainForm.AddMessagePredicate<UpdateEmailImportTypeResponse, UpdateEmailImportTypeResult>(
-                                GarleVia.ItemMessageType.EmailImportSettingsChanged,
+                                GarleVia.ItemMessageType.EmailImportChanged,
                                 Content.Id,null,
                                 () => ServiceClient.TorviviaServiceClient.UpdateEmailImportType(new UpdateEmailImportTypeArg
 {
@@ -414,7 +415,7 @@ namespace Torvivia.WindowsClient
                             var newValue = dlg.SelectedValue;
 
                             var response = Program.MainForm.AddMessagePredicate<UpdateEmailImportBehaviourResponse, UpdateEmailImportBehaviourResult>(
-                                GarleVia.ItemMessageType.EmailImportSettingsChanged,
+                                GarleVia.ItemMessageType.EmailImportChanged,
                                 Content.Id,null,
                                 () => ServiceClient.TorviviaServiceClient.UpdateEmailImportBehaviour(new UpdateEmailImportBehaviourArg
                                 {
@@ -480,7 +481,7 @@ namespace Torvivia.WindowsClient
                                 var behavior = dlg.SelectedValue;
 
                                 Program.MainForm.AddMessagePredicate<SetPlaceholderBehaviorResponse, SetPlaceholderBehaviorResult>(
-                                        GarleVia.ItemMessageType.ItemUpdated,
+                                        GarleVia.ItemMessageType.AdditionalPropertiesChanged,
                                         groupId.Value,
                                         Content.Id,
                                         () => ServiceClient.TorviviaServiceClient.SetPlaceholderBehavior(
@@ -547,7 +548,7 @@ namespace Torvivia.WindowsClient
                             var importBehaviour = dlg.SelectedValue;
 
                             var response = Program.MainForm.AddMessagePredicate<SetImportBehaviourResponse, SetImportBehaviourResult>(
-                                GarleVia.ItemMessageType.ImportSettingsChanged,
+                                GarleVia.ItemMessageType.ImportBehaviourChanged,
                                 Content.Id,null,
                                 () => ServiceClient.TorviviaServiceClient.SetImportBehaviour(new SetImportBehaviourArg
                                                                                                 {
@@ -581,7 +582,7 @@ namespace Torvivia.WindowsClient
                             var archivSettings = ((TorviviaGroup)Content).ArchiveSettings;
                             archivSettings.ArchiveType = dlg.SelectedValue;
                             var response = Program.MainForm.AddMessagePredicate<UpdateGroupArchiveResponse, UpdateGroupArchiveResult>(
-                                GarleVia.ItemMessageType.ItemUpdated,
+                                GarleVia.ItemMessageType.AdditionalPropertiesChanged,
                                 Content.Id, null,
                                 () => 
                                     ServiceClient.TorviviaServiceClient.UpdateGroupArchive(
@@ -626,7 +627,7 @@ namespace Torvivia.WindowsClient
                             }
 
                             var response = Program.MainForm.AddMessagePredicate<SetAllowServersideImportResponse, SetAllowServersideImportResult>(
-                                GarleVia.ItemMessageType.ImportSettingsChanged,
+                                GarleVia.ItemMessageType.ImportBehaviourChanged,
                                 Content.Id, null,
                                 () => ServiceClient.TorviviaServiceClient.SetAllowServersideImport(new SetAllowServersideImportArg
                                 {
@@ -668,7 +669,7 @@ namespace Torvivia.WindowsClient
                     // single selection in this control.
                     var selectionValue = new SelectionValue(selectionProperty.PropertyDefinition, true, selectionProperty.SelectedIds)
                     {
-                        SelectionStyle = selectionDef.InnerNodeSelectable ? SelectionStyle.LeafAndInnerNode : SelectionStyle.LeafOnly,
+                        SelectionStyle = selectionDef.InnerNodeSelectable ? SelectionStyle.All : SelectionStyle.Endpoints,
                         SelectionAmount = (selectionDef.MaxSelect == 0) ? SelectionAmount.Multi : SelectionAmount.Single
                     };
 
@@ -714,7 +715,7 @@ namespace Torvivia.WindowsClient
                                             // deferred call sends this property's position.
                                             var position = property.Position;
                                             Program.MainForm.AddMessagePredicate<UpdateSelectionPropertyResponse, UpdateSelectionPropertyResult>(
-                                                GarleVia.ItemMessageType.ItemUpdated
+                                                GarleVia.ItemMessageType.AdditionalPropertiesChanged
                                                 , grpId
                                                 , groupContent.Id,
                                                 () => ServiceClient.TorviviaServiceClient.UpdateSelectionProperty(new UpdateSelectionPropertyArg
@@ -737,7 +738,7 @@ namespace Torvivia.WindowsClient
                                 if (contentId != null)
                                 {
                                     var response = Program.MainForm.AddMessagePredicate<UpdateSelectionPropertyResponse, UpdateSelectionPropertyResult>(
-                                        GarleVia.ItemMessageType.ItemUpdated
+                                        GarleVia.ItemMessageType.AdditionalPropertiesChanged
                                         , contentId.GroupId
                                         , contentId.Id,
                                         act ?? (act = () => ServiceClient.TorviviaServiceClient.UpdateSelectionProperty(new UpdateSelectionPropertyArg
@@ -795,7 +796,7 @@ namespace Torvivia.WindowsClient
                     // The predicate is registered before the direct service call so that the
                     // update message it causes can be matched. It is not removed when the update
                     // fails.
-                    Program.MainForm.AddMessagePredicate(GarleVia.ItemMessageType.ItemUpdated, group.GroupId, null);
+                    Program.MainForm.AddMessagePredicate(GarleVia.ItemMessageType.AdditionalPropertiesChanged, group.GroupId, null);
                     var groupResponse = ServiceClient.TorviviaServiceClient.UpdateGroupArchive(new UpdateGroupArchiveArg
                     {
                         GroupId = group.Id,
@@ -815,7 +816,7 @@ namespace Torvivia.WindowsClient
                 {
                     // The predicate id is kept so it can be removed on failure. Otherwise a
                     // message that never arrives would stay pending.
-                    var predicateId = Program.MainForm.AddMessagePredicate(GarleVia.ItemMessageType.ItemUpdated, content.GroupId, content.Id);
+                    var predicateId = Program.MainForm.AddMessagePredicate(GarleVia.ItemMessageType.Archived, content.GroupId, content.Id);
                     var contentResponse = ServiceClient.TorviviaServiceClient.UpdateContentArchive(new UpdateContentArchiveArg
                     {
                         ContentIds = content.Id.WrapInArray(),
@@ -864,7 +865,7 @@ namespace Torvivia.WindowsClient
 
                         switch (suitability)
                         {
-                            case GarleVia.Suitability.NotAllowed:
+                            case GarleVia.Suitability.NotSuitable:
                                 // For a disallowed key, OK goes back to the input dialog. Cancel
                                 // leaves the loop without saving.
                                 if (TorviviaMessageBox.Show("Warning.NotAllowedHotKey",
@@ -872,21 +873,21 @@ namespace Torvivia.WindowsClient
                                         MessageBoxDefaultButton.Button1) == DialogResult.OK)
                                     continue;
                                 break;
-                            case GarleVia.Suitability.RecommendNotToUse:
+                            case GarleVia.Suitability.Unrecommended:
                                 // No re-enters the dialog. Yes accepts the key by promoting it to
-                                // Recommended. Cancel leaves the loop with nothing saved.
+                                // Suitable. Cancel leaves the loop with nothing saved.
                                 switch (TorviviaMessageBox.ShowQuestion("Question.UseUnrecommendedHotKey", MessageBoxIcon.Question, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button2))
                                 {
                                     case DialogResult.No:
                                         continue;
                                     case DialogResult.Yes:
-                                        suitability = GarleVia.Suitability.Recommended;
+                                        suitability = GarleVia.Suitability.Suitable;
                                         break;
                                     default:
                                         break;
                                 }
                                 break;
-                            case GarleVia.Suitability.Recommended:
+                            case GarleVia.Suitability.Suitable:
                                 break;
                             default:
                                 // Any new Suitability value must be handled here before it can be
@@ -894,7 +895,7 @@ namespace Torvivia.WindowsClient
                                 throw new NotSupportedValueException<GarleVia.Suitability>(suitability);
                         }
 
-                        if (suitability == GarleVia.Suitability.Recommended)
+                        if (suitability == GarleVia.Suitability.Suitable)
                         {
                             UserSettings.SearchHotKey = hotKey;
                             UserSettings.SearchHotKeyModifier = hotKeyModifier;

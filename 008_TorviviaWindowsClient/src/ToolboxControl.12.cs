@@ -14,7 +14,7 @@ namespace Torvivia.WindowsClient
 		{
 			// Only the exact conditions and the selection condition use these field ids. Free-text
 			// searches are not limited to this field.
-			SearchFieldId[] fieldIds = new[] { new SearchFieldId(_currentSelectedProperty.PropertyDefId, ContentType.SearchTab) };
+			SearchFieldId[] fieldIds = new[] { new SearchFieldId(_currentSelectedProperty.PropertyDefId, ContentType.Content) };
 			if (_currentSelectedProperty is ISingleLineTextProperty)
 			{
 				if (exact)

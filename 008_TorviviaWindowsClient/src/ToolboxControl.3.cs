@@ -322,13 +322,13 @@ namespace Torvivia.WindowsClient
 				{
 					// The magnet tab is added only when both the property definitions and the
 					// condition load; on either failure the tab stays hidden.
-					var propDefResult = this.ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg { Filter = new GetPropertyDefinitionsFilter { GroupIds = magnet.GroupId.WrapInArray(), ContentTypeFilter = ContentType.TorviviaDirect, SourceFilter = PropDefSourceType.All, TypeFilter = PropDefType.All, SearchableFilter = true } });
+					var propDefResult = this.ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg { Filter = new GetPropertyDefinitionsFilter { GroupIds = magnet.GroupId.WrapInArray(), ContentTypeFilter = ContentType.Content, SourceFilter = PropDefSourceType.All, TypeFilter = PropDefType.All, SearchableFilter = true } });
 					if (propDefResult.Result == GetPropertyDefinitionsResult.Successfully)
 					{
 						var conditionResult = this.ServiceClient.TorviviaServiceClient.GetCondition(new GetConditionArg { MagnetId = magnet.Id });
 						if (conditionResult.Result == GetConditionResult.Successfully)
 						{
-							var rccProvider = new RootConditionControl(this.magnetTabPanel.Width, propDefResult.Definitions, ContentType.TorviviaDirect, conditionResult.Condition, null, false, magnet.GroupId) { Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
+							var rccProvider = new RootConditionControl(this.magnetTabPanel.Width, propDefResult.Definitions, ContentType.Content, conditionResult.Condition, null, false, magnet.GroupId) { Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
 
 							// The condition editor is never made narrower than its minimum size,
 							// even in a narrow panel.
@@ -382,7 +382,7 @@ namespace Torvivia.WindowsClient
 						this.ClickFinderFieldsDataGrid.Rows.Clear();
 						this._visibleTabs.Add(this.tabClickFinderSettings);
 						var soredIdsResult = this.ServiceClient.TorviviaServiceClient.GetClickFinderFieldIds(new GetClickFinderFieldIdsArg(content1.GroupId));
-						var pdResult = this.ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg {Filter = new GetPropertyDefinitionsFilter {ContentTypeFilter = ContentType.TorviviaDirect, GroupIds = content1.GroupId.WrapInArray(), SearchableFilter = true, SourceFilter = PropDefSourceType.All, TypeFilter = PropDefType.SingleLineText | PropDefType.DateTime | PropDefType.Selection | PropDefType.Long}});
+						var pdResult = this.ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg {Filter = new GetPropertyDefinitionsFilter {ContentTypeFilter = ContentType.Content, GroupIds = content1.GroupId.WrapInArray(), SearchableFilter = true, SourceFilter = PropDefSourceType.All, TypeFilter = PropDefType.SingleLineText | PropDefType.DateTime | PropDefType.Selection | PropDefType.Long}});
 						if (soredIdsResult.Result == GetClickFinderFieldIdsResult.Successfully && pdResult.Result == GetPropertyDefinitionsResult.Successfully)
 						{
 							// Only definitions usable for the click finder are listed, sorted like

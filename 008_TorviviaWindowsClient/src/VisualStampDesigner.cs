@@ -90,7 +90,7 @@ namespace Torvivia.WindowsClient
                 Filter = new GetPropertyDefinitionsFilter
                 {
                     GroupIds = groupId.WrapInArray(),
-                    ContentTypeFilter = ContentType.Image,
+                    ContentTypeFilter = ContentType.Content,
                     SourceFilter = PropDefSourceType.All,
                     TypeFilter = PropDefType.All,
                     ReferencableFromStampActionsAndVisualStampRowsFilter = true,
