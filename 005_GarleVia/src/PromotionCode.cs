@@ -114,7 +114,7 @@ namespace GarleVia
 					list.Insert(index < 0 ? ~index : index, promotionCode);
 				}
 			}
-			return list.ToArray(NullOrEmptyConversion.UseDefault);
+			return list.ToArray(NullOrEmptyConversion.ToNull);
 		}
 
 		public static string ToString(PromotionCode[] codes)

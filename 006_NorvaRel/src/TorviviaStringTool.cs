@@ -32,15 +32,8 @@ namespace NorvaRel
 		/// </summary>
 		public static VisualStampRowMakro[] SplitVisualStampRowMakros(String text)
 		{
-			var result = new List<VisualStampRowMakro>();
-			Split(text, makro =>
-			{
-				if (makro == null || !FieldMakro.IsMatch(makro))
-					return false;
-				result.Add(new VisualStampRowMakro(new Guid(makro)));
-				return true;
-			}, staticValue => result.Add(new VisualStampRowMakro(staticValue)));
-			return result.ToArray();
+			return Split(text, makro => FieldMakro.IsMatch(makro) ? new VisualStampRowMakro(new Guid(makro)) : null,
+				staticValue => new VisualStampRowMakro(staticValue));
 		}
 
 		/// <summary>
@@ -48,58 +41,48 @@ namespace NorvaRel
 		/// </summary>
 		public static StampFieldMakro[] SplitStampFieldMakros(this String value)
 		{
-			var result = new List<StampFieldMakro>();
-			Split(value, makro =>
+			return Split(value, ParseStampFieldMakro, staticValue => new StampFieldMakro(staticValue));
+		}
+
+		private static StampFieldMakro ParseStampFieldMakro(String makro)
+		{
+			String defaultValue = null, argument = null;
+			var pos = makro.IndexOf('|');
+			if (pos >= 0)
 			{
-				if (makro == null)
-					return false;
-				String defaultValue = null, argument = null;
-				var pos = makro.IndexOf('|');
-				if (pos >= 0)
-				{
-					defaultValue = makro.Substring(pos + 1);
-					makro = makro.Substring(0, pos);
-				}
-				pos = makro.IndexOf(':');
-				if (pos >= 0)
-				{
-					argument = makro.Substring(pos + 1);
-					makro = makro.Substring(0, pos);
-				}
-				StampFieldMakro.Type type;
-				switch (makro.ToLowerInvariant())
-				{
-					case StampFieldMakro.MakroName.Username:
-						type = StampFieldMakro.Type.Username;
-						break;
-					case StampFieldMakro.MakroName.PreviousValue:
-						type = StampFieldMakro.Type.PreviousValue;
-						break;
-					case StampFieldMakro.MakroName.CurrentDate:
-						type = argument == null ? StampFieldMakro.Type.CurrentDate : StampFieldMakro.Type.FormattedCurrentDate;
-						break;
-					case StampFieldMakro.MakroName.UserInput:
-						type = argument == null ? StampFieldMakro.Type.UserInput : StampFieldMakro.Type.NamedUserInput;
-						break;
-					default:
-						return false;
-				}
-				if (argument != null && (type == StampFieldMakro.Type.Username || type == StampFieldMakro.Type.PreviousValue))
-					return false;
-				result.Add(new StampFieldMakro(type, argument, defaultValue));
-				return true;
-			}, staticValue => result.Add(new StampFieldMakro(staticValue)));
-			return result.ToArray();
+				defaultValue = makro.Substring(pos + 1);
+				makro = makro.Substring(0, pos);
+			}
+			pos = makro.IndexOf(':');
+			if (pos >= 0)
+			{
+				argument = makro.Substring(pos + 1);
+				makro = makro.Substring(0, pos);
+			}
+			switch (makro.ToLowerInvariant())
+			{
+				case StampFieldMakro.MakroName.Username:
+					return argument == null ? new StampFieldMakro(StampFieldMakro.Type.Username, null, defaultValue) : null;
+				case StampFieldMakro.MakroName.PreviousValue:
+					return argument == null ? new StampFieldMakro(StampFieldMakro.Type.PreviousValue, null, defaultValue) : null;
+				case StampFieldMakro.MakroName.CurrentDate:
+					return new StampFieldMakro(argument == null ? StampFieldMakro.Type.CurrentDate : StampFieldMakro.Type.FormattedCurrentDate, argument, defaultValue);
+				case StampFieldMakro.MakroName.UserInput:
+					return new StampFieldMakro(argument == null ? StampFieldMakro.Type.UserInput : StampFieldMakro.Type.NamedUserInput, argument, defaultValue);
+				default:
+					return null;
+			}
 		}
 
 		/// <summary>
-		/// Walks the text; tryMakro gets each candidate between two '#' and returns whether it took
-		/// it. Pieces of plain text, with the '#' of every candidate not taken, go to addStatic.
+		/// Walks the text; parse gets each candidate between two '#' and gives null for no makro.
+		/// Plain text, with the '#' of every candidate not taken, goes to makeStatic.
 		/// </summary>
-		private static void Split(String text, Func<String, Boolean> tryMakro, Action<String> addStatic)
+		private static T[] Split<T>(String text, Func<String, T> parse, Func<String, T> makeStatic) where T : class
 		{
+			var result = new List<T>();
 			if (String.IsNullOrEmpty(text))
-				return;
+				return result.ToArray();
 			var staticStart = 0;
 			var start = text.IndexOf(MakroChar);
 			while (start >= 0)
@@ -107,18 +90,21 @@ namespace NorvaRel
 				var end = text.IndexOf(MakroChar, start + 1);
 				if (end < 0)
 					break;
-				if (tryMakro(text.Substring(start + 1, end - start - 1)))
+				var makro = parse(text.Substring(start + 1, end - start - 1));
+				if (makro == null)
 				{
-					if (start > staticStart)
-						addStatic(text.Substring(staticStart, start - staticStart));
-					staticStart = end + 1;
-					start = text.IndexOf(MakroChar, staticStart);
-				}
-				else
 					start = end;
+					continue;
+				}
+				if (start > staticStart)
+					result.Add(makeStatic(text.Substring(staticStart, start - staticStart)));
+				result.Add(makro);
+				staticStart = end + 1;
+				start = text.IndexOf(MakroChar, staticStart);
 			}
 			if (staticStart < text.Length)
-				addStatic(text.Substring(staticStart));
+				result.Add(makeStatic(text.Substring(staticStart)));
+			return result.ToArray();
 		}
 
 		public static Boolean IsValidEmailAddress(String email)
