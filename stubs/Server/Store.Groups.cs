@@ -129,5 +129,29 @@ namespace Torvivia.ServerStandIn
                 }
             };
         }
+
+        private readonly Dictionary<string, KeyValuePair<Guid, Role>> _invitations = new Dictionary<string, KeyValuePair<Guid, Role>>();
+
+        /// <summary>
+        /// A PIN for the group and role; the stand-in sends no e-mail and writes it to its console.
+        /// </summary>
+        internal void Invite(Guid groupId, Role role, SimpleContact contact)
+        {
+            var pin = Guid.NewGuid().ToString("N").Substring(0, 16);
+            _invitations[pin] = new KeyValuePair<Guid, Role>(groupId, role);
+            Console.WriteLine("invitation of " + contact.Name + " <" + contact.EMail + "> to " + NameOf(groupId) + ": PIN " + pin);
+        }
+
+        internal AcceptInvitationResult AcceptInvitation(Account account, string pin)
+        {
+            if (pin == null || !_invitations.TryGetValue(pin, out var invitation) || !Groups.TryGetValue(invitation.Key, out var group))
+                return AcceptInvitationResult.InvalidInvitationPin;
+            if (IsMember(group.Id, account.User.Id))
+                return AcceptInvitationResult.UserIsAlreadyMemberOfThisGroup;
+            _invitations.Remove(pin);
+            SetRole(group, account.User.Id, invitation.Value);
+            Notify(account.User.Id, group.Id, account.User.Id, ItemMessageType.AddedUserToGroup, invitation.Value.ToString());
+            return AcceptInvitationResult.Successfully;
+        }
     }
 }

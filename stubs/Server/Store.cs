@@ -41,6 +41,7 @@ namespace Torvivia.ServerStandIn
 
         internal Store(ServerSettings settings)
         {
+            AddDefaultDefinitions();
             foreach (var user in settings.Users)
                 AddAccount(user.Name, user.Password, user.DisplayName, user.Language);
         }
