@@ -13,7 +13,7 @@ namespace Torvivia.ServerStandIn
         public SaveStreamResponse SaveStream(SaveStreamArg arg)
         {
             var me = Me;
-            if (arg.Buffer == null || Editable(arg.ContentId, me) == null && !_store.Stamps.ContainsKey(arg.ContentId) && arg.ContentId != Guid.Empty)
+            if (arg.Buffer == null || Editable(arg.ContentId, me) == null)
                 return new SaveStreamResponse { Result = SaveStreamResult.NotAuthorized };
             Store.Upload upload;
             var id = arg.StreamId;
