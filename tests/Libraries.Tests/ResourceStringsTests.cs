@@ -1,6 +1,11 @@
 using System;
 using System.Globalization;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using LorvoMex;
 using Xunit;
 
@@ -103,6 +108,46 @@ namespace Libraries.Tests
             result = ResourceStrings.Load(path, user, new CultureInfo("de"));
             Assert.Null(result.LoadUserResourcesException);
             Assert.Equal("Meine Dokumente", ResourceStrings.Get("MainForm.Headline"));
+        }
+
+        private static T Member<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        [Fact]
+        public void EditorEditsATranslationAndSavesIt()
+        {
+            var path = Write("strings.xml", StringsXml);
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    using (var editor = new StringResourceEditor(path))
+                    {
+                        // Column 3 is the editable one; its items are (no language), de, en.
+                        Member<ComboBox>(editor, "lang3ComboBox").SelectedIndex = 2;
+                        var box = (TextBox)Member<List<Control>>(editor, "_lang3Controls")[0];
+                        Assert.Equal("Documents", box.Text);
+                        box.Text = "My documents";
+                        typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new CancelEventArgs() });
+                        Assert.True(Member<ToolStripMenuItem>(editor, "saveMenuItem").Enabled);
+                        editor.GetType().GetMethod("Save", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, null);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+
+            Assert.Null(failure);
+            Assert.Contains("<Value>My documents</Value>", File.ReadAllText(path));
+            Assert.False(ResourceStrings.Changed);
         }
     }
 }
