@@ -1280,7 +1280,7 @@ namespace Torvivia.WindowsClient
                 {
                     // The lock is released before the server call, so two threads may both fetch;
                     // the later result replaces the earlier one.
-                    if (Cache.TryGetValue(groupId, out var result)) return result.Values.ToArray(NullOrEmptyConversion.CreateNew);
+                    if (Cache.TryGetValue(groupId, out var result)) return result.Values.ToArray(NullOrEmptyConversion.ToEmpty);
                 }
                 var temp = ServiceClient.TorviviaServiceClient.GetSearchQueries(new GetSearchQueriesArg(groupId));
                 if (temp.Result == GetSearchQueriesResult.Successfully)

@@ -115,11 +115,11 @@ namespace Torvivia.WindowsClient
 		List<ContentMenuDef> IToolboxItem.Menus( ToolboxTab tab, [CanBeNull] IContentSource contentSource )
 		{
 			var menus = new List<ContentMenuDef>();
-			// The invitation menu is offered only to users who hold an admin, group or cluster
-			// role in at least one group.
-			if( Groups.Instance.GetGroups( Role.IsAdmin ).Length > 0 ||
-				Groups.Instance.GetGroups( Role.IsGroupUser ).Length > 0 ||
-				Groups.Instance.GetGroups( Role.IsClusterUser ).Length > 0 )
+			// The invitation menu is offered only to users with a group the invitation dialog
+			// lists (guest, editor or designer role).
+			if( Groups.Instance.GetGroups( Role.Guest ).Length > 0 ||
+				Groups.Instance.GetGroups( Role.Editor ).Length > 0 ||
+				Groups.Instance.GetGroups( Role.Designer ).Length > 0 )
 				menus.Add( new ContentMenuDef( "MenuItem.Invitation", MenuImage.Invitation, content =>
 				{
 					var dialog = new InvitationDialog();
@@ -210,7 +210,7 @@ namespace Torvivia.WindowsClient
 					if( _nextCallOfContactsTime > DateTime.UtcNow.Ticks )
 					{
 						UserCache.TryGetValue( LogonDialog.AuthenticatedUserId, out me );
-						users = UserCache.Values.ToArray( NullOrEmptyConversion.None );
+						users = UserCache.Values.ToArray( NullOrEmptyConversion.NoConversion );
 					}
 					else
 						_nextCallOfContactsTime = DateTime.UtcNow.Ticks + NextCallOfContactsSpan;
@@ -225,7 +225,7 @@ namespace Torvivia.WindowsClient
 						lock( Sync )
 						{
 							UserCache.TryGetValue( LogonDialog.AuthenticatedUserId, out me );
-							users = UserCache.Values.ToArray( NullOrEmptyConversion.None );
+							users = UserCache.Values.ToArray( NullOrEmptyConversion.NoConversion );
 						}
 					}
 					else
@@ -257,7 +257,7 @@ namespace Torvivia.WindowsClient
 							{
 								UserCache[me.Id] = me;
 								me = null;
-								users = withoutSelf ? response.Users : UserCache.Values.ToArray( NullOrEmptyConversion.None );
+								users = withoutSelf ? response.Users : UserCache.Values.ToArray( NullOrEmptyConversion.NoConversion );
 							}
 							else
 								users = response.Users;

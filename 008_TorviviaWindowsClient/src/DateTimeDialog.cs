@@ -442,7 +442,7 @@ namespace Torvivia.WindowsClient
                 // The stored type and value must match the decoding in the load handler. Days are
                 // stored as Date with ticks, while months and years are stored as DateTime with a
                 // month count, so 3 years are stored as 36.
-                this.DateSettings.AddToDateTimeValueType = (byte)(addType) == 0 ? DateUnit.Date : DateUnit.DateTime;
+                this.DateSettings.AddToDateTimeValueType = (byte)(addType) == 0 ? DateUnit.Ticks : DateUnit.Month;
                 // This write must stay in step with the read-back in the load handler. Changing
                 // one unit's encoding alone would restore a different offset.
                 this.DateSettings.AddToDateTimeValue =
@@ -468,7 +468,7 @@ namespace Torvivia.WindowsClient
                         : deductType == DateType.Day
                             ? currentDate.AddTicks(number * 864000000000 * -1)
                             : currentDate.AddYears(number * -1);
-                this.DateSettings.SubtractFromDateTimeValueType = (byte)(deductType) == 0 ? DateUnit.Date : DateUnit.DateTime;
+                this.DateSettings.SubtractFromDateTimeValueType = (byte)(deductType) == 0 ? DateUnit.Ticks : DateUnit.Month;
                 this.DateSettings.SubtractFromDateTimeValue =
                       deductType == DateType.Day
                       ? number * 864000000000

@@ -53,7 +53,7 @@ namespace Torvivia.WindowsClient
             if (string.IsNullOrEmpty(EmailStampAction.Description))
             {
                 _view.Description = ResourceStrings.Get("EmailActionDialog.SendEmail");
-                _view.PointOfMessageEvent = PointOfMessageEventType.AfterCheckin;
+                _view.PointOfMessageEvent = PointOfMessageEventType.ContentIsStamped;
 
                 var subjectResult = ServiceClient.TorviviaServiceClient.GetTemplateText(
                     new GetTemplateTextArg()
@@ -80,7 +80,7 @@ namespace Torvivia.WindowsClient
 
                 _view.Recipients = new MessageRecipient[]
                 {
-                    new MessageRecipient.DynamicUser() {RecipientType = RecipientType.ContentCreator}
+                    new MessageRecipient.DynamicUser() {RecipientType = RecipientType.Author}
                 };
             }
             else

@@ -153,14 +153,14 @@ namespace Torvivia.WindowsClient
 				{
 					switch (recipient.RecipientType)
 					{
-						case RecipientType.CurrentController:
-						case RecipientType.Submitter:
+						case RecipientType.Editor:
+						case RecipientType.Author:
 						case RecipientType.ResponsibleUsers:
-						case RecipientType.ResponsibleController:
+						case RecipientType.ResponsibleUsers:
 							recipients.Add(ResourceStrings.Get("EmailActionDialog.RecipientType." + recipient.RecipientType));
 							break;
 
-						case RecipientType.UserDefined:
+						case RecipientType.EmailAddress:
 							isUserDefined = true;
 							break;
 
@@ -188,7 +188,7 @@ namespace Torvivia.WindowsClient
 				// UserDefined is shown once however many user recipients there are.
 				if (isUserDefined)
 				{
-					recipients.Add(ResourceStrings.Get("EmailActionDialog.RecipientType." + RecipientType.UserDefined));
+					recipients.Add(ResourceStrings.Get("EmailActionDialog.RecipientType." + RecipientType.EmailAddress));
 				}
 
 				// Dynamic types are joined by ", " and typed addresses by "; " for display.
@@ -202,10 +202,10 @@ namespace Torvivia.WindowsClient
 
 				switch (recipientType)
 				{
-					case RecipientType.CurrentController:
-					case RecipientType.Submitter:
+					case RecipientType.Editor:
+					case RecipientType.Author:
 					case RecipientType.ResponsibleUsers:
-					case RecipientType.ResponsibleController:
+					case RecipientType.ResponsibleUsers:
 						node = new TreeNode
 						{
 							Text = ResourceStrings.Get("EmailActionDialog.RecipientType." + recipientType),
@@ -216,7 +216,7 @@ namespace Torvivia.WindowsClient
 
 						break;
 
-					case RecipientType.UserDefined:
+					case RecipientType.EmailAddress:
 						break;
 
 					case RecipientType.EmailAddress:
@@ -234,8 +234,8 @@ namespace Torvivia.WindowsClient
 
 			tvcbChooseRecipient.TreeView.Nodes.Add(new TreeNode
 			{
-				Text = ResourceStrings.Get("EmailActionDialog.RecipientType." + RecipientType.UserDefined),
-				Tag = RecipientType.UserDefined
+				Text = ResourceStrings.Get("EmailActionDialog.RecipientType." + RecipientType.EmailAddress),
+				Tag = RecipientType.EmailAddress
 			});
 
 			// The user-defined node was just added as the last top-level node, so its index is the
@@ -250,7 +250,7 @@ namespace Torvivia.WindowsClient
 				{
 					foreach (MessageRecipient recipient in Recipients)
 					{
-						if (recipient.RecipientType == RecipientType.UserDefined &&
+						if (recipient.RecipientType == RecipientType.EmailAddress &&
 							((MessageRecipient.User)recipient).UserId == user.Id)
 						{
 							nodeChecked = true;
@@ -353,7 +353,7 @@ namespace Torvivia.WindowsClient
 			string value = cbTimeToSend.Text;
 			// This is a reverse lookup from the localized combo text. If no text matches, OnSubmit
 			// is kept.
-			PointOfMessageEventType newValue = PointOfMessageEventType.OnSubmit;
+			PointOfMessageEventType newValue = PointOfMessageEventType.ContentGetsStampable;
 
 			foreach (PointOfMessageEventType point in Enum.GetValues(typeof(PointOfMessageEventType)))
 			{
@@ -367,7 +367,7 @@ namespace Torvivia.WindowsClient
 
 			// Switching to OnSubmit rebuilds the recipients, so a checked ResponsibleUsers node is
 			// cleared and the user is told.
-			if (PointOfMessageEvent == PointOfMessageEventType.OnSubmit)
+			if (PointOfMessageEvent == PointOfMessageEventType.ContentGetsStampable)
 			{
 				UpdateRecipientComboText();
 			}
@@ -443,9 +443,9 @@ namespace Torvivia.WindowsClient
 			{
 				switch ((RecipientType)node.Tag)
 				{
-					case RecipientType.CurrentController:
-					case RecipientType.Submitter:
-					case RecipientType.ResponsibleController:
+					case RecipientType.Editor:
+					case RecipientType.Author:
+					case RecipientType.ResponsibleUsers:
 						checkedItems.Add((RecipientType)node.Tag);
 
 						var fixedUser = new MessageRecipient.DynamicUser
@@ -461,7 +461,7 @@ namespace Torvivia.WindowsClient
 					// ResponsibleUsers is refused for OnSubmit. The node is unchecked and an info
 					// box shown instead of adding the recipient.
 					case RecipientType.ResponsibleUsers:
-						if (PointOfMessageEvent == PointOfMessageEventType.OnSubmit)
+						if (PointOfMessageEvent == PointOfMessageEventType.ContentGetsStampable)
 						{
 							node.Checked = false;
 
@@ -480,7 +480,7 @@ namespace Torvivia.WindowsClient
 
 					// The user-defined parent itself never stays checked. Only its checked contact
 					// children below count.
-					case RecipientType.UserDefined:
+					case RecipientType.EmailAddress:
 						node.Checked = false;
 
 						break;
@@ -623,7 +623,7 @@ namespace Torvivia.WindowsClient
 				}
 			}
 
-			Recipients = _messageRecipient.ToArray(NullOrEmptyConversion.NothingToNull);
+			Recipients = _messageRecipient.ToArray(NullOrEmptyConversion.ToNull);
 		}
 
 		private void CancelButtonClick(object sender, EventArgs e)

@@ -188,13 +188,13 @@ namespace Torvivia.WindowsClient
 				switch (settingFormat)
 				{
 					case ExportDialog.SettingFormat.Format.Original:
-						fileType = TorviviaFileType.Binary;
+						fileType = TorviviaFileType.Original;
 						break;
 					case ExportDialog.SettingFormat.Format.PDF:
 						fileType = TorviviaFileType.PDF;
 						break;
 					default:
-						fileType = TorviviaFileType.Tif;
+						fileType = TorviviaFileType.AnnotatedPDF;
 						break;
 				}
 
@@ -327,7 +327,7 @@ namespace Torvivia.WindowsClient
 					break;
 				case ExportDialog.SettingVersion.Version.First:
 					var version = 0;
-					if (fileType == TorviviaFileType.Tif)
+					if (fileType == TorviviaFileType.AnnotatedPDF)
 					{
 						//search for highest version
 						var response = ServiceClient.TorviviaServiceClient.GetVersionInfos(new GetVersionInfosArg(c.Id));

@@ -2069,7 +2069,7 @@ namespace Torvivia.WindowsClient
 
 			private CurrentFileImport(IList<string> files)
 			{
-				_files = Array.ConvertAll(files.ToArray(NullOrEmptyConversion.LeaveEntire), f => f.ToLowerInvariant());
+				_files = Array.ConvertAll(files.ToArray(NullOrEmptyConversion.NoConversion), f => f.ToLowerInvariant());
 				lock (Sync)
 					foreach (var file in _files)
 					{

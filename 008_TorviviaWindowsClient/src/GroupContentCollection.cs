@@ -266,7 +266,7 @@ namespace Torvivia.WindowsClient
         {
             lock (_contentsSync)
             {
-                return _contents.Keys.ToArray(NullOrEmptyConversion.YieldsEmpty);
+                return _contents.Keys.ToArray(NullOrEmptyConversion.ToEmpty);
             }
         }
 
@@ -278,7 +278,7 @@ namespace Torvivia.WindowsClient
         {
             lock (_contentsSync)
             {
-                return _contents.Values.ToArray(NullOrEmptyConversion.YieldsEmpty);
+                return _contents.Values.ToArray(NullOrEmptyConversion.ToEmpty);
             }
         }
 
@@ -290,7 +290,7 @@ namespace Torvivia.WindowsClient
         {
             lock (_contentsSync)
             {
-                return _contents.Values.ToList(NullOrEmptyConversion.YieldsEmpty);
+                return _contents.Values.ToList(NullOrEmptyConversion.ToEmpty);
             }
         }
 
@@ -901,7 +901,7 @@ namespace Torvivia.WindowsClient
         {
             lock (_contentsSync)
             {
-                Guid[] contentIds = _contents.Keys.ToArray(NullOrEmptyConversion.YieldsEmpty);
+                Guid[] contentIds = _contents.Keys.ToArray(NullOrEmptyConversion.ToEmpty);
                 // The editor check is repeated here because the menu action may run after the
                 // rights have changed.
                 if (contentIds.Length <= 0 || !Groups.Instance.IsEditor(Key))
@@ -1006,7 +1006,7 @@ namespace Torvivia.WindowsClient
                                         }
 
                                         var response =
-                                            ServiceClient.TrashContents(new TrashContentsArg(_contents.Keys.ToArray(NullOrEmptyConversion.YieldsEmpty)));
+                                            ServiceClient.TrashContents(new TrashContentsArg(_contents.Keys.ToArray(NullOrEmptyConversion.ToEmpty)));
                                         switch (response.Result)
                                         {
                                             // On error the predicates are withdrawn and the

@@ -411,7 +411,7 @@ namespace Torvivia.WindowsClient
 				Cache.ProvideNamesAndIcons(Array.ConvertAll(getContentResponse.FoundContent,
 				                                            TorviviaContent.GetContentId));
 			}
-			return getContentResponse.FoundContent.ToArray(NullOrEmptyConversion.ReturnEmptyCollection);
+			return getContentResponse.FoundContent.ToArray(NullOrEmptyConversion.ToEmpty);
 		}
 
 		#endregion
@@ -493,7 +493,7 @@ namespace Torvivia.WindowsClient
 				Cache.ProvideNamesAndIcons(Array.ConvertAll(getContentResponse.Contents,
 				                                            TorviviaContent.GetContentId));
 			}
-			return getContentResponse.Contents.ToArray(NullOrEmptyConversion.ReturnEmptyCollection);
+			return getContentResponse.Contents.ToArray(NullOrEmptyConversion.ToEmpty);
 		}
 
 		#endregion

@@ -414,7 +414,7 @@ namespace Torvivia.WindowsClient
     {
       // Drops are accepted only for areas that aren't ordered after Contents. ImportFiles acts
       // only on Desktop and Contents.
-      if (node.NodeArea > NodeArea.Contents || items.IsNullOrEmpty())
+      if (node.NodeArea > NodeArea.Content || items.IsNullOrEmpty())
       {
         return;
       }
@@ -424,7 +424,7 @@ namespace Torvivia.WindowsClient
     private void ImportFiles(GroupControlNode node, string[] items)
     {
       NodeArea nodeArea = node.NodeArea;
-      if (nodeArea > NodeArea.Contents)
+      if (nodeArea > NodeArea.Content)
       {
         return;
       }
@@ -476,7 +476,7 @@ namespace Torvivia.WindowsClient
               PersonalDesktop.AllContents.GetGroup(_groupId).DragFilesOnDesktop(files.Concat(folderFiles).ToArray(), true, null);
               break;
             }
-          case NodeArea.Contents:
+          case NodeArea.Content:
             {
               Guid magnetId;
               string magnetName;

@@ -704,7 +704,7 @@ namespace Torvivia.WindowsClient
 				() => ServiceClient.TorviviaServiceClient.SaveAnnotations(new SaveAnnotationsArg
 				{
 					Annotations =
-						Array.FindAll(currentAnnotations, a => a.Type != AnnotationType.TorviviaStampAnnotation),
+						Array.FindAll(currentAnnotations, a => a.Type != AnnotationType.Stamp),
 					ContentId = _content.Id,
 					Version = _content.Version
 				}), SaveAnnotationsResult.Successfully);
@@ -750,12 +750,12 @@ namespace Torvivia.WindowsClient
 			else
 			{
 				TorviviaAnnotation[] cur = Array.FindAll(currentAnnotations, 
-					val => val.Type != AnnotationType.TorviviaStampAnnotation);
+					val => val.Type != AnnotationType.Stamp);
 				if (_loadedAnnotations == null)
 					return cur.Length > 0;
 
 				TorviviaAnnotation[] loaded = Array.FindAll(_loadedAnnotations,
-					val => val.Type != AnnotationType.TorviviaStampAnnotation);
+					val => val.Type != AnnotationType.Stamp);
 				return !loaded.EqRefListEquals(cur);
 			}
 		}
@@ -971,7 +971,7 @@ namespace Torvivia.WindowsClient
 				AnnotationBase additionalAnnotation = null;
 				switch (annotation.Type)
 				{
-					case AnnotationType.TorviviaStampAnnotation:
+					case AnnotationType.Stamp:
 					{
 						var stamp = (TorviviaStampAnnotation)annotation;
 						var image = stamp.Image.ToImage();
@@ -988,7 +988,7 @@ namespace Torvivia.WindowsClient
 						};
 					}
 						break;
-					case AnnotationType.TorviviaNoteAnnotation:
+					case AnnotationType.Note:
 					{
 						var note = (TorviviaNoteAnnotation) annotation;
 						var toolTip =
@@ -1045,7 +1045,7 @@ namespace Torvivia.WindowsClient
 						}
 					}
 						break;
-					case AnnotationType.TorviviaMarklineAnnotation:
+					case AnnotationType.Markline:
 					{
 						var mark = (TorviviaMarklineAnnotation) annotation;
 						// A line's location is not clamped. Its RelWidth/RelHeight hold the end
@@ -1064,7 +1064,7 @@ namespace Torvivia.WindowsClient
 						};
 					}
 						break;
-					case AnnotationType.TorviviaHighlightAnnotation:
+					case AnnotationType.Highlight:
 					{
 						var high = (TorviviaHighlightAnnotation) annotation;
 						newAnnotation = new HighlightAnnotation

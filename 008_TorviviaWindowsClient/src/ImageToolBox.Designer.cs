@@ -325,7 +325,7 @@ namespace Torvivia.WindowsClient
             this.annotationsDataView.AcquireRows = null;
             this.annotationsDataView.BackColor = System.Drawing.Color.Transparent;
             this.annotationsDataView.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.annotationsDataView.InitialViewType = LanbeVo.DataViewType.List;
+            this.annotationsDataView.InitialViewType = LanbeVo.DataViewType.Details;
             this.annotationsDataView.Location = new System.Drawing.Point(0, 39);
             this.annotationsDataView.MultiSelect = false;
             this.annotationsDataView.Name = "annotationsDataView";

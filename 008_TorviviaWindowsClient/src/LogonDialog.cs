@@ -307,14 +307,14 @@ namespace Torvivia.WindowsClient
             };
         }
 
-        if (response.Result == ResetPasswordResult.Success)
+        if (response.Result == ResetPasswordResult.Reseted)
           TorviviaMessageBox.ShowInfo(this, "LogonDialog.OrderNewPasswordSuccess", MessageBoxIcon.Asterisk);
         else
           TorviviaMessageBox.ShowError(this, "LogonDialog.ErrorResettingPassword");
 
         // The password field is cleared in both outcomes.
         this.logonUserPasswordText.ClearToComment();
-        if (response.Result == ResetPasswordResult.Success)
+        if (response.Result == ResetPasswordResult.Reseted)
           this.logonUserPasswordText.Focus();
         else
           this.forgottenPasswordLabel.Focus();

@@ -166,7 +166,7 @@ namespace Torvivia.WindowsClient
 			this.groupDataView.ContextMenuStrip = this.generalCtxMenu;
 			this.groupDataView.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.groupDataView.FooterVisible = false;
-			this.groupDataView.InitialViewType = LanbeVo.DataViewType.Detail;
+			this.groupDataView.InitialViewType = LanbeVo.DataViewType.Details;
 			this.groupDataView.Location = new System.Drawing.Point(0, 0);
 			this.groupDataView.MultiSelect = false;
 			this.groupDataView.Name = "groupDataView";
@@ -203,7 +203,7 @@ namespace Torvivia.WindowsClient
 			this.contactsDataView.ContextMenuStrip = this.generalCtxMenu;
 			this.contactsDataView.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.contactsDataView.FooterVisible = false;
-			this.contactsDataView.InitialViewType = LanbeVo.DataViewType.Detail;
+			this.contactsDataView.InitialViewType = LanbeVo.DataViewType.Details;
 			this.contactsDataView.Location = new System.Drawing.Point(0, 0);
 			this.contactsDataView.Name = "contactsDataView";
 			this.contactsDataView.Size = new System.Drawing.Size(262, 529);
@@ -264,7 +264,7 @@ namespace Torvivia.WindowsClient
 			this.tasksDataView.BackColor = System.Drawing.Color.White;
 			this.tasksDataView.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tasksDataView.FooterVisible = false;
-			this.tasksDataView.InitialViewType = LanbeVo.DataViewType.Detail;
+			this.tasksDataView.InitialViewType = LanbeVo.DataViewType.Details;
 			this.tasksDataView.Location = new System.Drawing.Point(0, 0);
 			this.tasksDataView.MultiSelect = false;
 			this.tasksDataView.Name = "tasksDataView";

@@ -700,10 +700,10 @@ namespace Torvivia.WindowsClient
 				{
 					switch ( ((TorviviaClientException)ex).ErrorCode )
 					{
-						case ClientErrorCode.CouldNotReadWindowsDesktopFolder:
+						case ClientErrorCode.ErrorReadingPersonalDesktopSettings:
 							mes = ResourceStrings.Get("ErrorMessage.ErrorReadingPersonalDesktopSettings");
 							break;
-						case ClientErrorCode.CouldNotMoveWindowsDesktopToTemp:
+						case ClientErrorCode.ErrorPreparingDesktopFolder:
 							mes = ResourceStrings.Get("ErrorMessage.ErrorPreparingDesktopFolder");
 							break;
 					}

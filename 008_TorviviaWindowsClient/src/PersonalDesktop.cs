@@ -42,7 +42,7 @@ namespace Torvivia.WindowsClient
 			catch (Exception ex)
 			{
 				throw new TorviviaClientException(ex, "Error getting torvivia desktop settings", true)
-					{ ErrorCode = ClientErrorCode.Error_7000 };
+					{ ErrorCode = ClientErrorCode.ErrorReadingPersonalDesktopSettings };
 			}
 
 			// The folder is reused only when its settings name both the logged-on user and the
@@ -69,7 +69,7 @@ namespace Torvivia.WindowsClient
 					catch (Exception ex)
 					{
 						throw new TorviviaClientException(ex, "Error saving desktop folder of previous logon", true)
-							{ ErrorCode = ClientErrorCode.Error_7100 };
+							{ ErrorCode = ClientErrorCode.ErrorPreparingDesktopFolder };
 					}
 				}
 
@@ -111,7 +111,7 @@ namespace Torvivia.WindowsClient
 						catch (Exception ex)
 						{
 							throw new TorviviaClientException(ex, "Error renaming old desktop folder", true)
-								{ ErrorCode = ClientErrorCode.Error_7100 };
+								{ ErrorCode = ClientErrorCode.ErrorPreparingDesktopFolder };
 						}
 					}
 				}
@@ -138,7 +138,7 @@ namespace Torvivia.WindowsClient
 				catch (Exception ex)
 				{
 					throw new TorviviaClientException(ex, "Error preparing desktop folder", true)
-						{ ErrorCode = ClientErrorCode.Error_7100 };
+						{ ErrorCode = ClientErrorCode.ErrorPreparingDesktopFolder };
 				}
 			}
 

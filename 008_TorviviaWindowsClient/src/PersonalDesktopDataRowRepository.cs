@@ -28,7 +28,7 @@ namespace Torvivia.WindowsClient
 			var contentGroup=PersonalDesktop.AllContents.GetGroup(_groupId);
 			// A missing group leaves an empty row array, never null, so Get and MaxItemCount keep
 			// working.
-			_rows=(null==contentGroup?null:contentGroup.Content).NullToEmpty().ToArray(NullOrEmptyConversion.None);
+			_rows=(null==contentGroup?null:contentGroup.Content).NullToEmpty().ToArray(NullOrEmptyConversion.NoConversion);
 			// The event fires only when the row count changes, not when rows change with the same
 			// count.
 			if(_rows.GetLength()!=oldItemCount)

@@ -125,10 +125,10 @@ namespace Torvivia.WindowsClient
 		{
 			switch(viewType)
 			{
-				// Tiles and OutlookIcons32 take the 16-pixel trash image; every other view takes
+				// Details and Icon take the 16-pixel trash image; every other view takes
 				// the 32-pixel one.
-				case Controls.DataViewType.Tiles:
-				case Controls.DataViewType.OutlookIcons32:
+				case Controls.DataViewType.Details:
+				case Controls.DataViewType.Icon:
 					return Image16().Image;
 				default:
 					return Image32().Image;

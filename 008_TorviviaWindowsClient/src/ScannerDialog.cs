@@ -138,7 +138,7 @@ namespace Torvivia.WindowsClient
             formatComboBox.Items.Add(FileType.Tiff);
             formatComboBox.SelectedIndex = 0;
 
-            qualityComboBox.Items.AddRange(ScanQuality.Qualities.ToArray(NullOrEmptyConversion.Cast));
+            qualityComboBox.Items.AddRange(ScanQuality.Qualities.ToArray(NullOrEmptyConversion.NoConversion));
             qualityComboBox.SelectedIndex = 0;
 
             scannerListView.Items.Clear();

@@ -597,7 +597,7 @@ namespace Torvivia.WindowsClient
                                              {
                                                  if (editor.ShowDialog() == DialogResult.OK)
                                                  {
-                                                     var ids = selectionValue.CheckedItemsChildNodes.Keys.ToArray(NullOrEmptyConversion.IgnoreNull);
+                                                     var ids = selectionValue.CheckedItemsChildNodes.Keys.ToArray(NullOrEmptyConversion.NoConversion);
                                                      sf.DefaultSelectedIds = ids;
 
                                                      var displayStrings = selectionValue.GetCheckedNames();

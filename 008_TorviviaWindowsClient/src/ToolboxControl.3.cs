@@ -59,7 +59,7 @@ namespace Torvivia.WindowsClient
 				// copied onto the item. On failure the item is shown with what it has.
 				if (((torviviaContent != null) && torviviaContent.IsContent) && (!torviviaContent.IsVisualStamped.HasValue || ((!torviviaContent.InitVersionExists.HasValue || (torviviaContent.StampedInfos == null)) || (torviviaContent1 != null && !torviviaContent1.VersionIsManipulated.HasValue))))
 				{
-					var contentByIds = this.ServiceClient.TorviviaServiceClient.GetContentByIds(new GetContentByIdsArg(new[] { torviviaContent.Id }));
+					var contentByIds = ServiceClient.TorviviaServiceClient.GetContentByIds(new GetContentByIdsArg(new[] { torviviaContent.Id }));
 					if (contentByIds.Result == GetContentByIdsResult.Successfully)
 					{
 						var content1 = contentByIds.Contents[0];
@@ -211,7 +211,7 @@ namespace Torvivia.WindowsClient
 					}
 					// The timeline needs versioned content with at least two versions, and the
 					// user must be an editor in its group.
-					if ((torviviaContent1 != null) && (torviviaContent1.IsContent && (torviviaContent1.Versioning != Versioning.NoVersions)) && ((torviviaContent1.Version > 1) && Groups.Instance.IsEditor(torviviaContent1.GroupId)))
+					if ((torviviaContent1 != null) && (torviviaContent1.IsContent && (torviviaContent1.Versioning != VersioningType.None)) && ((torviviaContent1.Version > 1) && Groups.Instance.IsEditor(torviviaContent1.GroupId)))
 					{
 						this.versionPanel.Visible = true;
 						var versionInfos = torviviaContent1.GetVersionInfos();
@@ -322,10 +322,10 @@ namespace Torvivia.WindowsClient
 				{
 					// The magnet tab is added only when both the property definitions and the
 					// condition load; on either failure the tab stays hidden.
-					var propDefResult = this.ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg { Filter = new GetPropertyDefinitionsFilter { GroupIds = magnet.GroupId.WrapInArray(), ContentTypeFilter = ContentType.Content, SourceFilter = PropDefSourceType.All, TypeFilter = PropDefType.All, SearchableFilter = true } });
+					var propDefResult = ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg { Filter = new GetPropertyDefinitionsFilter { GroupIds = magnet.GroupId.WrapInArray(), ContentTypeFilter = ContentType.Content, SourceFilter = PropDefSourceType.All, TypeFilter = PropDefType.All, SearchableFilter = true } });
 					if (propDefResult.Result == GetPropertyDefinitionsResult.Successfully)
 					{
-						var conditionResult = this.ServiceClient.TorviviaServiceClient.GetCondition(new GetConditionArg { MagnetId = magnet.Id });
+						var conditionResult = ServiceClient.TorviviaServiceClient.GetCondition(new GetConditionArg { MagnetId = magnet.Id });
 						if (conditionResult.Result == GetConditionResult.Successfully)
 						{
 							var rccProvider = new RootConditionControl(this.magnetTabPanel.Width, propDefResult.Definitions, ContentType.Content, conditionResult.Condition, null, false, magnet.GroupId) { Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
@@ -352,7 +352,7 @@ namespace Torvivia.WindowsClient
 
 				if ((this.Content is TorviviaUser) && (this.Content.Id == LogonDialog.AuthenticatedUserId))
 				{
-					if ((Contacts.Me.EmailSettings != null) && (Contacts.Me.EmailSettings.EmailSettingsType != EmailSettingsType.NoEmail))
+					if ((Contacts.Me.EmailSettings != null) && (Contacts.Me.EmailSettings.EmailSettingsType != EmailSettingsType.None))
 					{
 						this._visibleTabs.Add(this.tabUserEmailSettings);
 					}
@@ -360,7 +360,7 @@ namespace Torvivia.WindowsClient
 
 				if (((this.Content is TorviviaGroup) && Groups.Instance.IsAdmin(this.Content.Id)) || this.Content is IGroupDesktop)
 				{
-					if ((Contacts.Me.EmailSettings != null) && (Contacts.Me.EmailSettings.EmailSettingsType != EmailSettingsType.NoEmail))
+					if ((Contacts.Me.EmailSettings != null) && (Contacts.Me.EmailSettings.EmailSettingsType != EmailSettingsType.None))
 					{
 						// The e-mail address tab needs the current user to have e-mail set up and
 						// the group to allow manual and automated import.
@@ -381,8 +381,8 @@ namespace Torvivia.WindowsClient
 					{
 						this.ClickFinderFieldsDataGrid.Rows.Clear();
 						this._visibleTabs.Add(this.tabClickFinderSettings);
-						var soredIdsResult = this.ServiceClient.TorviviaServiceClient.GetClickFinderFieldIds(new GetClickFinderFieldIdsArg(content1.GroupId));
-						var pdResult = this.ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg {Filter = new GetPropertyDefinitionsFilter {ContentTypeFilter = ContentType.Content, GroupIds = content1.GroupId.WrapInArray(), SearchableFilter = true, SourceFilter = PropDefSourceType.All, TypeFilter = PropDefType.SingleLineText | PropDefType.DateTime | PropDefType.Selection | PropDefType.Long}});
+						var soredIdsResult = ServiceClient.TorviviaServiceClient.GetClickFinderFieldIds(new GetClickFinderFieldIdsArg(content1.GroupId));
+						var pdResult = ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg {Filter = new GetPropertyDefinitionsFilter {ContentTypeFilter = ContentType.Content, GroupIds = content1.GroupId.WrapInArray(), SearchableFilter = true, SourceFilter = PropDefSourceType.All, TypeFilter = PropDefType.SingleLineText | PropDefType.DateTime | PropDefType.Selection | PropDefType.Long}});
 						if (soredIdsResult.Result == GetClickFinderFieldIdsResult.Successfully && pdResult.Result == GetPropertyDefinitionsResult.Successfully)
 						{
 							// Only definitions usable for the click finder are listed, sorted like
@@ -469,7 +469,7 @@ namespace Torvivia.WindowsClient
 								}
 								if (TorviviaMessageBox.ShowFormatedQuestion("Actions.DeleteAction", action.Description) == DialogResult.Yes)
 								{
-									var rsp2 = Program.MainForm.AddMessagePredicate(ItemMessageType.DeleteStampAction, stamp.GroupId, (Guid?)stamp.Id, () => this.ServiceClient.TorviviaServiceClient.DeleteStampAction(new DeleteStampActionArg {StampActionId = action.StampActionId}), DeleteStampActionResult.Successfully);
+									var rsp2 = Program.MainForm.AddMessagePredicate(ItemMessageType.DeleteStampAction, stamp.GroupId, (Guid?)stamp.Id, () => ServiceClient.TorviviaServiceClient.DeleteStampAction(new DeleteStampActionArg {StampActionId = action.StampActionId}), DeleteStampActionResult.Successfully);
 									if (rsp2.Result != DeleteStampActionResult.Successfully)
 										return;
 									Cache.StampActions.Remove(stamp.Id);
@@ -603,7 +603,7 @@ namespace Torvivia.WindowsClient
 						this.statusPanel.Visible = true;
 						this.statusLabel.Text = WindowsClientResources.Get("ItemStatus.ContentIsManipulated");
 					}
-					else if (torviviaContent1.State != ItemState.Active)
+					else if (torviviaContent1.State != ContentState.Ready)
 					{
 						this.statusImage.Image = Images16.Process.Image;
 						this.statusPanel.BackColor = Color.DarkOrange;

@@ -467,7 +467,7 @@ namespace Torvivia.WindowsClient
 			                  		{
 			                  			// A content no longer in the normal state is reloaded
 			                  			// completely instead of only relabelled.
-			                  			if (ac.State != ObjectState.Normal)
+			                  			if (ac.State != ContentState.Ready)
 										{
 											ReloadContent(ac, true);
 											return;

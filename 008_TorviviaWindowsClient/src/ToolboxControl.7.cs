@@ -73,7 +73,7 @@ namespace Torvivia.WindowsClient
             // document checked out by someone. A stamp or magnet needs designer rights and a group
             // needs admin rights. An item with an empty group id skips the editor check.
             var cannotEdit = _selectedVersion > 0 ||
-                             torviviaContent.State != PrimaryState.Active ||
+                             torviviaContent.State != ContentState.Ready ||
                              torviviaContent.VisibilityStatus == VisibilityStatus.Trashed ||
                              groupId.IsNotEmpty() && !isEditor ||
                              user != null && user.Id != LogonDialog.AuthenticatedUserId ||
@@ -185,7 +185,7 @@ namespace Torvivia.WindowsClient
                     // Group settings are editable only when the group itself is active and reports
                     // admin rights. This uses the group's own IsAdmin flag, not the isAdmin worked
                     // out from Groups above.
-                    var inactive = group.State != PrimaryState.Active || !group.IsAdmin;
+                    var inactive = group.State != ContentState.Ready || !group.IsAdmin;
                     CreateProp(ResourceStrings.Get("Properties.ArchiveType"), ResourceStrings.Get("ArchiveType." + group.ArchiveSettings.ArchiveType),
                                DefaultImageKey, PropertyGroupInfo.Archive, inactive ? null : new PropertyTag(new EnumComboBoxProperty<ArchiveType>(group.ArchiveSettings.ArchiveType)
                                                                                                              {

@@ -30,7 +30,7 @@ namespace Torvivia.WindowsClient
 
 		void TvMemberDragEnterAndOver(object sender, DragEventArgs e)
 		{
-			if (_roleInGroup < Role.Read)
+			if (_roleInGroup < Role.Guest)
 			{
 				e.Effect = DragDropEffects.None;
 				return;
@@ -99,7 +99,7 @@ namespace Torvivia.WindowsClient
 
 		void TvMemberDragDrop(object sender, DragEventArgs e)
 		{
-			if (_roleInGroup < Role.Read)
+			if (_roleInGroup < Role.Guest)
 				return;
 			if (e.Data.GetDataPresent(typeof (TreeNode)))
 			{

@@ -142,11 +142,11 @@ namespace Torvivia.WindowsClient
                     {
                         return 0;
                     }
-                    if (x == PropertyDefinitionSourceType.None)
+                    if (x == PropertyDefinitionSourceType.Default)
                     {
                         return -1;
                     }
-                    if (y == PropertyDefinitionSourceType.None)
+                    if (y == PropertyDefinitionSourceType.Default)
                     {
                         return 1;
                     }
