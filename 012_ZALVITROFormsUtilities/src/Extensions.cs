@@ -51,6 +51,18 @@ namespace ZALVITRO.FormsUtilities
             return control.InvokeRequired ? (T)control.Invoke(func) : func();
         }
 
+        [PublicAPI]
+        public static TResult InvokeFunc<T, TResult>([NotNull] this Control control, [NotNull] Func<T, TResult> func, T arg)
+        {
+            return control.InvokeFunc(() => func(arg));
+        }
+
+        [PublicAPI]
+        public static TResult InvokeFunc<T1, T2, TResult>([NotNull] this Control control, [NotNull] Func<T1, T2, TResult> func, T1 arg1, T2 arg2)
+        {
+            return control.InvokeFunc(() => func(arg1, arg2));
+        }
+
         /// <summary>
         /// SuspendLayout now, ResumeLayout on Dispose.
         /// </summary>

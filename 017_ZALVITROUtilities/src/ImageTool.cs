@@ -49,13 +49,13 @@ namespace ZALVITRO.Utilities
         /// gives a copy.
         /// </summary>
         [NotNull, PublicAPI]
-        public static Image OverlayImage([NotNull] Image baseImage, [CanBeNull] Image overlay, ContentAlignment position)
+        public static Image OverlayImage([NotNull] this Image baseImage, [CanBeNull] Image overlay, ContentAlignment position)
         {
             return OverlayImage(baseImage, new[] { new OverlayImage(overlay, position) });
         }
 
         [NotNull, PublicAPI]
-        public static Image OverlayImage([NotNull] Image baseImage, [CanBeNull] OverlayImage[] overlays)
+        public static Image OverlayImage([NotNull] this Image baseImage, [CanBeNull] OverlayImage[] overlays)
         {
             var result = new Bitmap(baseImage.Width, baseImage.Height);
             using (var g = Graphics.FromImage(result))
@@ -104,7 +104,7 @@ namespace ZALVITRO.Utilities
         /// The most frequent colour of the mostly opaque pixels, or the default colour if there are none.
         /// </summary>
         [PublicAPI]
-        public static Color GetDominantColor([CanBeNull] Image image, Color defaultColor)
+        public static Color GetDominantColor([CanBeNull] this Image image, Color defaultColor)
         {
             if (image == null)
                 return defaultColor;
@@ -133,7 +133,7 @@ namespace ZALVITRO.Utilities
         /// Mixes the colour with white; brightness 0 keeps it, 255 gives white.
         /// </summary>
         [PublicAPI]
-        public static Color GetBrightColor(Color color, byte brightness)
+        public static Color GetBrightColor(this Color color, byte brightness)
         {
             Func<byte, int> brighten = c => c + ((255 - c) * brightness / 255);
             return Color.FromArgb(color.A, brighten(color.R), brighten(color.G), brighten(color.B));
