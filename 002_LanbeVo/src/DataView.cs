@@ -40,6 +40,7 @@ namespace LanbeVo
 		[NotNull]
 		private IDataRow[] _watchedRows = Empty<IDataRow>.Array;
 		private IRowId[] _keptSelection;
+		private bool _askWithoutCount;
 
 		[Category("Behavior")]
 		public event EventHandler<DataViewSelectionChangedEventArgs> SelectionChanged;
@@ -211,10 +212,11 @@ namespace LanbeVo
 		#region Public methods
 
 		/// <summary>
-		/// updateCount drops the cached rows so they are fetched again for the current
-		/// MaxItemCount; scrollToFirstRow shows the list from its first row.
+		/// updateCount drops the cached rows and the selection, so the rows are fetched again for
+		/// the current MaxItemCount; without it the selected rows stay selected where they are
+		/// still shown. scrollToFirstRow shows the list from its first row.
 		/// </summary>
-		public void RefreshDisplay(bool updateCount, bool scrollToFirstRow = false)
+		public void RefreshDisplay(bool updateCount = true, bool scrollToFirstRow = false)
 		{
 			// The selection is read from the rows shown so far, before they are dropped.
 			var selected = SelectedRowIds();
@@ -222,7 +224,15 @@ namespace LanbeVo
 				ClearCache();
 			if (scrollToFirstRow)
 				_firstIndex = 0;
-			ShowRows(scrollToFirstRow, selected);
+			_askWithoutCount = updateCount;
+			try
+			{
+				ShowRows(scrollToFirstRow, updateCount ? Empty<IRowId>.Array : selected, selected);
+			}
+			finally
+			{
+				_askWithoutCount = false;
+			}
 		}
 
 		public void ClearDataRows(bool resetScroll)
@@ -420,9 +430,14 @@ namespace LanbeVo
 		private void Fetch(int startIndex, int count)
 		{
 			var acquireRows = AcquireRows;
+			var maxItemCount = _maxItemCount;
 			var rows = (acquireRows != null ? acquireRows(startIndex, count) : null) ?? Empty<IDataRow>.Array;
 			UnwatchRows();
 			_cache.Set(startIndex, rows);
+			// A source that sets MaxItemCount while it is asked for rows changes the grid's row
+			// count afterwards, outside the grid's own request for cell values.
+			if (maxItemCount != _maxItemCount && GridMode && IsHandleCreated)
+				BeginInvoke((Action)(() => ShowRows(false)));
 			// The preview items follow their own rows; the grid is repainted on any change of a
 			// fetched row.
 			if (!GridMode)
@@ -480,19 +495,19 @@ namespace LanbeVo
 		}
 
 		/// <summary>
-		/// Shows the rows again and keeps the selected rows selected where they are still shown; a
-		/// selection that changes by this is reported as not direct.
+		/// Shows the rows again and selects the rows of restore (by default the selected ones)
+		/// where they are still shown; a selection that changes by this is reported as not direct.
 		/// </summary>
-		private void ShowRows(bool scrollToFirstRow, IRowId[] selected = null)
+		private void ShowRows(bool scrollToFirstRow, IRowId[] restore = null, IRowId[] selected = null)
 		{
 			selected = selected ?? SelectedRowIds();
 			_updating = true;
 			try
 			{
 				if (GridMode)
-					ShowGridRows(scrollToFirstRow, selected);
+					ShowGridRows(scrollToFirstRow, restore ?? selected);
 				else
-					FillPreview(selected);
+					FillPreview(restore ?? selected);
 			}
 			finally
 			{
@@ -538,7 +553,9 @@ namespace LanbeVo
 				var capacity = 1;
 				var perRow = 1;
 				_firstIndex = _firstIndex.LimitTo(Math.Max(_maxItemCount - 1, 0), 0);
-				var rows = _maxItemCount > 0 ? GetRows(_firstIndex, 1) : Empty<IDataRow>.Array;
+				// Some sources set MaxItemCount only when they are asked for rows, so a refresh that
+				// updates the count asks even while it is 0.
+				var rows = _maxItemCount > 0 || _askWithoutCount ? GetRows(_firstIndex, 1) : Empty<IDataRow>.Array;
 				if (rows.Length > 0)
 				{
 					_preview.AddItem(rows[0], itemViewType);

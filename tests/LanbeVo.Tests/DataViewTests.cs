@@ -108,7 +108,8 @@ namespace LanbeVo.Tests
 			view.Dock = DockStyle.Fill;
 			form.Controls.Add(view);
 			// Wired before the view has a handle: the rows must appear when it is shown.
-			new DataViewController(view, provider);
+			if (provider != null)
+				new DataViewController(view, provider);
 			form.Show();
 			Application.DoEvents();
 			return form;
@@ -153,7 +154,7 @@ namespace LanbeVo.Tests
 		}
 
 		[Fact]
-		public void SelectionFollowsTheRowWhenTheProviderChangesAndClearingReportsIt()
+		public void RedisplayKeepsTheSelectionAndReReadRowsDropIt()
 		{
 			var rows = MakeRows("a", "b", "c");
 			var provider = new Provider(rows);
@@ -163,14 +164,35 @@ namespace LanbeVo.Tests
 				view.SelectRow(rows[1].RowId);
 				var changes = new List<bool>();
 				view.SelectionChanged += (s, e) => changes.Add(e.Direct);
+				view.RefreshDisplay(false);
+				Assert.True(view.IsSelected(new DataViewRowId(rows[1].Id)));
 				provider.Insert(new Row("z"));
 				Assert.Equal(new[] { "z", "a", "b", "c" }, GridNames(view));
-				Assert.Same(rows[1], view.SelectedRows<Row>().Single());
-				Assert.True(view.IsSelected(new DataViewRowId(rows[1].Id)));
-				Assert.Empty(changes);
-				view.ClearDataRows(true);
 				Assert.Empty(view.SelectedRows<Row>());
 				Assert.Equal(new[] { false }, changes);
+			}
+		}
+
+		[Fact]
+		public void ListAsksASourceThatGivesItsCountWithTheRowsAndRefreshDeselects()
+		{
+			var rows = MakeRows("note", "text", "line");
+			var view = new DataView();
+			// Like the client's annotation and contact lists.
+			view.AcquireRows = (start, count) =>
+			{
+				view.MaxItemCount = rows.Length;
+				return rows.Skip(start).Take(count).ToArray<IDataRow>();
+			};
+			using (Show(view, null))
+			{
+				view.RefreshDisplay();
+				var preview = view.Controls.OfType<DataViewPreview>().Single();
+				Assert.Equal(new[] { "note", "text", "line" }, preview.Controls.OfType<IDataViewItem>().Select(i => i.Row.RowName));
+				view.SelectRow(rows[1].RowId);
+				Assert.Same(rows[1], view.SelectedRows<Row>().Single());
+				view.RefreshDisplay();
+				Assert.Empty(view.SelectedRows<Row>());
 			}
 		}
 

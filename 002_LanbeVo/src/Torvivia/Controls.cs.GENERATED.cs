@@ -5,7 +5,7 @@ using JetBrains.ReSharper.Annotations;
 
 namespace Torvivia
 {
-    internal static class AssemblyInfo
+    internal static class AssemblyInfo_2
     {
         internal const string Configuration = "RELEASE";
         internal const string Company = "torvivia";
