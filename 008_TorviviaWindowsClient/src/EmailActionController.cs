@@ -7,6 +7,8 @@ namespace Torvivia.WindowsClient
     using System.Windows.Forms;
     using TorviviaServiceReference;
     using GarleVia;
+    using LanbeVo;
+    using LorvoMex;
     using ZALVITRO.Utilities;
     using static Tools;
 

@@ -156,11 +156,11 @@ namespace Torvivia.WindowsClient
 						case RecipientType.Editor:
 						case RecipientType.Author:
 						case RecipientType.ResponsibleUsers:
-						case RecipientType.ResponsibleUsers:
+						case RecipientType.Publisher:
 							recipients.Add(ResourceStrings.Get("EmailActionDialog.RecipientType." + recipient.RecipientType));
 							break;
 
-						case RecipientType.EmailAddress:
+						case RecipientType.User:
 							isUserDefined = true;
 							break;
 
@@ -188,7 +188,7 @@ namespace Torvivia.WindowsClient
 				// UserDefined is shown once however many user recipients there are.
 				if (isUserDefined)
 				{
-					recipients.Add(ResourceStrings.Get("EmailActionDialog.RecipientType." + RecipientType.EmailAddress));
+					recipients.Add(ResourceStrings.Get("EmailActionDialog.RecipientType." + RecipientType.User));
 				}
 
 				// Dynamic types are joined by ", " and typed addresses by "; " for display.
@@ -205,7 +205,7 @@ namespace Torvivia.WindowsClient
 					case RecipientType.Editor:
 					case RecipientType.Author:
 					case RecipientType.ResponsibleUsers:
-					case RecipientType.ResponsibleUsers:
+					case RecipientType.Publisher:
 						node = new TreeNode
 						{
 							Text = ResourceStrings.Get("EmailActionDialog.RecipientType." + recipientType),
@@ -216,7 +216,7 @@ namespace Torvivia.WindowsClient
 
 						break;
 
-					case RecipientType.EmailAddress:
+					case RecipientType.User:
 						break;
 
 					case RecipientType.EmailAddress:
@@ -234,8 +234,8 @@ namespace Torvivia.WindowsClient
 
 			tvcbChooseRecipient.TreeView.Nodes.Add(new TreeNode
 			{
-				Text = ResourceStrings.Get("EmailActionDialog.RecipientType." + RecipientType.EmailAddress),
-				Tag = RecipientType.EmailAddress
+				Text = ResourceStrings.Get("EmailActionDialog.RecipientType." + RecipientType.User),
+				Tag = RecipientType.User
 			});
 
 			// The user-defined node was just added as the last top-level node, so its index is the
@@ -250,7 +250,7 @@ namespace Torvivia.WindowsClient
 				{
 					foreach (MessageRecipient recipient in Recipients)
 					{
-						if (recipient.RecipientType == RecipientType.EmailAddress &&
+						if (recipient.RecipientType == RecipientType.User &&
 							((MessageRecipient.User)recipient).UserId == user.Id)
 						{
 							nodeChecked = true;
@@ -445,7 +445,7 @@ namespace Torvivia.WindowsClient
 				{
 					case RecipientType.Editor:
 					case RecipientType.Author:
-					case RecipientType.ResponsibleUsers:
+					case RecipientType.Publisher:
 						checkedItems.Add((RecipientType)node.Tag);
 
 						var fixedUser = new MessageRecipient.DynamicUser
@@ -480,7 +480,7 @@ namespace Torvivia.WindowsClient
 
 					// The user-defined parent itself never stays checked. Only its checked contact
 					// children below count.
-					case RecipientType.EmailAddress:
+					case RecipientType.User:
 						node.Checked = false;
 
 						break;

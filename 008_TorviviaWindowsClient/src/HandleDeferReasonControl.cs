@@ -59,10 +59,8 @@ namespace Torvivia.WindowsClient
             deferReasonLabel.Text = ResourceStrings.Get("HandleDefferedImport.DeferReason.Text." + importItem.DeferReason);
             toolTip.SetToolTip(deferReasonLabel, ResourceStrings.Get("HandleDefferedImport.DeferReason.ToolTip." + importItem.DeferReason));
 
-            // ToEmptyList on a sample tuple yields an empty list whose element type is inferred
-            // from it; the sample itself is not added.
-            List<ds<IDefferedFile, FileImporter.HandleDefferedFileType[], int>> defferedFilesList =
-                new ds<IDefferedFile, FileImporter.HandleDefferedFileType[], int>(null, Empty<FileImporter.HandleDefferedFileType>.Array, 0).ToEmptyList();
+            List<(IDefferedFile defferedFile, FileImporter.HandleDefferedFileType[] handleTypes, int selectedIndex)> defferedFilesList =
+                new List<(IDefferedFile defferedFile, FileImporter.HandleDefferedFileType[] handleTypes, int selectedIndex)>();
 
             List<FileImporter.HandleDefferedFileType> availableHandleTypes = FileImporter.GetAllHandleTypes();
 
@@ -89,7 +87,7 @@ namespace Torvivia.WindowsClient
                 index = Array.IndexOf(handleTypes, selectedHandleType);
 
                 defferedFilesList.Add(
-                    new ds<IDefferedFile, FileImporter.HandleDefferedFileType[], int>(defferedFile, handleTypes, index)
+                    (defferedFile, handleTypes, index)
                     );
 
                 // Walked backwards so RemoveAt does not shift entries not yet checked; what

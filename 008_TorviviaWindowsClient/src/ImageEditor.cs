@@ -704,7 +704,7 @@ namespace Torvivia.WindowsClient
 				() => ServiceClient.TorviviaServiceClient.SaveAnnotations(new SaveAnnotationsArg
 				{
 					Annotations =
-						Array.FindAll(currentAnnotations, a => a.Type != AnnotationType.Stamp),
+						Array.FindAll(currentAnnotations, a => a.Type != AnnotationType.TorviviaStamp),
 					ContentId = _content.Id,
 					Version = _content.Version
 				}), SaveAnnotationsResult.Successfully);
@@ -750,12 +750,12 @@ namespace Torvivia.WindowsClient
 			else
 			{
 				TorviviaAnnotation[] cur = Array.FindAll(currentAnnotations, 
-					val => val.Type != AnnotationType.Stamp);
+					val => val.Type != AnnotationType.TorviviaStamp);
 				if (_loadedAnnotations == null)
 					return cur.Length > 0;
 
 				TorviviaAnnotation[] loaded = Array.FindAll(_loadedAnnotations,
-					val => val.Type != AnnotationType.Stamp);
+					val => val.Type != AnnotationType.TorviviaStamp);
 				return !loaded.EqRefListEquals(cur);
 			}
 		}
@@ -971,7 +971,7 @@ namespace Torvivia.WindowsClient
 				AnnotationBase additionalAnnotation = null;
 				switch (annotation.Type)
 				{
-					case AnnotationType.Stamp:
+					case AnnotationType.TorviviaStamp:
 					{
 						var stamp = (TorviviaStampAnnotation)annotation;
 						var image = stamp.Image.ToImage();

@@ -165,7 +165,7 @@ namespace Torvivia.WindowsClient
 				}
 				else if (tabPage == tabReferences)
 				{
-					if (Content is IHasReferences && tabReferences != null && tabReferences.Controls.IsEmpty())
+					if (Content is IHasReferences && tabReferences != null && tabReferences.Controls.Count == 0)
 					{
 						if (Content is PropertyDefinition)
 						{
@@ -242,7 +242,7 @@ namespace Torvivia.WindowsClient
 		private void RemoveGroupMemberToolStripMenuItemClick(object sender, EventArgs e)
 		{
 			var user = (TorviviaUser)_contextSelectedMemberNode.Tag;
-			Program.MainForm.AddMessagePredicate(ItemMessageType.RemoveGroupMember, Content.Id, user.Id,
+			Program.MainForm.AddMessagePredicate(ItemMessageType.RemovedUserFromGroup, Content.Id, user.Id,
 				() => ServiceClient.TorviviaServiceClient.RemoveUserFromGroup(new RemoveUserFromGroupArg { GroupId = Content.Id, UserId = user.Id }),
 				RemoveUserFromGroupResult.Successfully
 			);
@@ -514,7 +514,7 @@ namespace Torvivia.WindowsClient
 
 					// Property ids from both versions are merged without duplicates, so a property
 					// found in only one version is still compared against an empty value.
-					var propIds = new List<mr<Guid, string>>(0);
+					var propIds = new List<(Guid Id, string Caption)>(0);
 					var propLists = new TorviviaProperty[][] {
 						PropertiesCache.GetProperties(version1, null),
 						PropertiesCache.GetProperties(version2, null)
@@ -523,16 +523,16 @@ namespace Torvivia.WindowsClient
 					{
 						foreach (var prop in props)
 						{
-							var propId = prop.Id;
-							if (!propIds.Exists(t => t.Id == propId)) propIds.Add(new mr<Guid, string>(propId, prop.PropDefCaption));
+							var propId = prop.PropertyDefId;
+							if (!propIds.Exists(t => t.Id == propId)) propIds.Add((propId, prop.PropDefCaption));
 						}
 					}
 
 					Parallel.ForEach(propIds, propId =>
 					{
 						var propId2 = propId.Id;
-						var prop1 = propLists[0].FindById(propId2);
-						var prop2 = propLists[1].FindById(propId2);
+						var prop1 = Array.Find(propLists[0], p => p.PropertyDefId == propId2);
+						var prop2 = Array.Find(propLists[1], p => p.PropertyDefId == propId2);
 
 						// A property missing in one version, or one with a null display value,
 						// compares as an empty string, so adding or removing a value shows as a
@@ -656,7 +656,7 @@ namespace Torvivia.WindowsClient
 							rtb.SelectionColor = Color.Green;
 							rtb.SelectionFont = underlineFont;
 							break;
-						case DiffTool.ChangeType.Deleted:
+						case DiffTool.ChangeType.Removed:
 							rtb.SelectionColor = Color.DarkOrange;
 							rtb.SelectionFont = strikeoutFont;
 							break;
