@@ -472,7 +472,7 @@ namespace Torvivia.WindowsClient
                                     // actual content, but might be group with visible group content
                                     var response = groupId.HasValue
                                                        ? Program.MainForm.AddMessagePredicate(
-                                                           ItemMessageType.UpdateProperties, groupId.Value,
+                                                           ItemMessageType.AdditionalPropertiesChanged, groupId.Value,
                                                            groupId.Value == contId ? Guid.Empty : contId,
                                                            () => ServiceClient.TorviviaServiceClient.UpdateSingleLineTextProperty(
                                                                new UpdateSingleLineTextPropertyArg
@@ -918,7 +918,7 @@ namespace Torvivia.WindowsClient
                 var predicates = new SortedList<Guid, Guid>(contentIds.Length, GuidComparer.Instance);
                 foreach (var contId in contentIds)
                 {
-                    predicates[contId] = Program.MainForm.AddMessagePredicate(ItemMessageType.AddArchive, group.Id, contId);
+                    predicates[contId] = Program.MainForm.AddMessagePredicate(ItemMessageType.Archived, group.Id, contId);
                 }
 
                 var response = ServiceClient.TorviviaServiceClient.UpdateContentArchive(
@@ -1002,7 +1002,7 @@ namespace Torvivia.WindowsClient
                                         var predicates = new SortedList<Guid, Guid>(_contents.Keys.Count, GuidComparer.Instance);
                                         foreach (var contId in _contents.Keys)
                                         {
-                                            predicates[contId] = Program.MainForm.AddMessagePredicate(ItemMessageType.MoveFromGroup, GroupId, contId);
+                                            predicates[contId] = Program.MainForm.AddMessagePredicate(ItemMessageType.Trashed, GroupId, contId);
                                         }
 
                                         var response =

@@ -378,7 +378,7 @@ namespace Torvivia.WindowsClient
 									// fails.
 									var imsgs = new SortedList<Guid, Guid>(ids.Length, GuidComparer.Instance);
 									foreach (Guid id in ids)
-										imsgs[id] = Program.MainForm.AddMessagePredicate(ItemMessageType.ContentMagentAssignmentChanged, _groupId, id);
+										imsgs[id] = Program.MainForm.AddMessagePredicate(ItemMessageType.AttachedContentToMagnet, _groupId, id);
 									var resp = ServiceClient.TorviviaServiceClient.SetContentMagnetAttachment(new SetContentMagnetAttachmentArg {
 										MagnetId = nodeD.Id,
 										ContentIds = ids

@@ -59,7 +59,7 @@ namespace Torvivia.WindowsClient
 
             foreach (var guid in guids)
             {
-                guids[guid.Key] = Program.MainForm.AddMessagePredicate(ItemMessageType.UpdateVendorList
+                guids[guid.Key] = Program.MainForm.AddMessagePredicate(ItemMessageType.NewGroupEmailsCreated
                                                                        , Guid.Empty
                                                                        , guid.Key);
             }

@@ -128,7 +128,7 @@ namespace Torvivia.WindowsClient {
             var groupEmails = GetGroupEmail();
             // Sends the whole list for this group, including the new address, not only the new
             // address.
-            var result = Program.MainForm.AddMessagePredicate<UpdateGroupEmailsResponse, UpdateGroupEmailsResult>(ItemMessageType.AddGroupEmail, Guid.Empty, groupEmails.GroupId, () => ServiceClient.TorviviaServiceClient.UpdateGroupEmails(new UpdateGroupEmailsArg() {
+            var result = Program.MainForm.AddMessagePredicate<UpdateGroupEmailsResponse, UpdateGroupEmailsResult>(ItemMessageType.NewGroupEmailsCreated, Guid.Empty, groupEmails.GroupId, () => ServiceClient.TorviviaServiceClient.UpdateGroupEmails(new UpdateGroupEmailsArg() {
                 GroupEmails = new System.Collections.Generic.Dictionary<Guid, GroupEmail[]>(GuidComparer.Instance) { { groupEmails.GroupId, groupEmails.GroupEmails } }
             }), UpdateGroupEmailsResult.Successfully);
 

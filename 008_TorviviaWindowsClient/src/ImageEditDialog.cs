@@ -243,22 +243,22 @@ namespace Torvivia.WindowsClient
                             // arriving during the call is not missed. It is removed below only
                             // when rotation fails.
                             var messageGuid = Program.MainForm.AddMessagePredicate(
-                                ItemMessageType.ProcessingCompleted,
+                                ItemMessageType.PreviewImageChanged,
                                 groupId: GroupId,
-                                contentId: ContentId);
+                                targetId: ContentId);
                             var response = Program.MainForm
                                 .AddMessagePredicate<SetImageRotationResponse, SetImageRotationResult>(
-                                    ItemMessageType.ProcessingFailed,
+                                    ItemMessageType.StreamChanged,
                                     groupId: GroupId,
-                                    contentId: ContentId,
-                                    task: () => ServiceClient.TorviviaServiceClient.SetImageRotation(
+                                    targetId: ContentId,
+                                    func: () => ServiceClient.TorviviaServiceClient.SetImageRotation(
                                         new SetImageRotationArg
                                         {
                                             PageNo = imageEditor.PageNo,
                                             ContentId = ContentId,
                                             Rotation = ImageRotationType.Rotate90
                                         }),
-                                    success: SetImageRotationResult.Successfully);
+                                    result: SetImageRotationResult.Successfully);
                             // Rotation changes the page geometry, so the cached recognised text
                             // for this page is dropped and fetched again on the next request.
                             if (response.Result == SetImageRotationResult.Successfully)
@@ -348,7 +348,7 @@ namespace Torvivia.WindowsClient
             while (true)
             {
                 GetNextContentResponse response = _contentSource.GetNext(captionShow);
-                if (response.Result != Result.Successfully)
+                if (response.Result != GetNextContentResult.Successfully)
                 {
                     TorviviaMessageBox.ShowWarning("Error.ErrorGettingContents");
                     return;

@@ -699,8 +699,8 @@ namespace Torvivia.WindowsClient
 			if (!AnnotationsModified(currentAnnotations, false))
 				return SaveDataResult.NoChangesPerformed;
 			
-			Program.MainForm.AddMessagePredicate(ItemMessageType.ContentAnnotationsSave, _content.GroupId, _content.Id);
-			var response = Program.MainForm.AddMessagePredicate<SaveAnnotationsResponse, SaveAnnotationsResult>(ItemMessageType.ContentAnnotationsSaved, _content.GroupId, _content.Id,
+			Program.MainForm.AddMessagePredicate(ItemMessageType.AnnotationChanged, _content.GroupId, _content.Id);
+			var response = Program.MainForm.AddMessagePredicate<SaveAnnotationsResponse, SaveAnnotationsResult>(ItemMessageType.LayerImageChanged, _content.GroupId, _content.Id,
 				() => ServiceClient.TorviviaServiceClient.SaveAnnotations(new SaveAnnotationsArg
 				{
 					Annotations =

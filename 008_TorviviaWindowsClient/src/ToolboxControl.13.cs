@@ -246,7 +246,7 @@ namespace Torvivia.WindowsClient
                    var useClosure = item.Value;
 
                    Program.MainForm.AddMessagePredicate(
-                       messageType: item.Value ? ItemMessageType.ClickFinderFieldAdded : ItemMessageType.ClickFinderFieldRemoved,
+                       messageType: item.Value ? ItemMessageType.ClickFinderFieldAdded : ItemMessageType.ClickFinderFieldDeleted,
                        groupId: clickFinder.GroupId,
                        groupFieldId: item.Key,
                        service: () => ServiceClient.TorviviaServiceClient.SetClickFinderField(
@@ -263,7 +263,7 @@ namespace Torvivia.WindowsClient
                 // Queued after the per-field messages so availability is updated once all field
                 // changes are registered.
                 Program.MainForm.AddMessagePredicate(
-                    ItemMessageType.ClickFinderFieldAvailabilityUpdated,
+                    ItemMessageType.ClickFinderTreeRebuilded,
                     clickFinder.GroupId
                     );
 

@@ -469,7 +469,7 @@ namespace Torvivia.WindowsClient
 								}
 								if (TorviviaMessageBox.ShowFormatedQuestion("Actions.DeleteAction", action.Description) == DialogResult.Yes)
 								{
-									var rsp2 = Program.MainForm.AddMessagePredicate(ItemMessageType.DeleteStampAction, stamp.GroupId, (Guid?)stamp.Id, () => ServiceClient.TorviviaServiceClient.DeleteStampAction(new DeleteStampActionArg {StampActionId = action.StampActionId}), DeleteStampActionResult.Successfully);
+									var rsp2 = Program.MainForm.AddMessagePredicate(ItemMessageType.StampChanged, stamp.GroupId, (Guid?)stamp.Id, () => ServiceClient.TorviviaServiceClient.DeleteStampAction(new DeleteStampActionArg {StampActionId = action.StampActionId}), DeleteStampActionResult.Successfully);
 									if (rsp2.Result != DeleteStampActionResult.Successfully)
 										return;
 									Cache.StampActions.Remove(stamp.Id);

@@ -146,7 +146,7 @@ namespace Torvivia.WindowsClient
 
             // The call runs through AddMessagePredicate for this group and content. If the result
             // is not Successfully, the predicate is removed again.
-            SetContentMagnetAttachmentResponse contentResponse = Program.MainForm.AddMessagePredicate<SetContentMagnetAttachmentResponse, SetContentMagnetAttachmentResult>(ItemMessageType.AttachContentToGroupMagnet, groupId, Content.Id,
+            SetContentMagnetAttachmentResponse contentResponse = Program.MainForm.AddMessagePredicate<SetContentMagnetAttachmentResponse, SetContentMagnetAttachmentResult>(ItemMessageType.UnattachedContentFromMagnet, groupId, Content.Id,
                 () => ServiceClient.TorviviaServiceClient.SetContentMagnetAttachment(new SetContentMagnetAttachmentArg { ContentIds = Content.Id.WrapInArray(), DeAttach = true, MagnetId = magnetAttachment.MagnetId }), SetContentMagnetAttachmentResult.Successfully);
             
             if (contentResponse.Result == SetContentMagnetAttachmentResult.Successfully)

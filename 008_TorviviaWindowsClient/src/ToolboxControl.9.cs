@@ -124,7 +124,7 @@ namespace Torvivia.WindowsClient
 				var user = (TorviviaUser) item.Tag;
 				// Each move is sent as a single request for one user, keyed by group and user id.
 				Program.MainForm.AddMessagePredicate<MoveUserRoleResponse, MoveUserRoleResult>
-					(ItemMessageType.GroupMoveUsers, Content.Id, user.Id,
+					(ItemMessageType.ChangedUserRole, Content.Id, user.Id,
 					 () => ServiceClient.TorviviaServiceClient.MoveUserRole
 						   (new MoveUserRoleArg
 							{
@@ -156,7 +156,7 @@ namespace Torvivia.WindowsClient
 					if (user == null)
 						return; //Group can be only in search results
 					Program.MainForm.AddMessagePredicate<AddUsersToGroupResponse, AddUsersToGroupResult>
-						(ItemMessageType.GroupAddUsers, Content.Id, user.Id,
+						(ItemMessageType.AddedUserToGroup, Content.Id, user.Id,
 						 () => ServiceClient.TorviviaServiceClient.AddUsersToGroup
 							   (new AddUsersToGroupArg {GroupId = Content.Id, Role = role, Users = user.Id.WrapInArray()}),
 						 AddUsersToGroupResult.Successfully);

@@ -417,7 +417,7 @@ namespace Torvivia.WindowsClient
 						};
 						ues.EmailSettings = emailSettings;
 
-						Program.MainForm.AddMessagePredicate(ItemMessageType.UpdateContent, Guid.Empty, LogonDialog.AuthenticatedUserId);
+						Program.MainForm.AddMessagePredicate(ItemMessageType.AdditionalPropertiesChanged, Guid.Empty, LogonDialog.AuthenticatedUserId);
 						Tools.StartTask(() =>
 						{
 							if (ServiceClient.TorviviaServiceClient.UpdateUserEmailSettings(ues).Result != UpdateUserEmailSettingsResult.Successfully)
