@@ -229,9 +229,9 @@ namespace Torvivia.WindowsClient
             roundingComboBox.Items.AddRange(new object[]
                 {
                     new RoundSelection(DateTimeRoundType.None),
-                    new RoundSelection(DateTimeRoundType.HalfMinute),
-                    new RoundSelection(DateTimeRoundType.HalfHour),
-                    new RoundSelection(DateTimeRoundType.HalfDay),
+                    new RoundSelection(DateTimeRoundType.BeginOfDay),
+                    new RoundSelection(DateTimeRoundType.EndOfDay),
+                    new RoundSelection(DateTimeRoundType.EndOfMonth),
                 });
 
             // While _loading is set, UpdateCurrentDate returns at once. This stops each combo and

@@ -115,13 +115,13 @@ namespace Torvivia.WindowsClient
 
         private void LoadFormats()
         {
-            AddFormat(ContentFileType.Doc);
-            AddFormat(ContentFileType.Docx);
-            AddFormat(ContentFileType.Pdf);
-            AddFormat(ContentFileType.Xls);
-            AddFormat(ContentFileType.Xlsx);
-            AddFormat(ContentFileType.Jpeg);
-            AddFormat(ContentFileType.Tiff);
+            AddFormat(ContentFileType.Original);
+            AddFormat(ContentFileType.PDF);
+            AddFormat(ContentFileType.PDFWithAnnotations);
+            AddFormat(ContentFileType.MetadataCSV);
+            AddFormat(ContentFileType.MetadataTxt);
+            AddFormat(ContentFileType.MetadataXML);
+            AddFormat(ContentFileType.TorviviaLink);
 
             SetFormatText(Format);
 

@@ -10,7 +10,9 @@ using LorvoMex;
 using GarleVia;
 using NorvaRel;
 using Torvivia.WindowsClient.TorviviaServiceReference;
+using ZALVITRO.FormsUtilities;
 using ZALVITRO.FormsUtilities.Controls;
+using Torvivia.ClientExceptions;
 using ZALVITRO.Utilities;
 using JetBrains.ReSharper.Annotations;
 using TorviviaItemMessageType = GarleVia.ItemMessageType;
@@ -661,7 +663,7 @@ namespace Torvivia.WindowsClient
                 // Content that is not OK, is trashed, is checked out, or belongs to a group where
                 // the user is not an editor gets no edit tools, only the welcome info. The viewer
                 // is disabled.
-                if ((_content.State != ContentState.OK) ||
+                if ((_content.State != ContentState.Ready) ||
                     (_content.VisibilityStatus == VisibilityStatus.Trashed) ||
                     _content.CheckedOut || !Groups.Instance.IsEditor(_content.GroupId))
                 {

@@ -333,7 +333,7 @@ namespace Torvivia.WindowsClient
 				{
 					return null;
 				}
-				if (response.Result == TorviviaError.Noerror && response.Contents.Length == 1)
+				if (response.Result == GetContentByIdsResult.Successfully && response.Contents.Length == 1)
 					content = response.Contents[0];
 			}
 			return content;

@@ -116,7 +116,7 @@ namespace Torvivia.WindowsClient
 
     internal void Show(
       [NotNull] IMessageBase group,
-      IMessageBase[] parentGroups)
+      IMessageBase[] parentGroups = null)
     {
       this._group = group;
       this._parentGroups = parentGroups;

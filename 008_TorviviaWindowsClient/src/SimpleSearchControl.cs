@@ -11,6 +11,8 @@ namespace Torvivia.WindowsClient
 	using Torvivia.WindowsClient.TorviviaServiceReference;
 	using ZALVITRO.Utilities;
 	using LanbeVo;
+	using LorvoMex;
+	using NorvaRel;
 
 	using static Tools;
 	using Shared = GarleVia;
@@ -623,7 +625,7 @@ namespace Torvivia.WindowsClient
                     {
                         FieldIds = dateFields.ToArray(),
                         Date = new DateTime(year.Value, month ?? 1, day ?? 1),
-                        EndDate = day != null ? new DateTime(year.Value, month ?? 12, day.Value).Round(DateTimeRoundType.Sec) : new DateTime(year.Value, month ?? 12, 1).EndOfMonth()
+                        EndDate = day != null ? new DateTime(year.Value, month ?? 12, day.Value).Round(DateTimeRoundType.EndOfDay) : new DateTime(year.Value, month ?? 12, 1).EndOfMonth()
                     });
                 }
 

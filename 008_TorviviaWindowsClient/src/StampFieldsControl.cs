@@ -585,8 +585,8 @@ namespace Torvivia.WindowsClient
                                              // selectable, only the lowest nodes can be picked.
                                              var selectionValue = new SelectionValue(spd, true, sf.DefaultSelectedIds ?? spd.DefaultSelectedIds)
                                                                   {
-                                                                      SelectionStyle = spd.InnerNodeSelectable ? SelectionStyle.SelectAnyNode : SelectionStyle.SelectLowestNode,
-                                                                      SelectionAmount = spd.MaxSelect == 0 ? SelectionAmount.SelectAnyNumber : SelectionAmount.SelectOneNode
+                                                                      SelectionStyle = spd.InnerNodeSelectable ? SelectionStyle.All : SelectionStyle.Endpoints,
+                                                                      SelectionAmount = spd.MaxSelect == 0 ? SelectionAmount.Multi : SelectionAmount.Single
                                                                   };
 
                                              using (var editor = new InputDialog(selectionValue.Control)
@@ -635,7 +635,7 @@ namespace Torvivia.WindowsClient
             {
                 if (selectedIds.Contains(node.Id))
                 {
-                    if (propDef.SelectionNotation == SelectionNotation.PathNotation)
+                    if (propDef.SelectionNotation == SelectionNotation.Path)
                     {
                         text += text == string.Empty ? path + node.Value : path + ", " + node.Value;
                     }

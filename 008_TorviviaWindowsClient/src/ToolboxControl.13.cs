@@ -246,7 +246,7 @@ namespace Torvivia.WindowsClient
                    var useClosure = item.Value;
 
                    Program.MainForm.AddMessagePredicate(
-                       messageType: item.Value ? ItemMessageType.ClickFinderFieldAdded : ItemMessageType.ClickFinderFieldDeleted,
+                       type: item.Value ? ItemMessageType.ClickFinderFieldAdded : ItemMessageType.ClickFinderFieldDeleted,
                        groupId: clickFinder.GroupId,
                        groupFieldId: item.Key,
                        service: () => ServiceClient.TorviviaServiceClient.SetClickFinderField(

@@ -310,7 +310,7 @@ namespace Torvivia.WindowsClient
 							}
 							this.versionTrackBar.Value = this.versionTrackBar.Maximum - this._selectedVersion;
 							this.diffTrackBar.Value = this.diffTrackBar.Maximum - this._diffVersion;
-							this.ShowDiffInfo();
+							this.ShowDiffInfo(null);
 							this.UpdateTrackbarInfo();
 						}
 					}

@@ -249,7 +249,7 @@ namespace Torvivia.WindowsClient
                             {
                                 // The stored date is rounded to the date before matching, so the
                                 // time of day never affects the result.
-                                if (dateCondition.Matches(iss_.Value.Round(DateTimeRoundType.Date)))
+                                if (dateCondition.Matches(iss_.Value.Round(DateTimeRoundType.BeginOfDay)))
                                 {
                                     relevantPropType = PropDefType.DateTime;
                                     textValue = iss_.DisplayValue;

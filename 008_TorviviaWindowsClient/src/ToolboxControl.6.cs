@@ -29,7 +29,7 @@ namespace Torvivia.WindowsClient
 			// Without selected values the whole text is one match, so it is rendered entirely in
 			// the first highlight color.
 			var matches = (selectedValues == null)
-              ? new []{new SearchMatch(text)}
+              ? new []{new SearchMatch(text, 0)}
               : GetStringMatches(text, selectedValues);
 			return GetFormatedSearchResultText(text, matches);
 		}
@@ -329,7 +329,7 @@ namespace Torvivia.WindowsClient
 						                                                                         		Text = "XX"
 						                                                                         	});
 						if (rrSaveResp.Result == ResponseResult.Success)
-							TorviviaMessageBox.ShowInformation("后业枫页保存成功！");
+							TorviviaMessageBox.ShowInfo("后业枫页保存成功！");
 						else
 							TorviviaMessageBox.ShowError("无法保存，错误:" + rrSaveResp.Result);
 					};
@@ -401,8 +401,8 @@ namespace Torvivia.WindowsClient
 		internal void UpdateMenu()
 		{
 			var tab = toolboxTabs.SelectedTab;
-			// With no tab selected the Information tab's menu is shown.
-			ShowMenu(tab == null ? ToolboxTab.Information : (ToolboxTab)tab.Tag);
+			// With no tab selected the Properties tab's menu is shown.
+			ShowMenu(tab == null ? ToolboxTab.Properties : (ToolboxTab)tab.Tag);
 		}
 
 		#endregion

@@ -496,7 +496,7 @@ namespace Torvivia.WindowsClient
         {
           continue;
         }
-        if (notation == SelectionNotation.Flat)
+        if (notation == SelectionNotation.Value)
         {
           // In flat notation each value is shown with its full path, each level ending in '/',
           // e.g. "A/B/". The caption and icon appear only on the first row.

@@ -191,13 +191,13 @@ namespace Torvivia.WindowsClient
 			{ 
 				switch (action.ActionType)
 				{
-					case StampActionType.OpenLink:
+					case StampActionType.Url:
 						lvActions.Items.Add(new ListViewItem { Text = action.Description, ImageKey = Images16.WebLink.Key , Tag = action.Clone() });
 						break;
-					case StampActionType.LaunchMailClient:
+					case StampActionType.Email:
 						lvActions.Items.Add(new ListViewItem { Text = action.Description, ImageKey = Images16.EmailAction.Key, Tag = action.Clone() });
 						break;
-					case StampActionType.ExportFile:
+					case StampActionType.Export:
 						lvActions.Items.Add(new ListViewItem { Text = action.Description, ImageKey = Images16.FileExport.Key, Tag = action.Clone() });
 						break;
 					default:

@@ -314,7 +314,7 @@ namespace Torvivia.WindowsClient
 			// Tabs pick their icon by ImageKey, not by index, so this order does not have to match
 			// the tab order; each key assigned below must be present here. Groups and TabFields
 			// are reused by more than one tab.
-			tabImages.AddRange(
+			tabImages.AddRange(new ImageBase[] {
 				Images16.XmlImport,
 				Images16.TabProperties,
 				Images16.TabMailSettings,
@@ -331,7 +331,7 @@ namespace Torvivia.WindowsClient
 				Images16.AutoMailImport,
 				Images16.Settings,
 				Images16.InputSupport
-			);
+			});
 
 			toolboxTabs.ImageList = tabImages;
 

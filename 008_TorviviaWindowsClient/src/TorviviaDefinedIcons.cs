@@ -17,12 +17,12 @@ namespace Torvivia.WindowsClient
 
         private static readonly System.Collections.Generic.Dictionary<ClipboardItemType, bool?> _needsGroupId = new System.Collections.Generic.Dictionary<ClipboardItemType, bool?> 
         {
-            { ClipboardItemType.Keywords, true },
-            { ClipboardItemType.Attachments, true },
-            { ClipboardItemType.Links, false },
-            { ClipboardItemType.Stamps, false },
-            { ClipboardItemType.Subscriptions, true },
-            { ClipboardItemType.History, true }
+            { ClipboardItemType.Content, true },
+            { ClipboardItemType.CheckedOutContent, true },
+            { ClipboardItemType.User, false },
+            { ClipboardItemType.Group, false },
+            { ClipboardItemType.Magnet, true },
+            { ClipboardItemType.Stamp, true }
         };
     
     }

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using LanbeVo;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
-using static Torvivia.WindowsClient.ServiceClient;
 using ZALVITRO.Utilities;
 
 using ColorValue = GarleVia.ColorValue;
@@ -85,7 +84,7 @@ namespace Torvivia.WindowsClient
             if (visualStampDef.VisualStampRowDefs == null)
                 return;
 
-            var response = TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg
+            var response = ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg
             {
                 Filter = new GetPropertyDefinitionsFilter
                 {
@@ -112,12 +111,12 @@ namespace Torvivia.WindowsClient
             {
                 switch (def.RowType)
                 {
-                    case VisualStampRowType.SingleColumn:
+                    case VisualStampRowType.Single:
                         {
                             stampLinesPanel.Controls.Add(new SingleColumnStampRow(components, this, (TorviviaVisualStampSingleColumnRowDef)def));
                         }
                         break;
-                    case VisualStampRowType.DoubleColumn:
+                    case VisualStampRowType.Double:
                         {
                             stampLinesPanel.Controls.Add(new DoubleColumnStampRow(components, this, (TorviviaVisualStampDoubleColumnRowDef)def));
                         }

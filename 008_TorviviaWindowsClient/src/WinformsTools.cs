@@ -144,11 +144,11 @@ namespace Torvivia.WindowsClient
             }
         }
 
-        internal static void CreateContextMenu([NotNull] IToolboxItem toolboxItem, ContextMenuStrip contextMenu, Action<ContentMenuDef, ToolStripMenuItem> setContextMenuItemChangedEvent, IContentSource contentSource = null)
+        internal static void CreateContextMenu([NotNull] IToolboxItem toolboxItem, ContextMenuStrip contextMenu, Action<ContentMenuDef, ToolStripMenuItem> setMenuItemChangedEvent, IContentSource source = null)
         {
             // Menus are always requested for the Properties tab here, whichever view the context
             // menu is shown in.
-            CreateContextMenu(toolboxItem, contextMenu.Items, toolboxItem.Menus(ToolboxTab.Properties, contentSource), setContextMenuItemChangedEvent);
+            CreateContextMenu(toolboxItem, contextMenu.Items, toolboxItem.Menus(ToolboxTab.Properties, source), setMenuItemChangedEvent);
         }
 
         /// <summary>
