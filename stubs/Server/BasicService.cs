@@ -46,31 +46,25 @@ namespace Torvivia.ServerStandIn
 
         public CreateNewUserResponse CreateNewUser(CreateNewUserArg arg)
         {
-            lock (_store.Sync)
-            {
-                if (string.IsNullOrWhiteSpace(arg.UserName) || string.IsNullOrWhiteSpace(arg.Name))
-                    return new CreateNewUserResponse { Result = CreateNewUserResult.InvalidArguments };
-                if (_store.FindAccount(arg.UserName) != null)
-                    return new CreateNewUserResponse { Result = CreateNewUserResult.UserAlreadyExists };
-                var account = _store.AddAccount(arg.UserName, Store.NewPassword(arg.UserName), arg.Name, arg.Language);
-                account.PasswordGenerated = true;
-                if (!string.IsNullOrEmpty(arg.InvitationPin))
-                    _store.AcceptInvitation(account, arg.InvitationPin);
-                return new CreateNewUserResponse { Result = CreateNewUserResult.Created };
-            }
+            if (string.IsNullOrWhiteSpace(arg.UserName) || string.IsNullOrWhiteSpace(arg.Name))
+                return new CreateNewUserResponse { Result = CreateNewUserResult.InvalidArguments };
+            if (_store.FindAccount(arg.UserName) != null)
+                return new CreateNewUserResponse { Result = CreateNewUserResult.UserAlreadyExists };
+            var account = _store.AddAccount(arg.UserName, Store.NewPassword(arg.UserName), arg.Name, arg.Language);
+            account.PasswordGenerated = true;
+            if (!string.IsNullOrEmpty(arg.InvitationPin))
+                _store.AcceptInvitation(account, arg.InvitationPin);
+            return new CreateNewUserResponse { Result = CreateNewUserResult.Created };
         }
 
         public ResetPasswordResponse ResetPassword(ResetPasswordArg arg)
         {
-            lock (_store.Sync)
-            {
-                var account = _store.FindAccount(arg.UserName);
-                if (account == null)
-                    return new ResetPasswordResponse { Result = ResetPasswordResult.WrongUserName };
-                account.Password = Store.NewPassword(account.User.UserName);
-                account.PasswordGenerated = true;
-                return new ResetPasswordResponse { Result = ResetPasswordResult.Reseted };
-            }
+            var account = _store.FindAccount(arg.UserName);
+            if (account == null)
+                return new ResetPasswordResponse { Result = ResetPasswordResult.WrongUserName };
+            account.Password = Store.NewPassword(account.User.UserName);
+            account.PasswordGenerated = true;
+            return new ResetPasswordResponse { Result = ResetPasswordResult.Reseted };
         }
 
         /// <summary>

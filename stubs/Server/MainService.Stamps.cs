@@ -70,7 +70,7 @@ namespace Torvivia.ServerStandIn
                 UserIdsIsWhiteList = arg.UserIdsIsWhiteList,
                 PasswordRequired = arg.PasswordRequired
             };
-            _store.Stamps[stamp.Id] = stamp;
+            _store.Stamps[stamp.Id] = Store.Init(stamp);
             _store.Names[stamp.Id] = name;
             _store.StampFields[stamp.Id] = fields;
             _store.Notify(me, arg.GroupId, stamp.Id, ItemMessageType.StampCreated);

@@ -59,6 +59,8 @@ namespace Torvivia.ServerStandIn
             main.Description.Behaviors.Remove<ServiceCredentials>();
             main.Description.Behaviors.Add(credentials);
 
+            basic.Description.Behaviors.Add(new Serialized(store.Sync));
+            main.Description.Behaviors.Add(new Serialized(store.Sync));
             var hosts = new[] { init, basic, main };
             foreach (var host in hosts)
             {

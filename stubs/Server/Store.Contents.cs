@@ -46,16 +46,25 @@ namespace Torvivia.ServerStandIn
                     Version = 1,
                     State = ContentState.Ready,
                     VisibilityStatus = VisibilityStatus.Normal,
-                    Versioning = group?.Versioning ?? VersioningType.All,
-                    Properties = new TorviviaProperty[0],
-                    VersionInfos = new VersionInfo[0],
-                    StampedInfos = new StampedInfo[0],
-                    WebLinks = new TorviviaWebLink[0]
+                    Versioning = group?.Versioning ?? VersioningType.All
                 }
             };
+            Init(doc.Content);
             Docs[doc.Content.Id] = doc;
             Names[doc.Content.Id] = name;
             return doc;
+        }
+
+        /// <summary>
+        /// Empty lists instead of none, for every item the store creates.
+        /// </summary>
+        internal static T Init<T>(T item) where T : TorviviaContent
+        {
+            item.Properties = new TorviviaProperty[0];
+            item.VersionInfos = new VersionInfo[0];
+            item.StampedInfos = new StampedInfo[0];
+            item.WebLinks = new TorviviaWebLink[0];
+            return item;
         }
 
         internal void Delete(Doc doc)

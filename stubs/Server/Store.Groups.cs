@@ -38,6 +38,7 @@ namespace Torvivia.ServerStandIn
                 FormerMembers = new Guid[0]
             };
             group.GroupId = group.Id;
+            Init(group);
             Groups[group.Id] = group;
             Names[group.Id] = name;
             return group;

@@ -36,7 +36,7 @@ namespace Torvivia.ServerStandIn
                 State = ContentState.Ready,
                 VisibilityStatus = VisibilityStatus.Normal
             };
-            Magnets[magnet.Id] = magnet;
+            Magnets[magnet.Id] = Init(magnet);
             Names[magnet.Id] = name;
             SetCondition(magnet, condition);
             UpdateHasChilds(parentId);

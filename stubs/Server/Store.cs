@@ -34,6 +34,7 @@ namespace Torvivia.ServerStandIn
             internal HotKeyModifier? SearchHotKeyModifier;
         }
 
+        /// <summary>Every service operation runs under this lock (see Serialized).</summary>
         internal readonly object Sync = new object();
         internal readonly List<Account> Accounts = new List<Account>();
         /// <summary>Names of users, groups, contents, magnets and stamps.</summary>
@@ -62,6 +63,7 @@ namespace Torvivia.ServerStandIn
                 }
             };
             account.User.CreatorId = account.User.Id;
+            Init(account.User);
             Names[account.User.Id] = string.IsNullOrEmpty(displayName) ? userName : displayName;
             lock (Sync)
                 Accounts.Add(account);
