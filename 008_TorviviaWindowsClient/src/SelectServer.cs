@@ -194,10 +194,11 @@ namespace Torvivia.WindowsClient
             ServiceClient.ResetServiceClient();
 
             TorviviaServiceInfoResponse serviceInfo;
+            GetServerInfoResponse serverInfo;
             try
             {
                 serviceInfo = BasicServiceClient.TorviviaBasicServiceClient.TorviviaServiceInfo();
-                Program.ServerInfo = BasicServiceClient.TorviviaBasicServiceClient.GetServerInfo(new GetServerInfoArg()).ServerInfo;
+                serverInfo = BasicServiceClient.TorviviaBasicServiceClient.GetServerInfo(new GetServerInfoArg());
             }
             catch (Exception exception)
             {
@@ -208,8 +209,10 @@ namespace Torvivia.WindowsClient
                 return DialogResult.None;
             }
 
-            if (Program.ServerInfo == null)
+            if (serverInfo.Result != GetServerInfoResult.Successfully || serverInfo.ServerInfo == null)
                 return DialogResult.None;
+
+            Program.ServerInfo = serverInfo.ServerInfo;
 
             Program.ServerType = serviceInfo.ServerType;
             Program.EmailRegistrationEnabled = serviceInfo.EmailRegistrationEnabled;
