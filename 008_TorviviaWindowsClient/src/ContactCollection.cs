@@ -123,7 +123,7 @@ namespace Torvivia.WindowsClient
                     VersioningType = versioning.SelectedValue
                   });
 
-                if (response.Result == CreateNewGroupResult.CreateNewGroupSucceded)
+                if (response.Result == CreateNewGroupResult.Successfully)
                 {
                   // Groups are reloaded before the UI lists are refilled, so the new group
                   // appears; contacts are refreshed because their group membership changed.

@@ -2,6 +2,7 @@ namespace Torvivia.WindowsClient
 {
     using System;
     using System.Linq;
+    using Controls = LanbeVo;
     using TorviviaServiceReference;
     using ZALVITRO.Utilities;
     using static Tools;

@@ -1005,7 +1005,7 @@ namespace Torvivia.WindowsClient
 							.Append('>').Append(' ').AppendLine(response.MagnetName);
 
 				TorviviaMessageBox.Show(sb.ToString(), MessageBoxIcon.Warning, MessageBoxButtons.OK,
-										   MessageBoxDefaultButton.Button1, dockAtCurrentForm: false);
+										   MessageBoxDefaultButton.Button1, translateMessage: false);
 			}
 
 			return CancelReason.None;

@@ -125,7 +125,7 @@ namespace Torvivia.WindowsClient
                             if (AllContent(c => c.ArchiveEndDate == null || c.ArchiveEndDate.Value <= DateTime.Now.Ticks))
                             {
                                 var group = Groups.Instance.TryGetGroup(GroupId);
-                                if (group != null && group.ArchiveSettings.ArchiveType != ArchiveType.None)
+                                if (group != null && group.ArchiveSettings.ArchiveType != ArchiveType.NoArchive)
                                 {
                                     result.Add(new ContentMenuDef("MenuItem.Archive", MenuImage.Archiving, _ => Archive(), null, true));
                                 }
@@ -149,7 +149,7 @@ namespace Torvivia.WindowsClient
                 using (var progress = new ProgressDialog(new ProgressSettings
                                                              {
                                                                  StepLengths = ArrayTool.Concat(Array.ConvertAll(contents, c => c.DownloadSteps.LimitToByte()),
-                                                                                                100.WrapInArray()),
+                                                                                                ((byte)100).WrapInArray()),
                                                                  StepTitle = ResourceStrings.Get("ProgressMessage.LoadFiles"),
                                                                  ShowSubProgressBar = true,
                                                                  ShowCancelButton = true

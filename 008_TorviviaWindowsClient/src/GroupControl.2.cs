@@ -209,7 +209,7 @@ namespace Torvivia.WindowsClient
                 if (conditionsResult.Conditions.IsNullOrEmpty() && !Groups.Instance.IsDesigner(_groupId) &&
                     treeView.Nodes.Contains(_clickFinderNode))
                 {
-                    InvokeAction(() => treeView.Nodes.Remove(_clickFinderNode));
+                    this.InvokeAction(() => treeView.Nodes.Remove(_clickFinderNode));
                     return;
                 }
 

@@ -404,6 +404,9 @@ namespace Torvivia.WindowsClient
 			{
 				return Empty<IDataRow>.Array;
 			}
+			// The service gives no total, so the list grows by a row while pages come back full.
+			var found = getContentResponse.FoundContent.GetLength();
+			contentDataView.MaxItemCount = startIndex + found + (found >= itemCount.LimitToByte() && found > 0 ? 1 : 0);
 			// Names and icons for the found items are requested before the rows are returned, so
 			// the list can draw them.
 			if (getContentResponse.FoundContent.HasValues())
@@ -488,6 +491,7 @@ namespace Torvivia.WindowsClient
 			{
 				return Empty<IDataRow>.Array;
 			}
+			contentDataView.MaxItemCount = (int)getContentResponse.TotalCount;
 			if (getContentResponse.Contents.HasValues())
 			{
 				Cache.ProvideNamesAndIcons(Array.ConvertAll(getContentResponse.Contents,
@@ -515,6 +519,23 @@ namespace Torvivia.WindowsClient
 			_selectedMagnetId = magnetId;
 			_selectedCondition = condition;
 			ShowContent(false);
+		}
+
+		#endregion
+
+		#region ShowContentDataView
+
+		/// <summary>
+		/// Lists the area in the content view: the click finder's search results, or the content
+		/// of the group or of the magnet. The row source sets the number of rows when it is asked
+		/// for a page.
+		/// </summary>
+		private void ShowContentDataView(NodeArea nodeArea, Guid? magnetId = null)
+		{
+			contentDataView.AcquireRows = nodeArea == NodeArea.ClickFinder
+				? GetClickFinderContent
+				: (Func<int, int, IDataRow[]>)GetGroupContent;
+			contentDataView.RefreshDisplay(new BranchInfo(new BranchId(_groupId, magnetId ?? default(Guid), null), nodeArea));
 		}
 
 		#endregion

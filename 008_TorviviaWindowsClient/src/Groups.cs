@@ -203,7 +203,7 @@ namespace Torvivia.WindowsClient
 			// A group is common when the contact appears under any known role in it.
 			return Array.FindAll(
 				GetGroups(),
-				g => Roles.All.Any(role => g.Members.TryGetValue(role, out var members) && members != null && Array.IndexOf(members, contactId) >= 0)
+				g => ((Role[])Enum.GetValues(typeof(Role))).Any(role => g.Members.TryGetValue(role, out var members) && members != null && Array.IndexOf(members, contactId) >= 0)
 			);
 		}
 
@@ -342,7 +342,7 @@ namespace Torvivia.WindowsClient
 		//============================================================================================================
 		public bool CreateGroupDialog()
 		{
-			var versioningType = new EnumComboBoxValue<VersioningType>(VersioningType.Dynamic)
+			var versioningType = new EnumComboBoxValue<VersioningType>(VersioningType.FourteenEditingDays)
 			{
 				Caption = ResourceStrings.Get("CreateGroupDialog.VersioningType.Caption")
 			};

@@ -246,7 +246,7 @@ namespace Torvivia.WindowsClient
 
     protected void AddControl(Control control, int? index = null)
     {
-      using (this.GetLayoutSuspender((bool?) null))
+      using (this.GetLayoutSuspender())
       {
         // With no index, the row goes in at the selected row's position and pushes that row down.
         // With nothing selected, it goes in at the top.

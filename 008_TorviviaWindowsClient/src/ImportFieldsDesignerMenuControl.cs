@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
@@ -120,7 +121,7 @@ namespace Torvivia.WindowsClient {
                         formulaGenerator.RemoveControl(updateList);
                         // The last row was just removed, so an empty XPath row is put at index 0.
                         // The list never stays empty.
-                        if (formulaGenerator.Childs.Length <= 0) {
+                        if (formulaGenerator.Childs.Count() <= 0) {
                             var newRow = new ImportFieldsDesignerValue(String.Empty, "xml", FieldImportProcessMode.XPath);
                             formulaGenerator.AddRow(newRow, 0);
                             newRow.SetMenuControl(this);

@@ -56,7 +56,7 @@ namespace Torvivia.WindowsClient
                         // short.
                         if (res.Result != GetMagnetWithParentsResult.Successfully)
                             throw new ClientExceptions.TorviviaClientException("Error getting parent magnets",
-                                                                             printDefaultInfo: true);
+                                                                             log: true);
 
                         parentMagnetList.AddRange(res.Magnets);
                         // The server reply already holds the rest of the chain, so the walk stops

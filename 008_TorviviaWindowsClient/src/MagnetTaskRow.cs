@@ -176,7 +176,7 @@ namespace Torvivia.WindowsClient
                         GroupId = GroupId,
                         MagnetId = _magnetId,
                         AffinityType = MagnetAffinity.Dynamic,
-                        CheckedOutStateFilter = CheckedOutStateFilter.All,
+                        CheckedOutStateFilter = CheckedOutStateFilter.Any,
                         StartRow = startIndex + 1,
                         Count = itemCount.LimitToUShort(),
                         Descending = _descending,

@@ -138,7 +138,7 @@ namespace Torvivia.WindowsClient
                     progress.StepDetail = subNode.Name;
                     // Creates the folder under this node's magnet, so this node must have its id
                     // before its children are processed; the recursion order ensures it.
-                    var t = ServiceClient.CreateFolder(subNode.Name, groupId, MagnetId, false, alertIfExists: true);
+                    var t = ServiceClient.CreateFolder(subNode.Name, groupId, MagnetId, false, returnExisting: true);
                     if (t == null)
                     {
                         progress.ShowMessageBox(

@@ -119,7 +119,7 @@ namespace Torvivia.WindowsClient
 								Length = content.FileLength,
 								ChangeTimeUtc = content.FileChangeDate,
 								StreamContents = stream => TorviviaContent.SaveFileToStream(
-									stream, contentId, Names.GetContentName(contentId, null, "Name.System"))
+									stream, contentId, Names.GetContentName(contentId, null, "Name.System"), false)
 							});
 					}
 					var filesDataObject = new VirtualFileDataObject();

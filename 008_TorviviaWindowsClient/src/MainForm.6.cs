@@ -250,7 +250,7 @@ namespace Torvivia.WindowsClient
 
         private void UpdateRecycleBinDataView()
         {
-            if (this.mainContentControl.ContentDataView.AcquireRows != RecycleBin.Instance.AcquireRows)
+            if (this.mainContentControl.ContentDataView.AcquireRows != ((LanbeVo.IDataRowProvider)RecycleBin.Instance).AcquireRows)
                 return;
             this.mainContentControl.ContentDataView.MaxItemCount = RecycleBin.Instance.Count;
             this.mainContentControl.ContentDataView.RefreshDisplay(true);

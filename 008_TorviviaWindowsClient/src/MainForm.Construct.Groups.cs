@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using LanbeVo;
+using LorvoMex;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.FormsUtilities;
 using ZALVITRO.Utilities;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using GarleVia;
+using LorvoMex;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Torvivia.ClientExceptions;
 using ZALVITRO.FormsUtilities;

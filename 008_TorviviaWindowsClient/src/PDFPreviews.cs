@@ -22,7 +22,6 @@ namespace Torvivia.WindowsClient
 
 		internal static bool HasPreview(Guid contentId)
 		{
-			Debug.Assert(Torvivia.Client.Common.Utils.IsBasicInfo(contentId));
 
 			bool result;
 			// The lock is not held across the server call, so two threads can both ask the server
@@ -69,7 +68,6 @@ namespace Torvivia.WindowsClient
 
 		internal static bool HasPreview(VersionId versionId)
 		{
-			Debug.Assert(Torvivia.Client.Common.Utils.IsBasicInfo(versionId));
 			bool result;
 			lock (Sync)
 			{
@@ -140,7 +138,6 @@ namespace Torvivia.WindowsClient
 
 		internal static void Remove(Guid contentId)
 		{
-			Debug.Assert(Torvivia.Client.Common.Utils.IsBasicInfo(contentId));
 
 			lock (Sync)
 			{

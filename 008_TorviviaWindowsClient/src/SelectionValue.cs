@@ -166,7 +166,7 @@ namespace Torvivia.WindowsClient
             if (node == null)
                 return new List<string>();
             if(node.Checked)
-                res.Add(propDef.SelectionNotation == Torvivia.WindowsClient.TorviviaServiceReference.SelectionNotation.NodeNameOnly ? path + node.Text : node.Text);
+                res.Add(propDef.SelectionNotation == Torvivia.WindowsClient.TorviviaServiceReference.SelectionNotation.Value ? path + node.Text : node.Text);
             if(node.Nodes.HasValues())
                 foreach (TreeNode child in node.Nodes)
                     foreach(var s in GetCheckedTreeViewNameItems(propDef, child, path + node.Text + '/'))

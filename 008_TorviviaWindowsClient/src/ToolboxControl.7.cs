@@ -271,7 +271,7 @@ namespace Torvivia.WindowsClient
                     CreateProp(ResourceStrings.Get("Properties.AllowDuplicatedContent"), ResourceStrings.Get("AllowDuplicatedContentType." + group.AllowDuplicatedContent),
                                DefaultImageKey, PropertyGroupInfo.Import, inactive ? null : new PropertyTag(allowDupContent, false), true);
                 }
-                else if (!cannotEdit && torviviaContent.Versioning != VersioningType.NotSet)
+                else if (!cannotEdit && torviviaContent.Versioning != VersioningType.None)
                 {
                     var allVersioningTypes = (VersioningType[])Enum.GetValues(typeof(VersioningType));
                     // Only versioning values declared at or after the current one are offered, so

@@ -96,7 +96,7 @@ namespace Torvivia.WindowsClient
                 }
             });
 
-            if (response.Result != TorviviaServiceResult.Success)
+            if (response.Result != GetPropertyDefinitionsResult.Successfully)
             {
                 TorviviaMessageBox.ShowError("ErrorMessage.ErrorGettingPropertyDefinitions", true);
             }
