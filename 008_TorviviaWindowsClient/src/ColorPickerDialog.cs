@@ -4,6 +4,7 @@ namespace Torvivia.WindowsClient
     using System.Windows.Forms;
 
     using ZALVITRO.Utilities;
+    using LanbeVo;
     using Resources = LorvoMex;
 
     internal sealed partial class ColorPickerDialog : TorviviaClientForm

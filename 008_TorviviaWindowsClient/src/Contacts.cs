@@ -141,7 +141,7 @@ namespace Torvivia.WindowsClient
 						  }
 						}
 					} );
-					if( r.Result == ResultCode.SUCCESS )
+					if( r.Result == InviteResult.Successfully )
 						TorviviaMessageBox.ShowInfo( "Message.InvitationSended", MessageBoxIcon.Asterisk );
 					else
 					{
@@ -220,7 +220,7 @@ namespace Torvivia.WindowsClient
 					var response = ServiceClient.TorviviaServiceClient.GetContacts( new GetContactsArg() );
 					// A failed service call falls back to the current cache; the deadline stays
 					// pushed, so no retry happens until it expires.
-					if( response.Result != ResultCode.SUCCESS )
+					if( response.Result != GetContactsResult.Successfully )
 					{
 						lock( Sync )
 						{

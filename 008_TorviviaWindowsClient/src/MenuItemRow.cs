@@ -106,7 +106,7 @@ namespace Torvivia.WindowsClient
                             }
                         }
                 });
-            if (inviteResult.Result == InviteResult.Successfully)
+            if (inviteResult.Result == TorviviaServiceReference.InviteResult.Successfully)
                 TorviviaMessageBox.ShowInfo("Message.InvitationSended", System.Windows.Forms.MessageBoxIcon.Information);
             else
                 TorviviaMessageBox.ShowError("ErrorMessage.ErrorAtInvitation", true);

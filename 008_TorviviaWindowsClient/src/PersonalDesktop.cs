@@ -457,7 +457,7 @@ namespace Torvivia.WindowsClient
 									ContentId = id,
 									Synchronized = true
 								}.WrapInArray()
-						}).Result == SetDocumentsSyncStateResult.Successful && _notSynchronizedContent.Remove(id))
+						}).Result == SetDocumentsSyncStateResult.Successfully && _notSynchronizedContent.Remove(id))
 					{
 						if (_notSynchronizedContent.Count <= 0)
 						{
@@ -659,7 +659,7 @@ namespace Torvivia.WindowsClient
 		{
 			// Names of the documents whose check-in failed are shown together in one warning; the
 			// list is refreshed either way.
-			string[] failedCheckIns = contents.ApplyNewVersions<ITorviviaContent>(true).ToNames();
+			string[] failedCheckIns = TorviviaContent.ApplyNewVersions(contents, true).ToNames();
 			if (failedCheckIns.Length > 0)
 			{
 				TorviviaMessageBox.Show(ResourceStrings.Get("DesktopDialog.Message.CouldNotCheckInFollowingDocuments") + Constants.IndentedNewLine +
@@ -670,7 +670,7 @@ namespace Torvivia.WindowsClient
 
 		internal static void RevertCheckOut(IEnumerable<ITorviviaContent> contents, Guid groupId)
 		{
-			string[] failedCheckIns = contents.RevertCheckOut<ITorviviaContent>(groupId).ToNames();
+			string[] failedCheckIns = TorviviaContent.RevertCheckOut(contents, groupId).ToNames();
 			if (failedCheckIns.Length > 0)
 			{
 				TorviviaMessageBox.Show(ResourceStrings.Get("DesktopDialog.Message.CouldNotRevertCheckOutForFollowingDocuments") + Constants.IndentedNewLine +

@@ -83,7 +83,7 @@ namespace Torvivia.WindowsClient
                                 // stays queued and is retried on a later pass.
                                 Tasks.Remove(contentId);
                             }
-                            ContentEventHolder.InvokePreviewIconLoaded(contentId);
+                            ContentEventHolder.InvokeIconChanged(contentId);
                         }
                     }
                     catch (Exception x)

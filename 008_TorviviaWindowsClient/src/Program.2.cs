@@ -23,6 +23,7 @@ namespace Torvivia.WindowsClient {
     using Properties;
     using ProductVersion = Torvivia.WindowsClient.TorviviaServiceReference.ProductVersion;
     using Timer = System.Threading.Timer;
+    using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
     using WinFormsApplication = System.Windows.Forms.Application;
 
     internal static partial class Program {

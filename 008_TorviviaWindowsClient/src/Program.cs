@@ -524,6 +524,17 @@ namespace Torvivia.WindowsClient
             }
         }
 
+        /// <summary>
+        /// Gives the message box titles a text when the strings file lacks them; such entries are
+        /// recorded for German, the culture passed to Load.
+        /// </summary>
+        private static void InitDefaultResourceEntries()
+        {
+            ResourceStrings.Get("MessageBoxTitle.Error", "Fehler");
+            ResourceStrings.Get("MessageBoxTitle.Question", "Frage");
+            ResourceStrings.Get("MessageBoxTitle.Info", "Information");
+        }
+
         #endregion
     }
 }

@@ -29,10 +29,10 @@ namespace Torvivia.WindowsClient
 		{
 			// The form is sized to the control plus padding, e.g. a 200x80 control with padding 5
 			// on every side gives 210x90.
-			Size = control.Size.Add(Padding);
+			Size = control.Size + Padding.Size;
 			// This keeps the form matching the control whenever the control changes size after it
 			// is added.
-			control.SizeChanged += (s, e) => Size = control.Size.Add(Padding);
+			control.SizeChanged += (s, e) => Size = control.Size + Padding.Size;
 			base.AddControl(control);
 		}
 

@@ -38,7 +38,7 @@ namespace Torvivia.WindowsClient
 				InvokeHeaderTextChanged();
 		}
 
-		public override DataViewColumnType ColumnType { get { return DataViewColumnType.Textbox; } }
+		public override DataViewColumnType ColumnType { get { return DataViewColumnType.Text; } }
 		public override bool IsNameColumn { get { return PropDefId == PropertyDefinitionInfo.Name.Id; } }
 
 		public override bool RightAligned

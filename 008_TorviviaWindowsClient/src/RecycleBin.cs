@@ -114,7 +114,7 @@ namespace Torvivia.WindowsClient
 			}
 		}
 		Boolean ITorviviaDataRowProvider.ReadonlyColumns {get {return true;}}
-		BranchInfo ITorviviaDataRowProvider.BranchInfo {get {return new BranchInfo(default(Shared.BranchId),NodeArea.Content,VisibilityStatus.Trashed);}}
+		BranchInfo ITorviviaDataRowProvider.BranchInfo {get {return new BranchInfo(default(Shared.BranchId),NodeArea.Content,VisibilityStatus.Trashed,MagnetAffinity.None);}}
 		TorviviaContentDataViewType ITorviviaDataRowProvider.ViewType {get {return TorviviaClientSettings.RecycleBinDataViewType;}}
 		IContentSource ITorviviaDataRowProvider.GetContentSource(Guid skippedContentId) {return null;}
 		#region IDataRow implementation
