@@ -473,7 +473,7 @@ namespace Torvivia.WindowsClient
             {
               // The desktop takes no folder structure. Files from dropped folders are added flat,
               // next to the loose files.
-              PersonalDesktop.AllContents.GetGroup(_groupId).DragFilesOnDesktop(files.Concat(folderFiles).ToArray(), true, null);
+              TorviviaGroup.DragFilesOnDesktop(PersonalDesktop.AllContents.GetGroup(_groupId), files.Concat(folderFiles).ToArray(), true, null);
               break;
             }
           case NodeArea.Content:

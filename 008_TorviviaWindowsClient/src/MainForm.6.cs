@@ -96,7 +96,7 @@ namespace Torvivia.WindowsClient
 
         private void ShowSearchControl()
         {
-            string caption = this._searchControl.SearchText.IsEmpty(false)
+            string caption = this._searchControl.SearchText.IsNullOrEmpty()
                                  ? ResourceStrings.Get("SearchTabDialog.Contents")
                                  : string.Format(ResourceStrings.Get("Search.ResultsFor"), this._searchControl.SearchText);
             this.ShowContentControl(caption, Images32.SearchBoxSearch.Image);
@@ -172,7 +172,7 @@ namespace Torvivia.WindowsClient
                                               content = (response.Result == SearchContentResult.Successfully) ? response.FoundContent : null;
                                               error = response.Result != SearchContentResult.Successfully;
 
-                                              this.mainContentControl.ContentDataView.MaxItemCount = response.TotalResults;
+                                              this.mainContentControl.ContentDataView.MaxItemCount = (int)response.TotalResults;
 
                                               BranchContentCounts.Set(new BranchInfo(new BranchId(this._searchControl.GroupId)), response.TotalResults);
                                           }

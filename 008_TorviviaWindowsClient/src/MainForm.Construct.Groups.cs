@@ -41,7 +41,7 @@ namespace Torvivia.WindowsClient {
 					this.InvokeFunc(SetGroupsContextMenu);
 					break;
 				case LeftPanel.Contacts:
-					this.InvokeAction(ContactsDataViewSelectionChanged, null, EventArgs.Empty, false);
+					this.InvokeAction(ContactsDataViewSelectionChanged, (object)null, EventArgs.Empty, false);
 					break;
 			}
 		}
@@ -101,7 +101,7 @@ namespace Torvivia.WindowsClient {
 					result = Groups.Instance;
 					break;
 				case 1:
-					result = torviviaGroups[0] as TorviviaGroup ?? Groups.Instance;
+					result = (IToolboxItem)(torviviaGroups[0] as TorviviaGroup) ?? Groups.Instance;
 					break;
 				default:
 					result = Groups.Instance;

@@ -7,6 +7,7 @@ using Torvivia.ClientExceptions;
 using GarleVia;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ZALVITRO.Utilities;
+using ZALVITRO.FormsUtilities;
 using JetBrains.ReSharper.Annotations;
 
 namespace Torvivia.WindowsClient

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Torvivia.WindowsClient.TorviviaServiceReference;
+using ZALVITRO.FormsUtilities;
 using ZALVITRO.FormsUtilities.Controls;
 using ZALVITRO.Utilities;
 using JetBrains.ReSharper.Annotations;

@@ -36,7 +36,7 @@ namespace Torvivia.WindowsClient
                         {
                             // A failed lookup is cached as null too, so the icon source is asked
                             // only once per extension and later calls return the default.
-                            if ((icon = FileTool.GetIconForExtension(extension, null, FileTool.IconSize.Small)) != null)
+                            if ((icon = FileTool.GetIconForExtension(extension, null, FileTool.IconSize.SmallIcon16)) != null)
                                 using (var smallImage = icon.ToBitmap())
                                     img16 = new Images16(MemCachedImage.Get(smallImage,
                                                                             "16x16 icon for file extension '" + extension + "'"),

@@ -36,7 +36,7 @@ namespace Torvivia.WindowsClient
                         {
                             // A failed lookup is cached as null too, so the icon source is asked
                             // only once per extension and later calls return the default.
-                            if ((icon = FileTool.GetIconForExtension(extension, null, FileTool.IconSize.Large)) != null)
+                            if ((icon = FileTool.GetIconForExtension(extension, null, FileTool.IconSize.MediumIcon32)) != null)
                                 using (var smallImage = icon.ToBitmap())
                                     img32 = new Images32(MemCachedImage.Get(smallImage,
                                                                             "32x32 icon for file extension '" + extension + "'"),

@@ -37,7 +37,7 @@ namespace Torvivia.WindowsClient
                         {
                             // A failed lookup is cached as null too, so the icon source is asked
                             // only once per extension; unlike the other sizes there is no default.
-                            if ((icon = FileTool.GetIconForExtension(extension, null, FileTool.IconSize.ExtraLarge)) != null)
+                            if ((icon = FileTool.GetIconForExtension(extension, null, FileTool.IconSize.LargeIcon48)) != null)
                                 using (var smallImage = icon.ToBitmap())
                                     img48 = new Images48(MemCachedImage.Get(smallImage,
                                                                             "48x48 icon for file extension '" + extension + "'"),

@@ -248,15 +248,15 @@ namespace Torvivia.WindowsClient
                    Program.MainForm.AddMessagePredicate(
                        type: item.Value ? ItemMessageType.ClickFinderFieldAdded : ItemMessageType.ClickFinderFieldDeleted,
                        groupId: clickFinder.GroupId,
-                       groupFieldId: item.Key,
-                       service: () => ServiceClient.TorviviaServiceClient.SetClickFinderField(
+                       targetId: item.Key,
+                       func: () => ServiceClient.TorviviaServiceClient.SetClickFinderField(
                                               new SetClickFinderFieldArg {
                                                   GroupId = clickFinder.GroupId,
                                                   PropDefId = propDefIdClosure,
                                                   UseFieldForClickFinders = useClosure
                                               }
                                               ),
-                       successResult: SetClickFinderFieldResult.Successfully
+                       result: SetClickFinderFieldResult.Successfully
                        );
                 }
 

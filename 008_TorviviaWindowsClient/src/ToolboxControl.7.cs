@@ -41,7 +41,7 @@ namespace Torvivia.WindowsClient
             // can't be resolved, the method returns with the list already cleared.
             if (_selectedVersion > 0)
             {
-                torviviaContent = ToContentVersion(torviviaContent, _selectedVersion) ;
+                torviviaContent = ToContentVersion(torviviaContent, _selectedVersion) as ITorviviaContent;
                 if (torviviaContent == null)
                 {
                     return;

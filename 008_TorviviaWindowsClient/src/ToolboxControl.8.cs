@@ -6,6 +6,7 @@ namespace Torvivia.WindowsClient
   using System.Drawing;
   using System.Linq;
   using System.Windows.Forms;
+  using ZALVITRO.FormsUtilities;
   using ZALVITRO.FormsUtilities.Controls;
   using ZALVITRO.Utilities;
   using LanbeVo;

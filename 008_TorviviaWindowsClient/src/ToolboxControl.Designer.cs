@@ -316,7 +316,7 @@ namespace Torvivia.WindowsClient
 				}
 				else
 				{
-					if (clickedNode.Tag is MagnetAttachment && ((MagnetAttachment)clickedNode.Tag).Affinity.Has(Affinity.Managed))
+					if (clickedNode.Tag is MagnetAttachment && ((MagnetAttachment)clickedNode.Tag).Affinity == MagnetAffinity.Static)
 					{
 						seeAlsoContextMenuStrip.Items.Add(ResourceStrings.Get("MenuItem.Detach"), null,
 						                                  (s, e) => DetachContentMagnetAssignment(((ITorviviaContent)Content).GroupId));	// this content would be detached

@@ -51,7 +51,7 @@ namespace Torvivia.WindowsClient
             var makros = TorviviaStringTool.SplitVisualStampRowMakros(text);
             if (!makros.IsNullOrEmpty())
             {
-                return makros.Where(item => item.MakroType == VisualStampRowMakro.Type.PropertyDefinition)
+                return makros.Where(item => item.MakroType == VisualStampRowMakro.Type.PropDefId)
                     .Select(item => Cache.PropertyDefinitions.Get(item.Id))
                     .Where(pd => pd != null)
                     .Aggregate(text, (current, pd) => current.Replace(TorviviaStringTool.ToMakro(pd.Id), pd.ToNamedString().Value));
