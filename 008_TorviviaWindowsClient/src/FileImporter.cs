@@ -1115,7 +1115,7 @@ namespace Torvivia.WindowsClient
 						return
 							ImportFileResponse.Deffered(groupId, response.FilePath, response.Name, OverwriteError.ContentIsTrashed,
 							                            response.ExistingContentId);
-					if (editableResp.State != State.Default) 
+					if (editableResp.State != ContentState.Ready) 
 						return
 							ImportFileResponse.Deffered(groupId, response.FilePath, response.Name, OverwriteError.ContentIsInProgress,
 							                            response.ExistingContentId);

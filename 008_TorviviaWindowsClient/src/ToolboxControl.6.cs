@@ -293,26 +293,8 @@ namespace Torvivia.WindowsClient
 						Image = Images32.Play.Image,
 						TextImageRelation = TextImageRelation.ImageAboveText,
 					};
-					savecfitem.Click += (s, e) =>
-					{
-						List<ClickFinderXPath> xpaths = new List<ClickFinderXPath>( );
-						// Both expressions must be valid XPath; if either is invalid nothing is
-						// sent and no message is shown.
-						if(StringExtensions.IsValidXPath(clickFinder.XPathExpl.Value))
-                            xpaths.Add(new ClickFinderXPath {Position = (byte) ClickFinderXPathPosition.Expression, IsIndentity = false, XPath = clickFinder.XPathExpl.Value});
-                        else return;
-                        if (StringExtensions.IsValidXPath(clickFinder.XPathImpl.Value))
-                            xpaths.Add(new ClickFinderXPath {Position = (byte) ClickFinderXPathPosition.Implicit, IsIndentity = false, XPath = clickFinder.XPathImpl.Value});
-                        else return;
-
-					    var saveresponse = ServiceClient.TorviviaServiceClient.SaveClickFinder(new SaveClickFinderArg
-					    {
-					        Id = clickFinder.Id,
-                            XPaths = xpaths.ToArray()
-					    });
-                        if (saveresponse.Result != ResponseResult.Success)
-                            TorviviaMessageBox.ShowError("Error.SavingClickFinderXPaths", true);
-					};
+					// The pending field changes of the click finder settings grid are sent.
+					savecfitem.Click += new ClickFinderFieldsHandler { groupEmails = new GroupEmailsHandler { owner = this, content = content }, clickFinder = clickFinder }.ApplyClickFinderFields;
 					toolboxMenu.Items.Add(savecfitem);
 					break;
 				case ToolboxTab.EmailAddresses:
@@ -322,17 +304,8 @@ namespace Torvivia.WindowsClient
 						Image = Images32.Play.Image,
 						TextImageRelation = TextImageRelation.ImageAboveText,
 					};
-					recivereportitem.Click += delegate
-					{
-						var rrSaveResp = ServiceClient.TorviviaServiceClient.SaveReceiveReportText(new SaveReceiveReportTextArg
-						                                                                         	{
-						                                                                         		Text = "XX"
-						                                                                         	});
-						if (rrSaveResp.Result == ResponseResult.Success)
-							TorviviaMessageBox.ShowInfo("后业枫页保存成功！");
-						else
-							TorviviaMessageBox.ShowError("无法保存，错误:" + rrSaveResp.Result);
-					};
+					// The group's e-mail import addresses as edited in the tab are saved.
+					recivereportitem.Click += new GroupEmailsHandler { owner = this, content = content }.SaveGroupEmails;
 					toolboxMenu.Items.Add(recivereportitem);
 					break;
 				case ToolboxTab.FieldImportDefinition:
