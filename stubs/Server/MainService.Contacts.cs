@@ -21,7 +21,8 @@ namespace Torvivia.ServerStandIn
 
         public GetContactResponse GetContact(GetContactArg arg)
         {
-            return new GetContactResponse { Result = _store.ContactsOf(Me).Any(a => a.User.Id == arg.UserId) ? GetContactResult.Successfully : GetContactResult.ErrorGettingContact };
+            var contact = _store.ContactsOf(Me).FirstOrDefault(a => a.User.Id == arg.UserId);
+            return new GetContactResponse { Result = contact != null ? GetContactResult.Successfully : GetContactResult.ErrorGettingContact, User = contact?.User };
         }
 
         /// <summary>

@@ -499,6 +499,7 @@ namespace Torvivia.ServerStandIn
             {
                 Result = GetEditableContentStateResult.Successfully,
                 CheckedOutById = doc.Content.CheckedOutById,
+                State = doc.Content.State,
                 VisibilityStatus = doc.Content.VisibilityStatus,
                 NewName = _store.NameOf(doc.Content.Id)
             };
