@@ -183,7 +183,7 @@ namespace Torvivia.WindowsClient
                         SortFieldId = _sortFieldId,
                     });
             // A null Contents list turns into an empty array rather than null.
-            return result.Contents.ToArray(NullOrEmptyConversion.NullToEmpty);
+            return result.Contents.ToArray(NullOrEmptyConversion.ToEmpty);
         }
 
         public event EventHandler SourceChanged;

@@ -216,7 +216,7 @@ namespace Torvivia.WindowsClient
                     searchAction();
                 }
             }
-            return ((ICollection<IDataRow>)content).ToArray(NullOrEmptyConversion.NullToEmpty);
+            return ((ICollection<IDataRow>)content).ToArray(NullOrEmptyConversion.ToEmpty);
         }
 
         /// <summary>

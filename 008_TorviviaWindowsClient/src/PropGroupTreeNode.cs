@@ -13,7 +13,7 @@ namespace Torvivia.WindowsClient
 		/// A null field sequence yields a group with no children instead of failing.
 		/// </summary>
 		public PropGroupTreeNode(Guid groupId, Guid propGroupId, IEnumerable<PropDefTreeNode> subNodes)
-			: base(Cache.PropertyGroups.GetCaption(groupId, propGroupId), subNodes.ToArray<TreeNode>(NullOrEmptyConversion.NullToEmpty))
+			: base(Cache.PropertyGroups.GetCaption(groupId, propGroupId), subNodes.ToArray<TreeNode>(NullOrEmptyConversion.ToEmpty))
 		{
 			ImageKey = SelectedImageKey = Images16.PropGroup.Key;
 		}

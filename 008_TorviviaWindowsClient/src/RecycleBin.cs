@@ -88,7 +88,7 @@ namespace Torvivia.WindowsClient
 					Descending=descending,
 					SortFieldId=sortFieldId,
 				});
-			return response.Contents.ToArray(NullOrEmptyConversion.NullToEmpty);
+			return response.Contents.ToArray(NullOrEmptyConversion.ToEmpty);
 		}
 		public void SetSortSettings(Controls.DataViewColumn sortColumn,System.Windows.Forms.SortOrder sortOrder)
 		{

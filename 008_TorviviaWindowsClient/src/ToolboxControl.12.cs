@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using LorvoMex;
+using ZALVITRO.Utilities;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using ContentType = GarleVia.ContentType;
 using SystemColors = System.Drawing.SystemColors;

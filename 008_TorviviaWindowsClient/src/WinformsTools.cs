@@ -156,7 +156,7 @@ namespace Torvivia.WindowsClient
         /// append is true, only the contents beyond the current item count are added, so contents
         /// must begin with the items already shown.
         /// </summary>
-        internal static void FillContentListView<T>([NotNull] ListView contentsListView, [NotNull] T[] contents, ListViewViewType viewType, Action<Guid> updateContentName = null, Action<Guid> updateContentIcon = null, bool iconWithOverlay = false, Action<ListViewItem> addSubItems = null, Predicate<Guid> selected = null, bool append = false, bool addSpaceBeforeName = false) where T : INamedItem
+        internal static void FillContentListView<T>([NotNull] this ListView contentsListView, [NotNull] T[] contents, ListViewViewType viewType, Action<Guid> updateContentName = null, Action<Guid> updateContentIcon = null, bool iconWithOverlay = false, Action<ListViewItem> addSubItems = null, Predicate<Guid> selected = null, bool append = false, bool addSpaceBeforeName = false) where T : INamedItem
         {
             if (contentsListView == null)
             {
@@ -335,7 +335,7 @@ namespace Torvivia.WindowsClient
         /// <summary>
         /// Refreshes the icon of the item with this id; an id not present in the list is ignored.
         /// </summary>
-        internal static void UpdateContentIcon(ListView contentsListView, Guid id, bool withOverlay = true)
+        internal static void UpdateContentIcon(this ListView contentsListView, Guid id, bool withOverlay = true)
         {
             lock (GetListViewSync(contentsListView))
             {
@@ -357,7 +357,7 @@ namespace Torvivia.WindowsClient
         /// Copies the current name from the item's Tag into the item; an id not present in the list
         /// is ignored.
         /// </summary>
-        internal static void UpdateContentName(ListView contentsListView, Guid id)
+        internal static void UpdateContentName(this ListView contentsListView, Guid id)
         {
             lock (GetListViewSync(contentsListView))
             {
