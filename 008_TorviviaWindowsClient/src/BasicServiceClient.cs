@@ -32,9 +32,18 @@ namespace Torvivia.WindowsClient
 
                 // Path.Combine builds the endpoint from the base URL, and the RSA identity pins
                 // the server key for message security.
-                _torviviaBasicServiceClient = new TorviviaBasicServiceClient("Basic",
-                    new EndpointAddress(new Uri(Path.Combine(TorviviaClientSettings.ServiceBaseUrl, "TorviviaService.svc/Basic")),
-                        new RsaEndpointIdentity(Program.ServiceKey)));
+                var address = new EndpointAddress(new Uri(Path.Combine(TorviviaClientSettings.ServiceBaseUrl, "TorviviaService.svc/Basic")),
+                        ServiceClient.ServiceIdentity);
+                try
+                {
+                    _torviviaBasicServiceClient = new TorviviaBasicServiceClient("Basic", address);
+                }
+                catch (NotImplementedException)
+                {
+                    // Mono cannot apply a wsHttpBinding configuration: the same binding as the
+                    // "Basic" configuration, built in code.
+                    _torviviaBasicServiceClient = new TorviviaBasicServiceClient(new WSHttpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue, ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max }, address);
+                }
                 ((WSHttpBinding)_torviviaBasicServiceClient.Endpoint.Binding).UseDefaultWebProxy = Program.UseDefaultWebproxy;
 
                 return _torviviaBasicServiceClient;

@@ -118,7 +118,7 @@ namespace Torvivia.WindowsClient
                         _eventContext = new InstanceContext(new TorviviaListener());
                         _torviviaEventServiceClient = new TorviviaEventServiceClient(_eventContext, "Event",
                             new EndpointAddress(new Uri("net.tcp://" + new Uri(TorviviaClientSettings.ServiceBaseUrl).Host + ":808/amagnoeventservice/amagnoeventservice.svc"),
-                                new RsaEndpointIdentity(Program.ServiceKey)));
+                                ServiceClient.ServiceIdentity));
                         // The event service is reached with the same user name and password the
                         // logon dialog used.
                         if (_torviviaEventServiceClient.ClientCredentials != null)

@@ -75,6 +75,25 @@ namespace Torvivia.WindowsClient
             }
         }
 
+        /// <summary>
+        /// The RSA identity of the server key that the endpoints pin; null where the runtime does
+        /// not implement RSA endpoint identities (Mono), so the endpoints go without one there.
+        /// </summary>
+        internal static System.ServiceModel.EndpointIdentity ServiceIdentity
+        {
+            get
+            {
+                try
+                {
+                    return System.ServiceModel.EndpointIdentity.CreateRsaIdentity(Program.ServiceKey);
+                }
+                catch (NotImplementedException)
+                {
+                    return null;
+                }
+            }
+        }
+
         internal static GetSearchResultContentIdsResponse GetSearchResultContentIds(Guid? forGroupId = null)
         {
             var arg = new GetSearchResultContentIdsArg
@@ -360,7 +379,7 @@ namespace Torvivia.WindowsClient
             {
                 // A call failure is recorded and reported to the caller as null; it does not
                 // propagate.
-                new TorviviaClientException(exception, "Error creating " + (condition == null ? "folder" : "magnet"), clientSide: true);
+                new TorviviaClientException(exception, "Error creating " + (condition == null ? "folder" : "magnet"), log: true);
                 return null;
             }
 
@@ -434,7 +453,7 @@ namespace Torvivia.WindowsClient
                         });
                         if (response.Result != SaveStreamResult.Successfully)
                         {
-                            throw new TorviviaClientException("Error saving stream: " + response.Result, clientSide: true);
+                            throw new TorviviaClientException("Error saving stream: " + response.Result, log: true);
                         }
                         // The first request goes out with Guid.Empty. Each later chunk must carry
                         // the id the server returned, so this assignment has to come before the
@@ -456,7 +475,7 @@ namespace Torvivia.WindowsClient
                 // Service errors raised inside the loop pass through unchanged. Any other failure,
                 // such as I/O during compression, is wrapped.
                 if (exception is TorviviaClientException) throw;
-                throw new TorviviaClientException(exception, "Error compressing stream", clientSide: true);
+                throw new TorviviaClientException(exception, "Error compressing stream", log: true);
             }
         }
     }

@@ -30,7 +30,7 @@ namespace Torvivia.WindowsClient
                     {
                         // The endpoint identity is an RSA key, so the channel only connects to a
                         // service that presents Program.ServiceKey.
-                        var result = new TorviviaServiceClient("wsHttp", new EndpointAddress(new Uri(Path.Combine(TorviviaClientSettings.ServiceBaseUrl, "TorviviaService.svc")), EndpointIdentity.CreateRsaIdentity(Program.ServiceKey)));
+                        var result = new TorviviaServiceClient("wsHttp", new EndpointAddress(new Uri(Path.Combine(TorviviaClientSettings.ServiceBaseUrl, "TorviviaService.svc")), Torvivia.WindowsClient.ServiceClient.ServiceIdentity));
                         // The cast assumes that the "wsHttp" endpoint configuration uses a
                         // CustomBinding. Any other binding type gives null here and a
                         // NullReferenceException on .Elements.

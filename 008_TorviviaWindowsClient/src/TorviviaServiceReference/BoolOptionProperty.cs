@@ -64,7 +64,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                     // case.
                     if (setAllowServersideImportResponse.Result == SetAllowServersideImportResult.Successfully)
                     {
-                        Program.MainForm.RefreshMessages();
+                        Program.MainForm.Toolbox.RefreshMessages();
                     }
                     else
                     {

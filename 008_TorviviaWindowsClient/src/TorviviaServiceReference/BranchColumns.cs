@@ -455,14 +455,14 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 			if ( !( toolboxItem is BranchColumns branchColumns ) )
 				return;
 
-			var response = TorviviaServiceClient.GetPropertyDefinitions ( new GetPropertyDefinitionsArg
+			var response = ServiceClient.TorviviaServiceClient.GetPropertyDefinitions ( new GetPropertyDefinitionsArg
 			{
 				Filter = new GetPropertyDefinitionsFilter
 
 				{
 					SourceFilter		=	PropDefSourceType		.	All,
 					TypeFilter			=	PropDefType				.	All,
-					ContentTypeFilter	=	ContentType .Dataset,
+					ContentTypeFilter	=	ContentType .Content,
 					GroupIds			=	branchColumns.GroupId.WrapInArray()
 				}
 			}

@@ -86,7 +86,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     public virtual Images16 Image16() {
       var icon = Cache.Icons.Get16(Id);
       if (icon == null) {
-        icon = Id.ContentType == ContentType.Document ? SystemIcon16.Get(this.Name.FileExtension()) : null;
+        icon = Id.ContentType == ContentType.Content ? SystemIcon16.Get(this.Name.FileExtension()) : null;
         if (icon == null)
           icon = Id.ContentType.ToImage16();
       }
@@ -96,7 +96,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     public virtual Images32 Image32(bool withOverlay = false) {
       var icon = Cache.Icons.Get32(Id);
       if (icon == null) {
-        icon = Id.ContentType == ContentType.Document ? SystemIcon32.Get(this.Name.FileExtension()) : null;
+        icon = Id.ContentType == ContentType.Content ? SystemIcon32.Get(this.Name.FileExtension()) : null;
         if (icon == null)
           icon = Id.ContentType.ToImage32();
       }

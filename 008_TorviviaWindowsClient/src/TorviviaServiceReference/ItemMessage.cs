@@ -120,7 +120,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                             return string.Format(LorvoMex.ResourceStrings.Get("Message.Caption.ArchivedUntil"), Cache.Names.GetContentName(this.TargetIdField), new DateTime(ticks).ToShortDateString());
                     }
 
-                    case GarleVia.ItemMessageType.UserRoleChanged:
+                    case GarleVia.ItemMessageType.ChangedUserRole:
                     case GarleVia.ItemMessageType.AddedUserToGroup: {
                         var role = (Role)Enum.Parse(typeof (Role), DetailField);
                         var roleItem = new InvitationDialog.RoleItem {Role = role};
@@ -135,7 +135,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 
                     case GarleVia.ItemMessageType.UserCreated:
                         return string.Format(LorvoMex.ResourceStrings.Get("Message.Caption.UserCreated"), Cache.Names.GetUsername(this.TargetIdField));
-                    case GarleVia.ItemMessageType.RemovedPropertyDefinition: {
+                    case GarleVia.ItemMessageType.PropDefRemoved: {
                         string[] details = DetailField.Split('\u001F');
                         return string.Format(LorvoMex.ResourceStrings.Get("Message.Caption.RemovedPropertyDefinition"), details[1]);
                     }
@@ -262,14 +262,14 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         /// Gets whether the message is not hidden by filters.
         /// </summary>
         public override bool Visible {
-            get { return CountRecursive > 1 || UserSettings.MessageAppliesFilter(ItemMessageTypeField, MessageFilter.RemindersOnly, GroupIdField); }
+            get { return CountRecursive > 1 || UserSettings.MessageAppliesFilter(ItemMessageTypeField, MessageFilter.ListMessage, GroupIdField); }
         }
 
         public bool IsImportant {
             get {
                 switch (ItemMessageType) {
                     case (ItemMessageType.UserTaskCreated):
-                    case (ItemMessageType.UserTaskCompleted):
+                    case (ItemMessageType.UserTaskDeleted):
                         return true;
                 }
 
@@ -324,24 +324,14 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                     return (_targetType = TargetType.Stamp).Value;
                 case GarleVia.ItemMessageType.VersioningTypeChanged:
                     return (_targetType = targetId.IsEmpty() ? TargetType.Group : TargetType.Content).Value;
-                case GarleVia.ItemMessageType.UserRoleChanged:
+                case GarleVia.ItemMessageType.ChangedUserRole:
                 case GarleVia.ItemMessageType.RemovedUserFromGroup:
                 case GarleVia.ItemMessageType.AddedUserToGroup:
                 case GarleVia.ItemMessageType.UserCreated:
                     return (_targetType = TargetType.User).Value;
                 case GarleVia.ItemMessageType.ImportBehaviourChanged:
-                case GarleVia.ItemMessageType.RemovedPropertyDefinition:
-                case ItemMessageType.ExtractionNeeded:
-                case ItemMessageType.OwncloudMigration:
-                case ItemMessageType.WebLinkExpired:
-                case ItemMessageType.MagnetSearchChanged:
-                case ItemMessageType.MagnetSearchFilterChanged:
-                case ItemMessageType.MagnetSearchSortChanged:
-                case ItemMessageType.MagnetSearchTagAdded:
-                case ItemMessageType.MagnetSearchTagRemoved:
+                case GarleVia.ItemMessageType.PropDefRemoved:
                     return (_targetType = TargetType.Group).Value;
-                case ItemMessageType.Unknown:
-                    return (_targetType = TargetType.Unknown).Value;
                 default:
                     if (targetId.IsEmpty() && (group = Groups.Instance.TryGetGroup(GroupIdField)) != null || (group = Groups.Instance.TryGetGroup(targetId)) != null)
                         return (_targetType = TargetType.Group).Value;
@@ -351,7 +341,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 
         internal bool InstantReactionNeeded() {
             switch (ItemMessageTypeField) {
-                case ItemMessageType.UserRoleChanged:
+                case ItemMessageType.ChangedUserRole:
                 case ItemMessageType.RemovedUserFromGroup:
                     return true;
             }
@@ -360,21 +350,8 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 
         internal bool Ignore() {
             switch (ItemMessageTypeField) {
-                case ItemMessageType.ContentAttribute:
-                case ItemMessageType.ContentUserAttribute:
-                case ItemMessageType.ContentLastEditedByUser:
-                case ItemMessageType.ContentNavigated:
-                case ItemMessageType.ExtractionNeeded:
-                case ItemMessageType.OwncloudMigration:
-                case ItemMessageType.UserTaskCompleted:
+                case ItemMessageType.UserTaskDeleted:
                 case ItemMessageType.WebLinkDeleted:
-                case ItemMessageType.WebLinkExpired:
-                case ItemMessageType.MagnetSearchChanged:
-                case ItemMessageType.MagnetSearchFilterChanged:
-                case ItemMessageType.MagnetSearchSortChanged:
-                case ItemMessageType.MagnetSearchTagAdded:
-                case ItemMessageType.MagnetSearchTagRemoved:
-                case ItemMessageType.MagnetTagger:
                     return true;
             }
             return false;

@@ -91,10 +91,10 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 					// wenn es Gruppenmittgliedern auswählbare Selektionslisten gibt, dann sollen diese angezeigt und auswählbar gemacht werden
 					GetPropertyDefinitionsResponse propDefSelections =
 						ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg
-							                                                         { Filter = new GetPropertyDefinitionsFilter { GroupIds = propDef.GroupId.WrapInArray(), ContentTypeFilter = GarleVia.ContentType.Property, SourceFilter = PropDefSourceType.UserDefined, TypeFilter = PropDefType.Selection } });
+							                                                         { Filter = new GetPropertyDefinitionsFilter { GroupIds = propDef.GroupId.WrapInArray(), ContentTypeFilter = GarleVia.ContentType.Content, SourceFilter = PropDefSourceType.UserDefined, TypeFilter = PropDefType.Selection } });
 					if (propDefSelections.Result == GetPropertyDefinitionsResult.Successfully)
 					{
-						var selections = propDefSelections.Definitions.FindAllToList(f => ( ( SelectionPropDef ) f ).SelectionValueNodes.HasValues(), NullOrEmptyConversion.EmptyIfNull);
+						var selections = propDefSelections.Definitions.FindAllToList(f => ( ( SelectionPropDef ) f ).SelectionValueNodes.HasValues(), NullOrEmptyConversion.ToEmpty);
 
 						// The "new list" entry and the separator both carry default(Guid).
 						// Choosing either leaves the list without a MainPropDefId.
@@ -116,7 +116,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 					// When the server query fails, no entries are added and the source choice and
 					// name dialog are skipped entirely. A successful query always yields at least
 					// three entries.
-					if (selectionSourceControl.Control.Items.Count > 1)
+					if (((ComboBox)selectionSourceControl.Control).Items.Count > 1)
 					{
 
 						using (var dialog = new InputDialog(selectionSourceControl.WrapInArray(), InputDialogBase.InputType.SingleLineTextAndProps)
@@ -606,7 +606,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 							overwriteControl.SelectedValue = propDef.DefaultOverwriteOption;
 							selectionNotationControl.SelectedValue = selectionProp.SelectionNotation;
 							selectionStyle.SelectedValue = selectionProp.InnerNodeSelectable ? SelectionStyle.All : SelectionStyle.Endpoints;
-							selectionAmount.SelectedValue = selectionProp.MaxSelect == 1 ? SelectionAmount.Single : SelectionAmount.Multiple;
+							selectionAmount.SelectedValue = selectionProp.MaxSelect == 1 ? SelectionAmount.Single : SelectionAmount.Multi;
 							selectionValue.SelectionStyle = selectionStyle.SelectedValue;
 							selectionValue.SelectionAmount = selectionAmount.SelectedValue;
 							var cbSelection = selectionValue.Control as ComboBox;
@@ -780,7 +780,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 								propDef.DefaultOverwriteOption = overwriteControl.SelectedValue;
 								propDef.ReadOnly = readOnlyControl.Value;
 								propDef.UserInput = userInputControl.Value;
-								selectionProp.DefaultSelectedIds = selectionValue.CheckedItemsChildNodes.Keys.ToArray(NullOrEmptyConversion.None);
+								selectionProp.DefaultSelectedIds = selectionValue.CheckedItemsChildNodes.Keys.ToArray(NullOrEmptyConversion.NoConversion);
 								selectionProp.SelectionNotation = selectionNotationControl.SelectedValue;
 								// MaxSelect 1 means single selection; 0 is stored for multiple.
 								selectionProp.MaxSelect = selectionAmount.SelectedValue == SelectionAmount.Single ? 1 : 0;
@@ -1062,7 +1062,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 						Id = node._id,
 						Value = node._value,
 						Active = node._active,
-						Nodes = node._subNodes.ToArray(ToSelectionValueNode, NullOrEmptyConversion.NullIfEmpty)
+						Nodes = node._subNodes.ToArray(ToSelectionValueNode, NullOrEmptyConversion.ToNull)
 					};
 			}
 			#endregion
@@ -1073,7 +1073,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 			public static SelectionValueNode[] GetSelectionValueNodes([NotNull]TreeDesignerControl treeDesignerControl, [CanBeNull] SelectionValueNode[] oldNodes)
 			{
 				// The root itself is not returned, only its children. The result is never null.
-				return new SelValNode(treeDesignerControl, oldNodes)._subNodes.ToArray(ToSelectionValueNode, NullOrEmptyConversion.None);
+				return new SelValNode(treeDesignerControl, oldNodes)._subNodes.ToArray(ToSelectionValueNode, NullOrEmptyConversion.NoConversion);
 			}
 			#endregion
 

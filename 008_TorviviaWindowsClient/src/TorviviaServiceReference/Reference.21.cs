@@ -1423,6 +1423,18 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                 this.ResultField = value;
             }
         }
+        
+        private Torvivia.WindowsClient.TorviviaServiceReference.TorviviaUser UserField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public Torvivia.WindowsClient.TorviviaServiceReference.TorviviaUser User {
+            get {
+                return this.UserField;
+            }
+            set {
+                this.UserField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

@@ -1451,6 +1451,11 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         Owner = 5,
     }
     
+    /// <summary>The member roles of a group (the keys of TorviviaGroup.Members), highest first.</summary>
+    public static class Roles {
+        public static readonly Role[] All = { Role.Owner, Role.Admin, Role.Designer, Role.Editor, Role.Guest };
+    }
+    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="SelectionDefinitionType", Namespace="http://schemas.datacontract.org/2004/07/Torvivia.ExternalServiceContracts")]
     public enum SelectionDefinitionType : int {

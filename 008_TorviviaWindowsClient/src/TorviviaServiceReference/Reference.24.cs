@@ -158,11 +158,11 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
             var rs = groupId == null
                 ? update()
                 : Program.MainForm.AddMessagePredicate<UpdateSingleLineTextPropertyResponse, UpdateSingleLineTextPropertyResult>(
-                    GarleVia.ItemMessageType.PropertyValueUpdate,
-                    contentId: groupId.Value,
-                    parentId: groupId.Value == contentId ? default(Guid?) : contentId.ToNullable(),
-                    action: update,
-                    resultToAccept: UpdateSingleLineTextPropertyResult.Successfully);
+                    GarleVia.ItemMessageType.AdditionalPropertiesChanged,
+                    groupId: groupId.Value,
+                    targetId: groupId.Value == contentId ? default(Guid?) : contentId.ToNullable(),
+                    func: update,
+                    result: UpdateSingleLineTextPropertyResult.Successfully);
             if (rs.Result != UpdateSingleLineTextPropertyResult.Successfully) {
                 if (rs.Result == UpdateSingleLineTextPropertyResult.ReadonlyUserDocCountExceeded) {
                     TorviviaMessageBox.ShowError("Error.ReadonlyUserDocCountExceeded", true);
@@ -618,7 +618,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="UserMessage", Namespace="http://schemas.datacontract.org/2004/07/Torvivia.ExternalServiceContracts")]
-    public sealed partial class UserMessage : Torvivia.WindowsClient.TorviviaServiceReference.TorviviaMessage {
+    public sealed partial class UserMessage : Torvivia.WindowsClient.TorviviaServiceReference.ItemMessage {
         
         private string MessageField;
         

@@ -264,11 +264,11 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     public class FutureDateTimeCondition : Torvivia.WindowsClient.TorviviaServiceReference.DynamicRangeDateTimeCondition {
         
         /// <summary>
-        /// The end of a future range defaults to ForwardEnd. A deserialized value still overwrites
+        /// The end of a future range defaults to EndOfDay. A deserialized value still overwrites
         /// this, because the member is required.
         /// </summary>
         public FutureDateTimeCondition() {
-            this.EndDateRoundType = GarleVia.DateTimeRoundType.ForwardEnd;
+            this.EndDateRoundType = GarleVia.DateTimeRoundType.EndOfDay;
         }
         
         public override GarleVia.ConditionType ConditionType {

@@ -14,7 +14,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     public class PastDateTimeCondition : Torvivia.WindowsClient.TorviviaServiceReference.DynamicRangeDateTimeCondition {
         
         public PastDateTimeCondition() {
-            StartDateRoundType = GarleVia.DateTimeRoundType.ToDay;
+            StartDateRoundType = GarleVia.DateTimeRoundType.BeginOfDay;
         }
         
         /// <summary>
@@ -61,9 +61,9 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 
         public DynamicDateSettings()
         {
-            AddToDateTimeValueType = GarleVia.DateUnit.Day;
-            SubtractFromDateTimeValueType = GarleVia.DateUnit.Day;
-            RoundDateTime = GarleVia.DateTimeRoundType.Ticks;
+            AddToDateTimeValueType = GarleVia.DateUnit.Ticks;
+            SubtractFromDateTimeValueType = GarleVia.DateUnit.Ticks;
+            RoundDateTime = GarleVia.DateTimeRoundType.None;
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         /// </summary>
         public override string ToString()
         {
-            GetPropertyDefinitionsResponse result = Torvivia.WindowsClient.ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg { Filter = new GetPropertyDefinitionsFilter { ContentTypeFilter = GarleVia.ContentType.Date, SourceFilter = PropDefSourceType.All, TypeFilter = PropDefType.DateTime } });
+            GetPropertyDefinitionsResponse result = Torvivia.WindowsClient.ServiceClient.TorviviaServiceClient.GetPropertyDefinitions(new GetPropertyDefinitionsArg { Filter = new GetPropertyDefinitionsFilter { ContentTypeFilter = GarleVia.ContentType.Content, SourceFilter = PropDefSourceType.All, TypeFilter = PropDefType.DateTime } });
             if (result.Result != GetPropertyDefinitionsResult.Successfully)
             {
                 return string.Empty;
@@ -82,7 +82,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                     LorvoMex.ResourceStrings.Get("DateTimeDialog.SelectionType.CurrentTimeStamp"))) + ", " +
                 (AddToDateTimeValue > 0 ? 
                     '+' +
-                    (AddToDateTimeValueType == GarleVia.DateUnit.Day ? 
+                    (AddToDateTimeValueType == GarleVia.DateUnit.Ticks ? 
                     (AddToDateTimeValue / TimeSpan.TicksPerDay) + " " + LorvoMex.ResourceStrings.Get("DateTimeUnit.Day") :
                     AddToDateTimeValue % 12 == 0 ?
                         (AddToDateTimeValue / 12) + " " + LorvoMex.ResourceStrings.Get("DateTimeUnit.Year") : 
@@ -90,7 +90,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                     string.Empty) +
                 (SubtractFromDateTimeValue > 0 ?
                     '-' +
-                    (SubtractFromDateTimeValueType == GarleVia.DateUnit.Day ? 
+                    (SubtractFromDateTimeValueType == GarleVia.DateUnit.Ticks ? 
                         (SubtractFromDateTimeValue / TimeSpan.TicksPerDay) + " " + LorvoMex.ResourceStrings.Get("DateTimeUnit.Day") :
                         SubtractFromDateTimeValue % 12 == 0 ?
                             (SubtractFromDateTimeValue / 12) + " " + LorvoMex.ResourceStrings.Get("DateTimeUnit.Year") : 
@@ -154,7 +154,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                 result = DateTime.Now;
             if (AddToDateTimeValueField != 0)
             {
-                if (AddToDateTimeValueTypeField == GarleVia.DateUnit.Day)
+                if (AddToDateTimeValueTypeField == GarleVia.DateUnit.Ticks)
                     result = result.AddTicks(AddToDateTimeValueField);
                 else
                 {
@@ -164,7 +164,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
             }
             if (SubtractFromDateTimeValueField != 0)
             {
-                if (SubtractFromDateTimeValueTypeField == GarleVia.DateUnit.Day)
+                if (SubtractFromDateTimeValueTypeField == GarleVia.DateUnit.Ticks)
                     result = result.AddTicks(-SubtractFromDateTimeValueField);
                 else
                 {

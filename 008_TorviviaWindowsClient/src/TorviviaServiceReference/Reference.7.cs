@@ -414,7 +414,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 
         public bool UsableForClickFinder {
             get {
-                return (PropTypeField == PropertyDefinitionType.TextPropDef
+                return (PropTypeField == PropertyDefinitionType.SingleLineTextPropDef
                         || PropTypeField == PropertyDefinitionType.SelectionPropDef
                         || PropTypeField == PropertyDefinitionType.DateTimePropDef
                         || PropTypeField == PropertyDefinitionType.LongPropDef)
@@ -538,7 +538,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                 return;
 
             Tools.StartTask(delegate {
-                var response = Program.MainForm.AddMessagePredicate(GarleVia.ItemMessageType.RemovePropertyDefinition,
+                var response = Program.MainForm.AddMessagePredicate(GarleVia.ItemMessageType.PropDefRemoved,
                     GroupIdField, null, delegate {
                         return ServiceClient.TorviviaServiceClient.RemovePropertyDefinition(new RemovePropertyDefinitionArg {
                             PropDefId = IdField

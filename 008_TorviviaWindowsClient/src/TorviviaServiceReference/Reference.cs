@@ -204,7 +204,7 @@ public sealed partial class TorviviaStampAnnotation : Torvivia.WindowsClient.Tor
     
     public override GarleVia.AnnotationType Type {
         get {
-            return GarleVia.AnnotationType.SignatureStamp;
+            return GarleVia.AnnotationType.TorviviaStamp;
         }
     }
 }

@@ -98,13 +98,13 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 
         public void SetValue(Guid contentId, Guid? groupId, string newValue) {
             var result = Program.MainForm.AddMessagePredicate<SetGroupEmailAttachmentBlackListResponse, SetGroupEmailAttachmentBlackListResult>(
-                ItemMessageType.PropertyValueUpdate,
-                contentId: contentId,
-                action: () => ServiceClient.TorviviaServiceClient.SetGroupEmailAttachmentBlackList(new SetGroupEmailAttachmentBlackListArg {
+                ItemMessageType.AdditionalPropertiesChanged,
+                groupId: contentId, targetId: null,
+                func: () => ServiceClient.TorviviaServiceClient.SetGroupEmailAttachmentBlackList(new SetGroupEmailAttachmentBlackListArg {
                     GroupId = contentId,
                     BlackList = newValue,
                 }),
-                resultToAccept: SetGroupEmailAttachmentBlackListResult.Successfully);
+                result: SetGroupEmailAttachmentBlackListResult.Successfully);
 
             if (result.Result != SetGroupEmailAttachmentBlackListResult.Successfully) {
                 TorviviaMessageBox.ShowError(result.Result.ToString(), true);
@@ -153,13 +153,13 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 
         public void SetValue(Guid contentId, Guid? groupId, string newValue) {
             var result = Program.MainForm.AddMessagePredicate<SetGroupEmailAttachmentWhiteListResponse, SetGroupEmailAttachmentWhiteListResult>(
-                ItemMessageType.PropertyValueUpdate,
-                contentId: contentId,
-                action: () => ServiceClient.TorviviaServiceClient.SetGroupEmailAttachmentWhiteList(new SetGroupEmailAttachmentWhiteListArg {
+                ItemMessageType.AdditionalPropertiesChanged,
+                groupId: contentId, targetId: null,
+                func: () => ServiceClient.TorviviaServiceClient.SetGroupEmailAttachmentWhiteList(new SetGroupEmailAttachmentWhiteListArg {
                     GroupId = contentId,
                     WhiteList = newValue,
                 }),
-                resultToAccept: SetGroupEmailAttachmentWhiteListResult.Successfully);
+                result: SetGroupEmailAttachmentWhiteListResult.Successfully);
 
             if (result.Result != SetGroupEmailAttachmentWhiteListResult.Successfully) {
                 TorviviaMessageBox.ShowError(result.Result.ToString(), true);
@@ -269,17 +269,17 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
             }
             else {
                 rs = Program.MainForm.AddMessagePredicate<UpdateLongPropertyResponse, UpdateLongPropertyResult>(
-                    ItemMessageType.PropertyValueUpdate,
-                    contentId: groupId.Value,
-                    parentId: groupId.Value == contentId ? default(Guid?) : contentId.ToNullable(),
-                    action: () => ServiceClient.TorviviaServiceClient.UpdateLongProperty(new UpdateLongPropertyArg
+                    ItemMessageType.AdditionalPropertiesChanged,
+                    groupId: groupId.Value,
+                    targetId: groupId.Value == contentId ? default(Guid?) : contentId.ToNullable(),
+                    func: () => ServiceClient.TorviviaServiceClient.UpdateLongProperty(new UpdateLongPropertyArg
                     {
                         ContentId = contentId,
                         NewValue = newValue,
                         PropDefId = PropertyDefId,
                         Position = Position
                     }),
-                    resultToAccept: UpdateLongPropertyResult.Successfully);
+                    result: UpdateLongPropertyResult.Successfully);
             }
             
             if (rs.Result != UpdateLongPropertyResult.Successfully) {

@@ -741,8 +741,8 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         /// </summary>
         public Images16 Image16()
         {
-            var of = (MagnetAffinity.Master & AffinityField) == MagnetAffinity.Master ? Images16.Magnet : Images16.GreyMagnet;
-            return (MagnetAffinity.Slave & AffinityField) == MagnetAffinity.Slave
+            var of = (MagnetAffinity.Dynamic & AffinityField) == MagnetAffinity.Dynamic ? Images16.Magnet : Images16.GreyMagnet;
+            return (MagnetAffinity.Static & AffinityField) == MagnetAffinity.Static
                 ? new Images16(of, Images7.Anchor, ContentAlignment.BottomRight)
                 : of;
         }
@@ -753,8 +753,8 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         /// <param name="withOverlay">Include overlay.</param>
         public Images32 Image32(bool withOverlay = false)
         {
-            var of = (MagnetAffinity.Master & AffinityField) == MagnetAffinity.Master ? Images32.Magnet : Images32.GreyMagnet;
-            return (MagnetAffinity.Slave & AffinityField) == MagnetAffinity.Slave
+            var of = (MagnetAffinity.Dynamic & AffinityField) == MagnetAffinity.Dynamic ? Images32.Magnet : Images32.GreyMagnet;
+            return (MagnetAffinity.Static & AffinityField) == MagnetAffinity.Static
                 ? new Images32(of, Images16.Anchor, ContentAlignment.BottomRight)
                 : of;
         }

@@ -723,7 +723,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 
         internal bool Changeable
         {
-            get { return StateField == ContentState.Existent && !CheckedOutByOther; }
+            get { return StateField == ContentState.Ready && !CheckedOutByOther; }
         }
 
         [NotNull]
@@ -768,7 +768,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 
         public void Merge(Guid sourceContentId)
         {
-            var resp = Program.MainForm.AddMessagePredicate(ItemMessageType.Delete, GroupId, sourceContentId, () => ServiceClient.TorviviaServiceClient.MergeContents(new MergeContentsArg
+            var resp = Program.MainForm.AddMessagePredicate(ItemMessageType.ContentDeleted, GroupId, sourceContentId, () => ServiceClient.TorviviaServiceClient.MergeContents(new MergeContentsArg
                                                                                                                                                                        {
                                                                                                                                                                            SourceContentId = sourceContentId,
                                                                                                                                                                            TargetContentId = Id
@@ -928,11 +928,11 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
         {
             switch (viewType)
             {
-                case DataViewType.PreviewGrid:
+                case DataViewType.MediumPreview:
                     {
                         return OverlaySize.Medium;
                     }
-                case DataViewType.TitleInfoPreview:
+                case DataViewType.LargePreview:
                     {
                         return OverlaySize.Large;
                     }
@@ -1041,7 +1041,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                                                                   ? OverlayType.Archived
                                                                   : OverlayType.ArchivedEnd, size), contentAlignment ?? ContentAlignment.BottomRight));
             }
-            if ((AffinityTypeField & MagnetAffinity.AttachingMagnets) != 0)
+            if ((AffinityTypeField & MagnetAffinity.Static) != 0)
             {
                 overlays.Add(new ImageOverlay(GetOverlayImage(OverlayType.Anchor, size), contentAlignment ?? ContentAlignment.TopRight));
             }
@@ -1065,23 +1065,23 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
         }
 
         [NotNull]
-        public Image GetImage(DataViewFormatProvider formatProvider, DataViewType viewType = DataViewType.Small, int pageIndex = 0)
+        public Image GetImage(DataViewFormatProvider formatProvider, DataViewType viewType = DataViewType.Details, int pageIndex = 0)
         {
             var acFormatProvider = formatProvider as TorviviaContentFormatProvider;
             switch (viewType)
             {
-                case DataViewType.Small:
-                case DataViewType.Table:
+                case DataViewType.Details:
+                case DataViewType.Icon:
                     {
                         return Image16().Image;
                     }
-                case DataViewType.Details:
+                case DataViewType.LargeIcon:
                     {
                         return Image48(acFormatProvider.IconWithOverlay()).Image;
                     }
-                case DataViewType.PreviewList:
-                case DataViewType.PreviewGrid:
-                case DataViewType.TitleInfoPreview:
+                case DataViewType.SmallPreview:
+                case DataViewType.MediumPreview:
+                case DataViewType.LargePreview:
                     {
                         var size = (int)viewType;
                         var newSize = new Size(size, size);
@@ -1151,21 +1151,21 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                                 var image48 = SystemIcon48.Get(this.FileExt);
                                 if (image48 != null)
                                 {
-                                    result = ImageTool.OverlayImage(result, image48.Image, ContentAlignment.MiddleCenter);
+                                    result = ZALVITRO.Utilities.ImageTool.OverlayImage(result, image48.Image, ContentAlignment.MiddleCenter);
                                 }
                             }
                         }
                         else
                         {
                             var sysImage = Image48(false).Image;
-                            using (var bgImage = ImageTool.GetBrightColor(ImageTool.GetDominantColor(sysImage, Color.WhiteSmoke), 150).ToImage(newSize))
+                            using (var bgImage = ZALVITRO.Utilities.ImageTool.GetBrightColor(ZALVITRO.Utilities.ImageTool.GetDominantColor(sysImage, Color.WhiteSmoke), 150).ToImage(newSize))
                             {
-                                result = ImageTool.OverlayImage(bgImage, sysImage, ContentAlignment.MiddleCenter);
+                                result = ZALVITRO.Utilities.ImageTool.OverlayImage(bgImage, sysImage, ContentAlignment.MiddleCenter);
                             }
                         }
                         if (acFormatProvider.PreviewImageWithOverlay())
                         {
-                            result = ImageTool.OverlayImage(result, Array.ConvertAll<ImageOverlay, OverlayImage>(GetOverlays(GetOverlaySize(viewType), ContentAlignment.BottomCenter).NullToEmpty(), ImageOverlay.ToOverlayImage));
+                            result = ZALVITRO.Utilities.ImageTool.OverlayImage(result, Array.ConvertAll<ImageOverlay, OverlayImage>(GetOverlays(GetOverlaySize(viewType), ContentAlignment.BottomCenter).NullToEmpty(), ImageOverlay.ToOverlayImage));
                         }
                         return result;
                     }
@@ -1524,7 +1524,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                 return;
             }
             _magnets = result.AttachingMagnets.NullToEmpty();
-            _dynamicAttachingMagnetIds = Array.ConvertAll(Array.FindAll(_magnets, m => (m.Affinity & MagnetAffinity.DynamicAttachingMagnets) != 0), m => m.MagnetId);
+            _dynamicAttachingMagnetIds = Array.ConvertAll(Array.FindAll(_magnets, m => (m.Affinity & MagnetAffinity.Dynamic) != 0), m => m.MagnetId);
             _contentReferences = result.ContentReferences.NullToEmpty();
         }
 
@@ -1631,7 +1631,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                     var firldSingleLineText = stampField.PropertyDefinition as SingleLineTextPropDef;
                     if (firldSingleLineText != null)
                     {
-                        visibleUserInput = stampField.EffectiveStringValue.SplitStampFieldMakros().Any(part => part.MakroType == StampFieldMakro.Type.ParamDefaultBy || part.MakroType == StampFieldMakro.Type.ParamBy);
+                        visibleUserInput = stampField.EffectiveStringValue.SplitStampFieldMakros().Any(part => part.MakroType == StampFieldMakro.Type.UserInput || part.MakroType == StampFieldMakro.Type.NamedUserInput);
                         if (visibleUserInput)
                         {
                             break;
@@ -1694,7 +1694,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
             var reqMsgs = new SortedList<Guid, Guid>(contentIds.Length, GuidComparer.Instance);
             foreach (var id in contentIds)
             {
-                reqMsgs[id] = Program.MainForm.AddMessagePredicate(ItemMessageType.Stamp, stamp.GroupId, id);
+                reqMsgs[id] = Program.MainForm.AddMessagePredicate(ItemMessageType.Stamped, stamp.GroupId, id);
             }
             var result = ServiceClient.StampContents(new StampContentsArg
                                                      {
@@ -1814,7 +1814,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                         {
                             switch (stampFieldMakro.MakroType)
                             {
-                                case StampFieldMakro.Type.ParamDefaultBy:
+                                case StampFieldMakro.Type.UserInput:
                                     if (!fieldUserInput.ContainsKey(index))
                                     {
                                         using (var prop = new InputDialog(InputDialogBase.InputType.SingleLineText)
@@ -1834,7 +1834,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                                         }
                                     }
                                     break;
-                                case StampFieldMakro.Type.ParamBy:
+                                case StampFieldMakro.Type.NamedUserInput:
                                     if (!namedUserInput.ContainsKey(stampFieldMakro.Parameter))
                                     {
                                         using (var prop = new InputDialog(InputDialogBase.InputType.SingleLineText)
@@ -1941,7 +1941,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                                 {
                                     selectedIds = selProp.DefaultSelectedIds;
                                 }
-                                var input = new SelectionValue(selProp, true, selectedIds) { SelectionStyle = selProp.InnerNodeSelectable ? SelectionStyle.IncludingInnerNodes : SelectionStyle.WithoutInnerNodes, SelectionAmount = selProp.MaxSelect == 0 ? SelectionAmount.Unlimited : SelectionAmount.One };
+                                var input = new SelectionValue(selProp, true, selectedIds) { SelectionStyle = selProp.InnerNodeSelectable ? SelectionStyle.All : SelectionStyle.Endpoints, SelectionAmount = selProp.MaxSelect == 0 ? SelectionAmount.Multi : SelectionAmount.Single };
                                 using (var prop = new InputDialog(input.Control)
                                 {
                                     DialogTitle = string.Format(ResourceStrings.Get("StampInputDialog.Title"), stamp.Name),
@@ -1952,7 +1952,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                                     {
                                         return false;
                                     }
-                                    selectionUserInput[index] = input.CheckedItemsChildNodes.Keys.ToArray(NullOrEmptyConversion.Empty);
+                                    selectionUserInput[index] = input.CheckedItemsChildNodes.Keys.ToArray(NullOrEmptyConversion.ToEmpty);
                                 }
                             }
                         }
@@ -2015,14 +2015,14 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                         {
                             switch (part.MakroType)
                             {
-                                case StampFieldMakro.Type.ParamDefaultBy:
+                                case StampFieldMakro.Type.UserInput:
                                     if (!has)
                                     {
                                         result.Add(new TextFieldInputInfo(firldSingleLineText, index, single, part.DefaultValue.NullToEmpty()));
                                         has = true;
                                     }
                                     break;
-                                case StampFieldMakro.Type.ParamBy:
+                                case StampFieldMakro.Type.NamedUserInput:
                                     if (namedFields.InsertBinaryIfNotExists(part.Parameter))
                                     {
                                         result.Add(new NamedTextFieldInputInfo(firldSingleLineText, index, part.Parameter, single, part.DefaultValue.NullToEmpty()));
@@ -2105,16 +2105,16 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
             {
                 switch (part.MakroType)
                 {
-                    case StampFieldMakro.Type.Text:
+                    case StampFieldMakro.Type.StaticValue:
                         builder.Append(part.Parameter);
                         break;
-                    case StampFieldMakro.Type.User:
+                    case StampFieldMakro.Type.Username:
                         builder.Append(Contacts.Me.Name);
                         break;
-                    case StampFieldMakro.Type.Date:
+                    case StampFieldMakro.Type.CurrentDate:
                         builder.Append(DateTime.Now.ToString("g"));
                         break;
-                    case StampFieldMakro.Type.DateFormat:
+                    case StampFieldMakro.Type.FormattedCurrentDate:
                         var dtf = string.IsNullOrEmpty(part.Parameter) ? "g" : part.Parameter;
                         try
                         {
@@ -2126,11 +2126,11 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                         }
                         builder.Append(dtf);
                         break;
-                    case StampFieldMakro.Type.No:
+                    case StampFieldMakro.Type.PreviousValue:
                         builder.Append(preValue ?? string.Empty);
                         break;
-                    case StampFieldMakro.Type.ParamDefaultBy:
-                    case StampFieldMakro.Type.ParamBy:
+                    case StampFieldMakro.Type.UserInput:
+                    case StampFieldMakro.Type.NamedUserInput:
                         builder.Append(part.DefaultValue ?? " ");
                         break;
                     default:
@@ -2356,7 +2356,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 
         private void CheckOut()
         {
-            var msgr = Program.MainForm.AddMessagePredicate(ItemMessageType.CheckOut, this.GroupId, this.Id);
+            var msgr = Program.MainForm.AddMessagePredicate(ItemMessageType.CheckedOutContent, this.GroupId, this.Id);
             var result = ServiceClient.TorviviaServiceClient.CheckOutContents(new CheckOutContentsArg(this.Id));
             if (result.Result != CheckOutContentsResult.Successfully)
             {
@@ -2399,7 +2399,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
             {
                 return;
             }
-            Program.MainForm.AddMessagePredicate(ItemMessageType.Archive, GroupId, Id);
+            Program.MainForm.AddMessagePredicate(ItemMessageType.Archived, GroupId, Id);
             Tools.StartTask(() =>
                             {
                                 var result = ServiceClient.TorviviaServiceClient.UpdateContentArchive(new UpdateContentArchiveArg
@@ -2440,7 +2440,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
             foreach (var c in remove)
             {
                 ids[i++] = c.Id;
-                order[c.Id] = Program.MainForm.AddMessagePredicate(ItemMessageType.CheckOut, c.GroupId, c.Id);
+                order[c.Id] = Program.MainForm.AddMessagePredicate(ItemMessageType.CheckedOutContent, c.GroupId, c.Id);
             }
             var resp = ServiceClient.TorviviaServiceClient.CheckOutContents(new CheckOutContentsArg(ids));
             switch (resp.Result)
@@ -2752,7 +2752,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
             {
                 return false;
             }
-            var resp = Program.MainForm.AddMessagePredicate(ItemMessageType.RevertCheckOut, GroupId, Id, () => ServiceClient.TorviviaServiceClient.RevertCheckOut(new RevertCheckOutArg(this.Id)), RevertCheckOutResult.Successfully);
+            var resp = Program.MainForm.AddMessagePredicate(ItemMessageType.RevertedCheckOut, GroupId, Id, () => ServiceClient.TorviviaServiceClient.RevertCheckOut(new RevertCheckOutArg(this.Id)), RevertCheckOutResult.Successfully);
             if (resp.Result == RevertCheckOutResult.Successfully)
             {
                 var path = this.CheckedOutFilePath;
@@ -2778,7 +2778,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
             var order = new SortedList<Guid, Guid>(ids.Length, GuidComparer.Instance);
             foreach (var c in ids)
             {
-                order[c] = Program.MainForm.AddMessagePredicate(ItemMessageType.Trash, groupId, c);
+                order[c] = Program.MainForm.AddMessagePredicate(ItemMessageType.Trashed, groupId, c);
             }
             var resp = ServiceClient.TorviviaServiceClient.RevertCheckOut(new RevertCheckOutArg(revert.ToIds()));
             switch (resp.Result)
@@ -2831,7 +2831,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
             var order = new SortedList<Guid, Guid>(ids.Length, GuidComparer.Instance);
             foreach (var c in ids)
             {
-                order[c] = Program.MainForm.AddMessagePredicate(ItemMessageType.Trash, groupId, c);
+                order[c] = Program.MainForm.AddMessagePredicate(ItemMessageType.Trashed, groupId, c);
             }
             var resp = ServiceClient.TorviviaServiceClient.RevertCheckOut(new RevertCheckOutArg(revert.ToIds()));
             switch (resp.Result)
@@ -2986,7 +2986,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                     write.Position = 0;
                     using (var uncompressed = new FileStream(tempUncompressed, FileMode.Create, FileAccess.ReadWrite, FileShare.None, 131072, FileOptions.DeleteOnClose))
                     {
-                        write.Decompress(uncompressed, true, 128 * 1024);
+                        StreamTool.Decompress(write, uncompressed, true, 128 * 1024);
                         if (progress != null)
                         {
                             progress.PerformSubStep();
@@ -3177,7 +3177,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                     write.Position = 0;
                     using (var output = FileTool.GetFileStream(path, FileMode.Create, FileAccess.Write, FileShare.None, 131072, 2, 10, FileOptions.None))
                     {
-                        write.Decompress(output, false, 128 * 1024);
+                        StreamTool.Decompress(write, output, false, 128 * 1024);
                     }
                     if (progressStep != null && progressStep())
                     {	
@@ -3276,7 +3276,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                         }
                         else
                         {
-                            write.Decompress(output, false, 128 * 1024);
+                            StreamTool.Decompress(write, output, false, 128 * 1024);
                         }
                     }
                     if (progressStep != null && progressStep())
@@ -3348,11 +3348,11 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                         case TorviviaFileType.Original:
                             result = LoadFile(c.Id, filePath, fileVersion, createDate: c.FileCreateDate, changeDate: c.FileChangeDate);
                             break;
-                        case TorviviaFileType.Pdf:
+                        case TorviviaFileType.PDF:
                             filePath += ".pdf";
                             result = LoadPDF(c.Id, filePath, version);
                             break;
-                        case TorviviaFileType.AnnotatedPdf:
+                        case TorviviaFileType.AnnotatedPDF:
                             filePath += ".AnnotatedPDF.pdf";
                             result = LoadPDF(c.Id, filePath, version, true);
                             break;
@@ -3732,8 +3732,8 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                                                                                   WebLink = new TorviviaWebLink
                                                                                             {
                                                                                                 FileType = fileType.SelectedValue,
-                                                                                                FileVersion = fileType.SelectedValue == TorviviaFileType.AnnotatedPdf || (CurrentVersion && currentVersion.Value) ? (int?)null : FileVersion,
-                                                                                                Version = fileType.SelectedValue != TorviviaFileType.AnnotatedPdf || (CurrentVersion && currentVersion.Value) ? (int?)null : Version,
+                                                                                                FileVersion = fileType.SelectedValue == TorviviaFileType.AnnotatedPDF || (CurrentVersion && currentVersion.Value) ? (int?)null : FileVersion,
+                                                                                                Version = fileType.SelectedValue != TorviviaFileType.AnnotatedPDF || (CurrentVersion && currentVersion.Value) ? (int?)null : Version,
                                                                                                 Inline = viewType.SelectedValue == ViewType.View,
                                                                                                 Report = reportSelection.Value,
                                                                                                 WithChildren = false,
@@ -3920,26 +3920,26 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
         {
             if (!CheckedOut)
             {
-                Program.MainForm.AddMessagePredicate(ItemMessageType.Trash, GroupId, Id, () => ServiceClient.TrashContents(new TrashContentsArg(Id)), TrashContentsResult.Successfully);
+                Program.MainForm.AddMessagePredicate(ItemMessageType.Trashed, GroupId, Id, () => ServiceClient.TrashContents(new TrashContentsArg(Id)), TrashContentsResult.Successfully);
             }
             else
             {
                 if (TorviviaMessageBox.ShowQuestion("Question.DeleteCheckedOutFile", MessageBoxIcon.Question, MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     RevertCheckOut();
-                    Program.MainForm.AddMessagePredicate(ItemMessageType.Trash, GroupId, Id, () => ServiceClient.TrashContents(new TrashContentsArg(Id)), TrashContentsResult.Successfully);
+                    Program.MainForm.AddMessagePredicate(ItemMessageType.Trashed, GroupId, Id, () => ServiceClient.TrashContents(new TrashContentsArg(Id)), TrashContentsResult.Successfully);
                 }
             }
         }
 
         private void Restore()
         {
-            Program.MainForm.AddMessagePredicate(ItemMessageType.Restore, GroupId, Id, () => ServiceClient.RestoreContents(new RestoreContentsArg(Id)), RestoreContentsResult.Successfully);
+            Program.MainForm.AddMessagePredicate(ItemMessageType.Restored, GroupId, Id, () => ServiceClient.RestoreContents(new RestoreContentsArg(Id)), RestoreContentsResult.Successfully);
         }
 
         private void Delete()
         {
-            Program.MainForm.AddMessagePredicate(ItemMessageType.Delete, GroupId, Id, () => ServiceClient.DeleteTrashedContents(new DeleteTrashedContentsArg(Id)), DeleteTrashedContentsResult.Successfully);
+            Program.MainForm.AddMessagePredicate(ItemMessageType.ContentDeleted, GroupId, Id, () => ServiceClient.DeleteTrashedContents(new DeleteTrashedContentsArg(Id)), DeleteTrashedContentsResult.Successfully);
         }
 
         protected void SetAsFavorite(IToolboxItem content)
@@ -3986,7 +3986,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 
         private void RestoreVersion()
         {
-            var resp = Program.MainForm.AddMessagePredicate(ItemMessageType.RestoreVersion, GroupId, Id, () => ServiceClient.TorviviaServiceClient.RestoreContentVersion(new RestoreContentVersionArg { ContentId = Id, Version = Version }), RestoreContentVersionResult.Successfully);
+            var resp = Program.MainForm.AddMessagePredicate(ItemMessageType.OldVersionRestored, GroupId, Id, () => ServiceClient.TorviviaServiceClient.RestoreContentVersion(new RestoreContentVersionArg { ContentId = Id, Version = Version }), RestoreContentVersionResult.Successfully);
             if (resp.Result == RestoreContentVersionResult.NotNecessary)
             {
                 TorviviaMessageBox.ShowInfo("Message.RestoreContentVersion.NotNecessary", MessageBoxIcon.Information);
@@ -4065,7 +4065,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                             var sendTo = new List<ContentMenuDef>();
                             if (Groups.Instance.IsEditor(GroupId))
                             {
-                                if (StateField == ContentState.Existent)
+                                if (StateField == ContentState.Ready)
                                 {
                                     if (CheckedOutByIdField.IsEmpty())
                                     {
@@ -4260,7 +4260,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                                                                         MenuImage.Repair,
                                                                         content =>
                                                                         {
-                                                                            Program.MainForm.AddMessagePredicate(ItemMessageType.ExtractContent, GroupId, content.Id, () => ServiceClient.TorviviaServiceClient.ExtractContent(new ExtractContentArg(content.Id)), ExtractContentResult.Successfully, true);
+                                                                            Program.MainForm.AddMessagePredicate(ItemMessageType.ExtractionUpdated, GroupId, content.Id, () => ServiceClient.TorviviaServiceClient.ExtractContent(new ExtractContentArg(content.Id)), ExtractContentResult.Successfully, true);
                                                                         },
                                                                         loadIconImmediatly: true));
                                 }

@@ -59,7 +59,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                 string ext = Path.GetExtension(Name);
 
                 if (ext != null)
-                    return Torvivia.WindowsClient.SystemIcon32.Get(ext);
+                    return Torvivia.WindowsClient.SystemIcon32.Get(ext).Image;
             }
             catch (ThreadAbortException)
             {
@@ -98,7 +98,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                 string ext = Path.GetExtension(Name);
 
                 if (ext != null)
-                    return Torvivia.WindowsClient.SystemIcon16.Get(ext);
+                    return Torvivia.WindowsClient.SystemIcon16.Get(ext).Image;
             }
             catch (ThreadAbortException)
             {

@@ -182,13 +182,13 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                 var newGroupName = dialog.TextBoxValue;
                 var options = CopyGroupOption.None;
                 if (copyContents.Value)
-                    options |= CopyGroupOption.Contents;
+                    options |= CopyGroupOption.CopyGroupContents;
                 if (copyUsers.Value)
-                    options |= CopyGroupOption.Members;
+                    options |= CopyGroupOption.CopyGroupMembers;
                 if (copyEmailSettings.Value)
-                    options |= CopyGroupOption.EmailSettings;
+                    options |= CopyGroupOption.CopyEmailSettings;
                 if (copyWeblinks.Value)
-                    options |= CopyGroupOption.RecreatedWeblinks;
+                    options |= CopyGroupOption.RecreateWeblinks;
                 var copyGroupResponse = ServiceClient.TorviviaServiceClient.CopyGroup(new CopyGroupArg { Name = newGroupName, GroupId = Id, Options = options });
                 if (copyGroupResponse.Result == CopyGroupResult.Successfully)
                     TorviviaMessageBox.ShowInfo("CopyGroupResult.Successfully", MessageBoxIcon.Asterisk);

@@ -128,7 +128,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 									                                                                                                                                                                                                           Filter = new GetPropertyDefinitionsFilter
 									                                                                                                                                                                                                                    {
 										                                                                                                                                                                                                                    GroupIds = GroupId.WrapInArray(),
-										                                                                                                                                                                                                                    ContentTypeFilter = GarleVia.ContentType.File,
+										                                                                                                                                                                                                                    ContentTypeFilter = GarleVia.ContentType.Content,
 										                                                                                                                                                                                                                    SourceFilter = PropDefSourceType.All,
 										                                                                                                                                                                                                                    TypeFilter = PropDefType.All,
 										                                                                                                                                                                                                                    SearchableFilter = true,
@@ -207,7 +207,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 											}
 											break;
 										}
-									case GarleVia.ContentType.File:
+									case GarleVia.ContentType.Content:
 										{
 											if (clipboardMenus.Count > 0)
 											{
@@ -219,7 +219,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 												                                                                                                      var predicates = new System.Collections.Generic.SortedList<Guid, Guid>(contentIds.Length, GuidComparer.Instance);
 												                                                                                                      foreach (var id in contentIds)
 												                                                                                                      {
-													                                                                                                      predicates[id] = Program.MainForm.AddMessagePredicate(ItemMessageType.FileChanged, GroupId, id);
+													                                                                                                      predicates[id] = Program.MainForm.AddMessagePredicate(ItemMessageType.AnchoredContentToMagnet, GroupId, id);
 												                                                                                                      }
 												                                                                                                      var response = ServiceClient.TorviviaServiceClient.SetContentMagnetAttachment(new SetContentMagnetAttachmentArg
 													                                                                                                                                                  {
@@ -322,7 +322,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 					{
 						menus.Add(new ContentMenuDef("MenuItem.DeleteRules", MenuImage.DeleteFinally, content =>
 						                                                                               {
-							                                                                               var result = Program.MainForm.AddMessagePredicate<UpdateConditionResponse, UpdateConditionResult>(ItemMessageType.MagnetChanged,
+							                                                                               var result = Program.MainForm.AddMessagePredicate<UpdateConditionResponse, UpdateConditionResult>(ItemMessageType.MagnetConditionChanged,
 							                                                                                                                                                                  GroupId,
 							                                                                                                                                                                  Id,
 							                                                                                                                                                                  () => ServiceClient.TorviviaServiceClient.UpdateCondition(new UpdateConditionArg
@@ -477,7 +477,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 			}
 			var tempSavedCondition = _savedCondition;
 			_savedCondition = condition;
-			var response = Program.MainForm.AddMessagePredicate<UpdateConditionResponse, UpdateConditionResult>(ItemMessageType.MagnetChanged,
+			var response = Program.MainForm.AddMessagePredicate<UpdateConditionResponse, UpdateConditionResult>(ItemMessageType.MagnetConditionChanged,
 			                                                                                                    GroupId,
 			                                                                                                    Id,
 			                                                                                                    () => ServiceClient.TorviviaServiceClient.UpdateCondition(new UpdateConditionArg

@@ -5,7 +5,7 @@ using JetBrains.ReSharper.Annotations;
 
 namespace Torvivia.WindowsClient.TorviviaServiceReference
 {
-    public sealed partial class TorviviaSearchQuery : ISearchDataRow
+    public sealed partial class TorviviaSearchQuery : ISearchDataRow, IRowId
     {
         /// <summary>
         /// Filled on the first successful server lookup and then reused; a failed lookup leaves it

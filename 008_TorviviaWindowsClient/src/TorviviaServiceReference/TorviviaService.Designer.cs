@@ -208,7 +208,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                   }
                     
 									AddPropertyDefinitionResponse response = Program.MainForm.AddMessagePredicate(
-										ItemMessageType.PropertyDefinition_Add,
+										ItemMessageType.PropDefsChanged,
 										GroupId,
 										null,
 										delegate
@@ -247,7 +247,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                   }
 
                   AddPropertyDefinitionResponse response = Program.MainForm.AddMessagePredicate(
-										ItemMessageType.PropertyDefinition_Add,
+										ItemMessageType.PropDefsChanged,
 										GroupId,
 										null,
 										delegate
@@ -286,7 +286,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                   }
 
                   AddPropertyDefinitionResponse response = Program.MainForm.AddMessagePredicate(
-										ItemMessageType.PropertyDefinition_Add,
+										ItemMessageType.PropDefsChanged,
 										GroupId,
 										null,
 										delegate
@@ -324,7 +324,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                   }
 
                   AddPropertyDefinitionResponse response = Program.MainForm.AddMessagePredicate(
-										ItemMessageType.PropertyDefinition_Add,
+										ItemMessageType.PropDefsChanged,
 										GroupId,
 										null,
 										delegate

@@ -231,7 +231,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 				icon.Icon48 = icon48.ToByteArray(ImageFormat.Png, 1024 * 64);
 			}
 			// Without a content id the group itself is the target of the change.
-			var response = Program.MainForm.AddMessagePredicate(ItemMessageType.TorviviaIcon, groupId, contentId, () => ServiceClient.TorviviaServiceClient.SetIcon(new SetIconArg { ContentId = contentId.HasValue ? contentId.Value : groupId, NewIcon = icon, GenerateIcon = generateIcon }), SetIconResult.Successfully);
+			var response = Program.MainForm.AddMessagePredicate(ItemMessageType.IconChanged, groupId, contentId, () => ServiceClient.TorviviaServiceClient.SetIcon(new SetIconArg { ContentId = contentId.HasValue ? contentId.Value : groupId, NewIcon = icon, GenerateIcon = generateIcon }), SetIconResult.Successfully);
 			switch (response.Result) {
 				case SetIconResult.Successfully: break;
 				default:
@@ -346,8 +346,8 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 			// after telling the user the new name appears after check-in.
 			if (co_content != null) {
 				// The content is checked out and it will be visible with the new name after checkin.
-				TorviviaMessageBox.ShowInfo("Message.NewNameOfCheckedOutContentVisibleAfterCheckin", MessageBoxIcon.Information);
-			} else if (Cache.Names.Get(contentId, name: "Name.System") == newValue) {
+				TorviviaMessageBox.ShowInfo("Message.NewNameOfCheckedOutContentVisibleAfterCheckin", System.Windows.Forms.MessageBoxIcon.Information);
+			} else if (Cache.Names.Get(contentId, emptyGuidResourceId: "Name.System") == newValue) {
 				// the content name was already set the set value
 				return;
 			}
@@ -355,7 +355,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 			// main form's message handling. When the content is the group itself, no separate
 			// content id is passed.
 			var response = groupId == null ? ServiceClient.TorviviaServiceClient.SetName(new SetNameArg { ContentId = contentId, NewName = newValue })
-											: Program.MainForm.AddMessagePredicate(ItemMessageType.Name, groupId.Value, groupId.Value == contentId ? (Guid?)null : contentId.ToNullable(), () => ServiceClient.TorviviaServiceClient.SetName(new SetNameArg { ContentId = contentId, NewName = newValue }), SetNameResult.Successfully);
+											: Program.MainForm.AddMessagePredicate(ItemMessageType.NameChanged, groupId.Value, groupId.Value == contentId ? (Guid?)null : contentId.ToNullable(), () => ServiceClient.TorviviaServiceClient.SetName(new SetNameArg { ContentId = contentId, NewName = newValue }), SetNameResult.Successfully);
 			switch (response.Result) {
 				case SetNameResult.NameExists:
 					TorviviaMessageBox.ShowError("ErrorMessage.ErrorNameExists"); break;

@@ -261,7 +261,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 			                                                                            		{
 			                                                                            			GroupIds = new[] {GroupId},
 			                                                                            			ContentTypeFilter =
-			                                                                            				ContentType.Visit,
+			                                                                            				ContentType.Content,
 			                                                                            			SourceFilter = PropDefSourceType.All,
 			                                                                            			TypeFilter = PropDefType.All,
 			                                                                            			ReferencableFromStampActionsAndVisualStampRowsFilter
@@ -325,7 +325,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 		private void SaveDesign(TorviviaVisualStampDef vsd)
 		{
 			var resp = Program.MainForm.AddMessagePredicate<UpdateVisualStampDefResponse, UpdateVisualStampDefResult>(
-				ItemMessageType.UpdateVisualStampDef,
+				ItemMessageType.VisualStampDefChanged,
 				GroupId,
 				Id,
 				() =>
@@ -389,7 +389,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 				return;
 
 			var resp =
-				Program.MainForm.AddMessagePredicate<DeleteStampResponse, DeleteStampResult>(ItemMessageType.DeleteStamp,
+				Program.MainForm.AddMessagePredicate<DeleteStampResponse, DeleteStampResult>(ItemMessageType.StampDeleted,
 				                                                                             GroupId, Id,
 				                                                                             () =>
 				                                                                             ServiceClient.TorviviaServiceClient.
@@ -438,7 +438,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 			                	}
 			                	stamp.StampId = Id;
 			                	var resp = Program.MainForm.AddMessagePredicate<UpdateStampResponse, UpdateStampResult>(
-			                		ItemMessageType.UpdateStamp,
+			                		ItemMessageType.StampChanged,
 			                		GroupId,
 			                		Id,
 			                		() =>
@@ -572,7 +572,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 				                                                         		{
 				                                                         			GroupIds = new[] {groupId},
 				                                                         			ContentTypeFilter =
-				                                                         				ContentType.Visit,
+				                                                         				ContentType.Content,
 				                                                         			SourceFilter = PropDefSourceType.All,
 				                                                         			TypeFilter = PropDefType.All,
 				                                                         			StampableFilter = true,
@@ -617,7 +617,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 						          	MagnetIds = magnetIds,
 						          };
 						var newStampResp = Program.MainForm.AddMessagePredicate<CreateNewStampResponse, CreateNewStampResult>(
-							ItemMessageType.CreateStamp,
+							ItemMessageType.StampCreated,
 							groupId,
 							null,
 							() =>
@@ -673,7 +673,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 							              	var stampId = newStamp.Id;
 							              	var updResp =
 							              		Program.MainForm.AddMessagePredicate<UpdateStampResponse, UpdateStampResult>(
-							              			ItemMessageType.UpdateStamp,
+							              			ItemMessageType.StampChanged,
 							              			groupId,
 							              			stampId,
 							              			() =>
@@ -695,7 +695,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 							              	newStamp.UserIds = new[] {LogonDialog.AuthenticatedUserId};
 							              	newStamp.UserIdsIsWhiteList = true;
 							              	GroupControl.AddToStampTree(groupId, newStamp);
-							              	Program.MainForm.Toolbox.Show(newStamp, null, showTab: ToolboxTab.None);
+							              	Program.MainForm.Toolbox.Show(newStamp, null, selectedTab: ToolboxTab.None);
 							              	Program.MainForm.Toolbox.ShowTab(ToolboxTab.StampDesign);
 							              };
 							Tools.StartTask(work, true);
@@ -703,7 +703,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 						else
 						{
 							GroupControl.AddToStampTree(groupId, newStampResp.Stamp);
-							Program.MainForm.Toolbox.Show(newStamp, null, showTab: ToolboxTab.None);
+							Program.MainForm.Toolbox.Show(newStamp, null, selectedTab: ToolboxTab.None);
 							Program.MainForm.Toolbox.ShowTab(ToolboxTab.StampDesign);
 						}
 						return newStamp;

@@ -112,7 +112,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
           {
             M.Add(new ContentMenuDef("MenuItem.CreateGroup", MenuImage.Add, _ =>
             {
-              EnumComboBoxValue<VersioningType> versioningType = new EnumComboBoxValue<VersioningType>(VersioningType.PerTask)
+              EnumComboBoxValue<VersioningType> versioningType = new EnumComboBoxValue<VersioningType>(VersioningType.FourteenEditingDays)
                                                                    {
                                                                      Caption = ResourceStrings.Get("CreateGroupDialog.VersioningType.Caption")
                                                                    };
@@ -351,6 +351,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
         {
           case SetPasswordResult.Successfully:
             LogonDialog.Password = spArg.NewPassword;
+            ServiceClient.ResetServiceClient();
 
             TorviviaMessageBox.ShowInfo("ChangePasswordDialog.Success", MessageBoxIcon.Asterisk);
 
