@@ -104,7 +104,7 @@ namespace Torvivia.WindowsClient
                 entries = (KeyValuePair<TKey, byte[]>[])new BinaryFormatter().Deserialize(file);
             lock (_sync)
             {
-                foreach (var entry in entries.Reverse())
+                foreach (var entry in Enumerable.Reverse(entries))
                 {
                     if (Find(entry.Key) == null)
                         Add(entry);
