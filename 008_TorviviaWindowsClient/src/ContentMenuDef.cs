@@ -140,7 +140,7 @@ namespace Torvivia.WindowsClient
         /// <summary>
         /// Конструктор для элемента ContextMenu с подменю.
         /// </summary>
-        internal ContentMenuDef([NotNull] string titleKey, [NotNull] MenuImage menuImage, [NotNull] ContentMenuDef[] submenu)
+        internal ContentMenuDef([NotNull] string titleKey, [NotNull] MenuImage menuImage, [NotNull] params ContentMenuDef[] submenu)
             : this(titleKey, Empty<IToolboxItem>.Action, menuImage)
         {
             // A group does nothing on click itself; its action is the empty action.

@@ -596,7 +596,7 @@ namespace Torvivia.WindowsClient
             this.additionalTextBox = new System.Windows.Forms.TextBox();
             this.additionalLabel = new ZALVITRO.FormsUtilities.Controls.LabelBase();
             this.selectionFieldComboBox = new System.Windows.Forms.ComboBox();
-            this.selectionDate = new ZALVITRO.FormsUtilities.Controls.DateTimePickerEx();
+            this.selectionDate = new LanbeVo.DateTimePickerEx();
             this.selectionComboBox = new System.Windows.Forms.ComboBox();
             this.selectionLabel = new ZALVITRO.FormsUtilities.Controls.LabelBase();
             System.Windows.Forms.TableLayoutPanel buttonPanel = new System.Windows.Forms.TableLayoutPanel();

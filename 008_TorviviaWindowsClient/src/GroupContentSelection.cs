@@ -51,7 +51,7 @@ namespace Torvivia.WindowsClient
 							( 
 								"MenuItem.Clipboard",
 								MenuImage.Clipboard,
-								new[] { new ContentMenuDef( "MenuItem.RemoveFromClipboard",
+								new ContentMenuDef( "MenuItem.RemoveFromClipboard",
 													MenuImage.ClipboardRemove,
 													item =>
 													{
@@ -63,7 +63,7 @@ namespace Torvivia.WindowsClient
 														// match the new clipboard contents.
 														GroupControl.UpdateContextMenu( GroupId );
 													},
-													"ToolTip.RemoveFromClipboard" ) }
+													"ToolTip.RemoveFromClipboard" ) 
 							) );
 			}
 			return menus;

@@ -845,7 +845,7 @@ namespace Torvivia.WindowsClient
                 // But if the first control in the panel is some TreeDesigner and there is no value
                 // in it, the active control needs to be its TextBox
                 if (panel.Controls.Count == 2
-                    && panel.Controls[1] is TreeDesignerControl treeDesComponent)
+                    && panel.Controls[0] is TreeDesignerControl treeDesComponent)
                 {
                     if (treeDesComponent.Childs.Count() == 1)
                     {

@@ -85,7 +85,7 @@ namespace Torvivia.WindowsClient
 					                   content => _searchControl.ViewType = Controls.DataViewType.LargePreview,
 					                   () => _searchControl.ViewType == Controls.DataViewType.LargePreview, dataViewControler),
 				}),
-				new ContentMenuDef("MenuItem.SendTo", MenuImage.SendTo, new[] { new ContentMenuDef("MenuItem.Export", MenuImage.FileExport, Export) })
+				new ContentMenuDef("MenuItem.SendTo", MenuImage.SendTo, new ContentMenuDef("MenuItem.Export", MenuImage.FileExport, Export))
 			};
 			return menuList;
 		}

@@ -117,7 +117,7 @@ namespace Torvivia.WindowsClient
                 // Only group admins may export the search results.
                 if (isAdmin)
                     result.Add(new ContentMenuDef("MenuItem.SendTo", MenuImage.SendTo,
-                        new[] { new ContentMenuDef("MenuItem.Export", MenuImage.FileExport, item =>
+                        new ContentMenuDef("MenuItem.Export", MenuImage.FileExport, item =>
                         {
                             var c = ServiceClient.GetSearchResultContentIds(GroupId);
                             // A failed query or an empty result list ends the action without
@@ -134,7 +134,7 @@ namespace Torvivia.WindowsClient
                                 return;
                             exportDialog.ShowDialog();
                         }
-                ) })
+                ))
                 );
                 // All layout entries share this controller, so only one of them shows as checked
                 // at a time.

@@ -156,8 +156,8 @@ namespace Torvivia.WindowsClient
         }
 
         /// <summary>
-        /// With NodeNameOnly notation a checked node is returned with its ancestors' texts joined
-        /// by '/' in front, for example "A/B/C". Otherwise only its own text is returned. propDef
+        /// With Path notation a checked node is returned with its ancestors' texts joined by '/'
+        /// in front, for example "A/B/C". Otherwise only its own text is returned. propDef
         /// must not be null once a checked node is found.
         /// </summary>
         private static IEnumerable<string> GetCheckedTreeViewNameItems(SelectionPropDef propDef, TreeNode node, string path)
@@ -166,7 +166,7 @@ namespace Torvivia.WindowsClient
             if (node == null)
                 return new List<string>();
             if(node.Checked)
-                res.Add(propDef.SelectionNotation == Torvivia.WindowsClient.TorviviaServiceReference.SelectionNotation.Value ? path + node.Text : node.Text);
+                res.Add(propDef.SelectionNotation == Torvivia.WindowsClient.TorviviaServiceReference.SelectionNotation.Path ? path + node.Text : node.Text);
             if(node.Nodes.HasValues())
                 foreach (TreeNode child in node.Nodes)
                     foreach(var s in GetCheckedTreeViewNameItems(propDef, child, path + node.Text + '/'))

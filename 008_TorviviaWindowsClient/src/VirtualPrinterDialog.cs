@@ -344,11 +344,13 @@ namespace Torvivia.WindowsClient
 				{
 					if (virtualPrinterDriverKey != null)
 					{
-						// Forwarding is recorded as enabled whenever the selected entry has
-						// non-empty text, and only then is the printer name overwritten, so the
-						// last real printer stays stored for the next preselection.
-						virtualPrinterDriverKey.SetValue("REDIRECT: Enabled", (forwardComboBox.SelectedItem.ToString() != String.Empty ? 1 : 0));
-						if (forwardComboBox.SelectedItem.ToString() != String.Empty)
+						// Forwarding is recorded as enabled whenever a printer (not the "no
+						// forward printer" entry) is selected, and only then is the printer name
+						// overwritten, so the last real printer stays stored for the next
+						// preselection.
+						var noForwardPrinter = ResourceStrings.Get("VirtualPrinterDialog.NoForwardPrinter");
+						virtualPrinterDriverKey.SetValue("REDIRECT: Enabled", (forwardComboBox.SelectedItem.ToString() != noForwardPrinter ? 1 : 0));
+						if (forwardComboBox.SelectedItem.ToString() != noForwardPrinter)
 							virtualPrinterDriverKey.SetValue("REDIRECT: Printer", forwardComboBox.SelectedItem.ToString());
 					}
 				}
