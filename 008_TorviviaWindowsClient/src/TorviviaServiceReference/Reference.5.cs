@@ -390,12 +390,11 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         }
         
         /// <summary>
-        /// The test runs on this rule's SelectedIds against the ids passed in. The direction of
-        /// ContainsAll matters: swapping the receiver and the argument changes which side must
-        /// cover the other.
+        /// The ids passed in (the selection of a content) must contain every one of this rule's
+        /// SelectedIds.
         /// </summary>
         public override bool Matches(Guid[] selectedIds) {
-            return this.SelectedIds.ContainsAll(selectedIds);
+            return selectedIds.ContainsAll(this.SelectedIds);
         }
     }
     
