@@ -1409,6 +1409,18 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                 this.TextFieldUserInputField = value;
             }
         }
+        
+        private System.Nullable<Torvivia.WindowsClient.TorviviaServiceReference.AnnotationAppearance> VisualStampAppearanceField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public System.Nullable<Torvivia.WindowsClient.TorviviaServiceReference.AnnotationAppearance> VisualStampAppearance {
+            get {
+                return this.VisualStampAppearanceField;
+            }
+            set {
+                this.VisualStampAppearanceField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

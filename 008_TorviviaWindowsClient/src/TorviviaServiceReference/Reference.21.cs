@@ -3170,7 +3170,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
-        private Torvivia.WindowsClient.TorviviaServiceReference.PropertyDefinitionReferences[] ReferencesesField;
+        private System.Collections.Generic.Dictionary<System.Guid, Torvivia.WindowsClient.TorviviaServiceReference.PropertyDefinitionReferences> ReferencesesField;
         
         private Torvivia.WindowsClient.TorviviaServiceReference.GetPropertyDefinitionReferencesResult ResultField;
         
@@ -3184,7 +3184,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
-        public Torvivia.WindowsClient.TorviviaServiceReference.PropertyDefinitionReferences[] Referenceses {
+        public System.Collections.Generic.Dictionary<System.Guid, Torvivia.WindowsClient.TorviviaServiceReference.PropertyDefinitionReferences> Referenceses {
             get {
                 return this.ReferencesesField;
             }

@@ -134,6 +134,18 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
                 this.IdField = value;
             }
         }
+        
+        private string NameField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public string Name {
+            get {
+                return this.NameField;
+            }
+            set {
+                this.NameField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

@@ -3435,7 +3435,18 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
             return null;
         }
 
-        private static Stream GetPreviewImageStream(Guid id, int pageNo, int size, int fileVersion = 0)
+        /// <summary>
+        /// Loads the preview of the newest file version straight from the service, past the preview
+        /// cache; the request key names the temporary file of this request.
+        /// </summary>
+        [CanBeNull]
+        public static Image GetPreviewImage(Guid contentId, int pageNo, int size, string requestKey)
+        {
+            var stream = GetPreviewImageStream(contentId, pageNo, size, 0, requestKey);
+            return stream == null ? null : stream.ToImage(2, 20, true);
+        }
+
+        private static Stream GetPreviewImageStream(Guid id, int pageNo, int size, int fileVersion = 0, string requestKey = null)
         {
             var resp1 = ServiceClient.TorviviaServiceClient.LoadPreviewImageStream(new LoadPreviewImageStreamArg
                                                                                  {
@@ -3448,7 +3459,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
             {
                 return null;
             }
-            var temp = TempPath.GetFilename(null);
+            var temp = requestKey == null ? TempPath.GetFilename(null) : Path.Combine(TempPath.Folder, requestKey);
             if (temp == null)
             {
                 return null;
