@@ -103,7 +103,7 @@ namespace Torvivia.ServerStandIn
                 return new RemovePropertyDefinitionResponse { Result = RemovePropertyDefinitionResult.InvalidArgument };
             if (_store.RoleOf(definition.GroupId, me) < Role.Designer)
                 return new RemovePropertyDefinitionResponse { Result = RemovePropertyDefinitionResult.NotAuthorized };
-            var references = References(definition);
+            var references = References(definition, definition.GroupId);
             if (references.ArchivedContent > 0)
                 return new RemovePropertyDefinitionResponse { Result = RemovePropertyDefinitionResult.CannotRemovePropertyDefinitionWithArchivedContent };
             if (references.MagnetIds.Length > 0 || references.SearchQueryReferences.Length > 0 || references.StampReferences.Count > 0)
@@ -116,21 +116,24 @@ namespace Torvivia.ServerStandIn
         }
 
         /// <summary>
-        /// Where a field is used: magnets and saved searches asking for it, stamps setting it,
-        /// contents having it (archived or not).
+        /// Where a field is used in a group: magnets and saved searches asking for it, stamps
+        /// setting it, the group's archive time counting from it, contents having it (archived or
+        /// not).
         /// </summary>
-        private PropertyDefinitionReferences References(PropertyDefinition definition)
+        private PropertyDefinitionReferences References(PropertyDefinition definition, Guid groupId)
         {
             bool Uses(Condition c) => Store.All(c).OfType<MultiFieldCondition>().Any(m => (m.FieldIds ?? new SearchFieldId[0]).Any(f => f.FieldId == definition.Id));
-            var having = _store.DocsOf(definition.GroupId).Where(d => (d.Content.Properties ?? new TorviviaProperty[0]).Any(p => p.PropertyDefId == definition.Id)).ToList();
+            var having = _store.DocsOf(groupId).Where(d => _store.FieldValue(d, definition.Id) != null).ToList();
             var archived = having.Count(d => d.Content.ArchiveEndDate > DateTime.Now.Ticks);
             return new PropertyDefinitionReferences
             {
                 FieldIds = new[] { definition.Id },
-                MagnetIds = _store.MagnetsOf(definition.GroupId).Where(m => _store.Conditions.TryGetValue(m.Id, out var c) && Uses(c)).Select(m => m.Id).ToArray(),
-                SearchQueryReferences = _store.SearchQueries.Values.Where(q => q.GroupId == definition.GroupId && _store.Conditions.TryGetValue(q.Id, out var c) && Uses(c))
+                MagnetIds = _store.MagnetsOf(groupId).Where(m => _store.Conditions.TryGetValue(m.Id, out var c) && Uses(c)).Select(m => m.Id).ToArray(),
+                SearchQueryReferences = _store.SearchQueries.Values.Where(q => q.GroupId == groupId && _store.Conditions.TryGetValue(q.Id, out var c) && Uses(c))
                     .Select(q => new SearchQueryReference { SearchQueryId = q.Id, SearchQueryName = q.Name, UserId = q.UserId }).ToArray(),
-                StampReferences = _store.StampFields.Where(p => p.Value.Any(f => f.PropDefId == definition.Id)).ToDictionary(p => p.Key, p => StampToFieldReferenceType.StampField),
+                StampReferences = _store.StampFields.Where(p => _store.Stamps.TryGetValue(p.Key, out var s) && s.GroupId == groupId && p.Value.Any(f => f.PropDefId == definition.Id))
+                    .ToDictionary(p => p.Key, p => StampToFieldReferenceType.StampField),
+                ArchiveSettingsOfGroup = _store.Groups.TryGetValue(groupId, out var group) && group.ArchiveSettings.DateSettings?.FieldRefId == definition.Id,
                 ArchivedContent = archived,
                 NonArchivedContent = having.Count - archived
             };
@@ -138,9 +141,17 @@ namespace Torvivia.ServerStandIn
 
         public GetPropertyDefinitionReferencesResponse GetPropertyDefinitionReferences(GetPropertyDefinitionReferencesArg arg)
         {
-            if (!_store.PropertyDefinitions.TryGetValue(arg.PropDefId, out var definition) || !_store.IsMember(arg.GroupId, Me))
+            var me = Me;
+            if (!_store.PropertyDefinitions.TryGetValue(arg.PropDefId, out var definition))
                 return new GetPropertyDefinitionReferencesResponse { Result = GetPropertyDefinitionReferencesResult.ErrorGettingPropertyDefinitionReferences };
-            return new GetPropertyDefinitionReferencesResponse { Result = GetPropertyDefinitionReferencesResult.Successfully, Referenceses = new[] { References(definition) } };
+            // A group's own field is used in that group; a fixed field in each group asked for
+            // (or all the caller's groups).
+            var groups = definition.GroupId != Guid.Empty ? new[] { definition.GroupId } : arg.GroupId != Guid.Empty ? new[] { arg.GroupId } : _store.GroupsOf(me).Select(g => g.Id).ToArray();
+            return new GetPropertyDefinitionReferencesResponse
+            {
+                Result = GetPropertyDefinitionReferencesResult.Successfully,
+                Referenceses = groups.Where(id => _store.IsMember(id, me)).ToDictionary(id => id, id => References(definition, id))
+            };
         }
 
         public GetPropertyGroupsResponse GetPropertyGroups(GetPropertyGroupsArg arg)
