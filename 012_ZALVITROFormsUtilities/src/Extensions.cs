@@ -142,6 +142,15 @@ namespace ZALVITRO.FormsUtilities
         }
 
         /// <summary>
+        /// The mouse position of the drag event, in screen coordinates.
+        /// </summary>
+        [PublicAPI, Pure]
+        public static Point Location([NotNull] this DragEventArgs e)
+        {
+            return new Point(e.X, e.Y);
+        }
+
+        /// <summary>
         /// The size with the margin; Size.Empty for null.
         /// </summary>
         [PublicAPI, Pure]

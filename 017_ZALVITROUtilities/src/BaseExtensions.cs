@@ -228,6 +228,15 @@ namespace ZALVITRO.Utilities
             return value.Equals(default(T)) ? default(T?) : value;
         }
 
+        /// <summary>
+        /// The same point in time (same ticks, whatever the Kind), as DateTime.GetHashCode sees it.
+        /// </summary>
+        [PublicAPI, Pure]
+        public static bool IsEqual(this DateTime date, DateTime other)
+        {
+            return date.Ticks == other.Ticks;
+        }
+
         [PublicAPI, Pure]
         public static DateTime StartOfMonth(this DateTime date)
         {

@@ -98,6 +98,23 @@ namespace ZALVITRO.Utilities
             return list;
         }
 
+        [NotNull, PublicAPI, Pure]
+        public static T[] NullToEmpty<T>([CanBeNull] this T[] array)
+        {
+            return array ?? Empty<T>.Array;
+        }
+
+        /// <summary>
+        /// Removes the matching items from the list and returns them, in their order.
+        /// </summary>
+        [NotNull, PublicAPI]
+        public static List<T> ExtractAll<T>([NotNull] this List<T> list, [NotNull] Predicate<T> match)
+        {
+            var result = list.FindAll(match);
+            list.RemoveAll(match);
+            return result;
+        }
+
         [PublicAPI, Pure, CanBeNull]
         public static T SingleOrNothing<T>([CanBeNull] this IEnumerable<T> values) where T : class
         {

@@ -18,9 +18,10 @@ namespace ZALVITRO.Utilities
         }
 
         [PublicAPI]
-        public static void Set<T>(out T target1, out T target2, T value)
+        public static void Set<T1, T2, TValue>(out T1 target1, out T2 target2, TValue value) where TValue : T1, T2
         {
-            target1 = target2 = value;
+            target1 = value;
+            target2 = value;
         }
     }
 }

@@ -556,6 +556,33 @@ namespace ZALVITRO.Utilities
 		}
 
 		/// <summary>
+		/// Replaces the format items in the specified format string with the string representations of the arguments
+		/// (<see cref="string.Format(string, object[])"/> in the current culture).
+		/// </summary>
+		[Annotations.Pure]
+		[PublicAPI]
+		[NotNull]
+		[Annotations.StringFormatMethod("format")]
+		public static string Format([NotNull] this string format, params object[] args)
+		{
+			return string.Format(format, args);
+		}
+
+		/// <summary>
+		/// Returns the characters of the specified string that make up a number: the digits, the decimal separator and
+		/// the negative sign of the current culture; other characters (spaces, group separators, units) are dropped.
+		/// </summary>
+		[Annotations.Pure]
+		[PublicAPI]
+		[Annotations.ContractAnnotation("s:null=>null; s:notnull=>notnull")]
+		public static string ToNumberString([CanBeNull] this string s)
+		{
+			var numberFormat = System.Globalization.NumberFormatInfo.CurrentInfo;
+			return s.RemoveInvalidChars(ch => !char.IsDigit(ch)
+				&& numberFormat.NumberDecimalSeparator.IndexOf(ch) < 0 && numberFormat.NegativeSign.IndexOf(ch) < 0);
+		}
+
+		/// <summary>
 		/// This is the single lookup table for Parenthesize. Extending BracketType requires adding
 		/// the pair here.
 		/// </summary>
