@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GarleVia;
+using ZALVITRO.Utilities;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using JetBrains.ReSharper.Annotations;
 

@@ -277,7 +277,7 @@ namespace Torvivia.WindowsClient
                // The job entry is removed on every path out of this block, including the mail path
                // that returns early, so a job number can be handled only once; a second message
                // for the same number lands in the unknown-job branch.
-               _printerJobs.TryRemove(jobNr);
+               _printerJobs.Remove(jobNr);
             }
 
             // This point is reached only when the lookup above succeeded and no return was taken,
