@@ -84,5 +84,50 @@ namespace ServiceReference.Tests
             Assert.Equal(2, attempts);
             Assert.Equal(GetTextPropertyValuesResult.Successfully, result.Result);
         }
+
+        [Fact]
+        public void SelectionConditionsTestTheSelectionOfAContent()
+        {
+            Guid a = Guid.NewGuid(), b = Guid.NewGuid(), c = Guid.NewGuid();
+            var all = new SelectionContainsAllIdsCondition { SelectedIds = new[] { a, b } };
+            Assert.True(all.Matches(new[] { c, b, a }));
+            Assert.False(all.Matches(new[] { a }));
+            var any = new SelectionContainsAnyIdCondition { SelectedIds = new[] { a, b } };
+            Assert.True(any.Matches(new[] { c, b }));
+            Assert.False(any.Matches(new[] { c }));
+            var equal = new SelectionEqualsCondition { SelectedIds = new[] { a, b } };
+            Assert.True(equal.Matches(new[] { b, a }));
+            Assert.False(equal.Matches(new[] { a, b, c }));
+        }
+
+        [Fact]
+        public void UserMessageArrivesAsAnItemMessage()
+        {
+            var userId = Guid.NewGuid();
+            var messages = RoundTrip(new GetMessagesResponse
+            {
+                Result = GetMessagesResult.Successfully,
+                Messages = new TorviviaMessage[] { new UserMessage { TargetId = userId, ItemMessageType = GarleVia.ItemMessageType.UserMessage, Message = "hello" } },
+            }).Messages;
+            var message = Assert.IsType<UserMessage>(Assert.IsAssignableFrom<ItemMessage>(Assert.Single(messages)));
+            Assert.Equal(userId, message.TargetId);
+            Assert.Equal("hello", message.Message);
+        }
+
+        [Fact]
+        public void DateRulesCountTicksAndMonths()
+        {
+            var settings = new DynamicDateSettings
+            {
+                DateTimeValue = new DateTime(2020, 1, 31, 10, 0, 0),
+                AddToDateTimeValueType = GarleVia.DateUnit.Month, AddToDateTimeValue = 1,
+                SubtractFromDateTimeValueType = GarleVia.DateUnit.Ticks, SubtractFromDateTimeValue = TimeSpan.TicksPerDay,
+                RoundDateTime = GarleVia.DateTimeRoundType.BeginOfDay,
+            };
+            Assert.Equal(new DateTime(2020, 2, 28), settings.CalculateDate(new DateTimeProperty[0]));
+            var pastMonth = new PastDateTimeCondition { Unit = GarleVia.DateUnit.Month, Span = 1 };
+            Assert.True(pastMonth.Matches(DateTime.Now.AddDays(-20)));
+            Assert.False(pastMonth.Matches(DateTime.Now.AddDays(-40)));
+        }
     }
 }
