@@ -623,6 +623,7 @@ namespace Torvivia.ServerStandIn
                     trees.Add(new ContentTreeFolder
                     {
                         Id = guid,
+                        Name = _store.NameOf(guid),
                         Files = Array(_store.GroupContents(guid, VisibilityStatus.Normal, MagnetAffinity.Static).Select(d => d.Content.Id)),
                         Folders = Array(_store.MagnetsOf(guid).Where(m => m.ParentMagnetId == Guid.Empty).Select(m => _store.Tree(m.Id)))
                     });

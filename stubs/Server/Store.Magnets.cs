@@ -181,6 +181,7 @@ namespace Torvivia.ServerStandIn
             return new ContentTreeFolder
             {
                 Id = magnetId,
+                Name = NameOf(magnetId),
                 Files = AttachedTo(magnetId).Where(id => Docs.TryGetValue(id, out var d) && d.Content.VisibilityStatus == VisibilityStatus.Normal).ToArray(),
                 Folders = ChildrenOf(magnetId).Select(m => Tree(m.Id)).ToArray()
             };
