@@ -74,7 +74,15 @@ namespace Torvivia.WindowsClient
 
         private void SelectServerLoad(object sender, EventArgs e)
         {
-            FillServers(TorviviaClientSettings.SelectedTorviviaServerName);
+            var name = TorviviaClientSettings.SelectedTorviviaServerName;
+            FillServers(name);
+            // An address used last that is no known server is offered as it is.
+            var url = TorviviaClientSettings.ServiceBaseUrl;
+            if (name == null && !url.IsNullOrEmpty())
+            {
+                serverComboBox.SelectedIndex = -1;
+                urlTextBox.Text = url;
+            }
         }
 
         private void SelectServerShown(object sender, EventArgs e)
