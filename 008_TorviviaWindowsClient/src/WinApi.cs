@@ -31,7 +31,15 @@ namespace Torvivia.WindowsClient
         /// </returns>
         public static bool IsServerOs()
         {
-            return IsOS(OsAnyServer);
+            try
+            {
+                return IsOS(OsAnyServer);
+            }
+            catch (DllNotFoundException)
+            {
+                // shlwapi is Windows' own; a runtime without it (Mono) runs on no Windows Server.
+                return false;
+            }
         }
     }
 }
