@@ -44,8 +44,13 @@ namespace Torvivia.WindowsClient
             Controls.Add(ComboBox);
             Height = ComboBox.Height;
 
-            var includeInactive = selectionPropDef.SelectionDefType == SelectionDefinitionType.GroupMembers;
-            AddNodes(ComboBox.TreeView.Nodes, SelectionPropDef.GetSelectionValues(selectionPropDef), includeInactive);
+            // A field with values of its own shows them (as SelectionValue does); members and
+            // fields based on another field get theirs through GetSelectionValues.
+            var groupMembers = selectionPropDef.SelectionDefType == SelectionDefinitionType.GroupMembers;
+            var values = selectionPropDef.MainPropDefId.IsEmpty() && !groupMembers
+                             ? selectionPropDef.SelectionValueNodes
+                             : SelectionPropDef.GetSelectionValues(selectionPropDef);
+            AddNodes(ComboBox.TreeView.Nodes, values, groupMembers);
 
             var ids = defaultSelectedIds;
             if (ids.IsNullOrEmpty() && initValueWithDefault)
