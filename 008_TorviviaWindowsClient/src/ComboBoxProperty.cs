@@ -23,6 +23,6 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
         /// <summary>
         /// Receives the chosen value; without it the choice is discarded.
         /// </summary>
-        public new Action<string> SetValue { get; set; }
+        public Action<string> SetValue { get; set; }
     }
 }
