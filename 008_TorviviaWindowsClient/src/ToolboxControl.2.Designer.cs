@@ -548,7 +548,6 @@ namespace Torvivia.WindowsClient
             // 
             this.tabProps.AutoScroll = true;
             this.tabProps.Controls.Add(this.lvProps);
-            this.tabProps.ImageKey = "properties";
             this.tabProps.Location = new System.Drawing.Point(4, 92);
             this.tabProps.Name = "tabProps";
             this.tabProps.Padding = new System.Windows.Forms.Padding(3);
@@ -593,7 +592,6 @@ namespace Torvivia.WindowsClient
             // 
             this.tabMessages.AutoScroll = true;
             this.tabMessages.Controls.Add(this.mainMessageGroupControl);
-            this.tabMessages.ImageKey = "messages";
             this.tabMessages.Location = new System.Drawing.Point(4, 92);
             this.tabMessages.Name = "tabMessages";
             this.tabMessages.Padding = new System.Windows.Forms.Padding(3);
@@ -620,7 +618,6 @@ namespace Torvivia.WindowsClient
             // tabMember
             // 
             this.tabMember.Controls.Add(this.tvMember);
-            this.tabMember.ImageKey = "groups";
             this.tabMember.Location = new System.Drawing.Point(4, 92);
             this.tabMember.Name = "tabMember";
             this.tabMember.Padding = new System.Windows.Forms.Padding(3);
