@@ -37,14 +37,15 @@ namespace Torvivia.ServerStandIn
         {
             var me = Me;
             var definition = arg.PropertyDefinition;
-            if (definition == null || string.IsNullOrWhiteSpace(definition.Caption))
+            var caption = Captions.OfRequest()?.Trim();
+            if (definition == null || string.IsNullOrEmpty(caption))
                 return new AddPropertyDefinitionResponse { Result = AddPropertyDefinitionResult.ErrorAddingPropertyDefinition };
             if (_store.RoleOf(definition.GroupId, me) < Role.Designer)
                 return new AddPropertyDefinitionResponse { Result = AddPropertyDefinitionResult.NotAuthorized };
-            if (_store.PropertyDefinitions.Values.Any(d => d.GroupId == definition.GroupId && string.Equals(d.Caption, definition.Caption.Trim(), StringComparison.CurrentCultureIgnoreCase)))
+            if (_store.PropertyDefinitions.Values.Any(d => d.GroupId == definition.GroupId && string.Equals(d.Caption, caption, StringComparison.CurrentCultureIgnoreCase)))
                 return new AddPropertyDefinitionResponse { Result = AddPropertyDefinitionResult.FieldAlreadyExists };
             definition.Id = Guid.NewGuid();
-            definition.Caption = definition.Caption.Trim();
+            definition.Caption = caption;
             definition.PropSourceType = PropertyDefinitionSourceType.UserDefined;
             if (definition is SelectionPropDef selection)
                 NameNodes(selection.SelectionValueNodes);
@@ -89,6 +90,8 @@ namespace Torvivia.ServerStandIn
             }
             definition.GroupId = old.GroupId;
             definition.PropSourceType = old.PropSourceType;
+            // Without a caption the field keeps its name.
+            definition.Caption = Captions.OfRequest()?.Trim() ?? old.Caption;
             _store.PropertyDefinitions[definition.Id] = definition;
             _store.Notify(me, definition.GroupId, Guid.Empty, ItemMessageType.PropDefsChanged, definition.Id + "\u001F" + definition.Caption);
             return new UpdatePropertyDefinitionResponse { Result = UpdatePropertyDefinitionResult.Successfully, PropertyDefinition = definition };

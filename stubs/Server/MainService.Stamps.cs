@@ -12,6 +12,17 @@ namespace Torvivia.ServerStandIn
     {
         private TorviviaStamp StampOf(Guid stampId, Guid userId) => _store.Stamps.TryGetValue(stampId, out var stamp) && _store.IsMember(stamp.GroupId, userId) ? stamp : null;
 
+        /// <summary>
+        /// The fields carry the stored definitions of their properties (those that came with the
+        /// request lost their captions on the way in).
+        /// </summary>
+        private StampField[] Define(StampField[] fields)
+        {
+            foreach (var field in fields)
+                field.PropertyDefinition = _store.PropertyDefinitions.TryGetValue(field.PropDefId, out var definition) ? definition : null;
+            return fields;
+        }
+
         public GetStampsResponse GetStamps(GetStampsArg arg)
         {
             if (!_store.IsMember(arg.GroupId, Me))
@@ -52,6 +63,7 @@ namespace Torvivia.ServerStandIn
             var fields = arg.StampFields ?? new StampField[0];
             if (fields.GroupBy(f => f.PropDefId).Any(g => g.Count() > 1))
                 return new CreateNewStampResponse { Result = CreateNewStampResult.FieldAlreadyExists };
+            Define(fields);
             var now = DateTime.Now;
             var stamp = new TorviviaStamp
             {
@@ -88,7 +100,7 @@ namespace Torvivia.ServerStandIn
                 return new UpdateStampResponse { Result = UpdateStampResult.NotAuthorized };
             if (arg.StampFields != null && arg.StampFields.GroupBy(f => f.PropDefId).Any(g => g.Count() > 1))
                 return new UpdateStampResponse { Result = UpdateStampResult.FieldAlreadyExists };
-            if (arg.StampFields != null) _store.StampFields[stamp.Id] = arg.StampFields;
+            if (arg.StampFields != null) _store.StampFields[stamp.Id] = Define(arg.StampFields);
             if (arg.StampActions != null)
                 _store.StampActions[stamp.Id] = arg.StampActions.Select(a =>
                 {

@@ -50,7 +50,7 @@ namespace Torvivia.ServerStandIn
             var transport = new HttpTransportBindingElement { AuthenticationScheme = AuthenticationSchemes.Basic, MaxReceivedMessageSize = int.MaxValue, MaxBufferSize = int.MaxValue };
             var encoding = new TextMessageEncodingBindingElement();
             XmlDictionaryReaderQuotas.Max.CopyTo(encoding.ReaderQuotas);
-            main.AddServiceEndpoint(typeof(ITorviviaService), new CustomBinding(encoding, transport), "");
+            main.AddServiceEndpoint(typeof(ITorviviaService), new CustomBinding(encoding, transport), "").Behaviors.Add(new Captions());
             // Mono's ServiceHost has no ServiceCredentials behaviour of its own; without one the
             // HTTP listener turns every Basic sign-in away.
             var credentials = new ServiceCredentials();
