@@ -20,6 +20,8 @@ namespace Torvivia.ServerStandIn
                 return new GetAuthenticatedUserResponse { Result = GetAuthenticatedUserResult.LoggedOnAtOtherInstance, OtherInstance = new ClientInstance() };
             account.InstanceId = arg.ClientInstanceId;
             account.Seen[arg.ClientInstanceId] = DateTime.Now;
+            if (account.User.UserState == UserState.LoggedOff)
+                _store.SetUserState(account, UserState.Online);
             return new GetAuthenticatedUserResponse
             {
                 Result = GetAuthenticatedUserResult.Successfully,

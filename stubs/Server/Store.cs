@@ -58,6 +58,7 @@ namespace Torvivia.ServerStandIn
                     UserName = userName.Trim().ToLowerInvariant(),
                     Language = string.IsNullOrEmpty(language) ? "en" : language,
                     UserState = UserState.LoggedOff,
+                    VisibilityStatus = VisibilityStatus.Normal,
                     CreateDate = DateTime.Now,
                     ChangeDate = DateTime.Now
                 }
