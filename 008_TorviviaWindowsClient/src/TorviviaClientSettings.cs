@@ -240,7 +240,12 @@ namespace Torvivia.WindowsClient
         private List<Guid> _readMessages;
 
         private TorviviaClientSettings()
-        {}
+        {
+            // What OnDeserialized gives settings without stored view types: LanbeVo.DataViewType
+            // has no member 0, which the serializer refuses to write.
+            _searchDataViewType = DataViewType.LargeIcon;
+            _recycleBinDataViewType = DataViewType.LargeIcon;
+        }
 
 
         /// <summary>
