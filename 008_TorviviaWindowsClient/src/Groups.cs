@@ -391,7 +391,7 @@ namespace Torvivia.WindowsClient
 				{
 					Name = name,
 					VersioningType = versioningType.SelectedValue,
-					ArchiveSettings = new ArchiveSettings {ArchiveType = archiveType.SelectedValue}
+					ArchiveSettings = archiveSetting
 				});
 			if (resp.Result == CreateNewGroupResult.Successfully)
 			{
