@@ -33,16 +33,19 @@ namespace Torvivia.ServerStandIn
         }
 
         /// <summary>
-        /// The stand-in grants no licence: no licence end date, no documents, no licensed features.
+        /// The stand-in grants no licence: the licence it reports has ended when the stand-in started
+        /// (so the client's licence reminder shows), no documents, no licensed features.
         /// </summary>
         public GetServerInfoResponse GetServerInfo(GetServerInfoArg arg)
         {
             return new GetServerInfoResponse
             {
                 Result = GetServerInfoResult.Successfully,
-                ServerInfo = new TorviviaServerInfo { AuthType = AuthenticationType.Username, ServerType = ServerType.Standard }
+                ServerInfo = new TorviviaServerInfo { AuthType = AuthenticationType.Username, ServerType = ServerType.Standard, LicenseExpiresAt = Started.Ticks }
             };
         }
+
+        private static readonly DateTime Started = DateTime.Now;
 
         public CreateNewUserResponse CreateNewUser(CreateNewUserArg arg)
         {
