@@ -20,12 +20,12 @@ namespace Torvivia.ServerStandIn
         /// </summary>
         private const int OaepOverhead = 42;
 
-        private readonly string _serverKey;
+        internal readonly string ServerKey;
         private readonly int _maxUploadSize;
 
         internal InitService(string serverKey, int maxUploadSize)
         {
-            _serverKey = serverKey;
+            ServerKey = serverKey;
             _maxUploadSize = maxUploadSize;
         }
 
@@ -35,7 +35,7 @@ namespace Torvivia.ServerStandIn
             {
                 rsa.FromXmlString(Encoding.UTF8.GetString(arg.Data));
                 var chunk = rsa.KeySize / 8 - OaepOverhead;
-                var bytes = Encoding.UTF8.GetBytes(_serverKey);
+                var bytes = Encoding.UTF8.GetBytes(ServerKey);
                 var blocks = new List<byte[]>();
                 for (var i = 0; i < bytes.Length; i += chunk)
                     blocks.Add(rsa.Encrypt(bytes.Skip(i).Take(chunk).ToArray(), true));

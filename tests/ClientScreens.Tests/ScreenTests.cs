@@ -1,14 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Security.Cryptography;
-using System.ServiceModel;
-using System.Text;
 using System.Windows.Forms;
-using Torvivia.InitLib.TorviviaInitServiceReference;
 using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
@@ -22,96 +15,6 @@ namespace ClientScreens.Tests
         private static readonly Assembly Client = typeof(TreeDesignerControl).Assembly;
 
         private static Type ClientType(string name) => Client.GetType("Torvivia.WindowsClient." + name, true);
-
-        private static object Static(string type, string member) =>
-            ClientType(type).GetField(member, Any)?.GetValue(null) ?? ClientType(type).GetProperty(member, Any).GetValue(null);
-
-        // The server's init service (key exchange) and Basic service (server description).
-        [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
-        private sealed class Server : ITorviviaInitService, ITorviviaBasicService
-        {
-            internal readonly string Key = new RSACryptoServiceProvider().ToXmlString(false);
-
-            public InitValue Get(InitArg arg)
-            {
-                var rsa = new RSACryptoServiceProvider();
-                rsa.FromXmlString(Encoding.UTF8.GetString(arg.Data));
-                var bytes = Encoding.UTF8.GetBytes(Key);
-                var chunks = new List<byte[]>();
-                for (var i = 0; i < bytes.Length; i += 86)
-                    chunks.Add(rsa.Encrypt(bytes.Skip(i).Take(86).ToArray(), true));
-                return new InitValue { Data = chunks.ToArray() };
-            }
-
-            public TorviviaServiceInfoResponse TorviviaServiceInfo() => new TorviviaServiceInfoResponse
-            {
-                ServiceVersion = new TorviviaServiceVersion(12, 21),
-                ServerType = TorviviaServerType.Network,
-                EmailRegistrationEnabled = true,
-                WebLinksEnabled = true,
-                EMailAttachmentBlackList = new[] { "exe" },
-            };
-
-            public GetServerInfoResponse GetServerInfo(GetServerInfoArg arg) => new GetServerInfoResponse
-            {
-                Result = GetServerInfoResult.Successfully,
-                ServerInfo = new TorviviaServerInfo { AuthType = AuthenticationType.Username },
-            };
-
-            public string GetMaintenanceMessage() => null;
-            public long GetServerTimeUTC() => DateTime.UtcNow.Ticks;
-            public int GetMaxUploadSize() => 0;
-            public CreateNewUserResponse CreateNewUser(CreateNewUserArg arg) => throw new NotSupportedException();
-            public ResetPasswordResponse ResetPassword(ResetPasswordArg arg) => throw new NotSupportedException();
-            public GetProductChangesResponse GetProductChanges(GetProductChangesArg arg) => throw new NotSupportedException();
-            public GetAutoUpdaterResponse GetAutoUpdater(GetAutoUpdaterArg arg) => throw new NotSupportedException();
-            public GetWindowsClientResponse GetWindowsClient(GetWindowsClientArg arg) => throw new NotSupportedException();
-            public SetClientInstanceResponse SetClientInstance(SetClientInstanceArg arg) => throw new NotSupportedException();
-            public GetPrinterDriverResponse GetPrinterDriver(GetPrinterDriverArg arg) => throw new NotSupportedException();
-            public GetAutoUpdaterGuiResponse GetAutoUpdaterGui(GetAutoUpdaterGuiArg arg) => throw new NotSupportedException();
-            public GetContentToWebLinkResponse GetContentToWebLink(GetContentToWebLinkArg arg) => throw new NotSupportedException();
-            public LoadStreamToDownloadTicketResponse LoadStreamToDownloadTicket(LoadStreamToDownloadTicketArg arg) => throw new NotSupportedException();
-            public PingResponse Ping(PingArg arg) => throw new NotSupportedException();
-            public TorviviaCaptcha GetCaptcha() => throw new NotSupportedException();
-        }
-
-        [Fact]
-        public void ServerSelectionLearnsTheKeyAndTheServerDescription()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var baseUri = new Uri("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/torvivia/");
-            listener.Stop();
-
-            var server = new Server();
-            var host = new ServiceHost(server, baseUri);
-            host.AddServiceEndpoint(typeof(ITorviviaInitService), new BasicHttpBinding(), "TorviviaInitService.svc");
-            host.AddServiceEndpoint(typeof(ITorviviaBasicService), new WSHttpBinding(SecurityMode.None), "TorviviaService.svc/Basic");
-            host.Open();
-            try
-            {
-                ClientType("TorviviaClientSettings").GetMethod("Load", Any).Invoke(null, null);
-                ClientType("TorviviaClientSettings").GetProperty("ServiceBaseUrl", Any).SetValue(null, baseUri.AbsoluteUri);
-
-                // The first call connects to the server used last without showing the dialog.
-                using (var selectServer = (Form)Activator.CreateInstance(ClientType("SelectServer"), true))
-                {
-                    var showDialog = selectServer.GetType().GetMethod("ShowDialog", Any, null, new[] { typeof(IWin32Window), typeof(bool) }, null);
-                    Assert.Equal(DialogResult.OK, showDialog.Invoke(selectServer, new object[] { null, true }));
-                }
-
-                Assert.Equal(server.Key, Static("Program", "ServiceKey"));
-                Assert.Equal(AuthenticationType.Username, ((TorviviaServerInfo)Static("Program", "ServerInfo")).AuthType);
-                Assert.Equal(TorviviaServerType.Network, Static("Program", "ServerType"));
-                Assert.True((bool)Static("Program", "EmailRegistrationEnabled"));
-                Assert.True((bool)Static("Program", "WebLinksEnabled"));
-                Assert.Equal(new[] { "exe" }, Static("Program", "EMailAttachmentBlackList"));
-            }
-            finally
-            {
-                host.Close();
-            }
-        }
 
         [Fact]
         public void ConditionEditorGivesBackTheConditionsItShowsAndKeepsTheOnesItCannotEdit()

@@ -1,0 +1,6 @@
+// Compiled into the client (008), the server stand-in and the client test kit: the test projects that
+// use the kit see their internals. A new test project adds its assembly name here.
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("ClientTestKit")]
+[assembly: InternalsVisibleTo("ClientStart.Tests")]
