@@ -13,15 +13,15 @@ export MONO_IOMAP=all
 [ -f "$client" ] && [ -f "$server" ] || dotnet build Torvivia.sln -nologo -v:q -clp:ErrorsOnly
 
 log="$(mktemp)"
-mono "$server" "$settings" >"$log" 2>&1 &
+# Its output stays on the terminal too: it tells the passwords it makes (registration, reset).
+mono "$server" "$settings" > >(tee "$log") 2>&1 &
 standin=$!
 trap 'kill $standin 2>/dev/null; rm -f "$log"' EXIT
 for _ in $(seq 100); do
   grep -q "service base address" "$log" && break
-  kill -0 $standin 2>/dev/null || { cat "$log"; echo "the server stand-in did not start" >&2; exit 1; }
+  kill -0 $standin 2>/dev/null || { echo "the server stand-in did not start" >&2; exit 1; }
   sleep 0.2
 done
-cat "$log"
 url="$(sed -n 's/^service base address for the client: //p' "$log")"
 [ -n "$url" ] || { echo "the server stand-in gave no address" >&2; exit 1; }
 
