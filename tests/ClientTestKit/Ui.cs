@@ -12,11 +12,13 @@ namespace ClientTestKit
     /// <summary>
     /// Runs client code on one STA thread with a message loop, as the client's main thread, and
     /// answers the forms it shows: an answer given with <see cref="On{TForm}"/> or
-    /// <see cref="OnMessage"/> acts once, on the newest visible form of its kind.
+    /// <see cref="OnMessage"/> or <see cref="OnFile"/> acts once, on the newest visible form of its kind.
     /// </summary>
     public static class Ui
     {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
         private const string MessageBoxForm = "System.Windows.Forms.MessageBox+MessageBoxForm";
+        private const string FileDialogForm = "System.Windows.Forms.CommonDialog+DialogForm";
 
         private static Form _host;
         private static bool _answering, _abort;
@@ -108,6 +110,14 @@ namespace ClientTestKit
         public static void OnMessage(DialogResult result = DialogResult.OK) =>
             Add(f => f.GetType().FullName == MessageBoxForm, f => f.DialogResult = result);
 
+        /// <summary>Answers the next file dialog (open or save) with the path, as a user enters it.</summary>
+        public static void OnFile(string path) => Add(f => f.GetType().FullName == FileDialogForm, f =>
+        {
+            var dialog = f.GetType().GetField("owner", Private).GetValue(f);
+            ((Control)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = path;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();
+        });
+
         private static void Add(Func<Form, bool> takes, Action<Form> answer)
         {
             lock (Answers)
@@ -139,7 +149,7 @@ namespace ClientTestKit
         public static Control Find(Control form, string name) => form.Controls.Find(name, true).Single();
 
         private static void Invoke(Control control, string method, EventArgs e) =>
-            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+            control.GetType().GetMethod(method, Private, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
 
         private static IEnumerable<Form> Visible() => Application.OpenForms.Cast<Form>().Where(f => f != _host && f.Visible).Reverse().ToArray();
 
@@ -171,7 +181,7 @@ namespace ClientTestKit
             }
             if (form.GetType().FullName == MessageBoxForm)
                 lock (Messages)
-                    Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+                    Messages.Add((string)form.GetType().GetField("msgbox_text", Private).GetValue(form));
             // Answered from the message loop, not from this tick: the timer ticks again only once
             // this tick has returned, and the answer may open further forms.
             _answering = true;
