@@ -158,7 +158,7 @@ namespace Torvivia.WindowsClient
         }
 
         /// <summary>
-        /// A bare server name gets the default service address (http://name/amagnoservice/); the
+        /// A bare server name gets the default service address (TorviviaServiceUrl's suffix); the
         /// result always ends with '/', since the service addresses are appended to it.
         /// </summary>
         private static Uri ToServiceUri(string text)
