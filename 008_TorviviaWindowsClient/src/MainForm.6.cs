@@ -386,6 +386,8 @@ namespace Torvivia.WindowsClient
         internal void SetToolboxState(ToolboxState toolboxState)
         {
             TorviviaClientSettings.ToolboxState = toolboxState;
+            this.toolboxControl.SetViewState(toolboxState);
+            this._toolboxWindow.ToolboxControl.SetViewState(toolboxState);
 
             switch (toolboxState)
             {
@@ -585,6 +587,7 @@ namespace Torvivia.WindowsClient
 
         void SettingsMenuItemClick(object sender, EventArgs e)
         {
+            this.Toolbox.Show(CSettings.Instance);
         }
 
         #endregion

@@ -518,7 +518,7 @@ namespace Torvivia.WindowsClient
 			this.settingsMenuItem.Name = "settingsMenuItem";
 			this.settingsMenuItem.Size = new System.Drawing.Size(199, 22);
 			this.settingsMenuItem.Text = "Einstellungen";
-			this.settingsMenuItem.Visible = false;
+			this.settingsMenuItem.Visible = true;
 			this.settingsMenuItem.Click += new System.EventHandler(this.SettingsMenuItemClick);
 			// 
 			// toolStripSeparator7
