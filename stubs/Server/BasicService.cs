@@ -17,7 +17,8 @@ namespace Torvivia.ServerStandIn
         }
 
         /// <summary>
-        /// The stand-in offers no client or updater to download, no web links and no coupons.
+        /// The stand-in offers the client version of its settings (no download of it or of the
+        /// updater), no web links and no coupons.
         /// </summary>
         public TorviviaServiceInfoResponse TorviviaServiceInfo()
         {
@@ -26,6 +27,7 @@ namespace Torvivia.ServerStandIn
                 // The version of the service contract the stand-in serves.
                 ServiceVersion = new TorviviaServiceVersion(12, 21),
                 ServerType = TorviviaServerType.Network,
+                AvailableClientVersion = _store.AvailableClientVersion,
                 EmailRegistrationEnabled = true,
                 EMailAttachmentBlackList = new string[0],
                 EMailAttachmentWhiteList = new string[0]

@@ -16,6 +16,8 @@ namespace Torvivia.ServerStandIn
         internal int Port;
         internal string BasePath;
         internal int MaxUploadSize;
+        /// <summary>The client version offered for download ("major.minor.build"); none when empty.</summary>
+        internal string ClientVersion;
         internal readonly List<User> Users = new List<User>();
 
         internal static ServerSettings Load(string path)
@@ -25,7 +27,8 @@ namespace Torvivia.ServerStandIn
             {
                 Port = (int)root.Attribute("Port"),
                 BasePath = ((string)root.Attribute("BasePath") ?? "").Trim('/'),
-                MaxUploadSize = (int?)root.Attribute("MaxUploadSize") ?? 0
+                MaxUploadSize = (int?)root.Attribute("MaxUploadSize") ?? 0,
+                ClientVersion = (string)root.Attribute("ClientVersion")
             };
             settings.Users.AddRange(root.Elements("User").Select(u => new User
             {

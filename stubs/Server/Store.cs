@@ -40,9 +40,15 @@ namespace Torvivia.ServerStandIn
         /// <summary>Names of users, groups, contents, magnets and stamps.</summary>
         internal readonly Dictionary<Guid, string> Names = new Dictionary<Guid, string>();
 
+        /// <summary>The client version the server offers (TorviviaServiceInfo); null: none.</summary>
+        internal ProductVersion AvailableClientVersion;
+
         internal Store(ServerSettings settings)
         {
             AddDefaultDefinitions();
+            var version = string.IsNullOrEmpty(settings.ClientVersion) ? null : Array.ConvertAll(settings.ClientVersion.Split('.'), int.Parse);
+            if (version != null)
+                AvailableClientVersion = new ProductVersion { Major = version[0], Minor = version[1], Build = version[2] };
             foreach (var user in settings.Users)
                 AddAccount(user.Name, user.Password, user.DisplayName, user.Language);
         }
