@@ -57,7 +57,7 @@ namespace Torvivia.WindowsClient
             var emailGroups = groupEmailContainer.GetEmailGroups();
             var guids = new SortedList<Guid, Guid>(emailGroups.Keys.Count, ZALVITRO.Utilities.GuidComparer.Instance);
 
-            foreach (var guid in guids)
+            foreach (var guid in emailGroups)
             {
                 guids[guid.Key] = Program.MainForm.AddMessagePredicate(ItemMessageType.NewGroupEmailsCreated
                                                                        , Guid.Empty
@@ -73,7 +73,7 @@ namespace Torvivia.WindowsClient
             // notices stay pending for a save that did not happen.
             if (result.Result == UpdateGroupEmailsResult.ErrorUpdatingGroupEmails)
             {
-                foreach (var guid in guids.Keys)
+                foreach (var guid in guids.Values)
                 {
                     Program.MainForm.RemoveMessagePredicate(guid);
                 }

@@ -63,7 +63,7 @@ namespace Torvivia.WindowsClient
 			if (e.Data.GetDataPresent(typeof (TreeNode)))
 			{
 				//Move user from one group to another
-				e.Effect = _roleInGroup == Role.Admin ? DragDropEffects.Move : DragDropEffects.None;
+				e.Effect = _roleInGroup >= Role.Admin ? DragDropEffects.Move : DragDropEffects.None;
 			}
 			else if (e.Data.GetDataPresent(typeof (IDataRow[])))
 			{
