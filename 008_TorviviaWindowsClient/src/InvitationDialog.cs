@@ -95,6 +95,7 @@ namespace Torvivia.WindowsClient
 			var groups = new List<TorviviaGroup>(Groups.Instance.GetGroups(Role.Guest));
 			groups.AddRange(Groups.Instance.GetGroups(Role.Editor));
 			groups.AddRange(Groups.Instance.GetGroups(Role.Designer));
+			groups.AddRange(Groups.Instance.GetGroups(Role.Admin));
 
 			groupCombo.Items.AddRange(groups.ConvertAll(g => (object)g).ToArray());
 
