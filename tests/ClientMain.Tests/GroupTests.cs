@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ClientTestKit;
+using LanbeVo;
 using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
@@ -113,6 +114,65 @@ namespace ClientMain.Tests
             Ui.Run(() => RunMenu(group, "MenuItem.Delete"));
             WaitFor(() => Groups.Instance.TryGetGroup(group.Id) == null);
             Assert.Null(StoredGroup("Copied group"));
+        }
+    
+        [Fact]
+        public void MembersAreAddedFromTheContactsMovedToAnotherRoleAndRemoved()
+        {
+            _main.NewGroup("Shared group");
+            var group = _main.NewGroup("Members group", Role.Owner);
+            var store = _main.StandIn.Store;
+            Guid benId;
+            lock (store.Sync)
+                benId = store.Accounts.First(a => a.User.Id != _main.UserId).User.Id;
+            var toolbox = Field<ToolboxControl>(Window, "toolboxControl");
+            var tree = Field<TreeView>(toolbox, "tvMember");
+            void Drop(object data, string roleNode) => Ui.Run(() =>
+            {
+                var node = tree.Nodes[roleNode];
+                var point = tree.PointToScreen(new System.Drawing.Point(node.Bounds.X + 2, node.Bounds.Y + 2));
+                var e = new DragEventArgs(new DataObject(data), 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.None);
+                Call(toolbox, "TvMemberDragEnterAndOver", tree, e);
+                Assert.NotEqual(DragDropEffects.None, e.Effect);
+                Call(toolbox, "TvMemberDragDrop", tree, e);
+            });
+            Role RoleOfBen() { lock (store.Sync) return store.RoleOf(group.Id, benId); }
+            TreeNode NodeOfBen() => tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).SingleOrDefault(n => ((TorviviaUser)n.Tag).Id == benId);
+            // The group as the client has it now (the server's messages may not have come yet).
+            void Reload() => Ui.Run(() => Window.Toolbox.Show(Groups.Instance.GetGroups(true).Single(g => g.Id == group.Id), null, false, ToolboxTab.Members));
+
+            Ui.Run(() =>
+            {
+                Contacts.Refresh();
+                Window.Toolbox.Show(group, null, false, ToolboxTab.Members);
+            });
+            Drop(new IDataRow[] { Ui.Run(() => Contacts.GetUser(benId)) }, "mbWrite");
+            Assert.Equal(Role.Editor, RoleOfBen());
+
+            Reload();
+            Assert.Equal("mbWrite", Ui.Run(() => NodeOfBen().Parent.Name));
+            Drop(Ui.Run(NodeOfBen), "mbDesign");
+            Assert.Equal(Role.Designer, RoleOfBen());
+
+            Reload();
+            Assert.Equal("mbDesign", Ui.Run(() => NodeOfBen().Parent.Name));
+            Ui.Run(() =>
+            {
+                var bounds = NodeOfBen().Bounds;
+                Call(toolbox, "TvMemberMouseUp", tree, new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 2, bounds.Y + 2, 0));
+                Field<ContextMenuStrip>(toolbox, "groupMemberContextMenuStrip").Close();
+                Call(toolbox, "RemoveGroupMemberToolStripMenuItemClick", null, EventArgs.Empty);
+            });
+            Assert.Equal(Role.None, RoleOfBen());
+        }
+
+        [Fact]
+        public void LeavingAGroupTakesTheUserOutAndClosesIt()
+        {
+            var group = _main.NewGroup("Left group", Role.Editor);
+            Ui.Run(() => RunMenu(group, "MenuItem.LeaveGroup", ToolboxTab.Members));
+            lock (_main.StandIn.Store.Sync)
+                Assert.False(_main.StandIn.Store.IsMember(group.Id, _main.UserId));
         }
     }
 }
