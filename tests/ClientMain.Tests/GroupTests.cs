@@ -1,0 +1,178 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ClientTestKit;
+using LanbeVo;
+using Torvivia.WindowsClient;
+using Torvivia.WindowsClient.TorviviaServiceReference;
+using Xunit;
+using static ClientMain.Tests.MainWindow;
+
+namespace ClientMain.Tests
+{
+    [Collection("client")]
+    public class GroupTests
+    {
+        private readonly MainWindow _main;
+
+        public GroupTests(MainWindow main)
+        {
+            _main = main;
+        }
+
+        private TorviviaGroup StoredGroup(string name)
+        {
+            lock (_main.StandIn.Store.Sync)
+                return _main.StandIn.Store.Groups.Values.SingleOrDefault(g => _main.StandIn.Store.NameOf(g.Id) == name);
+        }
+
+        [Fact]
+        public void CreateGroupMenuCreatesTheGroupAndOpensIt()
+        {
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = "Created group";
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() => RunMenu(Groups.Instance, "MenuItem.CreateGroup"));
+            var group = StoredGroup("Created group");
+            Assert.NotNull(group);
+            Assert.Equal(VersioningType.FourteenEditingDays, group.Versioning);
+            Assert.Equal(group.Id, Window.Toolbox.ContentId);
+            Assert.NotNull(Groups.Instance.TryGetGroup(group.Id));
+        }
+    
+        private System.Collections.Generic.Dictionary<string, System.Collections.Generic.KeyValuePair<Guid, Role>> Invitations =>
+            Field<System.Collections.Generic.Dictionary<string, System.Collections.Generic.KeyValuePair<Guid, Role>>>(_main.StandIn.Store, "_invitations");
+
+        [Fact]
+        public void InvitationOfAGroupAdminGivesThePersonAPinForTheGroupAndRole()
+        {
+            var group = _main.NewGroup("Invitation group");
+            Ui.On<InvitationDialog>(d =>
+            {
+                Assert.Same(group, d.SelectedGroup);
+                ((ComboBox)Ui.Find(d, "roleCombo")).SelectedIndex = 1;
+                Ui.Fill(d, "nameText", "Carla Diaz");
+                Ui.Fill(d, "emailText", "carla@example.com");
+                Ui.Click(d, "okButton");
+            });
+            Ui.OnMessage();
+            Ui.Run(() => RunMenu(group, "MenuItem.Invitation"));
+            lock (_main.StandIn.Store.Sync)
+                Assert.Contains(new System.Collections.Generic.KeyValuePair<Guid, Role>(group.Id, Role.Editor), Invitations.Values);
+        }
+
+        [Fact]
+        public void InvitationPinJoinsTheGroupAndAMalformedPinIsRefusedBeforeAsking()
+        {
+            var store = _main.StandIn.Store;
+            TorviviaGroup group;
+            string pin;
+            lock (store.Sync)
+            {
+                var ben = store.Accounts.First(a => a.User.Id != _main.UserId).User.Id;
+                group = store.NewGroup("Joined group", ben, VersioningType.FourteenEditingDays, new ArchiveSettings());
+                store.Invite(group.Id, Role.Editor, new SimpleContact { Name = "Anna", EMail = "anna@example.com" });
+                pin = Invitations.Single(i => i.Value.Key == group.Id).Key;
+            }
+            foreach (var text in new[] { pin.ToUpperInvariant(), pin })
+                Ui.On<InputDialog>(d =>
+                {
+                    d.TextBoxValue = text;
+                    Ui.Click(d, "okButton");
+                });
+            Ui.OnMessage();
+            Ui.Run(() =>
+            {
+                RunMenu(Groups.Instance, "MenuItem.InvitationPIN");
+                RunMenu(Groups.Instance, "MenuItem.InvitationPIN");
+            });
+            Assert.Equal(new[] { LorvoMex.ResourceStrings.Get("RegistrationDialog.Message.InvalidInvitationPin") }, Ui.Messages);
+            lock (store.Sync)
+                Assert.Equal(Role.Editor, store.RoleOf(group.Id, _main.UserId));
+        }
+
+        [Fact]
+        public void AdminCopiesAndDeletesAGroup()
+        {
+            var group = _main.NewGroup("Copied group");
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = "Copy of the group";
+                Ui.Click(d, "okButton");
+            });
+            Ui.OnMessage();
+            Ui.Run(() => RunMenu(group, "MenuItem.Copy"));
+            Assert.NotNull(StoredGroup("Copy of the group"));
+
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = string.Format(LorvoMex.ResourceStrings.Get("GroupDeleteDialog.Term"), group.Name);
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() => RunMenu(group, "MenuItem.Delete"));
+            WaitFor(() => Groups.Instance.TryGetGroup(group.Id) == null);
+            Assert.Null(StoredGroup("Copied group"));
+        }
+    
+        [Fact]
+        public void MembersAreAddedFromTheContactsMovedToAnotherRoleAndRemoved()
+        {
+            _main.NewGroup("Shared group");
+            var group = _main.NewGroup("Members group", Role.Owner);
+            var store = _main.StandIn.Store;
+            Guid benId;
+            lock (store.Sync)
+                benId = store.Accounts.First(a => a.User.Id != _main.UserId).User.Id;
+            var toolbox = Field<ToolboxControl>(Window, "toolboxControl");
+            var tree = Field<TreeView>(toolbox, "tvMember");
+            void Drop(object data, string roleNode) => Ui.Run(() =>
+            {
+                var node = tree.Nodes[roleNode];
+                var point = tree.PointToScreen(new System.Drawing.Point(node.Bounds.X + 2, node.Bounds.Y + 2));
+                var e = new DragEventArgs(new DataObject(data), 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.None);
+                Call(toolbox, "TvMemberDragEnterAndOver", tree, e);
+                Assert.NotEqual(DragDropEffects.None, e.Effect);
+                Call(toolbox, "TvMemberDragDrop", tree, e);
+            });
+            Role RoleOfBen() { lock (store.Sync) return store.RoleOf(group.Id, benId); }
+            TreeNode NodeOfBen() => tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).SingleOrDefault(n => ((TorviviaUser)n.Tag).Id == benId);
+            // The group as the client has it now (the server's messages may not have come yet).
+            void Reload() => Ui.Run(() => Window.Toolbox.Show(Groups.Instance.GetGroups(true).Single(g => g.Id == group.Id), null, false, ToolboxTab.Members));
+
+            Ui.Run(() =>
+            {
+                Contacts.Refresh();
+                Window.Toolbox.Show(group, null, false, ToolboxTab.Members);
+            });
+            Drop(new IDataRow[] { Ui.Run(() => Contacts.GetUser(benId)) }, "mbWrite");
+            Assert.Equal(Role.Editor, RoleOfBen());
+
+            Reload();
+            Assert.Equal("mbWrite", Ui.Run(() => NodeOfBen().Parent.Name));
+            Drop(Ui.Run(NodeOfBen), "mbDesign");
+            Assert.Equal(Role.Designer, RoleOfBen());
+
+            Reload();
+            Assert.Equal("mbDesign", Ui.Run(() => NodeOfBen().Parent.Name));
+            Ui.Run(() =>
+            {
+                var bounds = NodeOfBen().Bounds;
+                Call(toolbox, "TvMemberMouseUp", tree, new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 2, bounds.Y + 2, 0));
+                Field<ContextMenuStrip>(toolbox, "groupMemberContextMenuStrip").Close();
+                Call(toolbox, "RemoveGroupMemberToolStripMenuItemClick", null, EventArgs.Empty);
+            });
+            Assert.Equal(Role.None, RoleOfBen());
+        }
+
+        [Fact]
+        public void LeavingAGroupTakesTheUserOutAndClosesIt()
+        {
+            var group = _main.NewGroup("Left group", Role.Editor);
+            Ui.Run(() => RunMenu(group, "MenuItem.LeaveGroup", ToolboxTab.Members));
+            lock (_main.StandIn.Store.Sync)
+                Assert.False(_main.StandIn.Store.IsMember(group.Id, _main.UserId));
+        }
+    }
+}
