@@ -200,10 +200,6 @@ namespace Torvivia.WindowsClient
         /// </summary>
         private static void ClearEventService()
         {
-            if (_torviviaEventServiceClient != null)
-            {
-                _torviviaEventServiceClient.InnerDuplexChannel.Faulted -= OnEventServiceLost;
-            }
             if (_eventContext != null)
             {
                 _eventContext.Faulted -= OnEventServiceLost;
@@ -214,6 +210,7 @@ namespace Torvivia.WindowsClient
                 {
                     try
                     {
+                        _torviviaEventServiceClient.InnerDuplexChannel.Faulted -= OnEventServiceLost;
                         if (_torviviaEventServiceClient.State != CommunicationState.Closed
                             && _torviviaEventServiceClient.State != CommunicationState.Faulted)
                         {
