@@ -618,6 +618,7 @@ namespace ZALVITRO.FormsUtilities
         // yet shown" or "shown" and never a half state.
         _created = true;
         _dialog.SetImages(settings);
+        Monitor.Exit(_sync);
         // ShowDialog blocks this background thread until the form closes; from here on the form is
         // owned by this thread, so all updates must be marshalled through Invoke.
         _dialog.Form.ShowDialog();
