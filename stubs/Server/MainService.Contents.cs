@@ -201,6 +201,7 @@ namespace Torvivia.ServerStandIn
             }
             doc.Files.Add(arg.UploadedStreamId);
             doc.Content.FileVersion = doc.Files.Count;
+            doc.Content.FileId = arg.UploadedStreamId.ToString("N");
             _store.Notify(me, doc.Content.GroupId, doc.Content.Id, ItemMessageType.StreamChanged);
             return new AddStreamToContentResponse { Result = AddStreamToContentResult.Successfully };
         }
@@ -725,6 +726,7 @@ namespace Torvivia.ServerStandIn
             var doc = _store.Docs[created.ContentId];
             doc.Files.Add(template.Files[template.Files.Count - 1]);
             doc.Content.FileVersion = 1;
+            doc.Content.FileId = template.Content.FileId;
             doc.Content.Properties = template.Content.Properties;
             return new CreateContentWithTemplateResponse { Result = CreateContentWithTemplateResult.Successfully, CreateNewContentResult = created.Result, ContentId = created.ContentId };
         }

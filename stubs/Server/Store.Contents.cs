@@ -122,7 +122,10 @@ namespace Torvivia.ServerStandIn
             doc.OldAnnotations[content.Version] = doc.Annotations;
             content.Version++;
             if (fileChanged)
+            {
                 content.FileVersion = doc.Files.Count;
+                content.FileId = doc.Files[doc.Files.Count - 1].ToString("N");
+            }
             content.EditorId = userId;
             content.ChangeDate = DateTime.Now;
             content.VersionInfos = content.VersionInfos.Concat(new[] { new VersionInfo { Version = content.Version, FileVersion = content.FileVersion, EditorId = userId, ChangeDate = content.ChangeDate.Ticks } }).ToArray();

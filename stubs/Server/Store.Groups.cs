@@ -73,6 +73,7 @@ namespace Torvivia.ServerStandIn
                 var copy = NewDoc(toGroupId, NameOf(doc.Content.Id), userId);
                 copy.Files.AddRange(doc.Files);
                 copy.Content.FileVersion = doc.Content.FileVersion;
+                copy.Content.FileId = doc.Content.FileId;
                 copy.Content.FileLength = doc.Content.FileLength;
                 copy.Content.FileImportPath = doc.Content.FileImportPath;
                 copy.Content.FileCreateDate = doc.Content.FileCreateDate;
