@@ -511,7 +511,10 @@ namespace Torvivia.ServerStandIn
             var doc = Readable(arg.ContentId, Me);
             if (doc == null)
                 return new GetVersionInfosResponse { Result = GetVersionInfosResult.ErrorGettingVersionInfos };
-            return new GetVersionInfosResponse { Result = GetVersionInfosResult.Successfully, Versions = doc.Content.VersionInfos };
+            // The first version has no entry of its own (each change records the version it makes).
+            var first = doc.Versions.Count > 0 ? doc.Versions[0] : doc.Content;
+            var firstInfo = new VersionInfo { Version = first.Version, FileVersion = first.FileVersion, EditorId = first.EditorId, ChangeDate = first.ChangeDate.Ticks };
+            return new GetVersionInfosResponse { Result = GetVersionInfosResult.Successfully, Versions = new[] { firstInfo }.Concat(doc.Content.VersionInfos).ToArray() };
         }
 
         public GetVersionResponse GetVersion(GetVersionArg arg)
