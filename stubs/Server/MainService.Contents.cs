@@ -201,6 +201,7 @@ namespace Torvivia.ServerStandIn
             }
             doc.Files.Add(arg.UploadedStreamId);
             doc.Content.FileVersion = doc.Files.Count;
+            doc.Content.FileId = arg.UploadedStreamId.ToString("N");
             _store.Notify(me, doc.Content.GroupId, doc.Content.Id, ItemMessageType.StreamChanged);
             return new AddStreamToContentResponse { Result = AddStreamToContentResult.Successfully };
         }
@@ -510,7 +511,10 @@ namespace Torvivia.ServerStandIn
             var doc = Readable(arg.ContentId, Me);
             if (doc == null)
                 return new GetVersionInfosResponse { Result = GetVersionInfosResult.ErrorGettingVersionInfos };
-            return new GetVersionInfosResponse { Result = GetVersionInfosResult.Successfully, Versions = doc.Content.VersionInfos };
+            // The first version has no entry of its own (each change records the version it makes).
+            var first = doc.Versions.Count > 0 ? doc.Versions[0] : doc.Content;
+            var firstInfo = new VersionInfo { Version = first.Version, FileVersion = first.FileVersion, EditorId = first.EditorId, ChangeDate = first.ChangeDate.Ticks };
+            return new GetVersionInfosResponse { Result = GetVersionInfosResult.Successfully, Versions = new[] { firstInfo }.Concat(doc.Content.VersionInfos).ToArray() };
         }
 
         public GetVersionResponse GetVersion(GetVersionArg arg)
@@ -725,6 +729,7 @@ namespace Torvivia.ServerStandIn
             var doc = _store.Docs[created.ContentId];
             doc.Files.Add(template.Files[template.Files.Count - 1]);
             doc.Content.FileVersion = 1;
+            doc.Content.FileId = template.Content.FileId;
             doc.Content.Properties = template.Content.Properties;
             return new CreateContentWithTemplateResponse { Result = CreateContentWithTemplateResult.Successfully, CreateNewContentResult = created.Result, ContentId = created.ContentId };
         }
