@@ -1033,8 +1033,16 @@ namespace ZALVITRO.Utilities
 			uint len=0; //get length
 			// The first call with a null buffer only asks for the required length; a result of 1
 			// (S_FALSE) means the length was returned.
-			if(AssocQueryString(AssocF.Verify, AssocStr.FriendlyAppName, fileExtensionIncludingDot, null, null, ref len)!=1)
+			try
+			{
+				if(AssocQueryString(AssocF.Verify, AssocStr.FriendlyAppName, fileExtensionIncludingDot, null, null, ref len)!=1)
+					return null;
+			}
+			catch(DllNotFoundException)
+			{
+				// shlwapi is Windows' own; without it (Mono) no application is known for the type.
 				return null;
+			}
 
 			// len, as returned by the first call, is used as the StringBuilder capacity.
 			System.Text.StringBuilder appName=new System.Text.StringBuilder((int) len);
