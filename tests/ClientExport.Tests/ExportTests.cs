@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Linq;
 using System.Text;
@@ -50,17 +51,17 @@ namespace ClientExport.Tests
         }
 
         /// <summary>A document with a text file, as an import leaves it; in the folder, if given.</summary>
-        private Store.Doc NewDoc(Guid groupId, string name, string text, Guid folderId = default(Guid))
+        private Store.Doc NewDoc(Guid groupId, string name, string text, Guid folderId = default(Guid), byte[] data = null)
         {
             var doc = Store.NewDoc(groupId, name, _me);
             var upload = new Store.Upload { ContentId = doc.Content.Id, Finished = true };
-            upload.Parts.Add(Store.Compress(Encoding.UTF8.GetBytes(text)));
+            upload.Parts.Add(Store.Compress(data ?? Encoding.UTF8.GetBytes(text)));
             var fileId = Guid.NewGuid();
             Store.Uploads[fileId] = upload;
             doc.Files.Add(fileId);
             doc.Content.FileVersion = 1;
             doc.Content.FileId = fileId.ToString("N");
-            doc.Content.FileLength = text.Length;
+            doc.Content.FileLength = (data ?? Encoding.UTF8.GetBytes(text)).Length;
             doc.Content.FileImportPath = Path.Combine(Client.Folder, name);
             if (folderId != Guid.Empty)
                 Store.AttachedTo(folderId).Add(doc.Content.Id);
@@ -263,6 +264,87 @@ namespace ClientExport.Tests
             Assert.Empty(Ui.Messages);
             var attached = Directory.GetFiles(Path.GetTempPath(), "mailed*.txt", SearchOption.AllDirectories).Concat(Directory.GetFiles(Client.Folder, "mailed*.txt", SearchOption.AllDirectories)).ToArray();
             Assert.Contains(attached, f => File.ReadAllText(f) == "mailed");
+        }
+    
+        [Fact]
+        public void APrintJobReachesThePrinterDialogAndItsIniFile()
+        {
+            var group = NewGroup("Printed");
+            var ini = Path.Combine(NewFolder("printer"), "job.ini");
+            File.WriteAllText(ini, "[Document]\r\nName=letter.doc\r\nJobID=7\r\n[PDF]\r\nFile0=" + ini + ".pdf\r\n");
+            // The printer service's ini file is read through kernel32, which Mono lacks: the
+            // dialog tells so and closes; the finished job's ini file is dropped unread.
+            Ui.OnMessage();
+            HandOver(32770, ini);
+            Assert.Equal(new[] { "VirtualPrinterDialog.Error.SavingPrintInfo" }, Ui.Messages);
+            HandOver(32771, ini);
+            Assert.False(File.Exists(ini));
+            Assert.Empty(Directory.GetFiles(TorviviaClientSettings.LocalApplicationPath).Where(f => int.TryParse(Path.GetFileName(f), out _)));
+            Assert.Empty(Store.DocsOf(group.Id));
+        }
+
+        [Fact]
+        public void BeamingADocumentWithoutDevicesOffersTheBeamPage()
+        {
+            var group = NewGroup("Beam");
+            var image = new MemoryStream();
+            using (var bitmap = new System.Drawing.Bitmap(40, 20))
+                bitmap.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+            var content = Item<TorviviaContent>(NewDoc(group.Id, "page.png", null, data: image.ToArray()).Content.Id);
+            var beam = Menu(content, ToolboxTab.Properties, "MenuItem.SendTo", "MenuItem.Beam");
+            Ui.OnMessage(DialogResult.No);
+            Ui.Run(() =>
+            {
+                beam();
+                for (var i = 0; i < 200 && Ui.Messages.Count == 0; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+            });
+            Assert.Equal(new[] { "Beam.InfoQuestion" }, Ui.Messages);
+        }
+
+        [DllImport("libX11")]
+        private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+
+        [Fact]
+        public void TheSearchHotKeyOpensTheSelectedLinkOrSearchesTheSelectedNumberOrText()
+        {
+            var group = NewGroup("HotKey");
+            var doc = NewDoc(group.Id, "hot.txt", "hot");
+            var handler = typeof(MainForm).GetMethod("ExHotKeyPressed", BindingFlags.Instance | BindingFlags.NonPublic);
+            var searchControl = typeof(MainForm).GetField("_searchControl", BindingFlags.Instance | BindingFlags.NonPublic);
+            Form other = null;
+            Action<string> press = selected => Ui.Run(() =>
+            {
+                // The selection of the window in front, which the handler copies with Ctrl+C.
+                other?.Close();
+                other = new Form();
+                var box = new TextBox { Text = selected };
+                other.Controls.Add(box);
+                other.Show();
+                box.Focus();
+                box.SelectAll();
+                // Under Xvfb no window manager gives the window the input focus.
+                var display = (IntPtr)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                XSetInputFocus(display, other.Handle, 1, IntPtr.Zero);
+                Application.DoEvents();
+                handler.Invoke(Program.MainForm, new object[] { null, Activator.CreateInstance(handler.GetParameters()[1].ParameterType, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { "TorviviaSearch" }, null) });
+            });
+
+            Ui.On<OpenWithDialog>(dialog => Ui.Click(dialog, "torviviaButton"));
+            press("torvivia://" + doc.Content.Id.ToString("N"));
+            Assert.Equal(doc.Content.Id, Program.MainForm.Toolbox.Content.Id);
+
+            press("#" + doc.Content.DocumentNo);
+            var number = Assert.IsType<ComparingLongCondition>(((SearchControl)searchControl.GetValue(Program.MainForm)).CurrentCondition);
+            Assert.Equal(new GarleVia.TorviviaDocumentNo(doc.Content.DocumentNo).Value, number.Value);
+
+            press("hot words");
+            var text = ((SearchControl)searchControl.GetValue(Program.MainForm)).CurrentCondition;
+            Assert.IsNotType<ComparingLongCondition>(text);
+            Ui.Run(() => other.Close());
         }
     }
 }
