@@ -41,7 +41,7 @@ namespace ZALVITRO.Utilities
         [PublicAPI, Pure]
         public static bool EqRefListEquals<T>([CanBeNull] this IList<T> list, [CanBeNull] IList<T> other) where T : class
         {
-            return ListEquals(list, other, (x, y) => ReferenceEquals(x, y) || (x != null && x.Equals(y)));
+            return ListEquals(list, other, (x, y) => ReferenceEquals(x, y) || (x != null && EqualityComparer<T>.Default.Equals(x, y)));
         }
 
         private static bool ListEquals<T>(IList<T> list, IList<T> other, Func<T, T, bool> equals)
