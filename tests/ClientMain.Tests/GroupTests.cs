@@ -174,5 +174,69 @@ namespace ClientMain.Tests
             lock (_main.StandIn.Store.Sync)
                 Assert.False(_main.StandIn.Store.IsMember(group.Id, _main.UserId));
         }
+    
+        [Fact]
+        public void OpeningAGroupFromTheListShowsItsTreeAndItsDocuments()
+        {
+            var group = _main.NewGroup("Workspace group");
+            Guid docId;
+            lock (_main.StandIn.Store.Sync)
+                docId = _main.StandIn.Store.NewDoc(group.Id, "Offer.txt", _main.UserId).Content.Id;
+            Ui.Run(() =>
+            {
+                Window.FillGroups();
+                Field<DataView>(Window, "groupDataView").SelectRow(TorviviaContent.GetRowId(group.Id));
+                Call(Window, "GroupDataViewMouseDoubleClick", null, null);
+            });
+            var control = Ui.Run(() => Field<Panel>(Window, "groupControlPanel").Controls.OfType<GroupControl>().Single());
+            Assert.Equal(group.Id, control.GroupId);
+            Assert.True(Ui.Run(() => Field<TreeView>(control, "treeView").Nodes.Count > 0));
+            var list = Field<TorviviaContentDataView>(control, "contentDataView");
+            WaitFor(() => list.GetRowById(TorviviaContent.GetRowId(docId)) != null);
+        }
+    
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        /// <summary>Edits the toolbox's property row whose tag holds a value of the type, as a double-click on it does.</summary>
+        private static void EditRow<T>(Func<object, bool> takes = null)
+        {
+            var toolbox = Field<ToolboxControl>(Window, "toolboxControl");
+            var row = Field<ListView>(toolbox, "lvProps").Items.Cast<ListViewItem>().First(i =>
+            {
+                var tag = i.Tag?.GetType().GetField("Tag", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(i.Tag);
+                return tag is T && (takes == null || takes(tag));
+            });
+            Call(toolbox, "EditProperty", row);
+        }
+
+        [Fact]
+        public void GroupSettingsAreEditedInTheToolboxProperties()
+        {
+            var group = _main.NewGroup("Settings group");
+            Ui.On<EnumComboBoxInputDialog<VersioningType>>(d =>
+            {
+                var combo = (ComboBox)Ui.Find(d, "comboBox");
+                combo.SelectedIndex = combo.Items.Count - 1;
+                Ui.Click(d, "okButton");
+            });
+            Ui.On<InputDialog>(d =>
+            {
+                // The text values the group's documents hold are offered in a combo box.
+                Descendants(d).OfType<AutoCompleteComboBox>().Single().Text = "Renamed group";
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                Window.Toolbox.Show(group, null, false, ToolboxTab.Properties);
+                EditRow<EnumComboBoxProperty<VersioningType>>();
+                EditRow<NameProperty>();
+            });
+            lock (_main.StandIn.Store.Sync)
+            {
+                Assert.Equal(VersioningType.All, _main.StandIn.Store.Groups[group.Id].Versioning);
+                Assert.Equal("Renamed group", _main.StandIn.Store.NameOf(group.Id));
+            }
+        }
     }
 }
