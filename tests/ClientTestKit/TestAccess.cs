@@ -4,3 +4,8 @@ using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("ClientTestKit")]
 [assembly: InternalsVisibleTo("ClientStart.Tests")]
+[assembly: InternalsVisibleTo("ClientMain.Tests")]
+[assembly: InternalsVisibleTo("ClientContents.Tests")]
+[assembly: InternalsVisibleTo("ClientStamps.Tests")]
+[assembly: InternalsVisibleTo("ClientSearch.Tests")]
+[assembly: InternalsVisibleTo("ClientExport.Tests")]

@@ -167,18 +167,23 @@ namespace ClientTestKit
                 }
                 return;
             }
-            var form = Visible().FirstOrDefault();
+            // The newest visible form an answer takes (a hidden-meant form, e.g. the client's
+            // 1x1 DesktopDialog, may stay visible under Mono above a dialog).
+            Form form = null;
+            Action<Form> answer = null;
+            lock (Answers)
+                foreach (var open in Visible())
+                {
+                    var index = Answers.FindIndex(a => a.Key(open));
+                    if (index < 0)
+                        continue;
+                    form = open;
+                    answer = Answers[index].Value;
+                    Answers.RemoveAt(index);
+                    break;
+                }
             if (form == null)
                 return;
-            Action<Form> answer;
-            lock (Answers)
-            {
-                var index = Answers.FindIndex(a => a.Key(form));
-                if (index < 0)
-                    return;
-                answer = Answers[index].Value;
-                Answers.RemoveAt(index);
-            }
             if (form.GetType().FullName == MessageBoxForm)
                 lock (Messages)
                     Messages.Add((string)form.GetType().GetField("msgbox_text", Private).GetValue(form));

@@ -95,7 +95,9 @@ namespace ZALVITRO.FormsUtilities.Controls
             base.WndProc(ref m);
             if (m.Msg == 0x85 || m.Msg == 0x14 || m.Msg == 0xF) // WM_NCPAINT, WM_ERASEBKGND, WM_PAINT
             {
-                IntPtr hDC = GetDC(m.HWnd);
+                // Mono has no user32 GetDC: there the border is left to the default painting.
+                IntPtr hDC;
+                try { hDC = GetDC(m.HWnd); } catch (EntryPointNotFoundException) { hDC = IntPtr.Zero; }
                 try
                 {
                     if (hDC != IntPtr.Zero)
