@@ -9,3 +9,6 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("ClientStamps.Tests")]
 [assembly: InternalsVisibleTo("ClientSearch.Tests")]
 [assembly: InternalsVisibleTo("ClientExport.Tests")]
+[assembly: InternalsVisibleTo("ClientDesktop.Tests")]
+[assembly: InternalsVisibleTo("ClientFields.Tests")]
+[assembly: InternalsVisibleTo("ClientMessages.Tests")]
