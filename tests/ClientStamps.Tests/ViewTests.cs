@@ -1,0 +1,182 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using ClientTestKit;
+using Torvivia.ServerStandIn;
+using Torvivia.WindowsClient;
+using Torvivia.WindowsClient.TorviviaServiceReference;
+using Xunit;
+using Program = Torvivia.WindowsClient.Program;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ClientStamps.Tests
+{
+    /// <summary>
+    /// Viewing, annotating and stamping documents (D1-D6, F1), started as the user starts them,
+    /// against the stand-in (one signed-in client with its main window for all).
+    /// </summary>
+    public class ViewTests : IClassFixture<StandIn>
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        private readonly StandIn _standIn;
+        private static Guid _me;
+        private static TorviviaGroup _group;
+
+        public ViewTests(StandIn standIn)
+        {
+            _standIn = standIn;
+            if (_me != Guid.Empty)
+                return;
+            _me = standIn.SignIn();
+            TorviviaClientSettings.SupressFirstHelp = true;
+            Ui.OnMessage();
+            Ui.Run(() => { Program.MainForm = new MainForm(); Program.MainForm.Show(); }, 60);
+            lock (Store.Sync)
+                _group = Store.NewGroup("Viewed", _me, VersioningType.All, new ArchiveSettings());
+            Ui.Run(() => Groups.Instance.GetGroups(true));
+        }
+
+        private Store Store => _standIn.Store;
+
+        /// <summary>A document with the file, as an import leaves it.</summary>
+        private Store.Doc NewDoc(string name, byte[] data)
+        {
+            lock (Store.Sync)
+            {
+                var doc = Store.NewDoc(_group.Id, name, _me);
+                AddFile(doc, data);
+                doc.Content.FileImportPath = Path.Combine(Client.Folder, name);
+                return doc;
+            }
+        }
+
+        private void AddFile(Store.Doc doc, byte[] data)
+        {
+            var upload = new Store.Upload { ContentId = doc.Content.Id, Finished = true };
+            upload.Parts.Add(Store.Compress(data));
+            var fileId = Guid.NewGuid();
+            Store.Uploads[fileId] = upload;
+            doc.Files.Add(fileId);
+            doc.Content.FileVersion = doc.Files.Count;
+            doc.Content.FileId = fileId.ToString("N");
+            doc.Content.FileLength = data.Length;
+        }
+
+        private static byte[] Png(Color color)
+        {
+            using (var bitmap = new Bitmap(200, 100))
+            using (var stream = new MemoryStream())
+            {
+                using (var g = Graphics.FromImage(bitmap))
+                    g.Clear(color);
+                bitmap.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
+        }
+
+        private static TorviviaContent Item(Guid id) =>
+            Ui.Run(() => ServiceClient.TorviviaServiceClient.GetContentByIds(new GetContentByIdsArg(new[] { id })).Contents.Single());
+
+        /// <summary>The click on the item's menu entry, by the keys of its titles (through submenus).</summary>
+        private static Action Menu(IToolboxItem item, params string[] path)
+        {
+            var menus = Ui.Run(() => item.Menus(ToolboxTab.Properties, null)).ToArray();
+            ContentMenuDef menu = null;
+            foreach (var title in path)
+            {
+                menu = menus.Single(m => m.Title == title);
+                menus = menu.SubMenus ?? new ContentMenuDef[0];
+            }
+            return () => menu.MenuAction(item);
+        }
+
+        internal static T Field<T>(object target, string name)
+        {
+            for (var type = target.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, Any | BindingFlags.DeclaredOnly);
+                if (field != null)
+                    return (T)field.GetValue(target);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        internal static object Call(object target, string name, params object[] args)
+        {
+            for (var type = target.GetType(); ; type = type.BaseType)
+            {
+                var method = type.GetMethod(name, Any | BindingFlags.DeclaredOnly);
+                if (method != null)
+                    return method.Invoke(target, args);
+            }
+        }
+
+        [Fact]
+        public void OpeningADocumentHandsTheShellAReadOnlyCopyOfItsFile()
+        {
+            var doc = NewDoc("letter.txt", Encoding.UTF8.GetBytes("dear reader"));
+            var content = Item(doc.Content.Id);
+            // The menu entry calls View: LoadOriginal, then FileOpener.ViewFile (the shell) with the path.
+            var path = Ui.Run(() => content.LoadOriginal());
+            Assert.Equal("letter.txt", Path.GetFileName(path));
+            Assert.Equal("dear reader", File.ReadAllText(path));
+            Assert.True(new FileInfo(path).IsReadOnly);
+        }
+
+        [Fact]
+        public void AnnotationsDrawnInTheImageEditorAreSavedAndShownOnReopening()
+        {
+            var doc = NewDoc("page.png", Png(Color.White));
+            var content = Item(doc.Content.Id);
+            var preview = Menu(content, "MenuItem.PreviewFile", "MenuItem.Preview");
+            Ui.On<ImageEditDialog>(dialog =>
+            {
+                var toolBox = Field<ImageToolBox>(dialog, "imageToolBox");
+                var viewer = Field<ImageEditor>(dialog, "imageEditor").annotationViewer;
+                Call(toolBox, "InsertHighlight", Color.Yellow);
+                var r = viewer.ViewerState.ImageRectInViewer;
+                Call(viewer, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, (int)r.X + 10, (int)r.Y + 10, 0));
+                Call(viewer, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, (int)r.X + 60, (int)r.Y + 40, 0));
+                Call(viewer, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, (int)r.X + 60, (int)r.Y + 40, 0));
+                Ui.Click(dialog, "saveButton");
+                dialog.DialogResult = DialogResult.Cancel;
+            });
+            Ui.Run(preview);
+            Assert.Single(Store.Docs[doc.Content.Id].Annotations);
+
+            var shown = 0;
+            Ui.On<ImageEditDialog>(dialog =>
+            {
+                shown = Field<ImageEditor>(dialog, "imageEditor").annotationViewer.GetAnnotations().Length;
+                dialog.DialogResult = DialogResult.Cancel;
+            });
+            Ui.Run(preview);
+            Assert.Equal(1, shown);
+        }
+
+        [Fact]
+        public void CtrlAltVShowsTheIndexedFullTextOfTheDocumentInTheToolbox()
+        {
+            var doc = NewDoc("indexed.txt", Encoding.UTF8.GetBytes("words of the index"));
+            var content = Item(doc.Content.Id);
+            Ui.Run(() => Program.MainForm.Toolbox.Show(content));
+            Ui.Run(() => Call(Program.MainForm, "MainFormKeyDown", Program.MainForm, new KeyEventArgs(Keys.V | Keys.Control | Keys.Alt)));
+            FullTextDialog dialog = null;
+            for (var i = 0; i < 100 && dialog == null; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                lock (typeof(FullTextDialog).GetField("Sync", Any).GetValue(null))
+                    dialog = typeof(FullTextDialog).GetField("Dialogs", Any).GetValue(null) is System.Collections.Generic.Dictionary<Guid, FullTextDialog> d && d.TryGetValue(doc.Content.Id, out var f) ? f : null;
+            }
+            Assert.NotNull(dialog);
+            Assert.Equal("words of the index", (string)dialog.Invoke((Func<string>)(() => Field<TextBox>(dialog, "contentTextBox").Text)));
+            dialog.Invoke((MethodInvoker)dialog.Close);
+        }
+    }
+}
