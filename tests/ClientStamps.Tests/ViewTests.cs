@@ -34,9 +34,12 @@ namespace ClientStamps.Tests
             if (_me != Guid.Empty)
                 return;
             _me = standIn.SignIn();
+            // The hidden desktop window before the start, so the licence reminder is the newest window.
+            Ui.Run(() => Program.MainForm = new MainForm(), 60);
+            Ui.Run(() => DesktopDialog.Synchronizing = false);
             TorviviaClientSettings.SupressFirstHelp = true;
             Ui.OnMessage();
-            Ui.Run(() => { Program.MainForm = new MainForm(); Program.MainForm.Show(); }, 60);
+            Ui.Run(() => Program.MainForm.Show(), 60);
             lock (Store.Sync)
                 _group = Store.NewGroup("Viewed", _me, VersioningType.All, new ArchiveSettings());
             Ui.Run(() => Groups.Instance.GetGroups(true));
@@ -158,6 +161,51 @@ namespace ClientStamps.Tests
             });
             Ui.Run(preview);
             Assert.Equal(1, shown);
+        }
+
+        /// <summary>A stamp of the group with one text field that asks the user for its value.</summary>
+        private TorviviaStamp NewStamp(string name, PasswordRequired password, out Guid fieldId)
+        {
+            lock (Store.Sync)
+            {
+                var field = new SingleLineTextPropDef { Id = Guid.NewGuid(), GroupId = _group.Id, Caption = name + " field", PropType = PropertyDefinitionType.SingleLineTextPropDef, PropSourceType = PropertyDefinitionSourceType.UserDefined, ContentType = GarleVia.ContentType.Content, UserInput = true };
+                Store.PropertyDefinitions[field.Id] = field;
+                var stamp = Store.Init(new TorviviaStamp { Id = Guid.NewGuid(), GroupId = _group.Id, CreatorId = _me, EditorId = _me, Version = 1, State = ContentState.Ready, VisibilityStatus = VisibilityStatus.Normal, PasswordRequired = password, MagnetIds = new Guid[0], UserIds = new Guid[0] });
+                Store.Stamps[stamp.Id] = stamp;
+                Store.Names[stamp.Id] = name;
+                Store.StampFields[stamp.Id] = new[] { new StampField { PropDefId = field.Id, PropertyDefinition = field } };
+                fieldId = field.Id;
+                return stamp;
+            }
+        }
+
+        private string StampedValue(Store.Doc doc, Guid fieldId) =>
+            doc.Content.Properties.OfType<SingleLineTextProperty>().SingleOrDefault(p => p.PropertyDefId == fieldId)?.Value;
+
+        [Fact]
+        public void StampingAsksTheFieldValueAndThePasswordAndStoresTheValueOnTheDocument()
+        {
+            var stamp = NewStamp("Approved", PasswordRequired.True, out var fieldId);
+            var doc = NewDoc("invoice.txt", Encoding.UTF8.GetBytes("pay 12"));
+            var content = Item(doc.Content.Id);
+            var click = Menu(content, "MenuItem.Stamp", "Approved");
+            Ui.On<InputDialog>(d => { d.TextBoxValue = "checked by anna"; Ui.Click(d, "okButton"); });
+            Ui.On<InputDialog>(d => { d.TextBoxValue = "not my password"; Ui.Click(d, "okButton"); });
+            Ui.OnMessage();
+            Ui.On<InputDialog>(d => { d.TextBoxValue = _standIn.Password(_standIn.Settings.Users.First().Name); Ui.Click(d, "okButton"); });
+            Ui.Run(click);
+            Assert.Equal(new[] { "PasswordDialog.WrongPassword" }, Ui.Messages);
+            Assert.Equal("checked by anna", StampedValue(doc, fieldId));
+            Assert.Equal(stamp.Id, doc.Content.StampedInfos.Single().StampId);
+
+            // A cancelled password leaves the document unstamped.
+            var other = NewDoc("receipt.txt", Encoding.UTF8.GetBytes("paid"));
+            click = Menu(Item(other.Content.Id), "MenuItem.Stamp", "Approved");
+            Ui.On<InputDialog>(d => { d.TextBoxValue = "checked"; Ui.Click(d, "okButton"); });
+            Ui.On<InputDialog>(d => Ui.Click(d, "cancelButton"));
+            Ui.Run(click);
+            Assert.Null(StampedValue(other, fieldId));
+            Assert.Empty(other.Content.StampedInfos);
         }
 
         [Fact]
