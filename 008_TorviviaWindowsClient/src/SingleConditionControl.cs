@@ -99,12 +99,12 @@ namespace Torvivia.WindowsClient
             var nodes = _fieldComboBox.TreeView.Nodes;
             if (_fieldDefinitions.Any(IsText))
                 nodes.Add(new TreeNode(ResourceStrings.Get("SingleConditionControl.AllFields")) { Tag = AllTextFields });
-            foreach (var pd in _fieldDefinitions.Where(pd => Kind(pd) != ValueKind.None).OrderBy(pd => pd.Caption, StringComparer.CurrentCultureIgnoreCase))
+            foreach (var pd in _fieldDefinitions.Where(pd => Kind(pd) != ValueKind.None).OrderBy(pd => pd.Name, StringComparer.CurrentCultureIgnoreCase))
             {
                 var imageKey = pd.PropSourceType.ToString();
                 if (!images.Images.ContainsKey(imageKey))
                     images.Images.Add(imageKey, pd.PropSourceType.ToImage16().Image);
-                nodes.Add(new TreeNode(pd.Caption) { Tag = pd, ImageKey = imageKey, SelectedImageKey = imageKey });
+                nodes.Add(new TreeNode(pd.Name) { Tag = pd, ImageKey = imageKey, SelectedImageKey = imageKey });
             }
         }
 

@@ -1,0 +1,70 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ClientTestKit;
+using Torvivia.WindowsClient;
+using System.Windows.Forms;
+using Xunit;
+using static ClientSearch.Tests.MainWindow;
+
+namespace ClientSearch.Tests
+{
+    [Collection("client")]
+    public class SearchTests
+    {
+        private readonly MainWindow _main;
+
+        public SearchTests(MainWindow main)
+        {
+            _main = main;
+        }
+
+        [Fact]
+        public void SimpleSearchFindsTheDocumentsWhoseNameOrTextHoldsTheTerm()
+        {
+            var group = _main.NewGroup("Search group");
+            _main.NewDoc(group.Id, "fox report.txt", "nothing here");
+            _main.NewDoc(group.Id, "letter.txt", "a quick brown fox");
+            _main.NewDoc(group.Id, "other.txt", "a lazy dog");
+            Ui.Run(() => Call(Window, "SearchButtonClick", null, EventArgs.Empty));
+            var simple = Ui.Run(() => Field<SimpleSearchControl>(Field<SearchControl>(Window, "_searchControl"), "_simpleSearchControl"));
+            WaitFor(() => simple.FieldDefinitions != null);
+            Ui.Run(() =>
+            {
+                Ui.Find(simple, "textBox").Text = "fox";
+                Call(simple, "SearchButtonClick", null, EventArgs.Empty);
+            });
+            var view = Ui.Run(() => Field<MainContentControl>(Window, "mainContentControl").ContentDataView);
+            WaitFor(() => RowNames(view).Length > 0);
+            Assert.Equal(new[] { "fox report.txt", "letter.txt" }, Ui.Run(() => RowNames(view)));
+        }
+
+        [Fact]
+        public void ConditionSearchFindsTheDocumentsWhoseFieldMatches()
+        {
+            var group = _main.NewGroup("Condition group");
+            var customer = _main.NewField(group.Id, "Customer");
+            _main.NewDoc(group.Id, "a.txt", fields: new[] { _main.Text(customer, "Miller") });
+            _main.NewDoc(group.Id, "b.txt", "Miller", new[] { _main.Text(customer, "Smith") });
+            _main.NewDoc(group.Id, "c.txt", fields: new[] { _main.Text(customer, "Miller & Sons") });
+            Ui.Run(() => Window.ShowSearchTab(group.Id));
+            var simple = Ui.Run(() => Field<SimpleSearchControl>(Field<SearchControl>(Window, "_searchControl"), "_simpleSearchControl"));
+            WaitFor(() => simple.FieldDefinitions != null);
+            Ui.Run(() => Call(simple, "AdvancedSearchButtonClick", null, EventArgs.Empty));
+            Ui.Run(() =>
+            {
+                var root = Field<RootConditionControl>(Field<SearchControl>(Window, "_searchControl"), "_rootConditionControl");
+                var single = Field<SingleConditionControl>(root, "_conditionControl");
+                var fields = Field<ZALVITRO.FormsUtilities.Controls.TreeViewComboBox>(single, "_fieldComboBox").TreeView;
+                Call(fields, "OnAfterSelect", new TreeViewEventArgs(fields.Nodes.Cast<TreeNode>().Single(n => n.Text == "Customer"), TreeViewAction.ByMouse));
+                var operators = Field<ComboBox>(single, "_operatorComboBox");
+                operators.SelectedItem = operators.Items.Cast<object>().Single(o => o.ToString() == "SingleConditionControl.Operator.Equals");
+                Field<Control>(single, "_value1").Text = "miller";
+                root.ClickButton();
+            });
+            var view = Ui.Run(() => Field<MainContentControl>(Window, "mainContentControl").ContentDataView);
+            WaitFor(() => RowNames(view).Length > 0);
+            Assert.Equal(new[] { "a.txt" }, Ui.Run(() => RowNames(view)));
+        }
+    }
+}
