@@ -54,6 +54,16 @@ namespace ClientSearch.Tests
             return (T)type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
         }
 
+        /// <summary>Runs the action of the toolbox item's menu entry with that resource key (searched through submenus).</summary>
+        public static void RunMenu(IToolboxItem item, string key, ToolboxTab tab = ToolboxTab.Properties)
+        {
+            var menu = Find(item.Menus(tab, null), LorvoMex.ResourceStrings.Get(key)) ?? throw new InvalidOperationException("no menu " + key);
+            menu.MenuAction(item);
+        }
+
+        private static ContentMenuDef Find(IEnumerable<ContentMenuDef> menus, string title) =>
+            menus?.Select(m => m.MenuAction != null && m.Title == title ? m : Find(m.SubMenus, title)).FirstOrDefault(m => m != null);
+
         /// <summary>Waits (up to 20 s) until the condition, asked on the UI thread, holds.</summary>
         public static void WaitFor(Func<bool> condition)
         {

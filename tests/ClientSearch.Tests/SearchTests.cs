@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ClientTestKit;
 using Torvivia.WindowsClient;
-using System.Windows.Forms;
+using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
 using static ClientSearch.Tests.MainWindow;
 
@@ -65,6 +65,52 @@ namespace ClientSearch.Tests
             var view = Ui.Run(() => Field<MainContentControl>(Window, "mainContentControl").ContentDataView);
             WaitFor(() => RowNames(view).Length > 0);
             Assert.Equal(new[] { "a.txt" }, Ui.Run(() => RowNames(view)));
+        }
+    
+
+        [Fact]
+        public void SearchIsSavedRunFromTheSavedListAndDeleted()
+        {
+            var group = _main.NewGroup("Saved search group");
+            _main.NewDoc(group.Id, "fox.txt", "a fox");
+            _main.NewDoc(group.Id, "dog.txt", "a dog");
+            var search = Ui.Run(() => Field<SearchControl>(Window, "_searchControl"));
+            Ui.Run(() =>
+            {
+                Window.ShowSearchTab(group.Id, "fox");
+                Call(search, "OnRootConditionControlClick", null, EventArgs.Empty);
+                Ui.On<InputDialog>(d =>
+                {
+                    d.TextBoxValue = "Foxes";
+                    Ui.Click(d, "okButton");
+                });
+                RunMenu(Window.Toolbox.Content, "SearchView.SaveMenu.SearchTerm");
+            });
+            TorviviaSearchQuery query;
+            lock (_main.Store.Sync)
+                query = _main.Store.SearchQueries.Values.Single(q => q.GroupId == group.Id);
+            Assert.Equal("Foxes", query.Name);
+
+            // Run from the saved list: the search tab opens with the saved condition.
+            var list = Ui.Run(() => Field<LanbeVo.DataView>(search, "searchTermsQueries"));
+            WaitFor(() => RowNames(list).Contains("Foxes"));
+            var view = Ui.Run(() => Field<MainContentControl>(Window, "mainContentControl").ContentDataView);
+            Ui.Run(() =>
+            {
+                Window.ShowSearchTab(group.Id);
+                list.SelectRow(query);
+                Call(search, "SelectTermQuery");
+                search.ShowSearchResults();
+            });
+            WaitFor(() => RowNames(view).SequenceEqual(new[] { "fox.txt" }));
+
+            Ui.Run(() =>
+            {
+                list.SelectRow(query);
+                Call(search, "DeleteSearchQueryMenuItemClick", null, EventArgs.Empty);
+            });
+            lock (_main.Store.Sync)
+                Assert.DoesNotContain(_main.Store.SearchQueries.Values, q => q.GroupId == group.Id);
         }
     }
 }
