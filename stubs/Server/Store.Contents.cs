@@ -44,6 +44,7 @@ namespace Torvivia.ServerStandIn
                     FileChangeDate = now,
                     DocumentNo = ++_documentNo,
                     Version = 1,
+                    IsVisualStamped = false,
                     State = ContentState.Ready,
                     VisibilityStatus = VisibilityStatus.Normal,
                     Versioning = group?.Versioning ?? VersioningType.All
