@@ -669,13 +669,13 @@ namespace Torvivia.WindowsClient
         {
 
             TorviviaClientSettings.RepairMode = this.repairToolMenuItem.Checked = !TorviviaClientSettings.RepairMode;
-            Toolbox.ReloadContent();
+            Toolbox.ReloadContent(null, false);
         }
 
         void DevModeMenuItemClick(object sender, EventArgs e)
         {
             TorviviaClientSettings.DevMode = this.devModeMenuItem.Checked = !TorviviaClientSettings.DevMode;
-            Toolbox.ReloadContent();
+            Toolbox.ReloadContent(null, false);
         }
 
         #endregion

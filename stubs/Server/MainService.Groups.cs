@@ -229,7 +229,8 @@ namespace Torvivia.ServerStandIn
             return new GetGroupEmailsResponse
             {
                 Result = GetGroupEmailsResult.Successfully,
-                GroupEmails = (arg.GroupIds ?? new Guid[0]).Where(id => _store.IsMember(id, me)).Distinct()
+                // No group ids ask for the addresses of all the user's groups (the client's start-up check).
+                GroupEmails = (arg.GroupIds?.Length > 0 ? arg.GroupIds : _store.Groups.Keys.ToArray()).Where(id => _store.IsMember(id, me)).Distinct()
                     .ToDictionary(id => id, id => _store.GroupEmails.TryGetValue(id, out var emails) ? emails : new GroupEmail[0])
             };
         }

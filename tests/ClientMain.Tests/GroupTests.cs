@@ -238,5 +238,47 @@ namespace ClientMain.Tests
                 Assert.Equal("Renamed group", _main.StandIn.Store.NameOf(group.Id));
             }
         }
+    
+        [Fact]
+        public void GroupEmailAddressIsAddedInTheToolboxAndAMemberAllowsItInTheDialog()
+        {
+            var store = _main.StandIn.Store;
+            var group = _main.NewGroup("Mail group");
+            lock (store.Sync)
+            {
+                store.Groups[group.Id].EmailImportType = EmailImportType.ManualAndAutomated;
+                store.Accounts.Single(a => a.User.Id == _main.UserId).User.EmailSettings = new EmailSettings { EmailSettingsType = EmailSettingsType.UserProfile };
+            }
+            GroupEmail Stored()
+            {
+                lock (store.Sync)
+                    return store.GroupEmails[group.Id].Single();
+            }
+            Ui.Run(() =>
+            {
+                Contacts.Refresh();
+                Window.Toolbox.Show(Groups.Instance.GetGroups(true).Single(g => g.Id == group.Id), null, false, ToolboxTab.EmailAddresses);
+                var emails = Field<GroupEmailGroup>(Field<ToolboxControl>(Window, "toolboxControl"), "groupEmailGroup");
+                Ui.Fill(emails, "newEmailTextBox", "scans@example.com");
+                Ui.Click(emails, "iconButton1");
+            });
+            Assert.Equal(new[] { "scans@example.com", "Active" }, new[] { Stored().Email, Stored().GroupState.ToString() });
+
+            // An address the member has not answered yet is shown at start-up for allowing or ignoring.
+            lock (store.Sync)
+                Stored().UserState = GroupEmailState.None;
+            Ui.On<GroupEmailDialog>(d =>
+            {
+                var choice = Descendants(d).OfType<ComboBoxButton>().Single();
+                Field<ContextMenuStrip>(choice, "_menu").Items[0].PerformClick();
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                var open = Cache.GroupEmails.GetAll(true).ToDictionary(p => p.Key, p => p.Value.Where(e => e.UserState == GroupEmailState.None).ToList());
+                new GroupEmailDialog(open.Where(p => p.Value.Count > 0).ToDictionary(p => p.Key, p => p.Value)).ShowDialog();
+            });
+            Assert.Equal(GroupEmailState.Active, Stored().UserState);
+        }
     }
 }

@@ -75,9 +75,13 @@ namespace ClientMain.Tests
             return Ui.Run(() => Groups.Instance.GetGroups(true).Single(g => g.Id == id));
         }
 
+        /// <summary>The user logs off from the user menu: the window closes, the server has the user logged off.</summary>
         public void Dispose()
         {
-            Ui.Run(() => Window.DoClose());
+            Ui.Run(() => Field<ToolStripItem>(Window, "userLogoffMenuItem").PerformClick());
+            lock (StandIn.Store.Sync)
+                Assert.Equal(UserState.LoggedOff, StandIn.Store.Accounts.Single(a => a.User.Id == UserId).User.UserState);
+            WaitFor(() => Window.IsDisposed);
         }
     }
 
