@@ -280,5 +280,69 @@ namespace ClientMain.Tests
             });
             Assert.Equal(GroupEmailState.Active, Stored().UserState);
         }
+    
+        private TorviviaContent NewDoc(Guid groupId, string name)
+        {
+            Guid id;
+            lock (_main.StandIn.Store.Sync)
+                id = _main.StandIn.Store.NewDoc(groupId, name, _main.UserId).Content.Id;
+            return Ui.Run(() => (TorviviaContent)ServiceClient.TorviviaServiceClient.GetContentByIds(new GetContentByIdsArg(new[] { id })).Contents.Single());
+        }
+
+        [Fact]
+        public void ViewMenuSetsTheListLayoutAndTheDetailsColumnsAddedAreSaved()
+        {
+            var group = _main.NewGroup("Layout group");
+            IToolboxItem view = null;
+            Ui.Run(() =>
+            {
+                GroupControl.ShowGroup(group.Id);
+                view = new GroupView(group.Id, Guid.Empty);
+                RunMenu(view, "GroupControl.ViewMenu.Details");
+            });
+            var list = Field<TorviviaContentDataView>(Field<Panel>(Window, "groupControlPanel").Controls.OfType<GroupControl>().Single(), "contentDataView");
+            Assert.Equal(TorviviaContentDataViewType.DesignDetails, TorviviaClientSettings.GetGroupContentDataViewType(group.Id));
+            Assert.Equal(TorviviaContentDataViewType.DesignDetails, Ui.Run(() => list.ViewType));
+
+            Ui.Run(() => RunMenu(view, "GroupControl.ViewMenu.EditDetails"));
+            Assert.Equal(TorviviaContentDataViewType.PersonalDetails, Ui.Run(() => list.ViewType));
+            var columns = Ui.Run(() => (BranchColumns)Window.Toolbox.Content);
+            PropertyDefinition added = null;
+            Ui.On<InputDialog>(d =>
+            {
+                var field = Descendants(d).OfType<PropDefTreeView>().Single().Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.OfType<PropDefTreeNode>()).First();
+                field.Checked = true;
+                added = field.PropDef;
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                RunMenu(columns, "MenuItem.BranchColumns.AddColumn");
+                RunMenu(columns, "MenuItem.BranchColumns.Save");
+            });
+            lock (_main.StandIn.Store.Sync)
+                Assert.Contains(added.Id, _main.StandIn.Store.Columns.Single(c => c.Columns.BranchId.GroupId == group.Id && c.UserId == _main.UserId).Columns.Columns.Select(c => c.PropDefId));
+        }
+
+        [Fact]
+        public void DocumentsAreCollectedOnTheGroupClipboardRemovedAndCleared()
+        {
+            var group = _main.NewGroup("Clipboard group");
+            var offer = NewDoc(group.Id, "Offer.txt");
+            var order = NewDoc(group.Id, "Order.txt");
+            var clipboard = GroupContentClipboard.Get(group.Id);
+            Ui.Run(() =>
+            {
+                GroupControl.ShowGroup(group.Id);
+                RunMenu(offer, "MenuItem.Clipboard");
+                RunMenu(order, "MenuItem.Clipboard");
+                Assert.True(clipboard.ContainsContent(offer.Id) && clipboard.ContainsContent(order.Id));
+                RunMenu(offer, "MenuItem.RemoveFromClipboard");
+                Assert.False(clipboard.ContainsContent(offer.Id));
+                Assert.True(clipboard.ContainsContent(order.Id));
+                RunMenu(clipboard, "MenuItem.ClearClipboard");
+                Assert.Equal(0, clipboard.ContentCount);
+            });
+        }
     }
 }
