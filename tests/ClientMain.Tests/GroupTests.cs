@@ -238,5 +238,111 @@ namespace ClientMain.Tests
                 Assert.Equal("Renamed group", _main.StandIn.Store.NameOf(group.Id));
             }
         }
+    
+        [Fact]
+        public void GroupEmailAddressIsAddedInTheToolboxAndAMemberAllowsItInTheDialog()
+        {
+            var store = _main.StandIn.Store;
+            var group = _main.NewGroup("Mail group");
+            lock (store.Sync)
+            {
+                store.Groups[group.Id].EmailImportType = EmailImportType.ManualAndAutomated;
+                store.Accounts.Single(a => a.User.Id == _main.UserId).User.EmailSettings = new EmailSettings { EmailSettingsType = EmailSettingsType.UserProfile };
+            }
+            GroupEmail Stored()
+            {
+                lock (store.Sync)
+                    return store.GroupEmails[group.Id].Single();
+            }
+            Ui.Run(() =>
+            {
+                Contacts.Refresh();
+                Window.Toolbox.Show(Groups.Instance.GetGroups(true).Single(g => g.Id == group.Id), null, false, ToolboxTab.EmailAddresses);
+                var emails = Field<GroupEmailGroup>(Field<ToolboxControl>(Window, "toolboxControl"), "groupEmailGroup");
+                Ui.Fill(emails, "newEmailTextBox", "scans@example.com");
+                Ui.Click(emails, "iconButton1");
+            });
+            Assert.Equal(new[] { "scans@example.com", "Active" }, new[] { Stored().Email, Stored().GroupState.ToString() });
+
+            // An address the member has not answered yet is shown at start-up for allowing or ignoring.
+            lock (store.Sync)
+                Stored().UserState = GroupEmailState.None;
+            Ui.On<GroupEmailDialog>(d =>
+            {
+                var choice = Descendants(d).OfType<ComboBoxButton>().Single();
+                Field<ContextMenuStrip>(choice, "_menu").Items[0].PerformClick();
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                var open = Cache.GroupEmails.GetAll(true).ToDictionary(p => p.Key, p => p.Value.Where(e => e.UserState == GroupEmailState.None).ToList());
+                new GroupEmailDialog(open.Where(p => p.Value.Count > 0).ToDictionary(p => p.Key, p => p.Value)).ShowDialog();
+            });
+            Assert.Equal(GroupEmailState.Active, Stored().UserState);
+        }
+    
+        private TorviviaContent NewDoc(Guid groupId, string name)
+        {
+            Guid id;
+            lock (_main.StandIn.Store.Sync)
+                id = _main.StandIn.Store.NewDoc(groupId, name, _main.UserId).Content.Id;
+            return Ui.Run(() => (TorviviaContent)ServiceClient.TorviviaServiceClient.GetContentByIds(new GetContentByIdsArg(new[] { id })).Contents.Single());
+        }
+
+        [Fact]
+        public void ViewMenuSetsTheListLayoutAndTheDetailsColumnsAddedAreSaved()
+        {
+            var group = _main.NewGroup("Layout group");
+            IToolboxItem view = null;
+            Ui.Run(() =>
+            {
+                GroupControl.ShowGroup(group.Id);
+                view = new GroupView(group.Id, Guid.Empty);
+                RunMenu(view, "GroupControl.ViewMenu.Details");
+            });
+            var list = Field<TorviviaContentDataView>(Field<Panel>(Window, "groupControlPanel").Controls.OfType<GroupControl>().Single(), "contentDataView");
+            Assert.Equal(TorviviaContentDataViewType.DesignDetails, TorviviaClientSettings.GetGroupContentDataViewType(group.Id));
+            Assert.Equal(TorviviaContentDataViewType.DesignDetails, Ui.Run(() => list.ViewType));
+
+            Ui.Run(() => RunMenu(view, "GroupControl.ViewMenu.EditDetails"));
+            Assert.Equal(TorviviaContentDataViewType.PersonalDetails, Ui.Run(() => list.ViewType));
+            var columns = Ui.Run(() => (BranchColumns)Window.Toolbox.Content);
+            PropertyDefinition added = null;
+            Ui.On<InputDialog>(d =>
+            {
+                var field = Descendants(d).OfType<PropDefTreeView>().Single().Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.OfType<PropDefTreeNode>()).First();
+                field.Checked = true;
+                added = field.PropDef;
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                RunMenu(columns, "MenuItem.BranchColumns.AddColumn");
+                RunMenu(columns, "MenuItem.BranchColumns.Save");
+            });
+            lock (_main.StandIn.Store.Sync)
+                Assert.Contains(added.Id, _main.StandIn.Store.Columns.Single(c => c.Columns.BranchId.GroupId == group.Id && c.UserId == _main.UserId).Columns.Columns.Select(c => c.PropDefId));
+        }
+
+        [Fact]
+        public void DocumentsAreCollectedOnTheGroupClipboardRemovedAndCleared()
+        {
+            var group = _main.NewGroup("Clipboard group");
+            var offer = NewDoc(group.Id, "Offer.txt");
+            var order = NewDoc(group.Id, "Order.txt");
+            var clipboard = GroupContentClipboard.Get(group.Id);
+            Ui.Run(() =>
+            {
+                GroupControl.ShowGroup(group.Id);
+                RunMenu(offer, "MenuItem.Clipboard");
+                RunMenu(order, "MenuItem.Clipboard");
+                Assert.True(clipboard.ContainsContent(offer.Id) && clipboard.ContainsContent(order.Id));
+                RunMenu(offer, "MenuItem.RemoveFromClipboard");
+                Assert.False(clipboard.ContainsContent(offer.Id));
+                Assert.True(clipboard.ContainsContent(order.Id));
+                RunMenu(clipboard, "MenuItem.ClearClipboard");
+                Assert.Equal(0, clipboard.ContentCount);
+            });
+        }
     }
 }
