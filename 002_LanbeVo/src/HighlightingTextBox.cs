@@ -135,7 +135,8 @@ namespace LanbeVo
                         {
                             // GetDC gives a client-area context, so the border is drawn just
                             // inside the client rectangle rather than on the non-client frame.
-                            hdc = GetDC(msg.HWnd);
+                            // Mono has no user32 GetDC: there the border is left to the default painting.
+                            try { hdc = GetDC(msg.HWnd); } catch (EntryPointNotFoundException) { }
                             if (hdc != IntPtr.Zero)
                             {
                                 using (var g = Graphics.FromHdc(hdc))

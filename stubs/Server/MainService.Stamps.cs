@@ -153,7 +153,7 @@ namespace Torvivia.ServerStandIn
             var stamp = StampOf(arg.StampId, me);
             if (stamp == null)
                 return new StampContentsResponse { Result = StampContentsResult.NotAuthorized };
-            var input = new Store.StampInput { Texts = arg.TextFieldUserInput, Longs = arg.LongFieldUserInput, Dates = arg.DateTimeFieldUserInput, Selections = arg.SelectionFieldUserInput };
+            var input = new Store.StampInput { Texts = arg.TextFieldUserInput, Longs = arg.LongFieldUserInput, Dates = arg.DateTimeFieldUserInput, Selections = arg.SelectionFieldUserInput, Appearance = arg.VisualStampAppearance };
             var notStamped = new List<NotStamped>();
             foreach (var id in arg.ContentIds ?? new Guid[0])
             {
@@ -251,11 +251,23 @@ namespace Torvivia.ServerStandIn
         }
 
         /// <summary>
-        /// The stand-in draws no stamp images onto pages.
+        /// The stamp's visual design drawn with the values stamping would set in place of its field
+        /// macros, at the design's position.
         /// </summary>
         public GetStampImageResponse GetStampImage(GetStampImageArg arg)
         {
-            return new GetStampImageResponse { Result = GetStampImageResult.ErrorGettingStampImage };
+            var me = Me;
+            var stamp = StampOf(arg.StampId, me);
+            var doc = Readable(arg.ContentId, me);
+            if (stamp == null || doc == null || !_store.MayStamp(stamp, doc, me) || !_store.VisualStampDefs.TryGetValue(stamp.Id, out var design))
+                return new GetStampImageResponse { Result = GetStampImageResult.ErrorGettingStampImage, NotStampedContentIds = new[] { new NotStamped { ContentId = arg.ContentId, Reason = NotStampedReason.StampIsNotAuthorizedForContent } } };
+            var input = new Store.StampInput { Texts = arg.TextFieldUserInput, Longs = arg.LongFieldUserInput, Dates = arg.DateTimeFieldUserInput, Selections = arg.SelectionFieldUserInput };
+            var drawn = _store.FilledDesign(stamp, design, input);
+            using (var image = new System.IO.MemoryStream())
+            {
+                drawn.Image.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+                return new GetStampImageResponse { Result = GetStampImageResult.Successfully, StampImage = image.ToArray(), X = drawn.X, Y = drawn.Y };
+            }
         }
     }
 }

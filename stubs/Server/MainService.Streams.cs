@@ -232,7 +232,8 @@ namespace Torvivia.ServerStandIn
                 return new SaveAnnotationsResponse { Result = SaveAnnotationsResult.NotAuthorized };
             if (Editable(arg.ContentId, me) == null)
                 return new SaveAnnotationsResponse { Result = SaveAnnotationsResult.ContentIsCurrentlyNotEditable };
-            var annotations = arg.Annotations ?? new TorviviaAnnotation[0];
+            // The client saves no stamp annotations: those of stamping stay.
+            var annotations = doc.Annotations.OfType<TorviviaStampAnnotation>().Concat(arg.Annotations ?? new TorviviaAnnotation[0]).ToArray();
             if (annotations.SequenceEqual(doc.Annotations))
                 return new SaveAnnotationsResponse { Result = SaveAnnotationsResult.NotNecessary };
             _store.Changed(doc, me);

@@ -36,6 +36,7 @@ namespace Torvivia.ServerStandIn
             internal Dictionary<int, long?> Longs;
             internal Dictionary<int, DateTime> Dates;
             internal Dictionary<int, Guid[]> Selections;
+            internal AnnotationAppearance? Appearance;
         }
 
         /// <summary>
@@ -80,6 +81,52 @@ namespace Torvivia.ServerStandIn
             doc.Content.StampedInfos = (doc.Content.StampedInfos ?? new StampedInfo[0])
                 .Concat(new[] { new StampedInfo { StampId = stamp.Id, UserId = userId, StampDate = DateTime.Now.Ticks } }).ToArray();
             doc.Content.IsVisualStamped = doc.Content.IsVisualStamped == true || VisualStampDefs.ContainsKey(stamp.Id);
+            // A visual stamp placed by the user stays on the page as a stamp annotation.
+            if (input.Appearance != null && VisualStampDefs.TryGetValue(stamp.Id, out var design))
+                using (var image = new System.IO.MemoryStream())
+                {
+                    FilledDesign(stamp, design, input).Image.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+                    doc.Annotations = doc.Annotations.Concat(new[] { new TorviviaStampAnnotation { Image = image.ToArray(), Appearance = input.Appearance.Value } }).ToArray();
+                }
+        }
+
+        /// <summary>
+        /// The visual design with the values stamping sets in place of its field macros.
+        /// </summary>
+        internal TorviviaVisualStampDef FilledDesign(TorviviaStamp stamp, TorviviaVisualStampDef design, StampInput input)
+        {
+            var drawn = new TorviviaVisualStampDef { BorderWidth = design.BorderWidth, BorderColor = design.BorderColor, BackColor = design.BackColor, X = design.X, Y = design.Y };
+            drawn.VisualStampRowDefs = Array.ConvertAll(design.VisualStampRowDefs, row =>
+            {
+                var copy = (TorviviaVisualStampRowDef)row.Clone();
+                copy.FinalText = StampText(stamp, row.Text, input);
+                if (copy is TorviviaVisualStampDoubleColumnRowDef two)
+                    two.FinalText2 = StampText(stamp, two.Text2, input);
+                return copy;
+            });
+            return drawn;
+        }
+
+        /// <summary>
+        /// A visual stamp row's text with each field macro replaced by the value stamping sets.
+        /// </summary>
+        private string StampText(TorviviaStamp stamp, string text, StampInput input)
+        {
+            var fields = StampFields.TryGetValue(stamp.Id, out var f) ? f : new StampField[0];
+            return string.Concat(NorvaRel.TorviviaStringTool.SplitVisualStampRowMakros(text ?? "").Select(part =>
+            {
+                if (part.MakroType != NorvaRel.VisualStampRowMakro.Type.PropDefId)
+                    return part.String;
+                var index = System.Array.FindIndex(fields, field => field.PropDefId == part.Id);
+                if (index < 0)
+                    return "";
+                PropertyDefinitions.TryGetValue(part.Id, out var definition);
+                var value = Value(fields[index], definition, index, input);
+                var property = value?.Property;
+                return value == null ? "" : value.Value ?? (property is LongProperty l ? l.Value.ToString()
+                    : property is DateTimeProperty d ? d.Value.ToShortDateString()
+                    : string.Join(", ", ((SelectionProperty)property).SelectedIds.Select(id => NameOf(id))));
+            }));
         }
 
         private sealed class StampedValue

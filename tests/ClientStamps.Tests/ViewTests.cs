@@ -10,6 +10,7 @@ using ClientTestKit;
 using Torvivia.ServerStandIn;
 using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
+using GarleVia;
 using Xunit;
 using Program = Torvivia.WindowsClient.Program;
 
@@ -168,7 +169,7 @@ namespace ClientStamps.Tests
         {
             lock (Store.Sync)
             {
-                var field = new SingleLineTextPropDef { Id = Guid.NewGuid(), GroupId = _group.Id, Caption = name + " field", PropType = PropertyDefinitionType.SingleLineTextPropDef, PropSourceType = PropertyDefinitionSourceType.UserDefined, ContentType = GarleVia.ContentType.Content, UserInput = true };
+                var field = new SingleLineTextPropDef { Id = Guid.NewGuid(), GroupId = _group.Id, Caption = name + " field", PropType = PropertyDefinitionType.SingleLineTextPropDef, PropSourceType = PropertyDefinitionSourceType.UserDefined, ContentType = ContentType.Content, UserInput = true };
                 Store.PropertyDefinitions[field.Id] = field;
                 var stamp = Store.Init(new TorviviaStamp { Id = Guid.NewGuid(), GroupId = _group.Id, CreatorId = _me, EditorId = _me, Version = 1, State = ContentState.Ready, VisibilityStatus = VisibilityStatus.Normal, PasswordRequired = password, MagnetIds = new Guid[0], UserIds = new Guid[0] });
                 Store.Stamps[stamp.Id] = stamp;
@@ -207,6 +208,48 @@ namespace ClientStamps.Tests
             Assert.Null(StampedValue(other, fieldId));
             Assert.Empty(other.Content.StampedInfos);
         }
+
+        [Fact]
+        public void AVisualStampIsPlacedInTheImageEditorWithTheEnteredValueAndStoredOnSaving()
+        {
+            var stamp = NewStamp("Received", PasswordRequired.False, out var fieldId);
+            lock (Store.Sync)
+            {
+                Store.VisualStampDefs[stamp.Id] = TorviviaVisualStampDef.Random(new TorviviaVisualStampRowDef[] { TorviviaVisualStampSingleColumnRowDef.Default(NorvaRel.TorviviaStringTool.ToMakro(fieldId)) });
+                stamp.VisualStampDefExists = true;
+            }
+            var doc = NewDoc("scan.png", Png(Color.White));
+            var click = Menu(Item(doc.Content.Id), "MenuItem.Stamp", "Received");
+            Vintasoft.Imaging.VintasoftImage placed = null;
+            Ui.On<ImageEditDialog>(dialog =>
+            {
+                var toolBox = Field<ImageToolBox>(dialog, "imageToolBox");
+                // The window's activation (no window manager under Xvfb gives it) applies the stamp.
+                Call(dialog, "OnActivated", EventArgs.Empty);
+                var input = AllControls(Field<Control>(toolBox, "panelStampFields")).OfType<TextBox>().Single();
+                input.Text = "received 3 May";
+                Ui.Click(toolBox, "nextStepButton");
+                placed = Field<Vintasoft.Annotation.EmbeddedImageAnnotation>(Field<ImageEditor>(dialog, "imageEditor"), "_currentStampAnnotation").Image;
+                Ui.Click(toolBox, "saveButton");
+                // The stamped message reloads the page with the stored stamp.
+                for (var i = 0; i < 200 && toolBox.SaveNeeded; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                dialog.DialogResult = DialogResult.Cancel;
+            });
+            Ui.Run(click);
+            Assert.True(placed.Width > 20);
+            var stored = (TorviviaStampAnnotation)Store.Docs[doc.Content.Id].Annotations.Single();
+            using (var image = Image.FromStream(new MemoryStream(stored.Image)))
+                Assert.Equal(placed.Width, image.Width);
+            Assert.Equal("received 3 May", StampedValue(doc, fieldId));
+            Assert.True(doc.Content.IsVisualStamped);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
 
         [Fact]
         public void CtrlAltVShowsTheIndexedFullTextOfTheDocumentInTheToolbox()
