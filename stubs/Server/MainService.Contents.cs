@@ -511,10 +511,9 @@ namespace Torvivia.ServerStandIn
             var doc = Readable(arg.ContentId, Me);
             if (doc == null)
                 return new GetVersionInfosResponse { Result = GetVersionInfosResult.ErrorGettingVersionInfos };
-            // The first version has no entry of its own (each change records the version it makes).
-            var first = doc.Versions.Count > 0 ? doc.Versions[0] : doc.Content;
-            var firstInfo = new VersionInfo { Version = first.Version, FileVersion = first.FileVersion, EditorId = first.EditorId, ChangeDate = first.ChangeDate.Ticks };
-            return new GetVersionInfosResponse { Result = GetVersionInfosResult.Successfully, Versions = new[] { firstInfo }.Concat(doc.Content.VersionInfos).ToArray() };
+            // A content never changed has its first version only.
+            var versions = doc.Content.VersionInfos.Length > 0 ? doc.Content.VersionInfos : new[] { Store.VersionInfoOf(doc.Content) };
+            return new GetVersionInfosResponse { Result = GetVersionInfosResult.Successfully, Versions = versions };
         }
 
         public GetVersionResponse GetVersion(GetVersionArg arg)

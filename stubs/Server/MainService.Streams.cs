@@ -168,14 +168,15 @@ namespace Torvivia.ServerStandIn
         }
 
         /// <summary>
-        /// The text of a text file; other files have none in the stand-in.
+        /// The text of a text file (of its file version, when one is asked); other files have none
+        /// in the stand-in.
         /// </summary>
         public GetFulltextResponse GetFulltext(GetFulltextArg arg)
         {
             var doc = Readable(arg.ContentId, Me);
             if (doc == null)
                 return new GetFulltextResponse { Result = GetFulltextResult.ErrorGettingFulltext };
-            return new GetFulltextResponse { Result = GetFulltextResult.Successfully, Fulltext = _store.Text(doc) };
+            return new GetFulltextResponse { Result = GetFulltextResult.Successfully, Fulltext = _store.Text(doc, arg.FileVersion) };
         }
 
         /// <summary>

@@ -128,8 +128,13 @@ namespace Torvivia.ServerStandIn
             }
             content.EditorId = userId;
             content.ChangeDate = DateTime.Now;
-            content.VersionInfos = content.VersionInfos.Concat(new[] { new VersionInfo { Version = content.Version, FileVersion = content.FileVersion, EditorId = userId, ChangeDate = content.ChangeDate.Ticks } }).ToArray();
+            // Newest first, down to the first version, as the client's version tab reads them.
+            var earlier = content.VersionInfos.Length > 0 ? content.VersionInfos : new[] { VersionInfoOf(doc.Versions[0]) };
+            content.VersionInfos = new[] { VersionInfoOf(content) }.Concat(earlier).ToArray();
         }
+
+        internal static VersionInfo VersionInfoOf(TorviviaContent c) =>
+            new VersionInfo { Version = c.Version, FileVersion = c.FileVersion, EditorId = c.EditorId, ChangeDate = c.ChangeDate.Ticks };
 
         /// <summary>
         /// The value of a field of the content: a fixed field (name, dates, numbers…) or a
@@ -188,15 +193,15 @@ namespace Torvivia.ServerStandIn
         }
 
         /// <summary>
-        /// The text of the content's current file, when it is a text file; the streams are the
-        /// client's gzip-compressed uploads.
+        /// The text of the content's current file (or of the file version, from 1), when it is a
+        /// text file; the streams are the client's gzip-compressed uploads.
         /// </summary>
-        internal string Text(Doc doc)
+        internal string Text(Doc doc, int fileVersion = 0)
         {
             var ext = Path.GetExtension(NameOf(doc.Content.Id) ?? "").ToLowerInvariant();
-            if (doc.Files.Count == 0 || !TextExtensions.Contains(ext))
+            if (doc.Files.Count == 0 || !TextExtensions.Contains(ext) || fileVersion > doc.Files.Count)
                 return null;
-            using (var reader = new StreamReader(new MemoryStream(FileBytes(doc.Files[doc.Files.Count - 1]))))
+            using (var reader = new StreamReader(new MemoryStream(FileBytes(doc.Files[(fileVersion > 0 ? fileVersion : doc.Files.Count) - 1]))))
                 return reader.ReadToEnd();
         }
 

@@ -54,22 +54,23 @@ namespace ClientStamps.Tests
             lock (Store.Sync)
             {
                 var doc = Store.NewDoc(_group.Id, name, _me);
-                AddFile(doc, data);
+                doc.Content.FileId = AddFile(doc, data).ToString("N");
+                doc.Content.FileVersion = 1;
+                doc.Content.FileLength = data.Length;
                 doc.Content.FileImportPath = Path.Combine(Client.Folder, name);
                 return doc;
             }
         }
 
-        private void AddFile(Store.Doc doc, byte[] data)
+        /// <summary>A file uploaded for the document (a new file version once the store records the change).</summary>
+        private Guid AddFile(Store.Doc doc, byte[] data)
         {
             var upload = new Store.Upload { ContentId = doc.Content.Id, Finished = true };
             upload.Parts.Add(Store.Compress(data));
             var fileId = Guid.NewGuid();
             Store.Uploads[fileId] = upload;
             doc.Files.Add(fileId);
-            doc.Content.FileVersion = doc.Files.Count;
-            doc.Content.FileId = fileId.ToString("N");
-            doc.Content.FileLength = data.Length;
+            return fileId;
         }
 
         private static byte[] Png(Color color)
@@ -250,6 +251,39 @@ namespace ClientStamps.Tests
 
         private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+
+        [Fact]
+        public void TheVersionsTabComparesTheFullTextsAndAnOlderVersionIsRestored()
+        {
+            var doc = NewDoc("minutes.txt", Encoding.UTF8.GetBytes("agreed on monday"));
+            lock (Store.Sync)
+            {
+                AddFile(doc, Encoding.UTF8.GetBytes("agreed on friday"));
+                Store.Changed(doc, _me, true);
+            }
+            var content = Item(doc.Content.Id);
+            var toolbox = Field<ToolboxControl>(Program.MainForm, "toolboxControl");
+            Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(content, selectedTab: ToolboxTab.Versions);
+                Call(toolbox, "VersionsDataGridViewMouseClick", toolbox, null);
+            });
+            // The diff of the current version with the one before is built in the background.
+            string diff = null;
+            for (var i = 0; i < 100 && diff == null; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                diff = Ui.Run(() => AllControls(Field<Control>(toolbox, "innerDiffPanel")).OfType<RichTextBox>().FirstOrDefault()?.Text);
+            }
+            Assert.Contains("monday", diff);
+            Assert.Contains("friday", diff);
+
+            var older = Ui.Run(() => (TorviviaContent)Call(toolbox, "ToContentVersion", content, 1));
+            var restore = Ui.Run(() => ((IToolboxItem)older).Menus(ToolboxTab.Versions, null)).Single(m => m.Title == "MenuItem.RestoreVersion");
+            Ui.Run(() => restore.MenuAction(older));
+            Assert.Equal("agreed on monday", Store.Text(doc));
+            Assert.Equal(3, doc.Content.FileVersion);
+        }
 
         [Fact]
         public void CtrlAltVShowsTheIndexedFullTextOfTheDocumentInTheToolbox()
