@@ -286,6 +286,41 @@ namespace ClientStamps.Tests
         }
 
         [Fact]
+        public void TheToolboxShowsTheSelectedDocumentsPreviewItsFolderAndItsLinkedDocument()
+        {
+            var doc = NewDoc("drawing.png", Png(Color.Blue));
+            var linked = NewDoc("offer.txt", Encoding.UTF8.GetBytes("offer"));
+            lock (Store.Sync)
+            {
+                var folder = Store.NewMagnet(_group.Id, Guid.Empty, "Plans", null, _me);
+                Store.AttachedTo(folder.Id).Add(doc.Content.Id);
+                doc.Assignments.Add(new ContentAssignment { ContentId = linked.Content.Id, IsChildReference = true, Type = ContentAssignType.UserDefined });
+                linked.Assignments.Add(new ContentAssignment { ContentId = doc.Content.Id, IsChildReference = false, Type = ContentAssignType.UserDefined });
+            }
+            var content = Item(doc.Content.Id);
+            var toolbox = Field<ToolboxControl>(Program.MainForm, "toolboxControl");
+            var seeAlso = Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(content);
+                return AllNodes(Field<TreeView>(toolbox, "seeAlsoTreeView").Nodes).Select(n => n.Text).ToArray();
+            });
+            Assert.Contains("Plans", seeAlso);
+            Assert.Contains("offer.txt", seeAlso);
+            var viewer = Ui.Run(() => Field<Control>(toolbox, "previewPanel").Controls.OfType<ImageViewer>().Single());
+            // The page preview is loaded in the background.
+            Color shown = Color.Empty;
+            for (var i = 0; i < 100 && shown.ToArgb() != Color.Blue.ToArgb(); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                shown = Ui.Run(() => viewer.BackgroundImage is Bitmap b ? b.GetPixel(b.Width / 2, b.Height / 2) : Color.Empty);
+            }
+            Assert.Equal(Color.Blue.ToArgb(), shown.ToArgb());
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes) =>
+            nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(AllNodes(n.Nodes)));
+
+        [Fact]
         public void CtrlAltVShowsTheIndexedFullTextOfTheDocumentInTheToolbox()
         {
             var doc = NewDoc("indexed.txt", Encoding.UTF8.GetBytes("words of the index"));
