@@ -143,28 +143,68 @@ namespace Torvivia.ServerStandIn
         }
 
         /// <summary>
-        /// The stand-in converts no files to PDF.
+        /// A PDF file is its own conversion; image files are converted (their pages, as images).
         /// </summary>
+        private byte[] Pdf(Store.Doc doc, int fileVersion, bool withAnnotations = false)
+        {
+            var file = File(doc, fileVersion, false);
+            if (file != Guid.Empty && Path.GetExtension(_store.NameOf(doc.Content.Id) ?? "").ToLowerInvariant() == ".pdf")
+                return withAnnotations ? null : _store.FileBytes(file);
+            var pages = Pages(doc, fileVersion);
+            return pages.Length == 0 ? null : Store.Pdf(pages, withAnnotations ? doc.Annotations : null);
+        }
+
+        private PDFConversionStatus PdfStatus(Store.Doc doc, int fileVersion)
+        {
+            var file = File(doc, fileVersion, false);
+            return file != Guid.Empty && (Path.GetExtension(_store.NameOf(doc.Content.Id) ?? "").ToLowerInvariant() == ".pdf" || Pages(doc, fileVersion).Length > 0)
+                ? PDFConversionStatus.Existent : PDFConversionStatus.NonExistent;
+        }
+
         public GetPDFConversionsResponse GetPDFConversions(GetPDFConversionsArg arg)
         {
             var me = Me;
             return new GetPDFConversionsResponse
             {
                 Result = GetPDFConversionsResult.Successfully,
-                Conversions = Array((arg.ContentIds ?? new Guid[0]).Where(id => Readable(id, me) != null).Select(id => new PDFConversion { ContentId = id, Existence = PDFConversionStatus.NonExistent }))
+                Conversions = Array((arg.ContentIds ?? new Guid[0]).Select(id => Readable(id, me)).Where(d => d != null)
+                    .Select(d => new PDFConversion { ContentId = d.Content.Id, Existence = PdfStatus(d, 0), EndConversionDate = d.Content.FileChangeDate }))
             };
         }
 
         public GetPDFConversionResponse GetPDFConversion(GetPDFConversionArg arg)
         {
-            if (Readable(arg.ContentId, Me) == null)
+            var doc = Readable(arg.ContentId, Me);
+            if (doc == null)
                 return new GetPDFConversionResponse { Result = GetPDFConversionResult.ErrorGettingPDFConversion };
-            return new GetPDFConversionResponse { Result = GetPDFConversionResult.Successfully, ConversionStatus = PDFConversionStatus.NonExistent };
+            return new GetPDFConversionResponse { Result = GetPDFConversionResult.Successfully, ConversionStatus = PdfStatus(doc, arg.FileVersion) };
         }
 
+        /// <summary>
+        /// The PDF of the content (of the version asked for), compressed, in chunks; with the page
+        /// annotations drawn on it, uncompressed.
+        /// </summary>
         public LoadPDFStreamResponse LoadPDFStream(LoadPDFStreamArg arg)
         {
-            return new LoadPDFStreamResponse { Result = LoadPDFStreamResult.ErrorLoadingPDFStream };
+            byte[] buffer;
+            Guid next;
+            var total = 0;
+            if (arg.StreamId != Guid.Empty)
+            {
+                if (!_store.Downloads.ContainsKey(arg.StreamId))
+                    return new LoadPDFStreamResponse { Result = LoadPDFStreamResult.ErrorLoadingPDFStream };
+                buffer = _store.ContinueDownload(arg.StreamId, out next);
+            }
+            else
+            {
+                var doc = Readable(arg.ContentId, Me);
+                var version = doc == null || arg.Version == 0 || arg.Version == doc.Content.Version ? doc?.Content : doc.Versions.Find(v => v.Version == arg.Version);
+                var pdf = version == null ? null : Pdf(doc, version.FileVersion, arg.WithAnnotations);
+                if (pdf == null)
+                    return new LoadPDFStreamResponse { Result = LoadPDFStreamResult.ErrorLoadingPDFStream };
+                buffer = _store.StartDownload(Store.Chunks(arg.WithAnnotations ? pdf : Store.Compress(pdf)), out next, out total);
+            }
+            return new LoadPDFStreamResponse { Result = LoadPDFStreamResult.Successfully, Buffer = buffer, StreamId = next, TotalPackages = total, WithAnnotations = arg.WithAnnotations };
         }
 
         /// <summary>
@@ -239,6 +279,7 @@ namespace Torvivia.ServerStandIn
                 return new SaveAnnotationsResponse { Result = SaveAnnotationsResult.NotNecessary };
             _store.Changed(doc, me);
             doc.Annotations = annotations;
+            doc.Content.AnnotatedPDFExists = annotations.Length > 0 && Pages(doc, 0).Length > 0;
             _store.Notify(me, doc.Content.GroupId, doc.Content.Id, ItemMessageType.AnnotationChanged);
             return new SaveAnnotationsResponse { Result = SaveAnnotationsResult.Successfully };
         }

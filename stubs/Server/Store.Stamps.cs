@@ -87,6 +87,7 @@ namespace Torvivia.ServerStandIn
                 {
                     FilledDesign(stamp, design, input).Image.Save(image, System.Drawing.Imaging.ImageFormat.Png);
                     doc.Annotations = doc.Annotations.Concat(new[] { new TorviviaStampAnnotation { Image = image.ToArray(), Appearance = input.Appearance.Value } }).ToArray();
+                    doc.Content.AnnotatedPDFExists = true;
                 }
         }
 

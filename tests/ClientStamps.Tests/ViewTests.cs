@@ -135,6 +135,38 @@ namespace ClientStamps.Tests
         }
 
         [Fact]
+        public void ADocumentIsViewedAsPdfAndAsPdfWithItsAnnotations()
+        {
+            var doc = NewDoc("plan.png", Png(Color.White));
+            lock (Store.Sync)
+            {
+                doc.Annotations = new TorviviaAnnotation[] { new TorviviaHighlightAnnotation { Color = Color.Red.ToColorValue(), Appearance = new AnnotationAppearance { PageNo = 1, RelX = 50, RelY = 50, RelWidth = 40, RelHeight = 40 } } };
+                doc.Content.AnnotatedPDFExists = true;
+            }
+            var content = Item(doc.Content.Id);
+            var entries = Ui.Run(() => ((IToolboxItem)content).Menus(ToolboxTab.Properties, null)).Single(m => m.Title == "MenuItem.PreviewFile").SubMenus.Select(m => m.Title).ToArray();
+            Assert.Contains("MenuItem.PreviewFilePDF", entries);
+            Assert.Contains("MenuItem.PreviewFileAnnotatedPDF", entries);
+            // The entries call ViewPDF: LoadPDF, then FileOpener.ViewFile (the shell) with the path.
+            var load = typeof(TorviviaContent).GetMethod("LoadPDF", Any, null, new[] { typeof(bool) }, null);
+            foreach (var annotated in new[] { false, true })
+            {
+                var path = Ui.Run(() => (string)load.Invoke(content, new object[] { annotated }));
+                Assert.True(new FileInfo(path).IsReadOnly);
+                var pdf = File.ReadAllBytes(path);
+                Assert.Equal("%PDF", Encoding.ASCII.GetString(pdf, 0, 4));
+                // The page image (a JPEG stream): red in its middle where the highlight lies.
+                var start = Encoding.ASCII.GetString(pdf).IndexOf("/DCTDecode", StringComparison.Ordinal);
+                start = Encoding.ASCII.GetString(pdf).IndexOf("stream\n", start, StringComparison.Ordinal) + 7;
+                using (var page = new Bitmap(new MemoryStream(pdf, start, pdf.Length - start)))
+                {
+                    var middle = page.GetPixel(page.Width / 2, page.Height / 2);
+                    Assert.Equal(annotated, middle.R - middle.G > 50);
+                }
+            }
+        }
+
+        [Fact]
         public void AnnotationsDrawnInTheImageEditorAreSavedAndShownOnReopening()
         {
             var doc = NewDoc("page.png", Png(Color.White));
