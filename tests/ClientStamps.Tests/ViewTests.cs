@@ -10,6 +10,7 @@ using ClientTestKit;
 using Torvivia.ServerStandIn;
 using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
+using GarleVia;
 using Xunit;
 using Program = Torvivia.WindowsClient.Program;
 
@@ -53,22 +54,23 @@ namespace ClientStamps.Tests
             lock (Store.Sync)
             {
                 var doc = Store.NewDoc(_group.Id, name, _me);
-                AddFile(doc, data);
+                doc.Content.FileId = AddFile(doc, data).ToString("N");
+                doc.Content.FileVersion = 1;
+                doc.Content.FileLength = data.Length;
                 doc.Content.FileImportPath = Path.Combine(Client.Folder, name);
                 return doc;
             }
         }
 
-        private void AddFile(Store.Doc doc, byte[] data)
+        /// <summary>A file uploaded for the document (a new file version once the store records the change).</summary>
+        private Guid AddFile(Store.Doc doc, byte[] data)
         {
             var upload = new Store.Upload { ContentId = doc.Content.Id, Finished = true };
             upload.Parts.Add(Store.Compress(data));
             var fileId = Guid.NewGuid();
             Store.Uploads[fileId] = upload;
             doc.Files.Add(fileId);
-            doc.Content.FileVersion = doc.Files.Count;
-            doc.Content.FileId = fileId.ToString("N");
-            doc.Content.FileLength = data.Length;
+            return fileId;
         }
 
         private static byte[] Png(Color color)
@@ -133,6 +135,38 @@ namespace ClientStamps.Tests
         }
 
         [Fact]
+        public void ADocumentIsViewedAsPdfAndAsPdfWithItsAnnotations()
+        {
+            var doc = NewDoc("plan.png", Png(Color.White));
+            lock (Store.Sync)
+            {
+                doc.Annotations = new TorviviaAnnotation[] { new TorviviaHighlightAnnotation { Color = Color.Red.ToColorValue(), Appearance = new AnnotationAppearance { PageNo = 1, RelX = 50, RelY = 50, RelWidth = 40, RelHeight = 40 } } };
+                doc.Content.AnnotatedPDFExists = true;
+            }
+            var content = Item(doc.Content.Id);
+            var entries = Ui.Run(() => ((IToolboxItem)content).Menus(ToolboxTab.Properties, null)).Single(m => m.Title == "MenuItem.PreviewFile").SubMenus.Select(m => m.Title).ToArray();
+            Assert.Contains("MenuItem.PreviewFilePDF", entries);
+            Assert.Contains("MenuItem.PreviewFileAnnotatedPDF", entries);
+            // The entries call ViewPDF: LoadPDF, then FileOpener.ViewFile (the shell) with the path.
+            var load = typeof(TorviviaContent).GetMethod("LoadPDF", Any, null, new[] { typeof(bool) }, null);
+            foreach (var annotated in new[] { false, true })
+            {
+                var path = Ui.Run(() => (string)load.Invoke(content, new object[] { annotated }));
+                Assert.True(new FileInfo(path).IsReadOnly);
+                var pdf = File.ReadAllBytes(path);
+                Assert.Equal("%PDF", Encoding.ASCII.GetString(pdf, 0, 4));
+                // The page image (a JPEG stream): red in its middle where the highlight lies.
+                var start = Encoding.ASCII.GetString(pdf).IndexOf("/DCTDecode", StringComparison.Ordinal);
+                start = Encoding.ASCII.GetString(pdf).IndexOf("stream\n", start, StringComparison.Ordinal) + 7;
+                using (var page = new Bitmap(new MemoryStream(pdf, start, pdf.Length - start)))
+                {
+                    var middle = page.GetPixel(page.Width / 2, page.Height / 2);
+                    Assert.Equal(annotated, middle.R - middle.G > 50);
+                }
+            }
+        }
+
+        [Fact]
         public void AnnotationsDrawnInTheImageEditorAreSavedAndShownOnReopening()
         {
             var doc = NewDoc("page.png", Png(Color.White));
@@ -168,7 +202,7 @@ namespace ClientStamps.Tests
         {
             lock (Store.Sync)
             {
-                var field = new SingleLineTextPropDef { Id = Guid.NewGuid(), GroupId = _group.Id, Caption = name + " field", PropType = PropertyDefinitionType.SingleLineTextPropDef, PropSourceType = PropertyDefinitionSourceType.UserDefined, ContentType = GarleVia.ContentType.Content, UserInput = true };
+                var field = new SingleLineTextPropDef { Id = Guid.NewGuid(), GroupId = _group.Id, Caption = name + " field", PropType = PropertyDefinitionType.SingleLineTextPropDef, PropSourceType = PropertyDefinitionSourceType.UserDefined, ContentType = ContentType.Content, UserInput = true };
                 Store.PropertyDefinitions[field.Id] = field;
                 var stamp = Store.Init(new TorviviaStamp { Id = Guid.NewGuid(), GroupId = _group.Id, CreatorId = _me, EditorId = _me, Version = 1, State = ContentState.Ready, VisibilityStatus = VisibilityStatus.Normal, PasswordRequired = password, MagnetIds = new Guid[0], UserIds = new Guid[0] });
                 Store.Stamps[stamp.Id] = stamp;
@@ -207,6 +241,116 @@ namespace ClientStamps.Tests
             Assert.Null(StampedValue(other, fieldId));
             Assert.Empty(other.Content.StampedInfos);
         }
+
+        [Fact]
+        public void AVisualStampIsPlacedInTheImageEditorWithTheEnteredValueAndStoredOnSaving()
+        {
+            var stamp = NewStamp("Received", PasswordRequired.False, out var fieldId);
+            lock (Store.Sync)
+            {
+                Store.VisualStampDefs[stamp.Id] = TorviviaVisualStampDef.Random(new TorviviaVisualStampRowDef[] { TorviviaVisualStampSingleColumnRowDef.Default(NorvaRel.TorviviaStringTool.ToMakro(fieldId)) });
+                stamp.VisualStampDefExists = true;
+            }
+            var doc = NewDoc("scan.png", Png(Color.White));
+            var click = Menu(Item(doc.Content.Id), "MenuItem.Stamp", "Received");
+            Vintasoft.Imaging.VintasoftImage placed = null;
+            Ui.On<ImageEditDialog>(dialog =>
+            {
+                var toolBox = Field<ImageToolBox>(dialog, "imageToolBox");
+                // The window's activation (no window manager under Xvfb gives it) applies the stamp.
+                Call(dialog, "OnActivated", EventArgs.Empty);
+                var input = AllControls(Field<Control>(toolBox, "panelStampFields")).OfType<TextBox>().Single();
+                input.Text = "received 3 May";
+                Ui.Click(toolBox, "nextStepButton");
+                placed = Field<Vintasoft.Annotation.EmbeddedImageAnnotation>(Field<ImageEditor>(dialog, "imageEditor"), "_currentStampAnnotation").Image;
+                Ui.Click(toolBox, "saveButton");
+                // The stamped message reloads the page with the stored stamp.
+                for (var i = 0; i < 200 && toolBox.SaveNeeded; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                dialog.DialogResult = DialogResult.Cancel;
+            });
+            Ui.Run(click);
+            Assert.True(placed.Width > 20);
+            var stored = (TorviviaStampAnnotation)Store.Docs[doc.Content.Id].Annotations.Single();
+            using (var image = Image.FromStream(new MemoryStream(stored.Image)))
+                Assert.Equal(placed.Width, image.Width);
+            Assert.Equal("received 3 May", StampedValue(doc, fieldId));
+            Assert.True(doc.Content.IsVisualStamped);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+
+        [Fact]
+        public void TheVersionsTabComparesTheFullTextsAndAnOlderVersionIsRestored()
+        {
+            var doc = NewDoc("minutes.txt", Encoding.UTF8.GetBytes("agreed on monday"));
+            lock (Store.Sync)
+            {
+                AddFile(doc, Encoding.UTF8.GetBytes("agreed on friday"));
+                Store.Changed(doc, _me, true);
+            }
+            var content = Item(doc.Content.Id);
+            var toolbox = Field<ToolboxControl>(Program.MainForm, "toolboxControl");
+            Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(content, selectedTab: ToolboxTab.Versions);
+                Call(toolbox, "VersionsDataGridViewMouseClick", toolbox, null);
+            });
+            // The diff of the current version with the one before is built in the background.
+            string diff = null;
+            for (var i = 0; i < 100 && diff == null; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                diff = Ui.Run(() => AllControls(Field<Control>(toolbox, "innerDiffPanel")).OfType<RichTextBox>().FirstOrDefault()?.Text);
+            }
+            Assert.Contains("monday", diff);
+            Assert.Contains("friday", diff);
+
+            var older = Ui.Run(() => (TorviviaContent)Call(toolbox, "ToContentVersion", content, 1));
+            var restore = Ui.Run(() => ((IToolboxItem)older).Menus(ToolboxTab.Versions, null)).Single(m => m.Title == "MenuItem.RestoreVersion");
+            Ui.Run(() => restore.MenuAction(older));
+            Assert.Equal("agreed on monday", Store.Text(doc));
+            Assert.Equal(3, doc.Content.FileVersion);
+        }
+
+        [Fact]
+        public void TheToolboxShowsTheSelectedDocumentsPreviewItsFolderAndItsLinkedDocument()
+        {
+            var doc = NewDoc("drawing.png", Png(Color.Blue));
+            var linked = NewDoc("offer.txt", Encoding.UTF8.GetBytes("offer"));
+            lock (Store.Sync)
+            {
+                var folder = Store.NewMagnet(_group.Id, Guid.Empty, "Plans", null, _me);
+                Store.AttachedTo(folder.Id).Add(doc.Content.Id);
+                doc.Assignments.Add(new ContentAssignment { ContentId = linked.Content.Id, IsChildReference = true, Type = ContentAssignType.UserDefined });
+                linked.Assignments.Add(new ContentAssignment { ContentId = doc.Content.Id, IsChildReference = false, Type = ContentAssignType.UserDefined });
+            }
+            var content = Item(doc.Content.Id);
+            var toolbox = Field<ToolboxControl>(Program.MainForm, "toolboxControl");
+            var seeAlso = Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(content);
+                return AllNodes(Field<TreeView>(toolbox, "seeAlsoTreeView").Nodes).Select(n => n.Text).ToArray();
+            });
+            Assert.Contains("Plans", seeAlso);
+            Assert.Contains("offer.txt", seeAlso);
+            var viewer = Ui.Run(() => Field<Control>(toolbox, "previewPanel").Controls.OfType<ImageViewer>().Single());
+            // The page preview is loaded in the background.
+            Color shown = Color.Empty;
+            for (var i = 0; i < 100 && shown.ToArgb() != Color.Blue.ToArgb(); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                shown = Ui.Run(() => viewer.BackgroundImage is Bitmap b ? b.GetPixel(b.Width / 2, b.Height / 2) : Color.Empty);
+            }
+            Assert.Equal(Color.Blue.ToArgb(), shown.ToArgb());
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes) =>
+            nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(AllNodes(n.Nodes)));
 
         [Fact]
         public void CtrlAltVShowsTheIndexedFullTextOfTheDocumentInTheToolbox()
