@@ -5,8 +5,10 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
 using ClientTestKit;
 using LanbeVo;
+using DataView = LanbeVo.DataView;
 using Store = Torvivia.ServerStandIn.Store;
 using Torvivia.WindowsClient;
 using GarleVia;
@@ -63,6 +65,32 @@ namespace ClientSearch.Tests
 
         private static ContentMenuDef Find(IEnumerable<ContentMenuDef> menus, string title) =>
             menus?.Select(m => m.MenuAction != null && m.Title == title ? m : Find(m.SubMenus, title)).FirstOrDefault(m => m != null);
+
+        /// <summary>Opens the group from the groups list, as a double-click does; gives its group control.</summary>
+        internal static GroupControl OpenGroup(TorviviaGroup group) => Ui.Run(() =>
+        {
+            Window.FillGroups();
+            Field<DataView>(Window, "groupDataView").SelectRow(TorviviaContent.GetRowId(group.Id));
+            Call(Window, "GroupDataViewMouseDoubleClick", null, null);
+            return Field<Panel>(Window, "groupControlPanel").Controls.OfType<GroupControl>().Single();
+        });
+
+        /// <summary>The toolbox item of the group tree's node with that name (null while there is none), asked on the UI thread.</summary>
+        internal static IToolboxItem Node(GroupControl control, string name) =>
+            All(Field<TreeView>(control, "treeView").Nodes).Select(n => n.GetType().GetProperty("ToolboxItem")?.GetValue(n) as IToolboxItem).FirstOrDefault(i => i?.Name == name);
+
+        private static IEnumerable<TreeNode> All(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
+
+        /// <summary>Sets the condition control's first condition: field (by name), operator (by resource key), value.</summary>
+        internal static void SetCondition(RootConditionControl root, string field, string op, string value)
+        {
+            var single = Field<SingleConditionControl>(root, "_conditionControl");
+            var fields = Field<ZALVITRO.FormsUtilities.Controls.TreeViewComboBox>(single, "_fieldComboBox").TreeView;
+            Call(fields, "OnAfterSelect", new TreeViewEventArgs(All(fields.Nodes).Single(n => n.Text == field), TreeViewAction.ByMouse));
+            var operators = Field<ComboBox>(single, "_operatorComboBox");
+            operators.SelectedItem = operators.Items.Cast<object>().Single(o => o.ToString() == op);
+            Field<Control>(single, "_value1").Text = value;
+        }
 
         /// <summary>Waits (up to 20 s) until the condition, asked on the UI thread, holds.</summary>
         public static void WaitFor(Func<bool> condition)

@@ -54,12 +54,7 @@ namespace ClientSearch.Tests
             Ui.Run(() =>
             {
                 var root = Field<RootConditionControl>(Field<SearchControl>(Window, "_searchControl"), "_rootConditionControl");
-                var single = Field<SingleConditionControl>(root, "_conditionControl");
-                var fields = Field<ZALVITRO.FormsUtilities.Controls.TreeViewComboBox>(single, "_fieldComboBox").TreeView;
-                Call(fields, "OnAfterSelect", new TreeViewEventArgs(fields.Nodes.Cast<TreeNode>().Single(n => n.Text == "Customer"), TreeViewAction.ByMouse));
-                var operators = Field<ComboBox>(single, "_operatorComboBox");
-                operators.SelectedItem = operators.Items.Cast<object>().Single(o => o.ToString() == "SingleConditionControl.Operator.Equals");
-                Field<Control>(single, "_value1").Text = "miller";
+                SetCondition(root, "Customer", "SingleConditionControl.Operator.Equals", "miller");
                 root.ClickButton();
             });
             var view = Ui.Run(() => Field<MainContentControl>(Window, "mainContentControl").ContentDataView);
@@ -111,6 +106,38 @@ namespace ClientSearch.Tests
             });
             lock (_main.Store.Sync)
                 Assert.DoesNotContain(_main.Store.SearchQueries.Values, q => q.GroupId == group.Id);
+        }
+    
+        [Fact]
+        public void FolderAndMagnetAreCreatedFromTheGroupTree()
+        {
+            var group = _main.NewGroup("Folder group");
+            var customer = _main.NewField(group.Id, "Customer");
+            var control = OpenGroup(group);
+            var root = Ui.Run(() => Node(control, LorvoMex.ResourceStrings.Get("GroupControl.ContentAll")));
+            Ui.Run(() =>
+            {
+                Ui.On<InputDialog>(d =>
+                {
+                    d.TextBoxValue = "Letters";
+                    Ui.Click(d, "okButton");
+                });
+                RunMenu(root, "MenuItem.AddFolder");
+                Ui.On<SimpleMagnetInputDialog>(d =>
+                {
+                    d.TextBoxValue = "Miller";
+                    SetCondition(d.Controls.Find("simpleMagnetConditionPanel", true).Single().Controls.OfType<RootConditionControl>().Single(), "Customer", "SingleConditionControl.Operator.Equals", "Miller");
+                    Ui.Click(d, "okButton");
+                });
+                RunMenu(root, "MenuItem.AddMagnet");
+            });
+            lock (_main.Store.Sync)
+            {
+                var magnets = _main.Store.Magnets.Values.Where(m => m.GroupId == group.Id).ToDictionary(m => _main.Store.Names[m.Id]);
+                Assert.False(_main.Store.Conditions.ContainsKey(magnets["Letters"].Id));
+                Assert.Equal("Miller", ((StringEqualsCondition)_main.Store.Conditions[magnets["Miller"].Id]).Value);
+            }
+            WaitFor(() => Node(control, "Letters") != null && Node(control, "Miller") != null);
         }
     }
 }

@@ -23,6 +23,8 @@ namespace ClientTestKit
         private static Form _host;
         private static bool _answering, _abort;
         private static string _closed;
+        private static Form _messageBox;
+        private static DialogResult _messageResult;
         private static readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> Answers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         private static readonly List<Exception> Errors = new List<Exception>();
 
@@ -108,7 +110,7 @@ namespace ClientTestKit
 
         /// <summary>Answers the next message box (TorviviaMessageBox) with the result; its text goes to <see cref="Messages"/>.</summary>
         public static void OnMessage(DialogResult result = DialogResult.OK) =>
-            Add(f => f.GetType().FullName == MessageBoxForm, f => f.DialogResult = result);
+            Add(f => f.GetType().FullName == MessageBoxForm, f => (_messageBox = f).DialogResult = _messageResult = result);
 
         /// <summary>Answers the next file dialog (open or save) with the path, as a user enters it.</summary>
         public static void OnFile(string path) => Add(f => f.GetType().FullName == FileDialogForm, f =>
@@ -167,6 +169,9 @@ namespace ClientTestKit
                 }
                 return;
             }
+            // Under Mono a message box answered before its modal loop began stays open: answered again.
+            if (_messageBox != null && _messageBox.Visible)
+                _messageBox.DialogResult = _messageResult;
             // The newest visible form an answer takes (a hidden-meant form, e.g. the client's
             // 1x1 DesktopDialog, may stay visible under Mono above a dialog).
             Form form = null;
