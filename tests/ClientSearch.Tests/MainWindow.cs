@@ -129,6 +129,13 @@ namespace ClientSearch.Tests
 
         internal TorviviaProperty Text(Guid fieldId, string value) => new SingleLineTextProperty { PropertyDefId = fieldId, Value = value };
 
+        /// <summary>A folder (no condition) or magnet of the group.</summary>
+        internal Guid NewMagnet(Guid groupId, string name, Condition condition = null, Guid parentId = default(Guid))
+        {
+            lock (Store.Sync)
+                return Store.NewMagnet(groupId, parentId, name, condition, UserId).Id;
+        }
+
         /// <summary>A document of the group, with the text as its file and the fields when given.</summary>
         internal Guid NewDoc(Guid groupId, string name, string text = null, TorviviaProperty[] fields = null)
         {

@@ -139,5 +139,64 @@ namespace ClientSearch.Tests
             }
             WaitFor(() => Node(control, "Letters") != null && Node(control, "Miller") != null);
         }
+    
+        [Fact]
+        public void MagnetRulesAreEditedAndCleared()
+        {
+            var group = _main.NewGroup("Rules group");
+            var customer = _main.NewField(group.Id, "Customer");
+            var fieldIds = new[] { new SearchFieldId { FieldId = customer, ContentType = GarleVia.ContentType.Content } };
+            var id = _main.NewMagnet(group.Id, "Customers", new StringEqualsCondition { Id = Guid.NewGuid(), FieldIds = fieldIds, Value = "Miller" });
+            var control = OpenGroup(group);
+            WaitFor(() => Node(control, "Customers") != null);
+            var magnet = Ui.Run(() => Node(control, "Customers"));
+            var panel = Ui.Run(() => Field<Panel>(Field<ToolboxControl>(Window, "toolboxControl"), "magnetTabPanel"));
+            Ui.Run(() => Window.Toolbox.Show(magnet));
+            WaitFor(() => panel.Controls.Count == 1);
+            Ui.Run(() =>
+            {
+                SetCondition((RootConditionControl)panel.Controls[0], "Customer", "SingleConditionControl.Operator.Equals", "Smith");
+                RunMenu(magnet, "MenuItem.SaveChanges", ToolboxTab.MagnetFields);
+            });
+            lock (_main.Store.Sync)
+                Assert.Equal("Smith", ((StringEqualsCondition)_main.Store.Conditions[id]).Value);
+
+            Ui.Run(() => RunMenu(magnet, "MenuItem.DeleteRules", ToolboxTab.MagnetFields));
+            lock (_main.Store.Sync)
+                Assert.False(_main.Store.Conditions.ContainsKey(id));
+        }
+
+        [Fact]
+        public void FoldersAreCopiedMovedAndDeletedThroughTheClipboard()
+        {
+            var group = _main.NewGroup("Copy group");
+            var source = _main.NewMagnet(group.Id, "Source");
+            _main.NewMagnet(group.Id, "Child", parentId: source);
+            var target = _main.NewMagnet(group.Id, "Target");
+            var control = OpenGroup(group);
+            WaitFor(() => Node(control, "Source") != null && Node(control, "Target") != null);
+            Func<string, Guid[]> named = name =>
+            {
+                lock (_main.Store.Sync)
+                    return _main.Store.Magnets.Values.Where(m => m.GroupId == group.Id && _main.Store.NameOf(m.Id) == name).Select(m => m.ParentMagnetId).ToArray();
+            };
+
+            Ui.Run(() =>
+            {
+                RunMenu(Node(control, "Source"), "MenuItem.Clipboard");
+                RunMenu(Node(control, "Target"), "MenuItem.CopyMagnetsFromClipboard");
+            });
+            WaitFor(() => named("Source").Length == 2);
+            Assert.Contains(target, named("Source"));
+            Assert.Equal(2, named("Child").Length);
+
+            Ui.Run(() =>
+            {
+                Ui.OnMessage(DialogResult.Yes);
+                RunMenu(Node(control, "Source"), "MenuItem.Delete");
+            });
+            WaitFor(() => named("Source").Length == 1);
+            Assert.Equal(new[] { target }, named("Source"));
+        }
     }
 }
