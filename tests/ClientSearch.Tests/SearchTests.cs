@@ -54,12 +54,7 @@ namespace ClientSearch.Tests
             Ui.Run(() =>
             {
                 var root = Field<RootConditionControl>(Field<SearchControl>(Window, "_searchControl"), "_rootConditionControl");
-                var single = Field<SingleConditionControl>(root, "_conditionControl");
-                var fields = Field<ZALVITRO.FormsUtilities.Controls.TreeViewComboBox>(single, "_fieldComboBox").TreeView;
-                Call(fields, "OnAfterSelect", new TreeViewEventArgs(fields.Nodes.Cast<TreeNode>().Single(n => n.Text == "Customer"), TreeViewAction.ByMouse));
-                var operators = Field<ComboBox>(single, "_operatorComboBox");
-                operators.SelectedItem = operators.Items.Cast<object>().Single(o => o.ToString() == "SingleConditionControl.Operator.Equals");
-                Field<Control>(single, "_value1").Text = "miller";
+                SetCondition(root, "Customer", "SingleConditionControl.Operator.Equals", "miller");
                 root.ClickButton();
             });
             var view = Ui.Run(() => Field<MainContentControl>(Window, "mainContentControl").ContentDataView);
@@ -111,6 +106,97 @@ namespace ClientSearch.Tests
             });
             lock (_main.Store.Sync)
                 Assert.DoesNotContain(_main.Store.SearchQueries.Values, q => q.GroupId == group.Id);
+        }
+    
+        [Fact]
+        public void FolderAndMagnetAreCreatedFromTheGroupTree()
+        {
+            var group = _main.NewGroup("Folder group");
+            var customer = _main.NewField(group.Id, "Customer");
+            var control = OpenGroup(group);
+            var root = Ui.Run(() => Node(control, LorvoMex.ResourceStrings.Get("GroupControl.ContentAll")));
+            Ui.Run(() =>
+            {
+                Ui.On<InputDialog>(d =>
+                {
+                    d.TextBoxValue = "Letters";
+                    Ui.Click(d, "okButton");
+                });
+                RunMenu(root, "MenuItem.AddFolder");
+                Ui.On<SimpleMagnetInputDialog>(d =>
+                {
+                    d.TextBoxValue = "Miller";
+                    SetCondition(d.Controls.Find("simpleMagnetConditionPanel", true).Single().Controls.OfType<RootConditionControl>().Single(), "Customer", "SingleConditionControl.Operator.Equals", "Miller");
+                    Ui.Click(d, "okButton");
+                });
+                RunMenu(root, "MenuItem.AddMagnet");
+            });
+            lock (_main.Store.Sync)
+            {
+                var magnets = _main.Store.Magnets.Values.Where(m => m.GroupId == group.Id).ToDictionary(m => _main.Store.Names[m.Id]);
+                Assert.False(_main.Store.Conditions.ContainsKey(magnets["Letters"].Id));
+                Assert.Equal("Miller", ((StringEqualsCondition)_main.Store.Conditions[magnets["Miller"].Id]).Value);
+            }
+            WaitFor(() => Node(control, "Letters") != null && Node(control, "Miller") != null);
+        }
+    
+        [Fact]
+        public void MagnetRulesAreEditedAndCleared()
+        {
+            var group = _main.NewGroup("Rules group");
+            var customer = _main.NewField(group.Id, "Customer");
+            var fieldIds = new[] { new SearchFieldId { FieldId = customer, ContentType = GarleVia.ContentType.Content } };
+            var id = _main.NewMagnet(group.Id, "Customers", new StringEqualsCondition { Id = Guid.NewGuid(), FieldIds = fieldIds, Value = "Miller" });
+            var control = OpenGroup(group);
+            WaitFor(() => Node(control, "Customers") != null);
+            var magnet = Ui.Run(() => Node(control, "Customers"));
+            var panel = Ui.Run(() => Field<Panel>(Field<ToolboxControl>(Window, "toolboxControl"), "magnetTabPanel"));
+            Ui.Run(() => Window.Toolbox.Show(magnet));
+            WaitFor(() => panel.Controls.Count == 1);
+            Ui.Run(() =>
+            {
+                SetCondition((RootConditionControl)panel.Controls[0], "Customer", "SingleConditionControl.Operator.Equals", "Smith");
+                RunMenu(magnet, "MenuItem.SaveChanges", ToolboxTab.MagnetFields);
+            });
+            lock (_main.Store.Sync)
+                Assert.Equal("Smith", ((StringEqualsCondition)_main.Store.Conditions[id]).Value);
+
+            Ui.Run(() => RunMenu(magnet, "MenuItem.DeleteRules", ToolboxTab.MagnetFields));
+            lock (_main.Store.Sync)
+                Assert.False(_main.Store.Conditions.ContainsKey(id));
+        }
+
+        [Fact]
+        public void FoldersAreCopiedMovedAndDeletedThroughTheClipboard()
+        {
+            var group = _main.NewGroup("Copy group");
+            var source = _main.NewMagnet(group.Id, "Source");
+            _main.NewMagnet(group.Id, "Child", parentId: source);
+            var target = _main.NewMagnet(group.Id, "Target");
+            var control = OpenGroup(group);
+            WaitFor(() => Node(control, "Source") != null && Node(control, "Target") != null);
+            Func<string, Guid[]> named = name =>
+            {
+                lock (_main.Store.Sync)
+                    return _main.Store.Magnets.Values.Where(m => m.GroupId == group.Id && _main.Store.NameOf(m.Id) == name).Select(m => m.ParentMagnetId).ToArray();
+            };
+
+            Ui.Run(() =>
+            {
+                RunMenu(Node(control, "Source"), "MenuItem.Clipboard");
+                RunMenu(Node(control, "Target"), "MenuItem.CopyMagnetsFromClipboard");
+            });
+            WaitFor(() => named("Source").Length == 2);
+            Assert.Contains(target, named("Source"));
+            Assert.Equal(2, named("Child").Length);
+
+            Ui.Run(() =>
+            {
+                Ui.OnMessage(DialogResult.Yes);
+                RunMenu(Node(control, "Source"), "MenuItem.Delete");
+            });
+            WaitFor(() => named("Source").Length == 1);
+            Assert.Equal(new[] { target }, named("Source"));
         }
     }
 }
