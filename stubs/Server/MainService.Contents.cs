@@ -170,6 +170,8 @@ namespace Torvivia.ServerStandIn
             content.FileImportPath = arg.FileImportPath;
             if (arg.CheckOut)
             {
+                // A document made on the desktop has no saved version (0) until it is checked in.
+                content.Version = 0;
                 content.CheckedOutById = me;
                 content.CheckedOutDate = DateTime.Now;
                 doc.CheckedOutInstance = arg.ClientInstanceId;
@@ -416,7 +418,10 @@ namespace Torvivia.ServerStandIn
                     _store.Notify(me, doc.Content.GroupId, id, ItemMessageType.NewVersionApplied);
                 }
                 if (arg.CheckIn)
+                {
+                    doc.Content.Version = Math.Max(doc.Content.Version, 1);
                     CheckIn(doc, me, ItemMessageType.CheckedInContent);
+                }
             }
             return new ApplyNewVersionsResponse
             {
@@ -485,6 +490,13 @@ namespace Torvivia.ServerStandIn
             var doc = Readable(arg.ContentId, me);
             if (doc == null || doc.Content.CheckedOutById != me)
                 return new DeleteFromDesktopResponse { Result = DeleteFromDesktopResult.ErrorDeletingFromDesktop };
+            if (doc.Content.Version == 0)
+            {
+                // Never checked in: the document goes.
+                _store.Notify(me, doc.Content.GroupId, Guid.Empty, ItemMessageType.ContentDeleted, doc.Content.Id.ToString("N") + " " + _store.NameOf(doc.Content.Id));
+                _store.Delete(doc);
+                return new DeleteFromDesktopResponse { Result = DeleteFromDesktopResult.Successfully };
+            }
             CheckIn(doc, me, ItemMessageType.RevertedCheckOut);
             return new DeleteFromDesktopResponse { Result = DeleteFromDesktopResult.Successfully };
         }

@@ -44,7 +44,7 @@ namespace ClientDesktop.Tests
         {
             TorviviaGroup group;
             lock (Store.Sync)
-                group = Store.NewGroup(name, _me, VersioningType.All, new ArchiveSettings());
+                group = Store.NewGroup(name, _me, VersioningType.All, new ArchiveSettings { ArchiveType = ArchiveType.Manual, DateSettings = new DynamicDateSettings() });
             Ui.Run(() => Groups.Instance.GetGroups(true));
             return group;
         }
@@ -86,17 +86,161 @@ namespace ClientDesktop.Tests
 
         private static string DesktopFile(TorviviaGroup group, string name) => Path.Combine(Program.DesktopPath, group.Name, name);
 
+        /// <summary>The document's "Edit" entry.</summary>
+        private static void Edit(Store.Doc doc)
+        {
+            // The copy opens in the program the shell names for it: the host (Mono's shell has none here).
+            var shell = Record.Exception(() => RunMenu(Item<TorviviaContent>(doc.Content.Id), "MenuItem.Edit"));
+            Assert.True(shell == null || shell is Win32Exception, shell?.ToString());
+        }
+
+        private static IToolboxItem OnDesktop(Store.Doc doc) => Ui.Run(() => PersonalDesktop.AllContents.GetCheckedOutContent(doc.Content.Id));
+
+        /// <summary>The Desktop node of the group, opened.</summary>
+        private static IToolboxItem GroupDesktop(TorviviaGroup group) => Ui.Run(() =>
+        {
+            GroupControl.ShowGroup(group.Id);
+            return PersonalDesktop.AllContents.GetGroup(group.Id);
+        });
+
+        /// <summary>Saves the desktop copy as an editor does (a later time than the loaded copy's).</summary>
+        private static void Save(string path, string text)
+        {
+            File.WriteAllText(path, text);
+            File.SetLastWriteTime(path, DateTime.Now.AddSeconds(5));
+        }
+
         [Fact]
         public void EditingADocumentChecksItOutToTheGroupsDesktopFolder()
         {
             var group = NewGroup("Edited");
             var doc = NewDoc(group.Id, "letter.txt", "first text");
-            // The copy opens in the program the shell names for it: the host (Mono's shell has none here).
-            var shell = Record.Exception(() => RunMenu(Item<TorviviaContent>(doc.Content.Id), "MenuItem.Edit"));
-            Assert.True(shell == null || shell is Win32Exception, shell?.ToString());
+            Edit(doc);
 
             Assert.Equal(_me, doc.Content.CheckedOutById);
             Assert.Equal("first text", File.ReadAllText(DesktopFile(group, "letter.txt")));
+        }
+    
+        [Fact]
+        public void CheckingInADocumentMakesTheSavedCopyItsNewVersion()
+        {
+            var group = NewGroup("CheckedIn");
+            var doc = NewDoc(group.Id, "report.txt", "draft");
+            Edit(doc);
+            var path = DesktopFile(group, "report.txt");
+            Save(path, "final");
+            RunMenu(OnDesktop(doc), "MenuItem.CheckIn");
+
+            Assert.Equal(Guid.Empty, doc.Content.CheckedOutById);
+            Assert.Equal("final", Text(doc));
+            Assert.Equal(2, doc.Content.FileVersion);
+            Assert.False(File.Exists(path));
+        }
+
+        [Fact]
+        public void TheGroupDesktopChecksInAllItsDocumentsAndUploadsOnlyChangedOnes()
+        {
+            var group = NewGroup("AllIn");
+            var changed = NewDoc(group.Id, "changed.txt", "old");
+            var kept = NewDoc(group.Id, "kept.txt", "kept");
+            Edit(changed);
+            Edit(kept);
+            Save(DesktopFile(group, "changed.txt"), "new");
+            RunMenu(GroupDesktop(group), "MenuItem.CheckIn");
+
+            Assert.Equal(new[] { Guid.Empty, Guid.Empty }, new[] { changed.Content.CheckedOutById, kept.Content.CheckedOutById });
+            Assert.Equal(new[] { "new", "kept" }, new[] { Text(changed), Text(kept) });
+            Assert.Equal(new[] { 2, 1 }, new[] { changed.Content.FileVersion, kept.Content.FileVersion });
+            Assert.Empty(Directory.GetFiles(Path.GetDirectoryName(DesktopFile(group, "x"))).Where(f => f.EndsWith(".txt")));
+        }
+    
+        [Fact]
+        public void RevertingACheckOutDropsTheDesktopCopyAndAnAdminMayRevertAnothersCheckOut()
+        {
+            var group = NewGroup("Reverted");
+            var doc = NewDoc(group.Id, "memo.txt", "kept text");
+            Edit(doc);
+            var path = DesktopFile(group, "memo.txt");
+            Save(path, "dropped text");
+            RunMenu(OnDesktop(doc), "MenuItem.RevertCheckOut");
+
+            Assert.Equal(Guid.Empty, doc.Content.CheckedOutById);
+            Assert.Equal("kept text", Text(doc));
+            Assert.Equal(1, doc.Content.FileVersion);
+            Assert.False(File.Exists(path));
+
+            var other = NewDoc(group.Id, "theirs.txt", "theirs");
+            lock (Store.Sync)
+                other.Content.CheckedOutById = Store.Accounts.First(a => a.User.Id != _me).User.Id;
+            RunMenu(Item<TorviviaContent>(other.Content.Id), "MenuItem.RevertOtherCheckOut");
+            Assert.Equal(Guid.Empty, other.Content.CheckedOutById);
+        }
+
+        [Fact]
+        public void ANewFileOnTheGroupDesktopIsImportedCheckedOutAndCanBeDiscarded()
+        {
+            var group = NewGroup("Dropped");
+            GroupDesktop(group);
+            var path = DesktopFile(group, "fresh.txt");
+            File.WriteAllText(path, "fresh");
+            // The watcher imports files left alone for 8 seconds.
+            File.SetLastWriteTime(path, DateTime.Now.AddMinutes(-1));
+            Store.Doc doc = null;
+            for (var i = 0; i < 100 && doc == null; i++, Thread.Sleep(200))
+                lock (Store.Sync)
+                    doc = Store.DocsOf(group.Id).FirstOrDefault(d => Store.NameOf(d.Content.Id) == "fresh.txt" && d.Files.Count > 0);
+            Assert.NotNull(doc);
+            Assert.Equal("fresh", Text(doc));
+            Assert.Equal(_me, doc.Content.CheckedOutById);
+
+            RunMenu(OnDesktop(doc), "MenuItem.Delete");
+            lock (Store.Sync)
+                Assert.False(Store.Docs.ContainsKey(doc.Content.Id));
+            Assert.False(File.Exists(path));
+        }
+
+        [Fact]
+        public void SavingTheGroupDesktopUploadsChangesAndKeepsTheDocumentsCheckedOut()
+        {
+            var group = NewGroup("Saved");
+            var doc = NewDoc(group.Id, "notes.txt", "v1");
+            Edit(doc);
+            var path = DesktopFile(group, "notes.txt");
+            Save(path, "v1 and more");
+            RunMenu(GroupDesktop(group), "MenuItem.SaveDesktop");
+
+            lock (Store.Sync)
+            {
+                Assert.Equal("v1 and more", Encoding.UTF8.GetString(Store.FileBytes(doc.NewFile)));
+                Assert.Single(doc.Files);
+            }
+            Assert.Equal(_me, doc.Content.CheckedOutById);
+            Assert.True(File.Exists(path));
+        }
+
+        [Fact]
+        public void TheWatcherUploadsAFileLeftUnchangedFor16MinutesAndMarksNewerChangesUnsynchronized()
+        {
+            var group = NewGroup("Watched");
+            var old = NewDoc(group.Id, "old.txt", "old");
+            var recent = NewDoc(group.Id, "recent.txt", "recent");
+            Edit(old);
+            Edit(recent);
+            File.WriteAllText(DesktopFile(group, "old.txt"), "old, changed long ago");
+            File.SetLastWriteTime(DesktopFile(group, "old.txt"), DateTime.Now.AddMinutes(-17));
+            Save(DesktopFile(group, "recent.txt"), "recent, changed now");
+            // Two passes of the desktop's file watcher (its thread runs one every 25 s).
+            var watch = typeof(PersonalDesktop).GetMethod("WatchFiles", BindingFlags.Instance | BindingFlags.NonPublic);
+            for (var i = 0; i < 2; i++)
+                watch.Invoke(PersonalDesktop.AllContents, new object[] { true });
+
+            lock (Store.Sync)
+            {
+                Assert.Equal("old, changed long ago", Encoding.UTF8.GetString(Store.FileBytes(old.NewFile)));
+                Assert.True(old.Synchronized);
+                Assert.Equal(Guid.Empty, recent.NewFile);
+                Assert.False(recent.Synchronized);
+            }
         }
     }
 }
