@@ -618,6 +618,10 @@ namespace ZALVITRO.FormsUtilities
         // yet shown" or "shown" and never a half state.
         _created = true;
         _dialog.SetImages(settings);
+        // The handle is made on this thread before the lock is let go, so a Cancel from then on
+        // closes the form through Invoke here (a Close of a form without handle disposes it, and
+        // ShowDialog below would then throw).
+        GC.KeepAlive(_dialog.Form.Handle);
         Monitor.Exit(_sync);
         // ShowDialog blocks this background thread until the form closes; from here on the form is
         // owned by this thread, so all updates must be marshalled through Invoke.

@@ -1,0 +1,227 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using ClientTestKit;
+using Torvivia.WindowsClient;
+using Torvivia.WindowsClient.TorviviaServiceReference;
+using Xunit;
+using static ClientContents.Tests.Session;
+
+namespace ClientContents.Tests
+{
+    /// <summary>Folder trees, new versions by drop, scanning, templates and the document jobs of the menus.</summary>
+    [Collection("client")]
+    public class ContentsTests
+    {
+        private readonly Session _s;
+
+        public ContentsTests(Session session)
+        {
+            _s = session;
+        }
+
+        private static void DropOnNode(GroupControl control, TreeNode node, params string[] files)
+        {
+            var tree = Field<TreeView>(control, "treeView");
+            var at = tree.PointToScreen(new Point(node.Bounds.X + 5, node.Bounds.Y + node.Bounds.Height / 2));
+            Call(control, "TreeViewDragDrop", tree, new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, at.X, at.Y, DragDropEffects.All, DragDropEffects.Copy));
+        }
+
+        [Fact]
+        public void DroppedFolderTreeIsImportedAsFolders()
+        {
+            var group = _s.NewGroup();
+            var letters = Path.GetDirectoryName(_s.NewFile("a.txt", "in letters"));
+            var sub = Directory.CreateDirectory(Path.Combine(letters, "2024")).FullName;
+            File.WriteAllText(Path.Combine(sub, "b.txt"), "in 2024");
+            var control = Open(group);
+            Ui.OnMessage(DialogResult.Yes);
+            Ui.Run(() => DropOnNode(control, Field<TreeNode>(control, "_contentNode"), letters));
+            AwaitImport(Path.Combine(letters, "a.txt"), Path.Combine(sub, "b.txt"));
+            _s.WaitFor(() => _s.Store.DocsOf(group.Id).Count() == 2);
+            lock (_s.Store.Sync)
+            {
+                var top = _s.Store.MagnetsOf(group.Id).Single(m => m.ParentMagnetId == Guid.Empty);
+                var child = _s.Store.ChildrenOf(top.Id).Single();
+                Assert.Equal(Path.GetFileName(letters), _s.Store.NameOf(top.Id));
+                Assert.Equal("2024", _s.Store.NameOf(child.Id));
+                Assert.Equal("a.txt", _s.Store.NameOf(_s.Store.AttachedTo(top.Id).Single()));
+                Assert.Equal("b.txt", _s.Store.NameOf(_s.Store.AttachedTo(child.Id).Single()));
+            }
+        }
+
+        [Fact]
+        public void FileDroppedOnADocumentBecomesItsNewVersion()
+        {
+            var group = _s.NewGroup();
+            var doc = _s.NewDoc(group.Id, "offer.txt", "first");
+            var file = _s.NewFile("offer-2.txt", "second");
+            var control = Open(group);
+            var list = Field<LanbeVo.DataView>(control, "contentDataView");
+            var grid = Field<DataGridView>(list, "_grid");
+            for (var i = 0; i < 100 && Ui.Run(() => list.GetRowById(TorviviaContent.GetRowId(doc.Content.Id)) == null || grid.RowCount == 0); i++)
+                System.Threading.Thread.Sleep(100);
+            Ui.OnMessage(DialogResult.Yes);
+            Ui.Run(() =>
+            {
+                var cell = grid.GetCellDisplayRectangle(0, 0, false);
+                var at = grid.PointToScreen(new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+                Call(control, "ContentsDataViewDragDrop", list, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, at.X, at.Y, DragDropEffects.All, DragDropEffects.Copy));
+            });
+            _s.WaitFor(() => doc.Files.Count == 2);
+            Assert.Equal("second", _s.Text(doc));
+            Assert.Equal("offer.txt", _s.Store.NameOf(doc.Content.Id));
+        }
+
+        [Fact]
+        public void ScanOnTheScannerIsImportedAsPdf()
+        {
+            var group = _s.NewGroup();
+            Ui.On<ScannerDialog>(d =>
+            {
+                var devices = (ListView)Ui.Find(d, "scannerListView");
+                devices.Items[devices.Items.Count - 1].Selected = true;
+                Ui.Fill(d, "filenameCommentedTextBox", "scan");
+                Ui.Click(d, "scanButton");
+                d.Close();
+            });
+            Ui.OnMessage();
+            Menu(group, ToolboxTab.Properties, "MenuItem.New", "MenuItem.ScanDocuments");
+            lock (_s.Store.Sync)
+            {
+                var doc = _s.Store.DocsOf(group.Id).Single();
+                Assert.Equal("scan.pdf", _s.Store.NameOf(doc.Content.Id));
+                Assert.StartsWith("%PDF", _s.Text(doc));
+            }
+        }
+
+        [Fact]
+        public void ScanImportFolderFilesAreImportedAndRemoved()
+        {
+            var group = _s.NewGroup();
+            var scanned = Path.Combine(Ui.Run(() => Program.GetScanPath(true)), "letter.pdf");
+            File.WriteAllText(scanned, "%PDF-1.4 scanned");
+            Ui.On<ScannerDialog>(d =>
+            {
+                ((ListView)Ui.Find(d, "scannerListView")).Items[0].Selected = true;
+                Ui.Click(d, "scanButton");
+                d.Close();
+            });
+            Ui.On<ScanimportDialog>(d =>
+            {
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    if (((ListView)Ui.Find(d, "importedListView")).Items.Count == 0)
+                        return;
+                    timer.Dispose();
+                    Ui.Click(d, "cancelButton");
+                };
+                timer.Start();
+            });
+            Menu(group, ToolboxTab.Properties, "MenuItem.New", "MenuItem.ScanDocuments");
+            Assert.False(File.Exists(scanned));
+            lock (_s.Store.Sync)
+                Assert.Equal("%PDF-1.4 scanned", _s.Text(_s.Store.DocsOf(group.Id).Single(d => _s.Store.NameOf(d.Content.Id) == "letter.pdf")));
+        }
+
+        [Fact]
+        public void DocumentFromATemplateIsCreatedWithTheTemplatesFile()
+        {
+            var group = _s.NewGroup();
+            var template = _s.NewDoc(group.Id, "Letter.txt", "Dear");
+            lock (_s.Store.Sync)
+                template.Content.TemplateType = TemplateType.Group;
+            typeof(Cache.ContentTemplate).GetField("_cache", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = "To Ben";
+                Ui.Click(d, "okButton");
+            });
+            // The new file ends in the shell's editor (the host); Mono has no shell to hand it to.
+            var shell = Record.Exception(() => Menu(group, ToolboxTab.Properties, "MenuItem.New", "Letter"));
+            Assert.True(shell == null || shell is System.ComponentModel.Win32Exception, shell?.ToString());
+            Assert.Equal("Dear", File.ReadAllText(Path.Combine(PersonalDesktop.AllContents.GetGroup(group.Id).FolderPath, "To Ben.txt")));
+            lock (_s.Store.Sync)
+                Assert.Equal("Dear", _s.Text(_s.Store.DocsOf(group.Id).Single(d => _s.Store.NameOf(d.Content.Id) == "To Ben.txt")));
+        }
+
+        [Fact]
+        public void ArchiveMenuSetsTheRetentionEndDate()
+        {
+            var group = _s.NewGroup();
+            var doc = _s.NewDoc(group.Id, "contract.txt", "terms");
+            var content = Item<TorviviaContent>(doc.Content.Id);
+            Ui.On<DateTimeDialog>(d =>
+            {
+                // two years from now
+                ((ComboBox)Ui.Find(d, "additionalComboBox")).SelectedIndex = 2;
+                Ui.Fill(d, "additionalTextBox", "2");
+                Ui.Click(d, "okButton");
+            });
+            Menu(content, ToolboxTab.Properties, "MenuItem.Archive");
+            _s.WaitFor(() => doc.Content.ArchiveEndDate != null);
+            Assert.InRange(new DateTime(doc.Content.ArchiveEndDate.Value), DateTime.Now.AddYears(2).AddDays(-1), DateTime.Now.AddYears(2));
+        }
+
+        [Fact]
+        public void DeleteMenuMovesTheDocumentToTheRecycleBin()
+        {
+            var group = _s.NewGroup();
+            var doc = _s.NewDoc(group.Id, "old.txt", "old");
+            Menu(Item<TorviviaContent>(doc.Content.Id), ToolboxTab.Properties, "MenuItem.Delete");
+            _s.WaitFor(() => doc.Content.VisibilityStatus == VisibilityStatus.Trashed);
+        }
+
+        [Fact]
+        public void ClipboardDocumentsAreLinkedAndMerged()
+        {
+            var group = _s.NewGroup();
+            var a = _s.NewDoc(group.Id, "a.txt", "a");
+            var b = _s.NewDoc(group.Id, "b.txt", "b");
+            var c = _s.NewDoc(group.Id, "c.txt", "c");
+            Open(group);
+            var target = Item<TorviviaContent>(a.Content.Id);
+            var linked = Item<TorviviaContent>(b.Content.Id);
+            var merged = Item<TorviviaContent>(c.Content.Id);
+            Ui.Run(() => GroupContentClipboard.Get(group.Id).AddOrReplaceContents(new[] { linked }));
+            Menu(target, ToolboxTab.Properties, "MenuItem.SendTo", "MenuItem.LinkClipboardItems");
+            Ui.Run(() =>
+            {
+                GroupContentClipboard.Get(group.Id).ClearContents();
+                GroupContentClipboard.Get(group.Id).AddOrReplaceContents(new[] { merged });
+            });
+            Menu(target, ToolboxTab.Properties, "MenuItem.SendTo", "MenuItem.MergeWithClipboardItem");
+            _s.WaitFor(() => c.Content.VisibilityStatus == VisibilityStatus.Trashed);
+            lock (_s.Store.Sync)
+            {
+                Assert.Contains(a.Assignments, x => x.ContentId == b.Content.Id && x.IsChildReference);
+                Assert.Equal("c", _s.Text(a));
+            }
+        }
+
+        [Fact]
+        public void ClipboardDocumentsAreFiledIntoAFolder()
+        {
+            var group = _s.NewGroup();
+            Guid folderId;
+            lock (_s.Store.Sync)
+                folderId = _s.Store.NewMagnet(group.Id, Guid.Empty, "Letters", null, _s.Me).Id;
+            var doc = _s.NewDoc(group.Id, "letter.txt", "dear");
+            var control = Open(group);
+            var folder = Ui.Run(() =>
+            {
+                var node = Field<TreeNode>(control, "_contentNode").Nodes.Cast<TreeNode>().Single(n => n.Text == "Letters");
+                return (TorviviaMagnet)node.GetType().BaseType.GetProperty("ToolboxItem").GetValue(node);
+            });
+            var content = Item<TorviviaContent>(doc.Content.Id);
+            Ui.Run(() => GroupContentClipboard.Get(group.Id).AddOrReplaceContents(new[] { content }));
+            Menu(folder, ToolboxTab.Properties, "MenuItem.Clipboard", "MenuItem.AnchorFilesFromClipboard");
+            lock (_s.Store.Sync)
+                Assert.True(_s.Store.IsStatic(folderId, doc.Content.Id));
+        }
+    }
+}
