@@ -19,31 +19,52 @@ using Program = Torvivia.WindowsClient.Program;
 namespace ClientStamps.Tests
 {
     /// <summary>
-    /// Viewing, annotating and stamping documents (D1-D6, F1), started as the user starts them,
-    /// against the stand-in (one signed-in client with its main window for all).
+    /// The stand-in and the client signed in with its main window open (the licence reminder
+    /// answered), and a group of the user: one for all tests of the class; closed as the user closes it.
     /// </summary>
-    public class ViewTests : IClassFixture<StandIn>
+    public sealed class Viewer : IDisposable
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-        private readonly StandIn _standIn;
-        private static Guid _me;
-        private static TorviviaGroup _group;
+        public readonly StandIn StandIn = new StandIn();
+        internal readonly Guid Me;
+        internal readonly TorviviaGroup Group;
 
-        public ViewTests(StandIn standIn)
+        public Viewer()
         {
-            _standIn = standIn;
-            if (_me != Guid.Empty)
-                return;
-            _me = standIn.SignIn();
+            Me = StandIn.SignIn();
             // The hidden desktop window before the start, so the licence reminder is the newest window.
             Ui.Run(() => Program.MainForm = new MainForm(), 60);
             Ui.Run(() => DesktopDialog.Synchronizing = false);
             TorviviaClientSettings.SupressFirstHelp = true;
             Ui.OnMessage();
             Ui.Run(() => Program.MainForm.Show(), 60);
-            lock (Store.Sync)
-                _group = Store.NewGroup("Viewed", _me, VersioningType.All, new ArchiveSettings());
+            lock (StandIn.Store.Sync)
+                Group = StandIn.Store.NewGroup("Viewed", Me, VersioningType.All, new ArchiveSettings());
             Ui.Run(() => Groups.Instance.GetGroups(true));
+        }
+
+        public void Dispose()
+        {
+            Ui.Run(() => Program.MainForm.DoClose());
+            StandIn.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Viewing, annotating and stamping documents (D1-D6, F1), started as the user starts them,
+    /// against the stand-in.
+    /// </summary>
+    public class ViewTests : IClassFixture<Viewer>
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        private readonly StandIn _standIn;
+        private readonly Guid _me;
+        private readonly TorviviaGroup _group;
+
+        public ViewTests(Viewer viewer)
+        {
+            _standIn = viewer.StandIn;
+            _me = viewer.Me;
+            _group = viewer.Group;
         }
 
         private Store Store => _standIn.Store;
@@ -132,6 +153,14 @@ namespace ClientStamps.Tests
             Assert.Equal("letter.txt", Path.GetFileName(path));
             Assert.Equal("dear reader", File.ReadAllText(path));
             Assert.True(new FileInfo(path).IsReadOnly);
+            Delete(path);
+        }
+
+        /// <summary>Deletes a read-only copy the client left in the temp folder.</summary>
+        private static void Delete(string path)
+        {
+            new FileInfo(path).IsReadOnly = false;
+            File.Delete(path);
         }
 
         [Fact]
@@ -163,6 +192,7 @@ namespace ClientStamps.Tests
                     var middle = page.GetPixel(page.Width / 2, page.Height / 2);
                     Assert.Equal(annotated, middle.R - middle.G > 50);
                 }
+                Delete(path);
             }
         }
 
