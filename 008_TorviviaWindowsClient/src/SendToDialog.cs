@@ -149,6 +149,7 @@ namespace Torvivia.WindowsClient
             {
                 new Torvivia.ClientExceptions.TorviviaClientException( "Error sending content to torvivia (SENDTO) ", ex );
             }
+            FileTool.DeleteFile( this._file );
             this.DialogResult = DialogResult.Cancel;
         }
 

@@ -45,13 +45,21 @@ namespace ClientExport.Tests
 
         private TorviviaGroup NewGroup(string name)
         {
-            var group = Store.NewGroup(name, _me, VersioningType.All, new ArchiveSettings());
+            TorviviaGroup group;
+            lock (Store.Sync)
+                group = Store.NewGroup(name, _me, VersioningType.All, new ArchiveSettings());
             Ui.Run(() => Groups.Instance.GetGroups(true));
             return group;
         }
 
         /// <summary>A document with a text file, as an import leaves it; in the folder, if given.</summary>
         private Store.Doc NewDoc(Guid groupId, string name, string text, Guid folderId = default(Guid), byte[] data = null)
+        {
+            lock (Store.Sync)
+                return NewDocLocked(groupId, name, text, folderId, data);
+        }
+
+        private Store.Doc NewDocLocked(Guid groupId, string name, string text, Guid folderId, byte[] data)
         {
             var doc = Store.NewDoc(groupId, name, _me);
             var upload = new Store.Upload { ContentId = doc.Content.Id, Finished = true };
@@ -97,7 +105,9 @@ namespace ClientExport.Tests
         public void ExportOfAGroupWritesItsFolderTreeAndACsvOfTheDocumentsProperties()
         {
             var group = NewGroup("Exported");
-            var folder = Store.NewMagnet(group.Id, Guid.Empty, "Letters", null, _me);
+            TorviviaMagnet folder;
+            lock (Store.Sync)
+                folder = Store.NewMagnet(group.Id, Guid.Empty, "Letters", null, _me);
             var a = NewDoc(group.Id, "a.txt", "root file");
             var b = NewDoc(group.Id, "b.txt", "file in a folder", folder.Id);
             var target = NewFolder("export");
@@ -129,9 +139,12 @@ namespace ClientExport.Tests
             var second = Guid.NewGuid();
             var upload = new Store.Upload { ContentId = doc.Content.Id, Finished = true };
             upload.Parts.Add(Store.Compress(Encoding.UTF8.GetBytes("second")));
-            Store.Uploads[second] = upload;
-            doc.Files.Add(second);
-            Store.Changed(doc, _me, true);
+            lock (Store.Sync)
+            {
+                Store.Uploads[second] = upload;
+                doc.Files.Add(second);
+                Store.Changed(doc, _me, true);
+            }
             var target = NewFolder("versions");
             var export = Menu(Item<TorviviaContent>(doc.Content.Id), ToolboxTab.Properties, "MenuItem.SendTo", "MenuItem.Export");
             Ui.On<ExportDialog>(dialog =>
@@ -167,6 +180,9 @@ namespace ClientExport.Tests
             var wndProc = typeof(MainForm).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
             Ui.Run(() => wndProc.Invoke(Program.MainForm, new object[] { Message.Create(Program.MainForm.Handle, message, IntPtr.Zero, (IntPtr)number) }));
         }
+
+        private static string[] HandOverFiles() =>
+            Directory.GetFiles(TorviviaClientSettings.LocalApplicationPath).Where(f => int.TryParse(Path.GetFileName(f), out _)).ToArray();
 
         private static void Select(Control form, string comboBox, Guid groupId)
         {
@@ -207,6 +223,20 @@ namespace ClientExport.Tests
             Assert.NotNull(doc);
             Assert.Equal("sent to the client", Encoding.UTF8.GetString(Store.FileBytes(doc.Files.Last())));
             Assert.Equal(group.Id, TorviviaClientSettings.SendToGroup);
+            Assert.Empty(HandOverFiles());
+
+            // The shell's Send-To shortcut, made at each start (no Send-To folder here: the current one).
+            var current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = NewFolder("sendto");
+            try
+            {
+                typeof(Program).GetMethod("InitSendToSettings", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+                Assert.Contains("Arguments=SENDTO", File.ReadAllLines("torvivia.lnk"));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
         }
 
         [Fact]
@@ -225,7 +255,7 @@ namespace ClientExport.Tests
             Ui.On<OpenWithDialog>(dialog => Ui.Click(dialog, "torviviaButton"));
             HandOver(32774, linkFile);
             Assert.Equal(other.Content.Id, Program.MainForm.Toolbox.Content.Id);
-            Assert.Empty(Directory.GetFiles(TorviviaClientSettings.LocalApplicationPath).Where(f => int.TryParse(Path.GetFileName(f), out _)));
+            Assert.Empty(HandOverFiles());
         }
 
         [Fact]
@@ -279,7 +309,7 @@ namespace ClientExport.Tests
             Assert.Equal(new[] { "VirtualPrinterDialog.Error.SavingPrintInfo" }, Ui.Messages);
             HandOver(32771, ini);
             Assert.False(File.Exists(ini));
-            Assert.Empty(Directory.GetFiles(TorviviaClientSettings.LocalApplicationPath).Where(f => int.TryParse(Path.GetFileName(f), out _)));
+            Assert.Empty(HandOverFiles());
             Assert.Empty(Store.DocsOf(group.Id));
         }
 
