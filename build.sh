@@ -10,6 +10,7 @@ passed=0; failed=0; status=0
 mkdir -p out
 for dll in tests/*/bin/Debug/*.Tests.dll; do
   name=$(basename "$dll" .dll)
+  rm -f "out/$name.xml"
   xvfb-run -a mono "$runner" "$dll" -noshadow -xml "out/$name.xml" || status=1
   p=$(grep -o 'passed="[0-9]*"' "out/$name.xml" | head -1 | grep -o '[0-9]*'); f=$(grep -o 'failed="[0-9]*"' "out/$name.xml" | head -1 | grep -o '[0-9]*')
   passed=$((passed + ${p:-0})); failed=$((failed + ${f:-1}))
