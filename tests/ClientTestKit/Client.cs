@@ -26,7 +26,7 @@ namespace ClientTestKit
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Folder, "data"));
             Directory.CreateDirectory(Folder);
             EventHandler delete = (s, e) => { try { Directory.Delete(Folder, true); } catch (Exception) { } };
-            AppDomain.CurrentDomain.DomainUnload += delete;
+            // Not at the test domain's unload: the client's threads may still write their logs there.
             AppDomain.CurrentDomain.ProcessExit += delete;
         }
 
