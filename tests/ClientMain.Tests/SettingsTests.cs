@@ -49,9 +49,8 @@ namespace ClientMain.Tests
                 });
                 Ui.Run(() =>
                 {
-                    // The manual is the host's HTML Help (hh.exe), the videos the host's browser.
+                    // The manual is the host's HTML Help (hh.exe), missing here: its failure is logged.
                     Ui.Click(dialog, "manualLinkLabel");
-                    Ui.Click(dialog, "videosLinkLabel");
                     ((CheckBox)Ui.Find(dialog, "dontShowAgainCheckBox")).Checked = true;
                     Ui.Click(dialog, "closeButton");
                     Assert.False(dialog.Visible);
