@@ -149,6 +149,58 @@ namespace ClientContents.Tests
                 Assert.Equal("Dear", _s.Text(_s.Store.DocsOf(group.Id).Single(d => _s.Store.NameOf(d.Content.Id) == "To Ben.txt")));
         }
 
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        /// <summary>Edits the toolbox's property row whose tag holds a value of the type, as a double-click on it does.</summary>
+        private static void EditRow<T>(Func<T, bool> takes = null)
+        {
+            var toolbox = Field<ToolboxControl>(Program.MainForm, "toolboxControl");
+            var row = Field<ListView>(toolbox, "lvProps").Items.Cast<ListViewItem>().First(i =>
+                i.Tag?.GetType().GetField("Tag", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(i.Tag) is T tag && (takes == null || takes(tag)));
+            Call(toolbox, "EditProperty", row);
+        }
+
+        [Fact]
+        public void DocumentPropertiesAreEditedInTheToolbox()
+        {
+            var group = _s.NewGroup();
+            var doc = _s.NewDoc(group.Id, "invoice.txt", "sum");
+            var amount = new LongPropDef { Id = Guid.NewGuid(), GroupId = group.Id, Caption = "Amount", PropType = PropertyDefinitionType.LongPropDef, ContentType = GarleVia.ContentType.Content, DecimalPlaces = 2 };
+            lock (_s.Store.Sync)
+            {
+                _s.Store.PropertyDefinitions[amount.Id] = amount;
+                doc.Content.Properties = new TorviviaProperty[] { new LongProperty { PropertyDefId = amount.Id, Value = 100 } };
+            }
+            var content = Item<TorviviaContent>(doc.Content.Id);
+            Ui.On<InputDialog>(d =>
+            {
+                d.LongValue = 12345;
+                Ui.Click(d, "okButton");
+            });
+            Ui.On<InputDialog>(d =>
+            {
+                // The name without its extension; the names the group's documents hold are offered in a combo box.
+                var combo = Descendants(d).FirstOrDefault(c => c.GetType().Name == "AutoCompleteComboBox");
+                if (combo != null)
+                    combo.Text = "bill";
+                else
+                    d.TextBoxValue = "bill";
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(content, null, false, ToolboxTab.Properties);
+                EditRow<LongProperty>(p => p.PropertyDefId == amount.Id);
+                EditRow<NameProperty>();
+            });
+            lock (_s.Store.Sync)
+            {
+                Assert.Equal(12345L, _s.Store.FieldValue(doc, amount.Id));
+                Assert.Equal("bill.txt", _s.Store.NameOf(doc.Content.Id));
+            }
+        }
+
         [Fact]
         public void ArchiveMenuSetsTheRetentionEndDate()
         {
