@@ -112,7 +112,10 @@ namespace Torvivia.WindowsClient
         private void MainPanelSizeChanged(object sender, EventArgs e)
         {
             // Keeps the table as wide as the scrolling panel so the anchored rows stretch with it.
-            _table.Width = mainPanel.Width;
+            // The auto scaling at the end of InitializeComponent may resize the panel before the
+            // constructor made the table.
+            if (_table != null)
+                _table.Width = mainPanel.Width;
         }
 
         protected override void Dispose(bool disposing)

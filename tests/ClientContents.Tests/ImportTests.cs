@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using ClientTestKit;
 using Torvivia.WindowsClient;
+using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
 
 namespace ClientContents.Tests
@@ -27,6 +28,36 @@ namespace ClientContents.Tests
             var doc = _s.Store.DocsOf(group.Id).Single();
             Assert.Equal("report.txt", _s.Store.NameOf(doc.Content.Id));
             Assert.Equal("hello world", _s.Text(doc));
+        }
+        [Fact]
+        public void NameClashIsSettledInTheDeferredImportDialogByTheGroupsImportBehaviour()
+        {
+            var group = _s.NewGroup();
+            lock (_s.Store.Sync)
+                _s.Store.Groups[group.Id].ImportBehaviour = ExistingFilenameImportBehaviour.GenerateNonExistingFilename;
+            Ui.Run(() => Groups.Instance.GetGroups(true));
+            var first = _s.NewDoc(group.Id, "report.txt", "first");
+            var file = _s.NewFile("report.txt", "second");
+            Ui.OnFile(file);
+            Session.Menu(group, ToolboxTab.Properties, "MenuItem.New", "MenuItem.ImportFiles");
+            // The clash offers the group's behaviour (a new name) first; the user confirms it.
+            Ui.On<InputDialog>(d => Ui.Click(d, "okButton"));
+            // The import's own thread shows the dialog; the answer is taken while the test waits.
+            Ui.Run(() =>
+            {
+                for (var i = 0; i < 2000 && _s.Store.DocsOf(group.Id).Count(d => d.Files.Count > 0) < 2; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+            });
+            lock (_s.Store.Sync)
+            {
+                var renamed = _s.Store.DocsOf(group.Id).Single(d => d != first);
+                Assert.NotEqual("report.txt", _s.Store.NameOf(renamed.Content.Id));
+                Assert.Equal("second", _s.Text(renamed));
+                Assert.Equal("first", _s.Text(first));
+            }
         }
     }
 }
