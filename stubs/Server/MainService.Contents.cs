@@ -733,6 +733,8 @@ namespace Torvivia.ServerStandIn
                 FileCreateDate = DateTime.Now,
                 FileChangeDate = DateTime.Now,
                 FileLength = template.Content.FileLength,
+                // the client saves the new file on its desktop and edits it there
+                CheckOut = true,
                 ClientInstanceId = arg.ClientInstanceId
             });
             if (created.Result != CreateNewContentResult.Successfully)

@@ -146,7 +146,13 @@ namespace ClientContents.Tests
             Assert.True(shell == null || shell is System.ComponentModel.Win32Exception, shell?.ToString());
             Assert.Equal("Dear", File.ReadAllText(Path.Combine(PersonalDesktop.AllContents.GetGroup(group.Id).FolderPath, "To Ben.txt")));
             lock (_s.Store.Sync)
-                Assert.Equal("Dear", _s.Text(_s.Store.DocsOf(group.Id).Single(d => _s.Store.NameOf(d.Content.Id) == "To Ben.txt")));
+            {
+                // checked out to the desktop where the file is edited (not imported again as a new file)
+                var created = _s.Store.DocsOf(group.Id).Single(d => d != template);
+                Assert.Equal("To Ben.txt", _s.Store.NameOf(created.Content.Id));
+                Assert.Equal(_s.Me, created.Content.CheckedOutById);
+                Assert.Equal("Dear", _s.Text(created));
+            }
         }
 
         private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control) =>
