@@ -61,7 +61,7 @@ namespace ClientContents.Tests
             var file = _s.NewFile("offer-2.txt", "second");
             var control = Open(group);
             var list = Field<LanbeVo.DataView>(control, "contentDataView");
-            var grid = Field<DataGridView>(list, "_grid");
+            var grid = (DataGridView)typeof(LanbeVo.DataView).GetField("_grid", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(list);
             for (var i = 0; i < 100 && Ui.Run(() => list.GetRowById(TorviviaContent.GetRowId(doc.Content.Id)) == null || grid.RowCount == 0); i++)
                 System.Threading.Thread.Sleep(100);
             Ui.OnMessage(DialogResult.Yes);
