@@ -532,6 +532,10 @@ namespace Torvivia.WindowsClient
 		/// </summary>
 		private void ShowContentDataView(NodeArea nodeArea, Guid? magnetId = null)
 		{
+			// The click finder lists the result of its selected condition: the search is run here, its
+			// pages come from GetClickFinderContent.
+			if (nodeArea == NodeArea.ClickFinder && _selectedCondition != null)
+				ServiceClient.TorviviaServiceClient.SearchContent(new SearchContentArg { SearchCondition = _selectedCondition, GroupIds = _groupId.WrapInArray(), Count = 1 });
 			contentDataView.AcquireRows = nodeArea == NodeArea.ClickFinder
 				? GetClickFinderContent
 				: (Func<int, int, IDataRow[]>)GetGroupContent;

@@ -495,6 +495,8 @@ namespace Torvivia.WindowsClient
 				return;
 			
 			var row = ClickFinderFieldsDataGrid.Rows[e.RowIndex];
+			if (row.Tag == null) // Mono raises the event while ShowContent adds the row, before its tag is set
+				return;
 			_updateClickFinderFields[(Guid)row.Tag] = (bool)row.Cells[2].Value;
 		}
 		

@@ -226,6 +226,9 @@ namespace Torvivia.ServerStandIn
             }
             else
                 fields.Remove(arg.PropDefId);
+            // The click finder tree is rebuilt with the group's new fields at once.
+            _store.Notify(Me, arg.GroupId, arg.PropDefId, arg.UseFieldForClickFinders ? ItemMessageType.ClickFinderFieldAdded : ItemMessageType.ClickFinderFieldDeleted);
+            _store.Notify(Me, arg.GroupId, Guid.Empty, ItemMessageType.ClickFinderTreeRebuilded);
             return new SetClickFinderFieldResponse { Result = SetClickFinderFieldResult.Successfully };
         }
 

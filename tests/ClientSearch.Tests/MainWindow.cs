@@ -75,11 +75,11 @@ namespace ClientSearch.Tests
             return Field<Panel>(Window, "groupControlPanel").Controls.OfType<GroupControl>().Single();
         });
 
-        /// <summary>The toolbox item of the group tree's node with that name (null while there is none), asked on the UI thread.</summary>
+        /// <summary>The toolbox item of the group tree's node with that text (null while there is none), asked on the UI thread.</summary>
         internal static IToolboxItem Node(GroupControl control, string name) =>
-            All(Field<TreeView>(control, "treeView").Nodes).Select(n => n.GetType().GetProperty("ToolboxItem")?.GetValue(n) as IToolboxItem).FirstOrDefault(i => i?.Name == name);
+            All(Field<TreeView>(control, "treeView").Nodes).Where(n => n.Text == name).Select(n => (IToolboxItem)n.GetType().GetProperty("ToolboxItem").GetValue(n)).FirstOrDefault();
 
-        private static IEnumerable<TreeNode> All(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
+        internal static IEnumerable<TreeNode> All(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
 
         /// <summary>Sets the condition control's first condition: field (by name), operator (by resource key), value.</summary>
         internal static void SetCondition(RootConditionControl root, string field, string op, string value)

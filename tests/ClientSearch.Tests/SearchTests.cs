@@ -23,20 +23,20 @@ namespace ClientSearch.Tests
         public void SimpleSearchFindsTheDocumentsWhoseNameOrTextHoldsTheTerm()
         {
             var group = _main.NewGroup("Search group");
-            _main.NewDoc(group.Id, "fox report.txt", "nothing here");
-            _main.NewDoc(group.Id, "letter.txt", "a quick brown fox");
+            _main.NewDoc(group.Id, "quokka report.txt", "nothing here");
+            _main.NewDoc(group.Id, "letter.txt", "a quick brown quokka");
             _main.NewDoc(group.Id, "other.txt", "a lazy dog");
             Ui.Run(() => Call(Window, "SearchButtonClick", null, EventArgs.Empty));
             var simple = Ui.Run(() => Field<SimpleSearchControl>(Field<SearchControl>(Window, "_searchControl"), "_simpleSearchControl"));
             WaitFor(() => simple.FieldDefinitions != null);
             Ui.Run(() =>
             {
-                Ui.Find(simple, "textBox").Text = "fox";
+                Ui.Find(simple, "textBox").Text = "quokka";
                 Call(simple, "SearchButtonClick", null, EventArgs.Empty);
             });
             var view = Ui.Run(() => Field<MainContentControl>(Window, "mainContentControl").ContentDataView);
             WaitFor(() => RowNames(view).Length > 0);
-            Assert.Equal(new[] { "fox report.txt", "letter.txt" }, Ui.Run(() => RowNames(view)));
+            Assert.Equal(new[] { "letter.txt", "quokka report.txt" }, Ui.Run(() => RowNames(view)));
         }
 
         [Fact]
@@ -197,6 +197,35 @@ namespace ClientSearch.Tests
             });
             WaitFor(() => named("Source").Length == 1);
             Assert.Equal(new[] { target }, named("Source"));
+        }
+    
+        [Fact]
+        public void ClickFinderFieldIsSavedInItsSettingsAndDrilledDown()
+        {
+            var group = _main.NewGroup("Click finder group");
+            var customer = _main.NewField(group.Id, "Customer");
+            _main.NewDoc(group.Id, "a.txt", fields: new[] { _main.Text(customer, "Miller") });
+            _main.NewDoc(group.Id, "b.txt", fields: new[] { _main.Text(customer, "Smith") });
+            _main.NewDoc(group.Id, "c.txt", fields: new[] { _main.Text(customer, "Miller") });
+            var control = OpenGroup(group);
+            var toolbox = Ui.Run(() => Field<ToolboxControl>(Window, "toolboxControl"));
+            // The group's first click finder fill (a background task) ends before the new settings rebuild it.
+            System.Threading.Thread.Sleep(2000);
+            Ui.Run(() =>
+            {
+                Window.Toolbox.Show(Node(control, LorvoMex.ResourceStrings.Get("GroupControl.ClickFinder")), null, true, ToolboxTab.ClickFinderSettings);
+                var row = Field<DataGridView>(toolbox, "ClickFinderFieldsDataGrid").Rows.Cast<DataGridViewRow>().Single(r => (Guid)r.Tag == customer);
+                row.Cells[2].Value = true;
+                Field<ToolStrip>(toolbox, "toolboxMenu").Items.Cast<ToolStripItem>().Single(i => i.Text == LorvoMex.ResourceStrings.Get("MenuItem.SaveChanges")).PerformClick();
+            });
+            lock (_main.Store.Sync)
+                Assert.Equal(new[] { customer }, _main.Store.ClickFinderFields(group.Id));
+
+            // The click finder's tree offers the field's values; a value lists the documents that have it.
+            WaitFor(() => All(Field<TreeView>(control, "treeView").Nodes).Any(n => n.Text == "Miller"));
+            Ui.Run(() => Call(control, "SelectNode", All(Field<TreeView>(control, "treeView").Nodes).First(n => n.Text == "Miller"), ToolboxTab.None));
+            var list = Ui.Run(() => Field<TorviviaContentDataView>(control, "contentDataView"));
+            WaitFor(() => RowNames(list).SequenceEqual(new[] { "a.txt", "c.txt" }));
         }
     }
 }
