@@ -28,15 +28,34 @@ namespace ClientFields.Tests
             Ui.OnMessage();
             Ui.Run(() => Program.MainForm.Show(), 60);
             lock (Store.Sync)
-                GroupId = Store.NewGroup("Design group", Me, VersioningType.All, new ArchiveSettings { ArchiveType = ArchiveType.Manual, DateSettings = new DynamicDateSettings() }).Id;
+            {
+                var group = Store.NewGroup("Design group", Me, VersioningType.All, new ArchiveSettings { ArchiveType = ArchiveType.Manual, DateSettings = new DynamicDateSettings() });
+                Store.SetRole(group, Other, Role.Editor);
+                GroupId = group.Id;
+            }
             Ui.Run(() =>
             {
                 Groups.Instance.GetGroups(true);
+                Contacts.Refresh();
                 GroupControl.ShowGroup(GroupId, true);
             });
         }
 
         internal Store Store => StandIn.Store;
+
+        internal Guid Other { get { lock (StandIn.Store.Sync) return Store.Accounts.First(a => a.User.Id != Me).User.Id; } }
+
+        /// <summary>A text field of the group, added through the service as the client adds it; gives its id.</summary>
+        internal Guid NewField(string caption, Guid propGroupId = default(Guid)) => Ui.Run(() =>
+        {
+            var response = ServiceClient.TorviviaServiceClient.AddPropertyDefinition(new AddPropertyDefinitionArg
+            {
+                PropertyDefinition = new SingleLineTextPropDef { GroupId = GroupId, Name = caption, PropGroupId = propGroupId, ContentType = GarleVia.ContentType.Content }
+            });
+            Assert.Equal(AddPropertyDefinitionResult.Successfully, response.Result);
+            Cache.PropertyDefinitions.Clear();
+            return response.PropertyDefinition.Id;
+        });
 
         /// <summary>Runs the action of the toolbox item's menu entry with that resource key (searched through submenus).</summary>
         public static void RunMenu(IToolboxItem item, string key, ToolboxTab tab = ToolboxTab.Properties)

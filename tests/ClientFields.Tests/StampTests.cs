@@ -3,6 +3,7 @@ using System.Linq;
 using ClientTestKit;
 using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
+using System.Windows.Forms;
 using Xunit;
 using static ClientFields.Tests.FieldsWindow;
 
@@ -24,11 +25,12 @@ namespace ClientFields.Tests
                 return _main.Store.Stamps.Values.SingleOrDefault(s => s.Name == name);
         }
 
-        private TorviviaStamp NewStamp(string name)
+        private TorviviaStamp NewStamp(string name, bool magnet = true)
         {
             Ui.On<StampInputDialog>(d =>
             {
                 d.TextBoxValue = name;
+                ((System.Windows.Forms.CheckBox)Ui.Find(d, "stampMagnetCheckBox")).Checked = magnet;
                 Ui.Click(d, "okButton");
             });
             Ui.Run(() => RunMenu(new StampsOfGroup(_main.GroupId), "MenuItem.AddStamp"));
@@ -76,6 +78,50 @@ namespace ClientFields.Tests
             Ui.Run(() => RunMenu(stamp, "MenuItem.Delete"));
             Assert.NotNull(Stored("Approved"));
             Assert.Equal(ToolboxTab.References, Ui.Run(() => Field<ToolboxControl>(Program.MainForm.Toolbox, "_toolboxControl").SelectedTab));
+        }
+    
+        private static ToolboxControl Toolbox => Field<ToolboxControl>(Program.MainForm.Toolbox, "_toolboxControl");
+
+        [Fact]
+        public void StampFieldsAndAllowedUsersAreEditedAndSaved()
+        {
+            var field = _main.NewField("Reviewer");
+            var stamp = NewStamp("Reviewed", false);
+            var ben = _main.Other;
+            Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(stamp, null, false, ToolboxTab.StampFields);
+                var fields = (StampFieldsControl)Field<Panel>(Toolbox, "fieldsTabPanel").Controls[0];
+                Field<ToolStripDropDownItem>(fields, "existingFieldMenuButton").DropDownItems.Cast<ToolStripDropDownItem>()
+                    .SelectMany(letter => letter.DropDownItems.Cast<ToolStripItem>()).Single(i => ((PropertyDefinition)i.Tag).Id == field).PerformClick();
+                Field<ComboBox>(Toolbox, "usersBlackOrWhiteListComboBox").SelectedIndex = 1;
+                Field<DataGridView>(Toolbox, "usersDataGridView").Rows.Cast<DataGridViewRow>().Single(r => (Guid)r.Tag == ben).Cells[0].Value = true;
+                RunMenu(stamp, "MenuItem.SaveChanges", ToolboxTab.Users);
+            });
+            for (var i = 0; i < 100 && _main.Store.Stamps[stamp.Id].UserIds.Length == 0; i++)
+                System.Threading.Thread.Sleep(100);
+            lock (_main.Store.Sync)
+            {
+                Assert.Equal(new[] { field }, _main.Store.StampFields[stamp.Id].Select(f => f.PropDefId));
+                Assert.True(_main.Store.Stamps[stamp.Id].UserIdsIsWhiteList);
+                Assert.Equal(new[] { ben }, _main.Store.Stamps[stamp.Id].UserIds);
+            }
+            // Saved: leaving the stamp asks nothing.
+            Assert.True(Ui.Run(() => GroupControl.GetStamps(_main.GroupId).Single(s => s.Id == stamp.Id).Close(), 10));
+
+            Ui.On<EnumComboBoxInputDialog<PasswordRequired>>(d =>
+            {
+                Field<ComboBox>(d, "comboBox").SelectedIndex = d.SelectedComboBoxValue == 0 ? 1 : 0;
+                Assert.Equal(PasswordRequired.True, d.SelectedValue);
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(stamp, null, false, ToolboxTab.Properties);
+                Call(Toolbox, "EditProperty", Field<ListView>(Toolbox, "lvProps").Items.Cast<ListViewItem>().Single(i => i.Tag != null && i.Tag.GetType().GetField("Tag", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(i.Tag) is EnumComboBoxProperty<PasswordRequired>));
+            });
+            lock (_main.Store.Sync)
+                Assert.Equal(PasswordRequired.True, _main.Store.Stamps[stamp.Id].PasswordRequired);
         }
     }
 }

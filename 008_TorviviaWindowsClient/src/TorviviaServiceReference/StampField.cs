@@ -4,7 +4,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     /// <summary>
     /// A field of a stamp: the values it sets, each falling back to its property definition's default.
     /// </summary>
-    public partial class StampField {
+    public partial class StampField : System.IEquatable<StampField> {
         
         public string PropDefCaption {
             get { return PropertyDefinition != null ? PropertyDefinition.GetCaption(PropertyDefinition) : Cache.PropertyDefinitions.GetCaption(PropDefId); }
@@ -49,13 +49,31 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         }
         
         /// <summary>
-        /// A copy to send: a stored definition goes by its id, only a new one (no id yet) goes whole.
+        /// A copy to send, with its definition: once saved, the stamp keeps the fields it sent
+        /// (TorviviaStamp.SaveChanges) and shows them again with their definitions.
         /// </summary>
         public StampField CloneForSave() {
-            var clone = CloneObj();
-            if (!ZALVITRO.Utilities.GuidExtensions.IsEmpty(PropDefId))
-                clone.PropertyDefinitionField = null;
-            return clone;
+            return CloneObj();
+        }
+        
+        /// <summary>
+        /// The same values (a stamp's fields against the toolbox's edited copy): a stored definition
+        /// counts by its id, only a new one by itself.
+        /// </summary>
+        public bool Equals(StampField other) {
+            return other != null && PropDefId == other.PropDefId && AddOption == other.AddOption && OverwriteOption == other.OverwriteOption
+                   && UserInput == other.UserInput && StringValue == other.StringValue && LongValue == other.LongValue
+                   && OverwritesDefaultLongValue == other.OverwritesDefaultLongValue && DynamicDateSettings.Equals(DynamicDateSettings, other.DynamicDateSettings)
+                   && System.Linq.Enumerable.SequenceEqual(DefaultSelectedIds ?? new System.Guid[0], other.DefaultSelectedIds ?? new System.Guid[0])
+                   && (!ZALVITRO.Utilities.GuidExtensions.IsEmpty(PropDefId) || ReferenceEquals(PropertyDefinition, other.PropertyDefinition));
+        }
+        
+        public override bool Equals(object obj) {
+            return Equals(obj as StampField);
+        }
+        
+        public override int GetHashCode() {
+            return PropDefId.GetHashCode();
         }
     }
 }
