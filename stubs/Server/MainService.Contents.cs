@@ -49,9 +49,9 @@ namespace Torvivia.ServerStandIn
 
         public GetGroupContentResponse GetGroupContent(GetGroupContentArg arg)
         {
-            if (!_store.IsMember(arg.GroupId, Me))
+            if (arg.GroupId != Guid.Empty && !_store.IsMember(arg.GroupId, Me))
                 return new GetGroupContentResponse { Result = GetGroupContentResult.ErrorGettingGroupContent };
-            var docs = _store.GroupContents(arg.GroupId, arg.VisibilityStatus, arg.IgnoreMagnetAffinity).ToList();
+            var docs = GroupContents(arg.GroupId, arg.VisibilityStatus, arg.IgnoreMagnetAffinity).ToList();
             return new GetGroupContentResponse
             {
                 Result = GetGroupContentResult.Successfully,
@@ -322,9 +322,9 @@ namespace Torvivia.ServerStandIn
         public RestoreAllContentsOfGroupResponse RestoreAllContentsOfGroup(RestoreAllContentsOfGroupArg arg)
         {
             var me = Me;
-            if (!_store.CanEdit(arg.GroupId, me))
+            if (arg.GroupId != Guid.Empty && !_store.CanEdit(arg.GroupId, me))
                 return new RestoreAllContentsOfGroupResponse { Result = RestoreAllContentsOfGroupResult.NotAuthorized };
-            RestoreContents(new RestoreContentsArg { ContentIds = _store.DocsOf(arg.GroupId).Where(d => d.Content.VisibilityStatus == VisibilityStatus.Trashed).Select(d => d.Content.Id).ToArray() });
+            RestoreContents(new RestoreContentsArg { ContentIds = GroupContents(arg.GroupId, VisibilityStatus.Trashed, MagnetAffinity.None).Where(d => _store.CanEdit(d.Content.GroupId, me)).Select(d => d.Content.Id).ToArray() });
             return new RestoreAllContentsOfGroupResponse { Result = RestoreAllContentsOfGroupResult.Successfully };
         }
 
@@ -818,5 +818,12 @@ namespace Torvivia.ServerStandIn
         {
             return new ExtractContentResponse { Result = Readable(arg.ContentId, Me) == null ? ExtractContentResult.ErrorExtractingContent : ExtractContentResult.Successfully };
         }
+
+        /// <summary>
+        /// The documents of the group; with an empty group id those of all the caller's groups (his
+        /// recycle bin).
+        /// </summary>
+        private IEnumerable<Store.Doc> GroupContents(Guid groupId, VisibilityStatus visibility, MagnetAffinity ignore) =>
+            groupId != Guid.Empty ? _store.GroupContents(groupId, visibility, ignore) : _store.GroupsOf(Me).ToList().SelectMany(g => _store.GroupContents(g.Id, visibility, ignore));
     }
 }

@@ -158,12 +158,12 @@ namespace Torvivia.ServerStandIn
 
         public GetGroupContentCountResponse GetGroupContentCount(GetGroupContentCountArg arg)
         {
-            if (!_store.IsMember(arg.GroupId, Me))
+            if (arg.GroupId != Guid.Empty && !_store.IsMember(arg.GroupId, Me))
                 return new GetGroupContentCountResponse { Result = GetGroupContentCountResult.ErrorGettingGroupContentCount };
             return new GetGroupContentCountResponse
             {
                 Result = GetGroupContentCountResult.Successfully,
-                TotalCount = _store.GroupContents(arg.GroupId, arg.VisibilityStatus, arg.IgnoreMagnetAffinity).Count()
+                TotalCount = GroupContents(arg.GroupId, arg.VisibilityStatus, arg.IgnoreMagnetAffinity).Count()
             };
         }
 

@@ -81,11 +81,11 @@ namespace Torvivia.ServerStandIn
         }
 
         /// <summary>
-        /// The stand-in has no password rules.
+        /// The store's password rules (none unless set).
         /// </summary>
         public GetPasswordPolicyResponse GetPasswordPolicy(GetPasswordPolicyArg arg)
         {
-            return new GetPasswordPolicyResponse { Result = GetPasswordPolicyResult.Successfully, PasswordPolicy = new PasswordPolicy() };
+            return new GetPasswordPolicyResponse { Result = GetPasswordPolicyResult.Successfully, PasswordPolicy = _store.PasswordPolicy };
         }
 
         /// <summary>
@@ -105,6 +105,11 @@ namespace Torvivia.ServerStandIn
             var account = Caller;
             if (arg.OldPassword != null && arg.OldPassword != account.Password || string.IsNullOrEmpty(arg.NewPassword))
                 return new SetPasswordResponse { Result = SetPasswordResult.ErrorSettingPassword };
+            var policy = _store.PasswordPolicy;
+            var password = arg.NewPassword;
+            if (password.Length < policy.PasswordLength || password.Count(char.IsUpper) < policy.UppercaseMinCount || password.Count(char.IsLower) < policy.LowercaseMinCount
+                || password.Count(char.IsDigit) < policy.DigitMinCount || password.Count(c => !char.IsLetterOrDigit(c)) < policy.SpecialCharMinCount)
+                return new SetPasswordResponse { Result = SetPasswordResult.NotMatchingPasswordPolicy };
             account.Password = arg.NewPassword;
             account.PasswordGenerated = false;
             return new SetPasswordResponse { Result = SetPasswordResult.Successfully };

@@ -37,6 +37,8 @@ namespace Torvivia.ServerStandIn
         /// <summary>Every service operation runs under this lock (see Serialized).</summary>
         internal readonly object Sync = new object();
         internal readonly List<Account> Accounts = new List<Account>();
+        /// <summary>The rules a new password must meet.</summary>
+        internal PasswordPolicy PasswordPolicy = new PasswordPolicy();
         /// <summary>Names of users, groups, contents, magnets and stamps.</summary>
         internal readonly Dictionary<Guid, string> Names = new Dictionary<Guid, string>();
 

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ClientTestKit;
+using GarleVia;
+using Torvivia.WindowsClient;
+using Torvivia.WindowsClient.TorviviaServiceReference;
+using Xunit;
+using static ClientMessages.Tests.MainWindow;
+
+namespace ClientMessages.Tests
+{
+    /// <summary>G5-G10: recycle bin, favourites, presence, profile, password, e-mail account.</summary>
+    [Collection("client")]
+    public class UserTests
+    {
+        private readonly MainWindow _main;
+
+        public UserTests(MainWindow main)
+        {
+            _main = main;
+        }
+
+        private TorviviaContent Doc(Guid groupId, string name, VisibilityStatus visibility = VisibilityStatus.Normal)
+        {
+            Guid id;
+            lock (_main.Store.Sync)
+            {
+                var doc = _main.Store.NewDoc(groupId, name, _main.Me);
+                doc.Content.VisibilityStatus = visibility;
+                id = doc.Content.Id;
+            }
+            return Ui.Run(() => ServiceClient.TorviviaServiceClient.GetContentByIds(new GetContentByIdsArg(new[] { id })).Contents.Single());
+        }
+
+        private VisibilityStatus? Stored(Guid id)
+        {
+            lock (_main.Store.Sync)
+                return _main.Store.Docs.TryGetValue(id, out var doc) ? doc.Content.VisibilityStatus : (VisibilityStatus?)null;
+        }
+
+        [Fact]
+        public void TheRecycleBinListsTrashedDocumentsOfAllGroupsRestoresThemAndDeletesOneFinally()
+        {
+            var group = _main.NewGroup("Bin group");
+            var first = Doc(group.Id, "First.txt", VisibilityStatus.Trashed);
+            var second = Doc(group.Id, "Second.txt", VisibilityStatus.Trashed);
+            Ui.Run(RecycleBin.Refresh);
+            Assert.Equal(2, RecycleBin.Instance.Count);
+            var rows = Ui.Run(() => ((LanbeVo.IDataRowProvider)RecycleBin.Instance).AcquireRows(0, 10));
+            Assert.Equal(new[] { first.Id, second.Id }.OrderBy(i => i), rows.Cast<TorviviaContent>().Select(c => c.Id).OrderBy(i => i));
+
+            Ui.Run(() => RunMenu((IToolboxItem)rows.Cast<TorviviaContent>().Single(c => c.Id == second.Id), "MenuItem.DeleteFinally"));
+            Assert.Null(Stored(second.Id));
+            Ui.OnMessage(DialogResult.Yes);
+            Ui.Run(() => RunMenu(RecycleBin.Instance, "MenuItem.RestoreAll"));
+            WaitFor(() => Stored(first.Id) == VisibilityStatus.Normal);
+        }
+
+        [Fact]
+        public void ADocumentBecomesAFavouriteOnTheDashboardAndTheStarTakesItOff()
+        {
+            var group = _main.NewGroup("Favourite group");
+            var doc = Doc(group.Id, "Liked.txt");
+            HashSet<Guid> Favorites() { lock (_main.Store.Sync) return new HashSet<Guid>(_main.Store.FindAccount(_main.Me).Favorites); }
+            Ui.Run(() => RunMenu(doc, "MenuItem.Favorites"));
+            Assert.Contains(doc.Id, Favorites());
+            Assert.True(Ui.Run(() => Dashboard.Instance.IsFavorite(doc.Id)));
+            Ui.Run(() =>
+            {
+                Field<Button>(Window, "dashboardButton").PerformClick();
+                Window.Toolbox.Show(doc);
+                Call(Field<ToolboxControl>(Window, "toolboxControl"), "FavButtonClick", null, EventArgs.Empty);
+            });
+            Assert.DoesNotContain(doc.Id, Favorites());
+            Assert.False(Ui.Run(() => Dashboard.Instance.IsFavorite(doc.Id)));
+        }
+
+        [Fact]
+        public void AContactComingOnlineShowsInTheContacts()
+        {
+            _main.NewGroup("Presence group");
+            Ui.Run(() => Contacts.Refresh());
+            lock (_main.Store.Sync)
+                _main.Store.SetUserState(_main.Store.FindAccount(_main.Ben), UserState.Online);
+            WaitFor(() => Contacts.TryGetUser(_main.Ben)?.UserState == UserState.Online);
+        }
+
+        [Fact]
+        public void ThePasswordIsChangedOnlyToOneThePolicyAllows()
+        {
+            string password;
+            lock (_main.Store.Sync)
+            {
+                password = _main.Store.FindAccount(_main.Me).Password;
+                _main.Store.PasswordPolicy = new PasswordPolicy { PasswordLength = 8, DigitMinCount = 1 };
+            }
+            foreach (var text in new[] { password, "short1", "short1", password, "longer12", "longer12" })
+                Ui.On<InputDialog>(d =>
+                {
+                    d.TextBoxValue = text;
+                    Ui.Click(d, "okButton");
+                });
+            Ui.OnMessage();
+            Ui.OnMessage();
+            try
+            {
+                Ui.Run(() =>
+                {
+                    Field<ToolStripMenuItem>(Window, "userProfileMenuItem").PerformClick();
+                    RunMenu(Window.Toolbox.Content, "MenuItem.ChangePassword");
+                });
+                var messages = Ui.Messages.ToArray();
+                Assert.Equal(string.Format(LorvoMex.ResourceStrings.Get("ChangePasswordDialog.Error.NotMatchingPasswordPolicy"), new PasswordPolicy { PasswordLength = 8, DigitMinCount = 1 }), messages[0]);
+                lock (_main.Store.Sync)
+                    Assert.Equal("longer12", _main.Store.FindAccount(_main.Me).Password);
+                Assert.Equal("longer12", LogonDialog.Password);
+            }
+            finally
+            {
+                lock (_main.Store.Sync)
+                    _main.Store.PasswordPolicy = new PasswordPolicy();
+            }
+        }
+    }
+}
