@@ -64,5 +64,70 @@ namespace ClientMessages.Tests
             lock (_main.Store.Sync)
                 Assert.Contains(_main.Store.MessagesOf(_main.Ben).Select(p => p.Message), m => m is UserMessage u && u.Message == "Hello Ben" && m.InitiatorId == _main.Me);
         }
+    
+        private static MainMessageGroupControl MainControl => Field<MainMessageGroupControl>(Window, "mainMessageGroupControl");
+
+        [Fact]
+        public void TheStreamLoadsOlderMessagesOpensAConversationWhereAClickReadsAMessageAndItsFilterHidesChanges()
+        {
+            var group = _main.NewGroup("Stream group");
+            ItemMessage change;
+            UserMessage missed;
+            lock (_main.Store.Sync)
+            {
+                change = _main.Store.Post(new ItemMessage { GroupId = group.Id, TargetId = group.Id, ItemMessageType = ItemMessageType.GroupMessage }, _main.Ben, new[] { _main.Me });
+                missed = PostFromBen("Missed while away");
+                _main.Store.FindAccount(_main.Me).Events.Clear();
+            }
+            Ui.Run(() =>
+            {
+                RunMenu(Messaging.Instance, "MenuItem.LoadMessages");
+                Field<ToolStripButton>(Window, "messagesButton").PerformClick();
+                Assert.Same(Messaging.Instance, Window.Toolbox.Content);
+            });
+            var conversation = Conversation(_main.Ben);
+            var message = conversation.Elements.OfType<TorviviaMessage>().Single(m => m.Id == missed.Id);
+            Assert.NotNull(MessageGroup.Main.GetResemblingItem(group.Id, group.Id));
+
+            var before = MessageGroup.NewCount;
+            Ui.Run(() =>
+            {
+                var line = Field<Panel>(MainControl, "elementsPanel").Controls.OfType<MessageGroupControl>().Single(c => Field<IMessageBase>(c, "_group") == conversation);
+                Call(line, "GroupClick", null, EventArgs.Empty);
+                var control = Field<Panel>(MainControl, "elementsPanel").Controls.OfType<MessageControl>().Single(c => Field<TorviviaMessage>(c, "_message") == message);
+                Call(control, "MessageClick", null, EventArgs.Empty);
+            });
+            Assert.Equal(before - 1, MessageGroup.NewCount);
+            Assert.True(TorviviaClientSettings.MessageIsRead(missed.Id));
+
+            var stored = (ItemMessage)MessageGroup.Main.GetResemblingItem(group.Id, group.Id).Elements.Single(m => ((TorviviaMessage)m).Id == change.Id);
+            Ui.Run(() => RunMenu(Messaging.Instance, "Messaging.FilterMenu.UserMessages"));
+            Assert.False(stored.Visible);
+            lock (_main.Store.Sync)
+                Assert.Equal(MessageFilter.None, _main.Store.FindAccount(_main.Me).MessageFilters.Single().Filters[ItemMessageType.GroupMessage]);
+            Ui.Run(() => RunMenu(Messaging.Instance, "Messaging.FilterMenu.AllMessages"));
+            Assert.True(stored.Visible);
+        }
+
+        [Fact]
+        public void AMessageIsCommentedFromItsLine()
+        {
+            var message = PostFromBen("Please comment");
+            WaitFor(() => Conversation(_main.Ben)?.Elements.OfType<TorviviaMessage>().Any(m => m.Id == message.Id) == true);
+            var shown = Conversation(_main.Ben).Elements.OfType<TorviviaMessage>().Single(m => m.Id == message.Id);
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = "Done";
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                using (var line = new MessageControl(shown, Conversation(_main.Ben)))
+                    Call(line, "CommentPictureBoxClick", null, EventArgs.Empty);
+            });
+            lock (_main.Store.Sync)
+                Assert.Contains(_main.Store.MessagesOf(_main.Ben).Select(p => p.Message), m => m is MessageComment c && c.CommentedMessageId == message.Id && c.Message == "Done");
+            WaitFor(() => shown.Elements.OfType<MessageComment>().Any(c => c.Message == "Done"));
+        }
     }
 }

@@ -123,5 +123,49 @@ namespace ClientMessages.Tests
                     _main.Store.PasswordPolicy = new PasswordPolicy();
             }
         }
+    
+        /// <summary>Edits the toolbox's property row whose tag holds a value of the type, as a double-click on it does.</summary>
+        private static void EditRow<T>()
+        {
+            var toolbox = Field<ToolboxControl>(Window, "toolboxControl");
+            var row = Field<ListView>(toolbox, "lvProps").Items.Cast<ListViewItem>().First(i =>
+                i.Tag?.GetType().GetField("Tag", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(i.Tag) is T);
+            Call(toolbox, "EditProperty", row);
+        }
+
+        [Fact]
+        public void MyProfileTakesANewNameAndLanguage()
+        {
+            string language;
+            lock (_main.Store.Sync)
+                language = _main.Store.FindAccount(_main.Me).User.Language;
+            var languages = LorvoMex.ResourceStrings.Languages;
+            var other = languages.First(l => l != language);
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = "Anna Berg";
+                Ui.Click(d, "okButton");
+            });
+            string chosen = null;
+            Ui.On<InputDialog>(d =>
+            {
+                var combo = Ui.Find(d, "comboBox") as ComboBox;
+                combo.SelectedIndex = combo.Items.IndexOf(System.Globalization.CultureInfo.GetCultureInfo(other).NativeName);
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                Field<ToolStripMenuItem>(Window, "userProfileMenuItem").PerformClick();
+                EditRow<NameProperty>();
+                EditRow<ComboBoxProperty>();
+                chosen = System.Threading.Thread.CurrentThread.CurrentUICulture.Name;
+            });
+            lock (_main.Store.Sync)
+            {
+                Assert.Equal("Anna Berg", _main.Store.NameOf(_main.Me));
+                Assert.Equal(other, _main.Store.FindAccount(_main.Me).User.Language);
+            }
+            Assert.Equal(other, chosen);
+        }
     }
 }
