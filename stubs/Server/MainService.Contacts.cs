@@ -82,13 +82,14 @@ namespace Torvivia.ServerStandIn
         }
 
         /// <summary>
-        /// The mail box the server reads for the user; a password is only replaced when given.
+        /// The mail box the server reads for the user; a password is only replaced when given (the
+        /// client sends none for an unchanged one).
         /// </summary>
         public UpdateUserEmailSettingsResponse UpdateUserEmailSettings(UpdateUserEmailSettingsArg arg)
         {
             var user = Caller.User;
             var settings = arg.EmailSettings;
-            if (settings != null && !settings.SetPassword && user.EmailSettings != null)
+            if (settings != null && !settings.SetPassword && settings.EmailPassword == null && user.EmailSettings != null)
                 settings.EmailPassword = user.EmailSettings.EmailPassword;
             user.EmailSettings = settings;
             return new UpdateUserEmailSettingsResponse { Result = UpdateUserEmailSettingsResult.Successfully };

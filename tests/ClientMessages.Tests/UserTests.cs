@@ -167,5 +167,59 @@ namespace ClientMessages.Tests
             }
             Assert.Equal(other, chosen);
         }
+    
+        private static IEnumerable<Control> Descendants(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        [Fact]
+        public void MyMailAccountIsEditedInItsTabAndChecked()
+        {
+            var server = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            server.Start();
+            var port = ((System.Net.IPEndPoint)server.LocalEndpoint).Port;
+            EmailSettings Stored() { lock (_main.Store.Sync) return _main.Store.FindAccount(_main.Me).User.EmailSettings; }
+            lock (_main.Store.Sync)
+                _main.Store.FindAccount(_main.Me).User.EmailSettings = new EmailSettings { EmailSettingsType = EmailSettingsType.UserProfile, Active = true };
+            Ui.On<InputDialog>(d =>
+            {
+                var boxes = Descendants(d).OfType<TextBox>().Where(b => b.Visible).ToArray();
+                boxes.OfType<LanbeVo.LongTextBox>().Single().Value = port;
+                foreach (var box in boxes.Where(b => !(b is LanbeVo.LongTextBox)))
+                {
+                    box.Text = box.UseSystemPasswordChar ? "secret" : "localhost";
+                    Call(box, "OnLostFocus", EventArgs.Empty);
+                }
+                Ui.Click(d, "okButton");
+            });
+            try
+            {
+                Ui.Run(() =>
+                {
+                    Contacts.Refresh();
+                    Field<ToolStripMenuItem>(Window, "userProfileMenuItem").PerformClick();
+                    Window.Toolbox.Show(Contacts.Me, null, false, ToolboxTab.UserEmailSettings);
+                    var toolbox = Field<ToolboxControl>(Window, "toolboxControl");
+                    Field<ListView>(toolbox, "userEmailListView").Items[0].Selected = true;
+                    Call(toolbox, "UserEmailListViewMouseDoubleClick", null, null);
+                });
+                WaitFor(() => Stored()?.EmailServer == "localhost");
+                Assert.Equal(port, Stored().EmailPort);
+                Assert.Equal("localhost", Stored().EmailUsername);
+                Assert.Equal("secret", Stored().EmailPassword);
+
+                Ui.OnMessage();
+                Ui.Run(() =>
+                {
+                    RunMenu(Contacts.Me, "MenuItem.CheckUserEmailSettings", ToolboxTab.UserEmailSettings);
+                    for (var end = DateTime.Now.AddSeconds(20); Ui.Messages.Count == 0 && DateTime.Now < end;)
+                        Application.DoEvents();
+                });
+                Assert.Equal(new[] { LorvoMex.ResourceStrings.Get("ErrorCheckingUserEmailSettings.Successfully") }, Ui.Messages);
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
     }
 }
