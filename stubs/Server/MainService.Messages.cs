@@ -123,7 +123,7 @@ namespace Torvivia.ServerStandIn
 
         /// <summary>
         /// The caller's tasks: per group, the magnets whose condition selects him, with the number of
-        /// contents each holds.
+        /// contents its rule takes (those the client lists for the task).
         /// </summary>
         public GetTasksCountsResponse GetTasksCounts(GetTasksCountsArg arg)
         {
@@ -133,7 +133,7 @@ namespace Torvivia.ServerStandIn
             {
                 var tasks = new Dictionary<Guid, int>();
                 foreach (var magnet in _store.MagnetsOf(group.Id).Where(m => _store.SelectsUser(m.Id, me)))
-                    tasks[magnet.Id] = _store.ContentsOfMagnet(magnet.Id, MagnetAffinity.Any).Count();
+                    tasks[magnet.Id] = _store.ContentsOfMagnet(magnet.Id, MagnetAffinity.Dynamic).Count();
                 if (tasks.Count > 0)
                     counts[group.Id] = tasks;
             }

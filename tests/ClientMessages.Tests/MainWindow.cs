@@ -82,7 +82,12 @@ namespace ClientMessages.Tests
         public void Dispose()
         {
             // Mono raises the contacts list's selection change while the window is disposed, when its toolbox is gone.
-            Ui.Run(() => Field<LanbeVo.DataView>(Window, "contactsDataView").ClearDataRows(true));
+            // Mono's tray icon closes a balloon (the notifications of the tests) in its finalizer, after the UI has gone: the balloon goes now.
+            Ui.Run(() =>
+            {
+                Field<LanbeVo.DataView>(Window, "contactsDataView").ClearDataRows(true);
+                Field<System.Windows.Forms.NotifyIcon>(Window, "notifyIcon").Visible = false;
+            });
             Ui.Run(() => Window.DoClose());
         }
     }

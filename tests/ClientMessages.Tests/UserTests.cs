@@ -221,5 +221,40 @@ namespace ClientMessages.Tests
                 server.Stop();
             }
         }
+    
+        [Fact]
+        public void AFolderThatSelectsMeIsATaskWhoseDocumentsOpenFromTheTasksList()
+        {
+            var group = _main.NewGroup("Task group");
+            var doc = Doc(group.Id, "To approve.txt");
+            Guid magnetId;
+            lock (_main.Store.Sync)
+            {
+                // The folder's rule names the user (a task of his) and takes the document by its name.
+                var rule = new ConditionGroup
+                {
+                    Operator = LogicalOperator.Or,
+                    SubConditions = new Condition[]
+                    {
+                        new SelectionEqualsCondition { SelectedIds = new[] { _main.Me } },
+                        new StringEqualsCondition { FieldIds = new[] { new SearchFieldId(PropertyDefinitionInfo.Name.Id, ContentType.Content) }, Value = "To approve.txt" }
+                    }
+                };
+                magnetId = _main.Store.NewMagnet(group.Id, Guid.Empty, "My approvals", rule, _main.Ben).Id;
+            }
+            Ui.Run(TorviviaTasksCounts.Refresh);
+            var button = Field<ToolStripButton>(Window, "tasksButton");
+            WaitFor(() => button.Available);
+            var rows = Ui.Run(() =>
+            {
+                button.PerformClick();
+                var list = Field<LanbeVo.DataView>(Window, "tasksDataView");
+                list.SelectRow(TorviviaContent.GetRowId(magnetId));
+                Call(Window, "TasksDataViewMouseDoubleClick", null, null);
+                var content = Field<MainContentControl>(Window, "mainContentControl").ContentDataView;
+                return content.AcquireRows(0, content.MaxItemCount);
+            });
+            Assert.Equal(new[] { doc.Id }, rows.Cast<TorviviaContent>().Select(c => c.Id));
+        }
     }
 }
