@@ -67,6 +67,8 @@ namespace ClientMessages.Tests
             Ui.Run(() => RunMenu(doc, "MenuItem.Favorites"));
             Assert.Contains(doc.Id, Favorites());
             Assert.True(Ui.Run(() => Dashboard.Instance.IsFavorite(doc.Id)));
+            var list = Field<ListView>(Field<DashboardControl>(Window, "dashboard"), "favoritesListView");
+            WaitFor(() => list.Items.Cast<ListViewItem>().Any(i => ((ContentInfo)i.Tag).Id.Id == doc.Id));
             Ui.Run(() =>
             {
                 Field<Button>(Window, "dashboardButton").PerformClick();
