@@ -7,6 +7,7 @@ using GarleVia;
 using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
+using Program = Torvivia.WindowsClient.Program;
 using static ClientMessages.Tests.MainWindow;
 
 namespace ClientMessages.Tests
@@ -168,6 +169,28 @@ namespace ClientMessages.Tests
                 Assert.Equal(other, _main.Store.FindAccount(_main.Me).User.Language);
             }
             Assert.Equal(other, chosen);
+        }
+
+        [Fact]
+        public void ACouponTheServerDoesNotKnowIsRefused()
+        {
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = "NO-SUCH-COUPON";
+                Ui.Click(d, "okButton");
+            });
+            Ui.OnMessage();
+            var offered = Program.PromotionCodesExists;
+            Program.PromotionCodesExists = true;
+            try
+            {
+                Ui.Run(() => RunMenu(Contacts.Me, "MenuItem.RedeemCoupon"));
+            }
+            finally
+            {
+                Program.PromotionCodesExists = offered;
+            }
+            Assert.Equal(new[] { LorvoMex.ResourceStrings.Get("RedeemCouponDialog.InvalidCoupon") }, Ui.Messages);
         }
     
         private static IEnumerable<Control> Descendants(Control control) =>
