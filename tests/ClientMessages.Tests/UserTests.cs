@@ -1,0 +1,285 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ClientTestKit;
+using GarleVia;
+using Torvivia.WindowsClient;
+using Torvivia.WindowsClient.TorviviaServiceReference;
+using Xunit;
+using Program = Torvivia.WindowsClient.Program;
+using static ClientMessages.Tests.MainWindow;
+
+namespace ClientMessages.Tests
+{
+    /// <summary>G5-G10: recycle bin, favourites, presence, profile, password, e-mail account.</summary>
+    [Collection("client")]
+    public class UserTests
+    {
+        private readonly MainWindow _main;
+
+        public UserTests(MainWindow main)
+        {
+            _main = main;
+        }
+
+        private TorviviaContent Doc(Guid groupId, string name, VisibilityStatus visibility = VisibilityStatus.Normal)
+        {
+            Guid id;
+            lock (_main.Store.Sync)
+            {
+                var doc = _main.Store.NewDoc(groupId, name, _main.Me);
+                doc.Content.VisibilityStatus = visibility;
+                id = doc.Content.Id;
+            }
+            return Ui.Run(() => ServiceClient.TorviviaServiceClient.GetContentByIds(new GetContentByIdsArg(new[] { id })).Contents.Single());
+        }
+
+        private VisibilityStatus? Stored(Guid id)
+        {
+            lock (_main.Store.Sync)
+                return _main.Store.Docs.TryGetValue(id, out var doc) ? doc.Content.VisibilityStatus : (VisibilityStatus?)null;
+        }
+
+        [Fact]
+        public void TheRecycleBinListsTrashedDocumentsOfAllGroupsRestoresThemAndDeletesOneFinally()
+        {
+            var group = _main.NewGroup("Bin group");
+            var first = Doc(group.Id, "First.txt", VisibilityStatus.Trashed);
+            var second = Doc(group.Id, "Second.txt", VisibilityStatus.Trashed);
+            Ui.Run(RecycleBin.Refresh);
+            Assert.Equal(2, RecycleBin.Instance.Count);
+            var rows = Ui.Run(() => ((LanbeVo.IDataRowProvider)RecycleBin.Instance).AcquireRows(0, 10));
+            Assert.Equal(new[] { first.Id, second.Id }.OrderBy(i => i), rows.Cast<TorviviaContent>().Select(c => c.Id).OrderBy(i => i));
+
+            Ui.Run(() => RunMenu((IToolboxItem)rows.Cast<TorviviaContent>().Single(c => c.Id == second.Id), "MenuItem.DeleteFinally"));
+            Assert.Null(Stored(second.Id));
+            Ui.OnMessage(DialogResult.Yes);
+            Ui.Run(() => RunMenu(RecycleBin.Instance, "MenuItem.RestoreAll"));
+            WaitFor(() => Stored(first.Id) == VisibilityStatus.Normal);
+        }
+
+        [Fact]
+        public void ADocumentBecomesAFavouriteOnTheDashboardAndTheStarTakesItOff()
+        {
+            var group = _main.NewGroup("Favourite group");
+            var doc = Doc(group.Id, "Liked.txt");
+            HashSet<Guid> Favorites() { lock (_main.Store.Sync) return new HashSet<Guid>(_main.Store.FindAccount(_main.Me).Favorites); }
+            Ui.Run(() => RunMenu(doc, "MenuItem.Favorites"));
+            Assert.Contains(doc.Id, Favorites());
+            Assert.True(Ui.Run(() => Dashboard.Instance.IsFavorite(doc.Id)));
+            var list = Field<ListView>(Field<DashboardControl>(Window, "dashboard"), "favoritesListView");
+            WaitFor(() => list.Items.Cast<ListViewItem>().Any(i => ((ContentInfo)i.Tag).Id.Id == doc.Id));
+            Ui.Run(() =>
+            {
+                Field<Button>(Window, "dashboardButton").PerformClick();
+                Window.Toolbox.Show(doc);
+                Call(Field<ToolboxControl>(Window, "toolboxControl"), "FavButtonClick", null, EventArgs.Empty);
+            });
+            Assert.DoesNotContain(doc.Id, Favorites());
+            Assert.False(Ui.Run(() => Dashboard.Instance.IsFavorite(doc.Id)));
+        }
+
+        [Fact]
+        public void AContactComingOnlineShowsInTheContacts()
+        {
+            _main.NewGroup("Presence group");
+            Ui.Run(() => Contacts.Refresh());
+            lock (_main.Store.Sync)
+                _main.Store.SetUserState(_main.Store.FindAccount(_main.Ben), UserState.Online);
+            WaitFor(() => Contacts.TryGetUser(_main.Ben)?.UserState == UserState.Online);
+        }
+
+        [Fact]
+        public void ThePasswordIsChangedOnlyToOneThePolicyAllows()
+        {
+            string password;
+            lock (_main.Store.Sync)
+            {
+                password = _main.Store.FindAccount(_main.Me).Password;
+                _main.Store.PasswordPolicy = new PasswordPolicy { PasswordLength = 8, DigitMinCount = 1 };
+            }
+            foreach (var text in new[] { password, "short1", "short1", password, "longer12", "longer12" })
+                Ui.On<InputDialog>(d =>
+                {
+                    d.TextBoxValue = text;
+                    Ui.Click(d, "okButton");
+                });
+            Ui.OnMessage();
+            Ui.OnMessage();
+            try
+            {
+                Ui.Run(() =>
+                {
+                    Field<ToolStripMenuItem>(Window, "userProfileMenuItem").PerformClick();
+                    RunMenu(Window.Toolbox.Content, "MenuItem.ChangePassword");
+                });
+                var messages = Ui.Messages.ToArray();
+                Assert.Equal(string.Format(LorvoMex.ResourceStrings.Get("ChangePasswordDialog.Error.NotMatchingPasswordPolicy"), new PasswordPolicy { PasswordLength = 8, DigitMinCount = 1 }), messages[0]);
+                lock (_main.Store.Sync)
+                    Assert.Equal("longer12", _main.Store.FindAccount(_main.Me).Password);
+                Assert.Equal("longer12", LogonDialog.Password);
+            }
+            finally
+            {
+                lock (_main.Store.Sync)
+                    _main.Store.PasswordPolicy = new PasswordPolicy();
+            }
+        }
+    
+        /// <summary>Edits the toolbox's property row whose tag holds a value of the type, as a double-click on it does.</summary>
+        private static void EditRow<T>()
+        {
+            var toolbox = Field<ToolboxControl>(Window, "toolboxControl");
+            var row = Field<ListView>(toolbox, "lvProps").Items.Cast<ListViewItem>().First(i =>
+                i.Tag?.GetType().GetField("Tag", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(i.Tag) is T);
+            Call(toolbox, "EditProperty", row);
+        }
+
+        [Fact]
+        public void MyProfileTakesANewNameAndLanguage()
+        {
+            string language;
+            lock (_main.Store.Sync)
+                language = _main.Store.FindAccount(_main.Me).User.Language;
+            var languages = LorvoMex.ResourceStrings.Languages;
+            var other = languages.First(l => l != language);
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = "Anna Berg";
+                Ui.Click(d, "okButton");
+            });
+            string chosen = null;
+            Ui.On<InputDialog>(d =>
+            {
+                var combo = Ui.Find(d, "comboBox") as ComboBox;
+                combo.SelectedIndex = combo.Items.IndexOf(System.Globalization.CultureInfo.GetCultureInfo(other).NativeName);
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                Field<ToolStripMenuItem>(Window, "userProfileMenuItem").PerformClick();
+                EditRow<NameProperty>();
+                EditRow<ComboBoxProperty>();
+                chosen = System.Threading.Thread.CurrentThread.CurrentUICulture.Name;
+            });
+            lock (_main.Store.Sync)
+            {
+                Assert.Equal("Anna Berg", _main.Store.NameOf(_main.Me));
+                Assert.Equal(other, _main.Store.FindAccount(_main.Me).User.Language);
+            }
+            Assert.Equal(other, chosen);
+        }
+
+        [Fact]
+        public void ACouponTheServerDoesNotKnowIsRefused()
+        {
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = "NO-SUCH-COUPON";
+                Ui.Click(d, "okButton");
+            });
+            Ui.OnMessage();
+            var offered = Program.PromotionCodesExists;
+            Program.PromotionCodesExists = true;
+            try
+            {
+                Ui.Run(() => RunMenu(Contacts.Me, "MenuItem.RedeemCoupon"));
+            }
+            finally
+            {
+                Program.PromotionCodesExists = offered;
+            }
+            Assert.Equal(new[] { LorvoMex.ResourceStrings.Get("RedeemCouponDialog.InvalidCoupon") }, Ui.Messages);
+        }
+    
+        private static IEnumerable<Control> Descendants(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        [Fact]
+        public void MyMailAccountIsEditedInItsTabAndChecked()
+        {
+            var server = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            server.Start();
+            var port = ((System.Net.IPEndPoint)server.LocalEndpoint).Port;
+            EmailSettings Stored() { lock (_main.Store.Sync) return _main.Store.FindAccount(_main.Me).User.EmailSettings; }
+            lock (_main.Store.Sync)
+                _main.Store.FindAccount(_main.Me).User.EmailSettings = new EmailSettings { EmailSettingsType = EmailSettingsType.UserProfile, Active = true };
+            Ui.On<InputDialog>(d =>
+            {
+                var boxes = Descendants(d).OfType<TextBox>().Where(b => b.Visible).ToArray();
+                boxes.OfType<LanbeVo.LongTextBox>().Single().Value = port;
+                foreach (var box in boxes.Where(b => !(b is LanbeVo.LongTextBox)))
+                {
+                    box.Text = box.UseSystemPasswordChar ? "secret" : "localhost";
+                    Call(box, "OnLostFocus", EventArgs.Empty);
+                }
+                Ui.Click(d, "okButton");
+            });
+            try
+            {
+                Ui.Run(() =>
+                {
+                    Contacts.Refresh();
+                    Field<ToolStripMenuItem>(Window, "userProfileMenuItem").PerformClick();
+                    Window.Toolbox.Show(Contacts.Me, null, false, ToolboxTab.UserEmailSettings);
+                    var toolbox = Field<ToolboxControl>(Window, "toolboxControl");
+                    Field<ListView>(toolbox, "userEmailListView").Items[0].Selected = true;
+                    Call(toolbox, "UserEmailListViewMouseDoubleClick", null, null);
+                });
+                WaitFor(() => Stored()?.EmailServer == "localhost");
+                Assert.Equal(port, Stored().EmailPort);
+                Assert.Equal("localhost", Stored().EmailUsername);
+                Assert.Equal("secret", Stored().EmailPassword);
+
+                Ui.OnMessage();
+                Ui.Run(() =>
+                {
+                    RunMenu(Contacts.Me, "MenuItem.CheckUserEmailSettings", ToolboxTab.UserEmailSettings);
+                    for (var end = DateTime.Now.AddSeconds(20); Ui.Messages.Count == 0 && DateTime.Now < end;)
+                        Application.DoEvents();
+                });
+                Assert.Equal(new[] { LorvoMex.ResourceStrings.Get("ErrorCheckingUserEmailSettings.Successfully") }, Ui.Messages);
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+    
+        [Fact]
+        public void AFolderThatSelectsMeIsATaskWhoseDocumentsOpenFromTheTasksList()
+        {
+            var group = _main.NewGroup("Task group");
+            var doc = Doc(group.Id, "To approve.txt");
+            Guid magnetId;
+            lock (_main.Store.Sync)
+            {
+                // The folder's rule names the user (a task of his) and takes the document by its name.
+                var rule = new ConditionGroup
+                {
+                    Operator = LogicalOperator.Or,
+                    SubConditions = new Condition[]
+                    {
+                        new SelectionEqualsCondition { SelectedIds = new[] { _main.Me } },
+                        new StringEqualsCondition { FieldIds = new[] { new SearchFieldId(PropertyDefinitionInfo.Name.Id, ContentType.Content) }, Value = "To approve.txt" }
+                    }
+                };
+                magnetId = _main.Store.NewMagnet(group.Id, Guid.Empty, "My approvals", rule, _main.Ben).Id;
+            }
+            Ui.Run(TorviviaTasksCounts.Refresh);
+            var button = Field<ToolStripButton>(Window, "tasksButton");
+            WaitFor(() => button.Available);
+            var rows = Ui.Run(() =>
+            {
+                button.PerformClick();
+                var list = Field<LanbeVo.DataView>(Window, "tasksDataView");
+                list.SelectRow(TorviviaContent.GetRowId(magnetId));
+                Call(Window, "TasksDataViewMouseDoubleClick", null, null);
+                var content = Field<MainContentControl>(Window, "mainContentControl").ContentDataView;
+                return content.AcquireRows(0, content.MaxItemCount);
+            });
+            Assert.Equal(new[] { doc.Id }, rows.Cast<TorviviaContent>().Select(c => c.Id));
+        }
+    }
+}
