@@ -17,25 +17,44 @@ using Program = Torvivia.WindowsClient.Program;
 namespace ClientDesktop.Tests
 {
     /// <summary>
-    /// The personal desktop: check-out, check-in, revert, discard and synchronisation, started as
-    /// the user starts them, against the stand-in (one signed-in client for all).
+    /// The stand-in and the client signed in with its main window open (the licence reminder
+    /// answered), closed again after the tests.
     /// </summary>
-    public class DesktopTests : IClassFixture<StandIn>
+    public sealed class Desktop : IDisposable
     {
-        private readonly StandIn _standIn;
-        private static Guid _me;
+        public readonly StandIn StandIn = new StandIn();
+        public readonly Guid Me;
 
-        public DesktopTests(StandIn standIn)
+        public Desktop()
         {
-            _standIn = standIn;
-            if (_me != Guid.Empty)
-                return;
-            _me = standIn.SignIn();
+            Me = StandIn.SignIn();
             Ui.Run(() => Program.MainForm = new MainForm(), 60);
             Ui.Run(() => DesktopDialog.Synchronizing = false);
             TorviviaClientSettings.SupressFirstHelp = true;
             Ui.OnMessage();
             Ui.Run(() => Program.MainForm.Show(), 60);
+        }
+
+        public void Dispose()
+        {
+            Ui.Run(() => Program.MainForm.DoClose());
+            StandIn.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The personal desktop: check-out, check-in, revert, discard and synchronisation, started as
+    /// the user starts them, against the stand-in.
+    /// </summary>
+    public class DesktopTests : IClassFixture<Desktop>
+    {
+        private readonly StandIn _standIn;
+        private readonly Guid _me;
+
+        public DesktopTests(Desktop desktop)
+        {
+            _standIn = desktop.StandIn;
+            _me = desktop.Me;
         }
 
         private Store Store => _standIn.Store;
