@@ -276,7 +276,8 @@ namespace ClientMain.Tests
             Ui.Run(() =>
             {
                 var open = Cache.GroupEmails.GetAll(true).ToDictionary(p => p.Key, p => p.Value.Where(e => e.UserState == GroupEmailState.None).ToList());
-                new GroupEmailDialog(open.Where(p => p.Value.Count > 0).ToDictionary(p => p.Key, p => p.Value)).ShowDialog();
+                using (var dialog = new GroupEmailDialog(open.Where(p => p.Value.Count > 0).ToDictionary(p => p.Key, p => p.Value)))
+                    dialog.ShowDialog();
             });
             Assert.Equal(GroupEmailState.Active, Stored().UserState);
         }

@@ -82,6 +82,7 @@ namespace ClientMain.Tests
             lock (StandIn.Store.Sync)
                 Assert.Equal(UserState.LoggedOff, StandIn.Store.Accounts.Single(a => a.User.Id == UserId).User.UserState);
             WaitFor(() => Window.IsDisposed);
+            StandIn.Dispose();
         }
     }
 
