@@ -286,6 +286,8 @@ namespace Torvivia.ServerStandIn
             var found = _store.Sorted(_store.Docs.Values.Where(d => d.Content.VisibilityStatus == VisibilityStatus.Normal && groups.Contains(d.Content.GroupId) && _store.Matches(d, arg.SearchCondition)), arg.SortFieldId, arg.Descending)
                 .Select(d => d.Content.Id).ToList();
             account.SearchResult = found;
+            if (arg.GroupIds.HasItems() && groups.Count == 1)
+                account.GroupSearchResults[groups[0]] = found;
             return new SearchContentResponse
             {
                 Result = SearchContentResult.Successfully,
@@ -295,11 +297,11 @@ namespace Torvivia.ServerStandIn
         }
 
         /// <summary>
-        /// The caller's last search result, of one group or (empty group) all.
+        /// The caller's last search result, of one group (its own search when there was one) or (empty group) all.
         /// </summary>
         private IEnumerable<Store.Doc> SearchResult(Store.Account account, Guid groupId)
         {
-            return account.SearchResult.Where(id => _store.Docs.ContainsKey(id)).Select(id => _store.Docs[id])
+            return (groupId != Guid.Empty && account.GroupSearchResults.TryGetValue(groupId, out var kept) ? kept : account.SearchResult).Where(id => _store.Docs.ContainsKey(id)).Select(id => _store.Docs[id])
                 .Where(d => (groupId == Guid.Empty || d.Content.GroupId == groupId) && _store.IsMember(d.Content.GroupId, account.User.Id));
         }
 
@@ -358,7 +360,7 @@ namespace Torvivia.ServerStandIn
             _store.SearchQueries[query.Id] = query;
             _store.Conditions[query.Id] = arg.SearchCondition;
             _store.Names[query.Id] = query.Name;
-            _store.Notify(me, arg.GroupId, query.Id, ItemMessageType.SearchQueryCreated);
+            _store.Notify(me, arg.GroupId, query.Id, ItemMessageType.SearchQueryCreated, query.Id.ToString());
             return new CreateNewSearchQueryResponse { Result = CreateNewSearchQueryResult.Successfully, SearchQuery = query };
         }
 
@@ -369,7 +371,7 @@ namespace Torvivia.ServerStandIn
                 return new DeleteSearchQueryResponse { Result = DeleteSearchQueryResult.ErrorDeletingSearchQuery };
             _store.SearchQueries.Remove(query.Id);
             _store.Conditions.Remove(query.Id);
-            _store.Notify(me, query.GroupId, query.Id, ItemMessageType.SearchQueryDeleted);
+            _store.Notify(me, query.GroupId, query.Id, ItemMessageType.SearchQueryDeleted, query.Id.ToString());
             return new DeleteSearchQueryResponse { Result = DeleteSearchQueryResult.Successfully };
         }
 

@@ -29,6 +29,8 @@ namespace Torvivia.ServerStandIn
             internal readonly HashSet<Guid> Favorites = new HashSet<Guid>();
             /// <summary>The contents the user's last search found, in their order.</summary>
             internal List<Guid> SearchResult = new List<Guid>();
+            /// <summary>The last search result of each group searched on its own (a group's click finder list).</summary>
+            internal readonly Dictionary<Guid, List<Guid>> GroupSearchResults = new Dictionary<Guid, List<Guid>>();
             internal MessageFilters[] MessageFilters;
             internal HotKey? SearchHotKey;
             internal HotKeyModifier? SearchHotKeyModifier;

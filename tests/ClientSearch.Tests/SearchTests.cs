@@ -223,7 +223,7 @@ namespace ClientSearch.Tests
 
             // The click finder's tree offers the field's values; a value lists the documents that have it.
             WaitFor(() => All(Field<TreeView>(control, "treeView").Nodes).Any(n => n.Text == "Miller"));
-            Ui.Run(() => Call(control, "SelectNode", All(Field<TreeView>(control, "treeView").Nodes).First(n => n.Text == "Miller"), ToolboxTab.None));
+            Ui.Run(() => Call(control, "SelectNode", All(Field<TreeView>(control, "treeView").Nodes).Last(n => n.Text == "Miller"), ToolboxTab.None));
             var list = Ui.Run(() => Field<TorviviaContentDataView>(control, "contentDataView"));
             WaitFor(() => RowNames(list).SequenceEqual(new[] { "a.txt", "c.txt" }));
         }
