@@ -222,8 +222,8 @@ namespace ClientSearch.Tests
                 Assert.Equal(new[] { customer }, _main.Store.ClickFinderFields(group.Id));
 
             // The click finder's tree offers the field's values; a value lists the documents that have it.
-            WaitFor(() => All(Field<TreeView>(control, "treeView").Nodes).Any(n => n.Text == "Miller"));
-            Ui.Run(() => Call(control, "SelectNode", All(Field<TreeView>(control, "treeView").Nodes).Last(n => n.Text == "Miller"), ToolboxTab.None));
+            WaitFor(() => All(Field<TreeView>(control, "treeView").Nodes).Any(n => n.Text == "Smith"));
+            Ui.Run(() => Call(control, "SelectNode", All(Field<TreeView>(control, "treeView").Nodes).Single(n => n.Text == "Smith").PrevNode, ToolboxTab.None));
             var list = Ui.Run(() => Field<TorviviaContentDataView>(control, "contentDataView"));
             WaitFor(() => RowNames(list).SequenceEqual(new[] { "a.txt", "c.txt" }));
         }
