@@ -22,23 +22,41 @@ namespace ClientExport.Tests
     /// Export, e-mail, web links, beam, send-to, virtual printer, links and the search hot key,
     /// started as the user starts them, against the stand-in (one signed-in client for all).
     /// </summary>
-    public class ExportTests : IClassFixture<StandIn>
+    public class ExportTests : IClassFixture<ExportTests.MainWindow>
     {
-        private readonly StandIn _standIn;
-        private static Guid _me;
-
-        public ExportTests(StandIn standIn)
+        /// <summary>The client signed in with its main window open, as Program.Main opens it; closed at the end.</summary>
+        public sealed class MainWindow : IDisposable
         {
-            _standIn = standIn;
-            if (_me != Guid.Empty)
-                return;
-            _me = standIn.SignIn();
-            // The hidden desktop window before the start, so the licence reminder is the newest window.
-            Ui.Run(() => Program.MainForm = new MainForm(), 60);
-            Ui.Run(() => DesktopDialog.Synchronizing = false);
-            TorviviaClientSettings.SupressFirstHelp = true;
-            Ui.OnMessage();
-            Ui.Run(() => Program.MainForm.Show(), 60);
+            public readonly StandIn StandIn = new StandIn();
+            public readonly Guid Me;
+
+            public MainWindow()
+            {
+                Me = StandIn.SignIn();
+                // The hidden desktop window before the start, so the licence reminder is the newest window.
+                Ui.Run(() => Program.MainForm = new MainForm(), 60);
+                Ui.Run(() => DesktopDialog.Synchronizing = false);
+                TorviviaClientSettings.SupressFirstHelp = true;
+                Ui.OnMessage();
+                Ui.Run(() => Program.MainForm.Show(), 60);
+            }
+
+            public void Dispose()
+            {
+                Ui.Run(() => Program.MainForm.DoClose());
+                StandIn.Dispose();
+                // The UI thread's loop ends here, so the test domain unloads without aborting it.
+                Ui.Run(Application.ExitThread);
+            }
+        }
+
+        private readonly StandIn _standIn;
+        private readonly Guid _me;
+
+        public ExportTests(MainWindow window)
+        {
+            _standIn = window.StandIn;
+            _me = window.Me;
         }
 
         private Store Store => _standIn.Store;
