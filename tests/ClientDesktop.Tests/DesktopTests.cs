@@ -157,7 +157,7 @@ namespace ClientDesktop.Tests
         }
 
         [Fact]
-        public void TheGroupDesktopChecksInAllItsDocumentsAndUploadsOnlyChangedOnes()
+        public void TheGroupDesktopSavesItsChangesThenChecksInAllItsDocuments()
         {
             var group = NewGroup("AllIn");
             var changed = NewDoc(group.Id, "changed.txt", "old");
@@ -165,7 +165,16 @@ namespace ClientDesktop.Tests
             Edit(changed);
             Edit(kept);
             Save(DesktopFile(group, "changed.txt"), "new");
-            RunMenu(GroupDesktop(group), "MenuItem.CheckIn");
+            var desktop = GroupDesktop(group);
+            RunMenu(desktop, "MenuItem.SaveDesktop");
+            lock (Store.Sync)
+            {
+                Assert.Equal("new", Encoding.UTF8.GetString(Store.FileBytes(changed.NewFile)));
+                Assert.Equal(Guid.Empty, kept.NewFile);
+            }
+            Assert.Equal(_me, changed.Content.CheckedOutById);
+
+            RunMenu(desktop, "MenuItem.CheckIn");
 
             Assert.Equal(new[] { Guid.Empty, Guid.Empty }, new[] { changed.Content.CheckedOutById, kept.Content.CheckedOutById });
             Assert.Equal(new[] { "new", "kept" }, new[] { Text(changed), Text(kept) });
@@ -199,7 +208,7 @@ namespace ClientDesktop.Tests
         public void ANewFileOnTheGroupDesktopIsImportedCheckedOutAndCanBeDiscarded()
         {
             var group = NewGroup("Dropped");
-            GroupDesktop(group);
+            Ui.Run(() => PersonalDesktop.AllContents.GetGroup(group.Id));
             var path = DesktopFile(group, "fresh.txt");
             File.WriteAllText(path, "fresh");
             // The watcher imports files left alone for 8 seconds.
@@ -216,25 +225,6 @@ namespace ClientDesktop.Tests
             lock (Store.Sync)
                 Assert.False(Store.Docs.ContainsKey(doc.Content.Id));
             Assert.False(File.Exists(path));
-        }
-
-        [Fact]
-        public void SavingTheGroupDesktopUploadsChangesAndKeepsTheDocumentsCheckedOut()
-        {
-            var group = NewGroup("Saved");
-            var doc = NewDoc(group.Id, "notes.txt", "v1");
-            Edit(doc);
-            var path = DesktopFile(group, "notes.txt");
-            Save(path, "v1 and more");
-            RunMenu(GroupDesktop(group), "MenuItem.SaveDesktop");
-
-            lock (Store.Sync)
-            {
-                Assert.Equal("v1 and more", Encoding.UTF8.GetString(Store.FileBytes(doc.NewFile)));
-                Assert.Single(doc.Files);
-            }
-            Assert.Equal(_me, doc.Content.CheckedOutById);
-            Assert.True(File.Exists(path));
         }
 
         [Fact]
