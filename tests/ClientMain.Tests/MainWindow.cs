@@ -82,6 +82,9 @@ namespace ClientMain.Tests
             lock (StandIn.Store.Sync)
                 Assert.Equal(UserState.LoggedOff, StandIn.Store.Accounts.Single(a => a.User.Id == UserId).User.UserState);
             WaitFor(() => Window.IsDisposed);
+            // The toolbox window, hidden once shown, stays undisposed under Mono: its controls'
+            // finalizers would fail after the run (the X display is gone by then).
+            Ui.Run(() => Field<ToolboxWindow>(Window, "_toolboxWindow").Dispose());
             StandIn.Dispose();
         }
     }
