@@ -159,6 +159,9 @@ namespace ClientSearch.Tests
         public void Dispose()
         {
             Ui.Run(() => Window.DoClose());
+            StandIn.Dispose();
+            // The UI thread's loop ends here, so the test domain unloads without aborting it.
+            Ui.Run(Application.ExitThread);
         }
     }
 
