@@ -47,6 +47,9 @@ namespace Torvivia.ServerStandIn
             definition.Id = Guid.NewGuid();
             definition.Caption = caption;
             definition.PropSourceType = PropertyDefinitionSourceType.UserDefined;
+            // The client's new fields name no content type: a group's field is one of its contents.
+            if (definition.ContentType == ContentType.None)
+                definition.ContentType = ContentType.Content;
             if (definition is SelectionPropDef selection)
                 NameNodes(selection.SelectionValueNodes);
             _store.PropertyDefinitions[definition.Id] = definition;

@@ -50,7 +50,7 @@ namespace ClientFields.Tests
         {
             var response = ServiceClient.TorviviaServiceClient.AddPropertyDefinition(new AddPropertyDefinitionArg
             {
-                PropertyDefinition = new SingleLineTextPropDef { GroupId = GroupId, Name = caption, PropGroupId = propGroupId, ContentType = GarleVia.ContentType.Content }
+                PropertyDefinition = new SingleLineTextPropDef { GroupId = GroupId, Name = caption, PropGroupId = propGroupId }
             });
             Assert.Equal(AddPropertyDefinitionResult.Successfully, response.Result);
             Cache.PropertyDefinitions.Clear();
