@@ -2778,7 +2778,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
             var order = new SortedList<Guid, Guid>(ids.Length, GuidComparer.Instance);
             foreach (var c in ids)
             {
-                order[c] = Program.MainForm.AddMessagePredicate(ItemMessageType.Trashed, groupId, c);
+                order[c] = Program.MainForm.AddMessagePredicate(ItemMessageType.RevertedCheckOut, groupId, c);
             }
             var resp = ServiceClient.TorviviaServiceClient.RevertCheckOut(new RevertCheckOutArg(revert.ToIds()));
             switch (resp.Result)
@@ -2795,7 +2795,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                     {
                         foreach (var c in resp.NotRevertedContentIds)
                         {
-                            Program.MainForm.RemoveMessagePredicate(c);
+                            Program.MainForm.RemoveMessagePredicate(order[c]);
                         }
                         break;
                     }
@@ -2831,7 +2831,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
             var order = new SortedList<Guid, Guid>(ids.Length, GuidComparer.Instance);
             foreach (var c in ids)
             {
-                order[c] = Program.MainForm.AddMessagePredicate(ItemMessageType.Trashed, groupId, c);
+                order[c] = Program.MainForm.AddMessagePredicate(ItemMessageType.RevertedCheckOut, groupId, c);
             }
             var resp = ServiceClient.TorviviaServiceClient.RevertCheckOut(new RevertCheckOutArg(revert.ToIds()));
             switch (resp.Result)
@@ -2848,7 +2848,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                     {
                         foreach (var c in resp.NotRevertedContentIds)
                         {
-                            Program.MainForm.RemoveMessagePredicate(c);
+                            Program.MainForm.RemoveMessagePredicate(order[c]);
                         }
                         break;
                     }
