@@ -11,7 +11,19 @@ mkdir -p out
 for dll in tests/*/bin/Debug/*.Tests.dll; do
   name=$(basename "$dll" .dll)
   rm -f "out/$name.xml"
-  xvfb-run -a mono "$runner" "$dll" -noshadow -xml "out/$name.xml" || status=1
+  # Without an app domain of its own: under Mono the WinForms finalizers of the domain's unload hang
+  # or crash the runner before it writes its results. The runner then reads the test project's
+  # configuration as its own (a copy of it beside a copy of the runner). The client's own threads
+  # outlive the tests, so the runner is ended once its result file is written (or after 20 minutes).
+  mkdir -p "out/runner-$name"; cp "$(dirname "$runner")"/* "out/runner-$name/"
+  [ -f "$dll.config" ] && cp "$dll.config" "out/runner-$name/xunit.console.exe.config"
+  setsid xvfb-run -a mono "out/runner-$name/xunit.console.exe" "$dll" -noshadow -noappdomain -xml "out/$name.xml" &
+  pid=$!
+  for _ in $(seq 1 1200); do
+    { [ -s "out/$name.xml" ] || ! kill -0 "$pid" 2>/dev/null; } && break
+    sleep 1
+  done
+  sleep 2; kill -- -"$pid" 2>/dev/null; wait "$pid" 2>/dev/null
   p=$(grep -o 'passed="[0-9]*"' "out/$name.xml" | head -1 | grep -o '[0-9]*'); f=$(grep -o 'failed="[0-9]*"' "out/$name.xml" | head -1 | grep -o '[0-9]*')
   passed=$((passed + ${p:-0})); failed=$((failed + ${f:-1}))
 done

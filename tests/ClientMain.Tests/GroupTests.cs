@@ -127,8 +127,13 @@ namespace ClientMain.Tests
                 benId = store.Accounts.First(a => a.User.Id != _main.UserId).User.Id;
             var toolbox = Field<ToolboxControl>(Window, "toolboxControl");
             var tree = Field<TreeView>(toolbox, "tvMember");
+            // The group as the client has it now (the server's messages may not have come yet), shown in
+            // the same UI turn as the action (a toolbox update of an earlier test may still come in).
+            void Show() => Window.Toolbox.Show(Groups.Instance.GetGroups(true).Single(g => g.Id == group.Id), null, false, ToolboxTab.Members);
             void Drop(object data, string roleNode) => Ui.Run(() =>
             {
+                if ((toolbox.Content as TorviviaGroup)?.Id != group.Id)
+                    Show();
                 var node = tree.Nodes[roleNode];
                 var point = tree.PointToScreen(new System.Drawing.Point(node.Bounds.X + 2, node.Bounds.Y + 2));
                 var e = new DragEventArgs(new DataObject(data), 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.None);
@@ -138,8 +143,7 @@ namespace ClientMain.Tests
             });
             Role RoleOfBen() { lock (store.Sync) return store.RoleOf(group.Id, benId); }
             TreeNode NodeOfBen() => tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).SingleOrDefault(n => ((TorviviaUser)n.Tag).Id == benId);
-            // The group as the client has it now (the server's messages may not have come yet).
-            void Reload() => Ui.Run(() => Window.Toolbox.Show(Groups.Instance.GetGroups(true).Single(g => g.Id == group.Id), null, false, ToolboxTab.Members));
+            void Reload() => Ui.Run(Show);
 
             Ui.Run(() =>
             {
@@ -158,6 +162,8 @@ namespace ClientMain.Tests
             Assert.Equal("mbDesign", Ui.Run(() => NodeOfBen().Parent.Name));
             Ui.Run(() =>
             {
+                if ((toolbox.Content as TorviviaGroup)?.Id != group.Id)
+                    Show();
                 var bounds = NodeOfBen().Bounds;
                 Call(toolbox, "TvMemberMouseUp", tree, new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 2, bounds.Y + 2, 0));
                 Field<ContextMenuStrip>(toolbox, "groupMemberContextMenuStrip").Close();

@@ -25,6 +25,9 @@ namespace ClientTestKit
 
         public StandIn()
         {
+            // The stand-in's service threads wait in the thread pool that Mono's HTTP client needs for
+            // every request it schedules: enough threads from the start, so no request waits for one.
+            System.Threading.ThreadPool.SetMinThreads(64, 64);
             Client.Start();
             Settings = ServerSettings.Load(Path.Combine(Path.GetDirectoryName(typeof(Store).Assembly.Location), "server.settings.xml"));
             Store = new Store(Settings);
