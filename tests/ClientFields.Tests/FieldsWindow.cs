@@ -85,6 +85,8 @@ namespace ClientFields.Tests
         {
             Ui.Run(() => Program.MainForm.DoClose());
             StandIn.Dispose();
+            // The UI thread's loop ends here, so the test domain unloads without aborting it.
+            Ui.Run(System.Windows.Forms.Application.ExitThread);
         }
     }
 
