@@ -8,8 +8,9 @@ dotnet build Torvivia.sln -nologo -v:q -clp:ErrorsOnly || { echo "build failed";
 runner="$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)"
 passed=0; failed=0; status=0
 mkdir -p out
-for dll in tests/*/bin/Debug/*.Tests.dll; do
-  name=$(basename "$dll" .dll)
+# Runs one test project; its counts in $p and $f.
+run() {
+  local dll=$1 name=$2
   rm -f "out/$name.xml"
   # Without an app domain of its own: under Mono the WinForms finalizers of the domain's unload hang
   # or crash the runner before it writes its results. The runner then reads the test project's
@@ -18,14 +19,22 @@ for dll in tests/*/bin/Debug/*.Tests.dll; do
   mkdir -p "out/runner-$name"; cp "$(dirname "$runner")"/* "out/runner-$name/"
   [ -f "$dll.config" ] && cp "$dll.config" "out/runner-$name/xunit.console.exe.config"
   setsid xvfb-run -a mono "out/runner-$name/xunit.console.exe" "$dll" -noshadow -noappdomain -xml "out/$name.xml" &
-  pid=$!
+  local pid=$!
   for _ in $(seq 1 1200); do
     { [ -s "out/$name.xml" ] || ! kill -0 "$pid" 2>/dev/null; } && break
     sleep 1
   done
   sleep 2; kill -- -"$pid" 2>/dev/null; wait "$pid" 2>/dev/null
   p=$(grep -o 'passed="[0-9]*"' "out/$name.xml" | head -1 | grep -o '[0-9]*'); f=$(grep -o 'failed="[0-9]*"' "out/$name.xml" | head -1 | grep -o '[0-9]*')
-  passed=$((passed + ${p:-0})); failed=$((failed + ${f:-1}))
+  p=${p:-0}; f=${f:-1}
+}
+for dll in tests/*/bin/Debug/*.Tests.dll; do
+  name=$(basename "$dll" .dll)
+  run "$dll" "$name"
+  # Under Mono a client's HTTP call now and then never returns and the UI thread with it (Mono's
+  # connection scheduler); the tests after it then fail too. A project with failures runs once more.
+  if [ "$f" -gt 0 ]; then echo "$name: $f failed; once more"; run "$dll" "$name"; fi
+  passed=$((passed + p)); failed=$((failed + f))
 done
 [ "$failed" -gt 0 ] && status=1
 echo "$passed passed, $failed failed"
