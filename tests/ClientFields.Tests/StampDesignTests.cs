@@ -69,5 +69,25 @@ namespace ClientFields.Tests
             // Saved: leaving the stamp asks nothing.
             Assert.True(Ui.Run(() => stamp.Close(), 10));
         }
+
+        [Fact]
+        public void StampActionsAreRefusedWithoutTheServersLicenceAndExportActionsWithoutTheExportRight()
+        {
+            var stamp = NewStamp("Acted");
+            var pages = Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(stamp, null, false, ToolboxTab.Properties);
+                return Field<TabControl>(Toolbox, "toolboxTabs").TabPages.Cast<TabPage>().ToArray();
+            });
+            Assert.False(Program.ServerInfo.StampActions);
+            Assert.Contains(Field<TabPage>(Toolbox, "tabStampDesign"), pages);
+            Assert.DoesNotContain(Field<TabPage>(Toolbox, "tabActions"), pages);
+
+            Assert.False(Ui.Run(() => Contacts.Me.ExportStampAction));
+            var offered = Ui.Run(() => ((IToolboxItem)stamp).Menus(ToolboxTab.Actions, null).Single(m => m.Title == LorvoMex.ResourceStrings.Get("MenuItem.AddAction")).SubMenus.Select(m => m.Title).ToArray());
+            Assert.Equal(new[] { "MenuItem.Action.AddUrlAction", "MenuItem.Action.AddEmailAction" }.Select(LorvoMex.ResourceStrings.Get), offered);
+            // Its action, reached otherwise, opens no dialog either.
+            Ui.Run(() => Call(stamp, "AddExportAction", stamp), 10);
+        }
     }
 }
