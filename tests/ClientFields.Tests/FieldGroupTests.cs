@@ -1,0 +1,61 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ClientTestKit;
+using Torvivia.ServerStandIn;
+using Torvivia.WindowsClient;
+using Torvivia.WindowsClient.TorviviaServiceReference;
+using Xunit;
+using static ClientFields.Tests.FieldsWindow;
+
+namespace ClientFields.Tests
+{
+    [Collection("client")]
+    public class FieldGroupTests
+    {
+        private readonly FieldsWindow _main;
+
+        public FieldGroupTests(FieldsWindow main)
+        {
+            _main = main;
+        }
+
+        private PropertyGroup NewGroup(string caption)
+        {
+            Guid id;
+            lock (_main.Store.Sync)
+            {
+                id = Guid.NewGuid();
+                _main.Store.PropertyGroups[id] = new PropertyGroup(_main.GroupId) { Id = id, Caption = caption };
+            }
+            return Ui.Run(() =>
+            {
+                Cache.PropertyGroups.Remove(_main.GroupId);
+                return Cache.PropertyGroups.Get(_main.GroupId).Single(g => g.Id == id);
+            });
+        }
+
+        private PropertyGroup Stored(Guid id)
+        {
+            lock (_main.Store.Sync)
+                return _main.Store.PropertyGroups.TryGetValue(id, out var group) ? group : null;
+        }
+
+        [Fact]
+        public void FieldGroupIsRenamedAndDeleted()
+        {
+            var group = NewGroup("Supplier");
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = "Vendor";
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() => new PropGroup(group).EditPropGroup(), 60);
+            Assert.Equal("Vendor", Stored(group.Id).Caption);
+
+            Ui.OnMessage(DialogResult.Yes);
+            Ui.Run(() => RunMenu(group, "MenuItem.DeleteFieldGroup"), 60);
+            WaitFor(() => Stored(group.Id) == null);
+        }
+    }
+}
