@@ -57,5 +57,41 @@ namespace ClientFields.Tests
             Ui.Run(() => RunMenu(group, "MenuItem.DeleteFieldGroup"), 60);
             WaitFor(() => Stored(group.Id) == null);
         }
+
+        [Fact]
+        public void FieldIsRenamedAndDeleted()
+        {
+            var id = _main.NewField("Order date");
+            var field = Ui.Run(() => Cache.PropertyDefinitions.Get(id));
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = "Delivery date";
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() => RunMenu(field, "MenuItem.Edit"), 60);
+            lock (_main.Store.Sync)
+                Assert.Equal("Delivery date", _main.Store.PropertyDefinitions[id].Caption);
+
+            field = Ui.Run(() => Cache.PropertyDefinitions.Get(id));
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = string.Format(LorvoMex.ResourceStrings.Get("PropDefDeleteDialog.Term"), field.Name);
+                Ui.Click(d, "okButton");
+            });
+            Ui.OnMessage();
+            Ui.Run(() =>
+            {
+                RunMenu(field, "MenuItem.Delete");
+                // The result comes from a task as a message box.
+                for (var i = 0; i < 400 && Ui.Messages.Count == 0; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+            }, 60);
+            Assert.Equal(new[] { "RemovePropertyDefinitionResult.Successfully" }, Ui.Messages);
+            lock (_main.Store.Sync)
+                Assert.False(_main.Store.PropertyDefinitions.ContainsKey(id));
+        }
     }
 }
