@@ -6,6 +6,7 @@ using Torvivia.ServerStandIn;
 using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
+using Program = Torvivia.WindowsClient.Program;
 using static ClientFields.Tests.FieldsWindow;
 
 namespace ClientFields.Tests
@@ -92,6 +93,30 @@ namespace ClientFields.Tests
             Assert.Equal(new[] { "RemovePropertyDefinitionResult.Successfully" }, Ui.Messages);
             lock (_main.Store.Sync)
                 Assert.False(_main.Store.PropertyDefinitions.ContainsKey(id));
+        }
+
+        private static ToolboxControl Toolbox => Field<ToolboxControl>(Program.MainForm.Toolbox, "_toolboxControl");
+
+        [Fact]
+        public void InputSupportFromEarlierInputIsSavedWithItsKeyFieldAndSqlIsNotOffered()
+        {
+            var group = NewGroup("Address");
+            var street = _main.NewField("Street", group.Id);
+            _main.NewField("Town", group.Id);
+            Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(group, selectedTab: ToolboxTab.InputSupport);
+                var combo = Field<ComboBox>(Toolbox, "inputSupportComboBox");
+                // No SQL without the server's licence for it.
+                Assert.Equal(new[] { "InputSupportType.None", "InputSupportType.Cache" }.Select(LorvoMex.ResourceStrings.Get), combo.Items.Cast<object>().Select(i => i.ToString()));
+                combo.SelectedIndex = 1;
+                var grid = Field<DataGridView>(Toolbox, "inputSupportDataGrid");
+                grid.Rows.Cast<DataGridViewRow>().Single(r => ((PropertyDefinition)r.Tag).Id == street).Cells[2].Value = true;
+                RunMenu(group, "MenuItem.SaveChanges", ToolboxTab.InputSupport);
+            });
+            WaitFor(() => { lock (_main.Store.Sync) return Stored(group.Id).InputSupportType == InputSupportType.Cache; });
+            lock (_main.Store.Sync)
+                Assert.Equal(new[] { "Street" }, _main.Store.PropertyDefinitions.Values.Where(d => d.PropGroupId == group.Id && d.IsKeyProp).Select(d => d.Caption));
         }
     }
 }
