@@ -118,5 +118,18 @@ namespace ClientFields.Tests
             lock (_main.Store.Sync)
                 Assert.Equal(new[] { "Street" }, _main.Store.PropertyDefinitions.Values.Where(d => d.PropGroupId == group.Id && d.IsKeyProp).Select(d => d.Caption));
         }
+
+        [Fact]
+        public void FieldImportRulesAreNotOfferedWithoutTheServersLicence()
+        {
+            var id = _main.NewField("Invoice number");
+            var tabs = Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(Cache.PropertyDefinitions.Get(id), ignoreEqualContent: false);
+                return Field<TabControl>(Toolbox, "toolboxTabs").TabPages.Cast<TabPage>().Select(t => t.Name).ToList();
+            });
+            // No tabFieldImportDefinition: metadata import is licensed and the stand-in grants no licence.
+            Assert.Equal(new[] { "tabProps", "tabReferences" }, tabs);
+        }
     }
 }
