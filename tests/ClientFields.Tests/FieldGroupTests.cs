@@ -112,6 +112,8 @@ namespace ClientFields.Tests
                 combo.SelectedIndex = 1;
                 var grid = Field<DataGridView>(Toolbox, "inputSupportDataGrid");
                 grid.Rows.Cast<DataGridViewRow>().Single(r => ((PropertyDefinition)r.Tag).Id == street).Cells[2].Value = true;
+                // Selecting the same field group again (a click on its node) keeps the unsaved settings.
+                Program.MainForm.Toolbox.Show(group, selectedTab: ToolboxTab.InputSupport);
                 RunMenu(group, "MenuItem.SaveChanges", ToolboxTab.InputSupport);
             });
             WaitFor(() => { lock (_main.Store.Sync) return Stored(group.Id).InputSupportType == InputSupportType.Cache; });

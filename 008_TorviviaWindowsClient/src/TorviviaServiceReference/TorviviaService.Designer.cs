@@ -112,7 +112,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 			if (other == null)
 				return false;
 
-			return ReferenceEquals(this, other) && CaptionField != other.CaptionField && OpenField != other.OpenField;
+			return IdField == other.IdField && CaptionField == other.CaptionField && OpenField == other.OpenField;
 		}
 
 		private void Save()
