@@ -1,0 +1,137 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ClientTestKit;
+using Torvivia.ServerStandIn;
+using Torvivia.WindowsClient;
+using Torvivia.WindowsClient.TorviviaServiceReference;
+using Xunit;
+using Program = Torvivia.WindowsClient.Program;
+using static ClientFields.Tests.FieldsWindow;
+
+namespace ClientFields.Tests
+{
+    [Collection("client")]
+    public class FieldGroupTests
+    {
+        private readonly FieldsWindow _main;
+
+        public FieldGroupTests(FieldsWindow main)
+        {
+            _main = main;
+        }
+
+        private PropertyGroup NewGroup(string caption)
+        {
+            Guid id;
+            lock (_main.Store.Sync)
+            {
+                id = Guid.NewGuid();
+                _main.Store.PropertyGroups[id] = new PropertyGroup(_main.GroupId) { Id = id, Caption = caption };
+            }
+            return Ui.Run(() =>
+            {
+                Cache.PropertyGroups.Remove(_main.GroupId);
+                return Cache.PropertyGroups.Get(_main.GroupId).Single(g => g.Id == id);
+            });
+        }
+
+        private PropertyGroup Stored(Guid id)
+        {
+            lock (_main.Store.Sync)
+                return _main.Store.PropertyGroups.TryGetValue(id, out var group) ? group : null;
+        }
+
+        [Fact]
+        public void FieldGroupIsRenamedAndDeleted()
+        {
+            var group = NewGroup("Supplier");
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = "Vendor";
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() => new PropGroup(group).EditPropGroup(), 60);
+            Assert.Equal("Vendor", Stored(group.Id).Caption);
+
+            Ui.OnMessage(DialogResult.Yes);
+            Ui.Run(() => RunMenu(group, "MenuItem.DeleteFieldGroup"), 60);
+            WaitFor(() => Stored(group.Id) == null);
+        }
+
+        [Fact]
+        public void FieldIsRenamedAndDeleted()
+        {
+            var id = _main.NewField("Order date");
+            var field = Ui.Run(() => Cache.PropertyDefinitions.Get(id));
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = "Delivery date";
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() => RunMenu(field, "MenuItem.Edit"), 60);
+            lock (_main.Store.Sync)
+                Assert.Equal("Delivery date", _main.Store.PropertyDefinitions[id].Caption);
+
+            field = Ui.Run(() => Cache.PropertyDefinitions.Get(id));
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = string.Format(LorvoMex.ResourceStrings.Get("PropDefDeleteDialog.Term"), field.Name);
+                Ui.Click(d, "okButton");
+            });
+            Ui.OnMessage();
+            Ui.Run(() =>
+            {
+                RunMenu(field, "MenuItem.Delete");
+                // The result comes from a task as a message box.
+                for (var i = 0; i < 400 && Ui.Messages.Count == 0; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+            }, 60);
+            Assert.Equal(new[] { "RemovePropertyDefinitionResult.Successfully" }, Ui.Messages);
+            lock (_main.Store.Sync)
+                Assert.False(_main.Store.PropertyDefinitions.ContainsKey(id));
+        }
+
+        private static ToolboxControl Toolbox => Field<ToolboxControl>(Program.MainForm.Toolbox, "_toolboxControl");
+
+        [Fact]
+        public void InputSupportFromEarlierInputIsSavedWithItsKeyFieldAndSqlIsNotOffered()
+        {
+            var group = NewGroup("Address");
+            var street = _main.NewField("Street", group.Id);
+            _main.NewField("Town", group.Id);
+            Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(group, selectedTab: ToolboxTab.InputSupport);
+                var combo = Field<ComboBox>(Toolbox, "inputSupportComboBox");
+                // No SQL without the server's licence for it.
+                Assert.Equal(new[] { "InputSupportType.None", "InputSupportType.Cache" }.Select(LorvoMex.ResourceStrings.Get), combo.Items.Cast<object>().Select(i => i.ToString()));
+                combo.SelectedIndex = 1;
+                var grid = Field<DataGridView>(Toolbox, "inputSupportDataGrid");
+                grid.Rows.Cast<DataGridViewRow>().Single(r => ((PropertyDefinition)r.Tag).Id == street).Cells[2].Value = true;
+                // Selecting the same field group again (a click on its node) keeps the unsaved settings.
+                Program.MainForm.Toolbox.Show(group, selectedTab: ToolboxTab.InputSupport);
+                RunMenu(group, "MenuItem.SaveChanges", ToolboxTab.InputSupport);
+            });
+            WaitFor(() => { lock (_main.Store.Sync) return Stored(group.Id).InputSupportType == InputSupportType.Cache; });
+            lock (_main.Store.Sync)
+                Assert.Equal(new[] { "Street" }, _main.Store.PropertyDefinitions.Values.Where(d => d.PropGroupId == group.Id && d.IsKeyProp).Select(d => d.Caption));
+        }
+
+        [Fact]
+        public void FieldImportRulesAreNotOfferedWithoutTheServersLicence()
+        {
+            var id = _main.NewField("Invoice number");
+            var tabs = Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(Cache.PropertyDefinitions.Get(id), ignoreEqualContent: false);
+                return Field<TabControl>(Toolbox, "toolboxTabs").TabPages.Cast<TabPage>().Select(t => t.Name).ToList();
+            });
+            // No tabFieldImportDefinition: metadata import is licensed and the stand-in grants no licence.
+            Assert.Equal(new[] { "tabProps", "tabReferences" }, tabs);
+        }
+    }
+}
