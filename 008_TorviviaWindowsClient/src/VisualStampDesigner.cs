@@ -99,6 +99,7 @@ namespace Torvivia.WindowsClient
             if (response.Result != GetPropertyDefinitionsResult.Successfully)
             {
                 TorviviaMessageBox.ShowError("ErrorMessage.ErrorGettingPropertyDefinitions", true);
+                return;
             }
 
             // Rows list definitions in PropDefComparer order.

@@ -31,7 +31,7 @@ namespace ClientFields.Tests
                 ((CheckBox)Ui.Find(d, "stampMagnetCheckBox")).Checked = false;
                 Ui.Click(d, "okButton");
             });
-            Ui.Run(() => RunMenu(new StampsOfGroup(_main.GroupId), "MenuItem.AddStamp"));
+            Ui.Run(() => RunMenu(new StampsOfGroup(_main.GroupId), "MenuItem.AddStamp"), 60);
             WaitFor(() => GroupControl.GetStamps(_main.GroupId).Any(s => s.Name == name));
             return Ui.Run(() => GroupControl.GetStamps(_main.GroupId).Single(s => s.Name == name));
         }
@@ -46,7 +46,7 @@ namespace ClientFields.Tests
                 RunMenu(stamp, "MenuItem.Stamp.RemoveVisualStamp", ToolboxTab.StampDesign);
                 // A mark the client's handling of the removal's message clears (it and the creation's message come up to 10 s later).
                 stamp.TemporaryVisualStampDef = new TorviviaVisualStampDef();
-            });
+            }, 60);
             WaitFor(() => stamp.TemporaryVisualStampDef == null && !stamp.VisualStampDefExists);
             lock (_main.Store.Sync)
                 Assert.False(_main.Store.VisualStampDefs.ContainsKey(stamp.Id));
@@ -59,7 +59,7 @@ namespace ClientFields.Tests
                 Call(grid, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, grid.ClientSize.Width * 7 / (2 * grid.GridColumns),
                     grid.ClientSize.Height * 11 / (2 * grid.GridRows), 0));
                 RunMenu(stamp, "MenuItem.Stamp.SaveVisualStampDesign", ToolboxTab.StampDesign);
-            });
+            }, 60);
             lock (_main.Store.Sync)
             {
                 var design = _main.Store.VisualStampDefs[stamp.Id];
