@@ -242,6 +242,9 @@ namespace ClientDesktop.Tests
             var watch = typeof(PersonalDesktop).GetMethod("WatchFiles", BindingFlags.Instance | BindingFlags.NonPublic);
             for (var i = 0; i < 2; i++)
                 watch.Invoke(PersonalDesktop.AllContents, new object[] { true });
+            // The watcher's own thread may be in its pass at the same time and upload the file itself.
+            for (var i = 0; i < 100 && old.NewFile == Guid.Empty; i++)
+                Thread.Sleep(200);
 
             lock (Store.Sync)
             {
