@@ -500,6 +500,16 @@ namespace Torvivia.WindowsClient
 			return getContentResponse.Contents.ToArray(NullOrEmptyConversion.ToEmpty);
 		}
 
+		/// <summary>
+		/// The desktop area lists the group's checked-out and new desktop documents.
+		/// </summary>
+		private IDataRow[] GetDesktopContent(int startIndex, int itemCount)
+		{
+			_desktopDataRowRepository.Refresh();
+			contentDataView.MaxItemCount = _desktopDataRowRepository.MaxItemCount;
+			return _desktopDataRowRepository.Get(startIndex, itemCount);
+		}
+
 		#endregion
 
 		#region ShowContent
@@ -538,6 +548,7 @@ namespace Torvivia.WindowsClient
 				ServiceClient.TorviviaServiceClient.SearchContent(new SearchContentArg { SearchCondition = _selectedCondition, GroupIds = _groupId.WrapInArray(), Count = 1 });
 			contentDataView.AcquireRows = nodeArea == NodeArea.ClickFinder
 				? GetClickFinderContent
+				: nodeArea == NodeArea.Desktop ? GetDesktopContent
 				: (Func<int, int, IDataRow[]>)GetGroupContent;
 			contentDataView.RefreshDisplay(new BranchInfo(new BranchId(_groupId, magnetId ?? default(Guid), null), nodeArea));
 		}

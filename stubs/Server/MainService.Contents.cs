@@ -222,6 +222,7 @@ namespace Torvivia.ServerStandIn
             if (content.CheckedOutById == me)
             {
                 // A checked-out content gets its new file with ApplyNewVersions.
+                doc.BeforeNewFile = doc.BeforeNewFile ?? Store.Clone(content);
                 doc.NewFile = arg.UploadedStreamId;
                 doc.Synchronized = true;
             }
@@ -414,6 +415,7 @@ namespace Torvivia.ServerStandIn
                 {
                     doc.Files.Add(doc.NewFile);
                     doc.NewFile = Guid.Empty;
+                    doc.BeforeNewFile = null;
                     _store.Changed(doc, me, true);
                     _store.Notify(me, doc.Content.GroupId, id, ItemMessageType.NewVersionApplied);
                 }
@@ -433,6 +435,16 @@ namespace Torvivia.ServerStandIn
 
         private void CheckIn(Store.Doc doc, Guid me, ItemMessageType message)
         {
+            var before = doc.BeforeNewFile;
+            if (message == ItemMessageType.RevertedCheckOut && before != null)
+            {
+                // The discarded upload's file details go with it.
+                doc.Content.FileLength = before.FileLength;
+                doc.Content.FileChangeDate = before.FileChangeDate;
+                doc.Content.FileCreateDate = before.FileCreateDate;
+                doc.Content.FileImportPath = before.FileImportPath;
+            }
+            doc.BeforeNewFile = null;
             doc.Content.CheckedOutById = Guid.Empty;
             doc.Content.CheckedOutDate = default(DateTime);
             doc.CheckedOutInstance = Guid.Empty;

@@ -19,6 +19,8 @@ namespace Torvivia.ServerStandIn
             internal readonly List<Guid> Files = new List<Guid>();
             /// <summary>A stream uploaded while checked out, applied by ApplyNewVersions.</summary>
             internal Guid NewFile;
+            /// <summary>The content as it was before NewFile came, restored when the check-out is reverted.</summary>
+            internal TorviviaContent BeforeNewFile;
             internal Guid CheckedOutInstance;
             internal bool Synchronized = true;
             /// <summary>The content as it was at each earlier version.</summary>

@@ -113,7 +113,22 @@ namespace ClientDesktop.Tests
             Assert.True(shell == null || shell is Win32Exception, shell?.ToString());
         }
 
-        private static IToolboxItem OnDesktop(Store.Doc doc) => Ui.Run(() => PersonalDesktop.AllContents.GetCheckedOutContent(doc.Content.Id));
+        /// <summary>The document's row in the list of its group's Desktop node, selected as a click on the node does.</summary>
+        private static IToolboxItem OnDesktop(Store.Doc doc)
+        {
+            var list = Ui.Run(() =>
+            {
+                GroupControl.ShowGroup(doc.Content.GroupId);
+                var control = ((System.Collections.Generic.IDictionary<Guid, GroupControl>)typeof(GroupControl).GetField("GroupControls", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[doc.Content.GroupId];
+                var node = typeof(GroupControl).GetField("_desktopNode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+                typeof(GroupControl).GetMethod("SelectNode", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new[] { node, (object)ToolboxTab.None });
+                return (LanbeVo.DataView)typeof(GroupControl).GetField("contentDataView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+            });
+            IToolboxItem row = null;
+            for (var i = 0; i < 100 && row == null; i++, Thread.Sleep(100))
+                row = Ui.Run(() => list.GetRowById(TorviviaContent.GetRowId(doc.Content.Id)) as IToolboxItem);
+            return row;
+        }
 
         /// <summary>The Desktop node of the group, opened.</summary>
         private static IToolboxItem GroupDesktop(TorviviaGroup group) => Ui.Run(() =>
@@ -187,14 +202,19 @@ namespace ClientDesktop.Tests
         {
             var group = NewGroup("Reverted");
             var doc = NewDoc(group.Id, "memo.txt", "kept text");
+            var file = new { doc.Content.FileLength, doc.Content.FileChangeDate };
             Edit(doc);
             var path = DesktopFile(group, "memo.txt");
             Save(path, "dropped text");
+            // the changed copy uploaded, then discarded
+            RunMenu(GroupDesktop(group), "MenuItem.SaveDesktop");
+            Assert.NotEqual(Guid.Empty, doc.NewFile);
             RunMenu(OnDesktop(doc), "MenuItem.RevertCheckOut");
 
             Assert.Equal(Guid.Empty, doc.Content.CheckedOutById);
             Assert.Equal("kept text", Text(doc));
             Assert.Equal(1, doc.Content.FileVersion);
+            Assert.Equal(file, new { doc.Content.FileLength, doc.Content.FileChangeDate });
             Assert.False(File.Exists(path));
 
             var other = NewDoc(group.Id, "theirs.txt", "theirs");
