@@ -45,6 +45,7 @@ namespace Torvivia.ServerStandIn
                     DocumentNo = ++_documentNo,
                     Version = 1,
                     IsVisualStamped = false,
+                    InitVersionExists = true,
                     State = ContentState.Ready,
                     VisibilityStatus = VisibilityStatus.Normal,
                     Versioning = group?.Versioning ?? VersioningType.All
