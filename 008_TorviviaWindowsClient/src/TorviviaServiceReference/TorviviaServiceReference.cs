@@ -266,7 +266,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 		internal NameProperty(string value, bool isFilename) {
 			if (isFilename) {
 				try {
-					this.PropertyDefId = PropertyDefinitionInfo.OriginalFilename.Id;
+					this.PropertyDefId = PropertyDefinitionInfo.NameWithoutExt.Id;
 					// For "report.pdf" the editable part is "report" and ".pdf" is kept aside to
 					// be appended again when the value is saved.
 					this.EditableValue = Path.GetFileNameWithoutExtension(value);
