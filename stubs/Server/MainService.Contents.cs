@@ -500,9 +500,11 @@ namespace Torvivia.ServerStandIn
         {
             var me = Me;
             var doc = Readable(arg.ContentId, me);
-            if (doc == null || doc.Content.CheckedOutById != me)
+            // A document of the caller's that never got its file (an import left off) goes as well.
+            var unfilled = doc != null && doc.Files.Count == 0 && doc.Content.CreatorId == me;
+            if (doc == null || doc.Content.CheckedOutById != me && !unfilled)
                 return new DeleteFromDesktopResponse { Result = DeleteFromDesktopResult.ErrorDeletingFromDesktop };
-            if (doc.Content.Version == 0)
+            if (doc.Content.Version == 0 || unfilled)
             {
                 // Never checked in: the document goes.
                 _store.Notify(me, doc.Content.GroupId, Guid.Empty, ItemMessageType.ContentDeleted, doc.Content.Id.ToString("N") + " " + _store.NameOf(doc.Content.Id));
