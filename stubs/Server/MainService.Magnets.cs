@@ -193,11 +193,16 @@ namespace Torvivia.ServerStandIn
                 MagnetId = m.Id,
                 ParentMagnetId = m.ParentMagnetId,
                 Affinity = (_store.IsStatic(m.Id, doc.Content.Id) ? MagnetAffinity.Static : MagnetAffinity.None) | (_store.IsDynamic(m.Id, doc) ? MagnetAffinity.Dynamic : MagnetAffinity.None)
-            }).Where(a => a.Affinity != MagnetAffinity.None);
+            }).ToDictionary(a => a.MagnetId);
+            // The folders above an attaching folder come along, without an affinity of their own:
+            // the client places each attachment in its tree under its parent.
+            var shown = new HashSet<Guid>();
+            foreach (var attaching in magnets.Values.Where(a => a.Affinity != MagnetAffinity.None).ToList())
+                for (var id = attaching.MagnetId; magnets.ContainsKey(id) && shown.Add(id); id = magnets[id].ParentMagnetId) { }
             return new GetReferencesResponse
             {
                 Result = GetReferencesResult.Successfully,
-                AttachingMagnets = magnets.ToArray(),
+                AttachingMagnets = magnets.Values.Where(a => shown.Contains(a.MagnetId)).ToArray(),
                 ContentReferences = doc.Assignments.ToArray()
             };
         }
