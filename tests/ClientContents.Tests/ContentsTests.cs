@@ -177,6 +177,7 @@ namespace ClientContents.Tests
             {
                 _s.Store.PropertyDefinitions[amount.Id] = amount;
                 doc.Content.Properties = new TorviviaProperty[] { new LongProperty { PropertyDefId = amount.Id, Value = 100 } };
+                doc.Content.FileImportPath = Path.Combine(Client.Folder, "invoice.txt");
             }
             var content = Item<TorviviaContent>(doc.Content.Id);
             Ui.On<InputDialog>(d =>
@@ -184,6 +185,16 @@ namespace ClientContents.Tests
                 d.LongValue = 12345;
                 Ui.Click(d, "okButton");
             });
+            // OK with the name as it is
+            Ui.On<InputDialog>(d => Ui.Click(d, "okButton"));
+            Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(content, null, false, ToolboxTab.Properties);
+                EditRow<LongProperty>(p => p.PropertyDefId == amount.Id);
+                EditRow<NameProperty>();
+            });
+            lock (_s.Store.Sync)
+                Assert.Equal("invoice.txt", _s.Store.NameOf(doc.Content.Id));
             Ui.On<InputDialog>(d =>
             {
                 // The name without its extension; the names the group's documents hold are offered in a combo box.
@@ -194,12 +205,7 @@ namespace ClientContents.Tests
                     d.TextBoxValue = "bill";
                 Ui.Click(d, "okButton");
             });
-            Ui.Run(() =>
-            {
-                Program.MainForm.Toolbox.Show(content, null, false, ToolboxTab.Properties);
-                EditRow<LongProperty>(p => p.PropertyDefId == amount.Id);
-                EditRow<NameProperty>();
-            });
+            Ui.Run(() => EditRow<NameProperty>());
             lock (_s.Store.Sync)
             {
                 Assert.Equal(12345L, _s.Store.FieldValue(doc, amount.Id));
@@ -223,6 +229,10 @@ namespace ClientContents.Tests
             Menu(content, ToolboxTab.Properties, "MenuItem.Archive");
             _s.WaitFor(() => doc.Content.ArchiveEndDate != null);
             Assert.InRange(new DateTime(doc.Content.ArchiveEndDate.Value), DateTime.Now.AddYears(2).AddDays(-1), DateTime.Now.AddYears(2));
+            // the archived document selected again shows its archive banner
+            var archived = Item<TorviviaContent>(doc.Content.Id);
+            Ui.Run(() => Program.MainForm.Toolbox.Show(archived, null, false, ToolboxTab.Properties));
+            Assert.Equal(string.Format(LorvoMex.ResourceStrings.Get("Toolbox.ArchiveEnd"), new DateTime(doc.Content.ArchiveEndDate.Value).ToShortDateString()), Ui.Run(() => Field<Control>(Field<ToolboxControl>(Program.MainForm, "toolboxControl"), "archiveLabel").Text));
         }
 
         [Fact]
@@ -267,12 +277,14 @@ namespace ClientContents.Tests
             var group = _s.NewGroup();
             Guid folderId;
             lock (_s.Store.Sync)
-                folderId = _s.Store.NewMagnet(group.Id, Guid.Empty, "Letters", null, _s.Me).Id;
+                folderId = _s.Store.NewMagnet(group.Id, _s.Store.NewMagnet(group.Id, Guid.Empty, "Letters", null, _s.Me).Id, "2024", null, _s.Me).Id;
             var doc = _s.NewDoc(group.Id, "letter.txt", "dear");
             var control = Open(group);
             var folder = Ui.Run(() =>
             {
-                var node = Field<TreeNode>(control, "_contentNode").Nodes.Cast<TreeNode>().Single(n => n.Text == "Letters");
+                var letters = Field<TreeNode>(control, "_contentNode").Nodes.Cast<TreeNode>().Single(n => n.Text == "Letters");
+                letters.Expand();
+                var node = letters.Nodes.Cast<TreeNode>().Single(n => n.Text == "2024");
                 return (TorviviaMagnet)node.GetType().BaseType.GetProperty("ToolboxItem").GetValue(node);
             });
             var content = Item<TorviviaContent>(doc.Content.Id);
@@ -280,6 +292,23 @@ namespace ClientContents.Tests
             Menu(folder, ToolboxTab.Properties, "MenuItem.Clipboard", "MenuItem.AnchorFilesFromClipboard");
             lock (_s.Store.Sync)
                 Assert.True(_s.Store.IsStatic(folderId, doc.Content.Id));
+
+            // detached again with the See-also tab's menu on the folder's entry
+            var filed = Item<TorviviaContent>(doc.Content.Id);
+            Ui.Run(() =>
+            {
+                var toolbox = Field<ToolboxControl>(Program.MainForm, "toolboxControl");
+                Program.MainForm.Toolbox.Show(filed, null, false, ToolboxTab.SeeAlso);
+                var tree = Field<TreeView>(toolbox, "seeAlsoTreeView");
+                tree.ExpandAll();
+                var entry = Descendants(tree.Nodes).First(n => n.Tag is MagnetAttachment a && a.MagnetId == folderId);
+                Call(toolbox, "SeeAlsoTreeViewMouseUp", tree, new MouseEventArgs(MouseButtons.Right, 1, entry.Bounds.X + 5, entry.Bounds.Y + entry.Bounds.Height / 2, 0));
+                Field<ContextMenuStrip>(toolbox, "seeAlsoContextMenuStrip").Items.Cast<ToolStripItem>().Single(i => i.Text == LorvoMex.ResourceStrings.Get("MenuItem.Detach")).PerformClick();
+            });
+            _s.WaitFor(() => !_s.Store.IsStatic(folderId, doc.Content.Id));
         }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> Descendants(TreeNodeCollection nodes) =>
+            nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Descendants(n.Nodes)));
     }
 }

@@ -30,6 +30,35 @@ namespace ClientContents.Tests
             Assert.Equal("hello world", _s.Text(doc));
         }
         [Fact]
+        public void ADuplicateIgnoredAfterARenameLeavesNoDocument()
+        {
+            var group = _s.NewGroup();
+            lock (_s.Store.Sync)
+            {
+                _s.Store.Groups[group.Id].ImportBehaviour = ExistingFilenameImportBehaviour.GenerateNonExistingFilename;
+                _s.Store.Groups[group.Id].AllowDuplicatedContent = AllowDuplicatedContentType.No;
+            }
+            Ui.Run(() => Groups.Instance.GetGroups(true));
+            var first = _s.NewDoc(group.Id, "alpha.txt", "same");
+            var file = _s.NewFile("alpha.txt", "same");
+            Ui.OnFile(file);
+            Session.Menu(group, ToolboxTab.Properties, "MenuItem.New", "MenuItem.ImportFiles");
+            // The name clash: a new name (the group's behaviour); then the same content: ignored.
+            Ui.On<InputDialog>(d => Ui.Click(d, "okButton"));
+            Ui.On<InputDialog>(d => Ui.Click(d, "okButton"));
+            Ui.Run(() =>
+            {
+                for (var i = 0; i < 2000 && FileImporter.FileGetsImportedCurrently(file); i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+            });
+            lock (_s.Store.Sync)
+                Assert.Equal(new[] { first }, _s.Store.DocsOf(group.Id).ToArray());
+        }
+
+        [Fact]
         public void NameClashIsSettledInTheDeferredImportDialogByTheGroupsImportBehaviour()
         {
             var group = _s.NewGroup();
