@@ -788,6 +788,7 @@ namespace LanbeVo
             // 
             // controlsPanel
             // 
+            controlsPanel.Dock = DockStyle.Fill;
             controlsPanel.Location = new Point(0, 0);
             controlsPanel.Name = "controlsPanel";
             controlsPanel.Size = new Size(482, 262);

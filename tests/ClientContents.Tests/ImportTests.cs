@@ -69,8 +69,15 @@ namespace ClientContents.Tests
             var file = _s.NewFile("report.txt", "second");
             Ui.OnFile(file);
             Session.Menu(group, ToolboxTab.Properties, "MenuItem.New", "MenuItem.ImportFiles");
-            // The clash offers the group's behaviour (a new name) first; the user confirms it.
-            Ui.On<InputDialog>(d => Ui.Click(d, "okButton"));
+            // The clash offers the group's behaviour (a new name) first; the user confirms it with
+            // OK, which lies within the dialog.
+            var okShown = false;
+            Ui.On<InputDialog>(d =>
+            {
+                var ok = Ui.Find(d, "okButton");
+                okShown = d.ClientRectangle.Contains(d.RectangleToClient(ok.RectangleToScreen(ok.ClientRectangle)));
+                Ui.Click(d, "okButton");
+            });
             // The import's own thread shows the dialog; the answer is taken while the test waits.
             Ui.Run(() =>
             {
@@ -87,6 +94,7 @@ namespace ClientContents.Tests
                 Assert.Equal("second", _s.Text(renamed));
                 Assert.Equal("first", _s.Text(first));
             }
+            Assert.True(okShown);
         }
     }
 }
