@@ -307,6 +307,8 @@ namespace Torvivia.WindowsClient
 						// read again from the service.
 						Cache.PropertyDefinitions.Clear();
 						ClearStamps(GroupId);
+						// The node's own copy of the field, which the toolbox and the Edit dialog show, takes the new group.
+						((PropertyDefinition)fieldNode.ToolboxItem).PropGroupId = parentField == null ? Guid.Empty : parentField.Id;
 						Program.MainForm.Toolbox.Show(fieldNode.ToolboxItem, null, true, ToolboxTab.None, false, null);
 						// The node is moved in the tree only after the server reports success.
 						fieldNode.Parent.Nodes.Remove(fieldNode);

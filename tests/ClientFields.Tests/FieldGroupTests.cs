@@ -73,6 +73,25 @@ namespace ClientFields.Tests
             lock (_main.Store.Sync)
                 Assert.Equal("Delivery date", _main.Store.PropertyDefinitions[id].Caption);
 
+            // Dragged onto a field group it moves there; OK in its Edit dialog, nothing changed, keeps it there.
+            var target = NewGroup("Shipping");
+            var control = Ui.Run(() => Field<Panel>(Program.MainForm, "groupControlPanel").Controls.OfType<GroupControl>().Single());
+            var tree = Ui.Run(() => Field<TreeView>(control, "treeView"));
+            Func<string, TreeNode> node = text => Nodes(tree.Nodes).FirstOrDefault(n => n.Text == text);
+            Ui.Run(() => GroupControl.UpdateStampTree(_main.GroupId));
+            WaitFor(() => node("Delivery date") != null && node("Shipping") != null);
+            Ui.Run(() =>
+            {
+                node("Shipping").EnsureVisible();
+                var at = tree.PointToScreen(node("Shipping").Bounds.Location);
+                Call(control, "TreeViewDragDrop", tree, new DragEventArgs(new DataObject(node("Delivery date")), 0, at.X + 2, at.Y + 2, DragDropEffects.Move, DragDropEffects.Move));
+            });
+            WaitFor(() => node("Delivery date").Parent.Text == "Shipping");
+            Ui.On<InputDialog>(d => Ui.Click(d, "okButton"));
+            Ui.Run(() => RunMenu(Program.MainForm.Toolbox.Content, "MenuItem.Edit"), 60);
+            lock (_main.Store.Sync)
+                Assert.Equal(target.Id, _main.Store.PropertyDefinitions[id].PropGroupId);
+
             field = Ui.Run(() => Cache.PropertyDefinitions.Get(id));
             Ui.On<InputDialog>(d =>
             {
@@ -94,6 +113,8 @@ namespace ClientFields.Tests
             lock (_main.Store.Sync)
                 Assert.False(_main.Store.PropertyDefinitions.ContainsKey(id));
         }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
 
         private static ToolboxControl Toolbox => Field<ToolboxControl>(Program.MainForm.Toolbox, "_toolboxControl");
 
