@@ -268,7 +268,7 @@ namespace Torvivia.WindowsClient
                                 Filter = new GetPropertyDefinitionsFilter
                                 {
                                     GroupIds = GroupId.WrapInArray(),
-                                    ContentTypeFilter = ContentType.Magnet,
+                                    ContentTypeFilter = ContentType.Content,
                                     SourceFilter = TorviviaServiceReference.PropDefSourceType.All,
                                     TypeFilter = TorviviaServiceReference.PropDefType.All,
                                     SearchableFilter = true

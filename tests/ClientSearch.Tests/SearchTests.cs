@@ -138,6 +138,26 @@ namespace ClientSearch.Tests
                 Assert.Equal("Miller", ((StringEqualsCondition)_main.Store.Conditions[magnets["Miller"].Id]).Value);
             }
             WaitFor(() => Node(control, "Letters") != null && Node(control, "Miller") != null);
+
+            // A search's SaveMenu → Magnet opens the dialog with the search's condition.
+            var search = Ui.Run(() => Field<SearchControl>(Window, "_searchControl"));
+            var simple = Ui.Run(() => { Window.ShowSearchTab(group.Id); return Field<SimpleSearchControl>(search, "_simpleSearchControl"); });
+            WaitFor(() => simple.FieldDefinitions != null);
+            string shown = null;
+            Ui.Run(() =>
+            {
+                Call(simple, "AdvancedSearchButtonClick", null, EventArgs.Empty);
+                SetCondition(Field<RootConditionControl>(search, "_rootConditionControl"), "Customer", "SingleConditionControl.Operator.Equals", "Smith");
+                Call(search, "OnRootConditionControlClick", null, EventArgs.Empty);
+                Ui.On<SimpleMagnetInputDialog>(d =>
+                {
+                    var single = Field<SingleConditionControl>(d.Controls.Find("simpleMagnetConditionPanel", true).Single().Controls.OfType<RootConditionControl>().Single(), "_conditionControl");
+                    shown = Field<Control>(single, "_fieldComboBox").Text + " " + Field<Control>(single, "_value1")?.Text;
+                    Ui.Click(d, "cancelButton");
+                });
+                RunMenu(Window.Toolbox.Content, "SearchView.SaveMenu.Magnet");
+            });
+            Assert.Equal("Customer Smith", shown);
         }
     
         [Fact]
