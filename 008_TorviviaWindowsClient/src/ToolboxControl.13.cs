@@ -237,6 +237,9 @@ namespace Torvivia.WindowsClient
 
             [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "Justified.")]
             public void ApplyClickFinderFields(object s, EventArgs e) {
+                // Commits a tick still in edit: Mono raises no CurrentCellDirtyStateChanged, whose
+                // handler commits it at once.
+                groupEmails.owner.ClickFinderFieldsDataGrid.EndEdit();
                 // Each pending entry maps a field id to whether it should be used (true) or
                 // removed (false).
                 foreach (var item in groupEmails.owner._updateClickFinderFields) {

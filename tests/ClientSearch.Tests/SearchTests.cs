@@ -234,18 +234,29 @@ namespace ClientSearch.Tests
             Ui.Run(() =>
             {
                 Window.Toolbox.Show(Node(control, LorvoMex.ResourceStrings.Get("GroupControl.ClickFinder")), null, true, ToolboxTab.ClickFinderSettings);
-                var row = Field<DataGridView>(toolbox, "ClickFinderFieldsDataGrid").Rows.Cast<DataGridViewRow>().Single(r => (Guid)r.Tag == customer);
-                row.Cells[2].Value = true;
+                // The field's check box is ticked by a mouse click, as the grid gets it; Save follows at once.
+                var grid = Field<DataGridView>(toolbox, "ClickFinderFieldsDataGrid");
+                var box = grid.GetCellDisplayRectangle(2, grid.Rows.Cast<DataGridViewRow>().Single(r => (Guid)r.Tag == customer).Index, false);
+                var click = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
+                foreach (var step in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+                    Call(grid, step, click);
                 Field<ToolStrip>(toolbox, "toolboxMenu").Items.Cast<ToolStripItem>().Single(i => i.Text == LorvoMex.ResourceStrings.Get("MenuItem.SaveChanges")).PerformClick();
             });
             lock (_main.Store.Sync)
                 Assert.Equal(new[] { customer }, _main.Store.ClickFinderFields(group.Id));
 
             // The click finder's tree offers the field's values; a value lists the documents that have it.
-            WaitFor(() => All(Field<TreeView>(control, "treeView").Nodes).Any(n => n.Text == "Smith"));
-            Ui.Run(() => Call(control, "SelectNode", All(Field<TreeView>(control, "treeView").Nodes).Single(n => n.Text == "Smith").PrevNode, ToolboxTab.None));
+            // The value is selected again while its node is gone or new: a rebuild of the tree still under way replaces the nodes.
+            var tree = Ui.Run(() => Field<TreeView>(control, "treeView"));
             var list = Ui.Run(() => Field<TorviviaContentDataView>(control, "contentDataView"));
-            WaitFor(() => RowNames(list).SequenceEqual(new[] { "a.txt", "c.txt" }));
+            WaitFor(() => All(tree.Nodes).Any(n => n.Text == "Smith"));
+            WaitFor(() =>
+            {
+                var miller = All(tree.Nodes).FirstOrDefault(n => n.Text == "Miller" && n.NextNode?.Text == "Smith");
+                if (miller != null && tree.SelectedNode != miller)
+                    Call(control, "SelectNode", miller, ToolboxTab.None);
+                return tree.SelectedNode?.TreeView != null && RowNames(list).SequenceEqual(new[] { "a.txt", "c.txt" });
+            });
         }
     }
 }
