@@ -112,7 +112,8 @@ namespace LanbeVo
 				var hDc = IntPtr.Zero;
 				try
 				{
-					hDc = GetDC(m.HWnd);
+					// Mono has no user32 GetDC: there the border is left to the default painting.
+					try { hDc = GetDC(m.HWnd); } catch (EntryPointNotFoundException) { }
 					if (hDc != IntPtr.Zero)
 					{
 						using (var graphics = Graphics.FromHdc(hDc))

@@ -114,7 +114,8 @@ namespace LanbeVo
                 var hdc = IntPtr.Zero;
                 try
                 {
-                    hdc = GetDC(m.HWnd);
+                    // Mono has no user32 GetDC: there the border is left to the default painting.
+                    try { hdc = GetDC(m.HWnd); } catch (EntryPointNotFoundException) { }
                     if (hdc != IntPtr.Zero)
                     {
                         using (var gr = Graphics.FromHdc(hdc))

@@ -324,6 +324,8 @@ namespace Torvivia.ServerStandIn
                 if (!_store.IsAdmin(group.Id, me))
                     return new SetVersioningTypeResponse { Result = SetVersioningTypeResult.NotAuthorized };
                 group.Versioning = arg.NewVersioningType;
+                // The client reloads a group on this message (it has no handling for VersioningTypeChanged).
+                _store.Notify(me, group.Id, Guid.Empty, ItemMessageType.AdditionalPropertiesChanged);
             }
             else if (_store.Docs.TryGetValue(arg.Id, out var doc))
             {

@@ -229,7 +229,9 @@ namespace ClientMain.Tests
             Ui.On<InputDialog>(d =>
             {
                 // The text values the group's documents hold are offered in a combo box.
-                Descendants(d).OfType<AutoCompleteComboBox>().Single().Text = "Renamed group";
+                var name = Descendants(d).OfType<AutoCompleteComboBox>().Single();
+                name.Text = "Renamed group";
+                name.Refresh();
                 Ui.Click(d, "okButton");
             });
             Ui.Run(() =>
@@ -238,6 +240,8 @@ namespace ClientMain.Tests
                 EditRow<EnumComboBoxProperty<VersioningType>>();
                 EditRow<NameProperty>();
             });
+            // The client's group (which the toolbox shows) gets the new versioning once the server's message came.
+            WaitFor(() => Groups.Instance.TryGetGroup(group.Id).Versioning == VersioningType.All);
             lock (_main.StandIn.Store.Sync)
             {
                 Assert.Equal(VersioningType.All, _main.StandIn.Store.Groups[group.Id].Versioning);
