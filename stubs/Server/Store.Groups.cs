@@ -34,7 +34,7 @@ namespace Torvivia.ServerStandIn
                 VisibilityStatus = VisibilityStatus.Normal,
                 Versioning = versioning,
                 ArchiveSettings = archive,
-                Members = new Dictionary<Role, Guid[]> { { Role.Owner, new[] { ownerId } } },
+                Members = new Dictionary<Role, Guid[]> { { Role.Admin, new[] { ownerId } } },
                 FormerMembers = new Guid[0]
             };
             group.GroupId = group.Id;

@@ -46,12 +46,21 @@ namespace ClientMain.Tests
             Field<System.Collections.Generic.Dictionary<string, System.Collections.Generic.KeyValuePair<Guid, Role>>>(_main.StandIn.Store, "_invitations");
 
         [Fact]
-        public void InvitationOfAGroupAdminGivesThePersonAPinForTheGroupAndRole()
+        public void InvitationByTheGroupsCreatorGivesThePersonAPinForTheGroupAndRole()
         {
-            var group = _main.NewGroup("Invitation group");
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = "Invitation group";
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() => RunMenu(Groups.Instance, "MenuItem.CreateGroup"));
+            var group = Ui.Run(() => Groups.Instance.GetGroups(true).Single(g => g.Id == StoredGroup("Invitation group").Id));
+            // The creator sees himself among the group's members.
+            Ui.Run(() => Window.Toolbox.Show(group, null, false, ToolboxTab.Members));
+            Assert.Contains(Ui.Run(() => Field<TreeView>(Field<ToolboxControl>(Window, "toolboxControl"), "tvMember").Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => ((TorviviaUser)n.Tag).Id).ToList()), id => id == _main.UserId);
             Ui.On<InvitationDialog>(d =>
             {
-                Assert.Same(group, d.SelectedGroup);
+                Assert.Equal(group.Id, d.SelectedGroup.Id);
                 ((ComboBox)Ui.Find(d, "roleCombo")).SelectedIndex = 1;
                 Ui.Fill(d, "nameText", "Carla Diaz");
                 Ui.Fill(d, "emailText", "carla@example.com");
