@@ -538,8 +538,20 @@ namespace Torvivia.WindowsClient
 				ServiceClient.TorviviaServiceClient.SearchContent(new SearchContentArg { SearchCondition = _selectedCondition, GroupIds = _groupId.WrapInArray(), Count = 1 });
 			contentDataView.AcquireRows = nodeArea == NodeArea.ClickFinder
 				? GetClickFinderContent
+				: nodeArea == NodeArea.Clipboard
+				? GetClipboardContent
 				: (Func<int, int, IDataRow[]>)GetGroupContent;
 			contentDataView.RefreshDisplay(new BranchInfo(new BranchId(_groupId, magnetId ?? default(Guid), null), nodeArea));
+		}
+
+		/// <summary>
+		/// The clipboard area lists the documents on the group's clipboard, which the client holds.
+		/// </summary>
+		private IDataRow[] GetClipboardContent(int startIndex, int itemCount)
+		{
+			var contents = GroupContentClipboard.Get(_groupId).GetContents();
+			contentDataView.MaxItemCount = contents.Length;
+			return contents.Skip(startIndex).Take(itemCount).ToArray<IDataRow>();
 		}
 
 		#endregion

@@ -350,19 +350,27 @@ namespace ClientMain.Tests
             var group = _main.NewGroup("Clipboard group");
             var offer = NewDoc(group.Id, "Offer.txt");
             var order = NewDoc(group.Id, "Order.txt");
+            NewDoc(group.Id, "Invoice.txt");
             var clipboard = GroupContentClipboard.Get(group.Id);
-            Ui.Run(() =>
+            var control = Ui.Run(() =>
             {
                 GroupControl.ShowGroup(group.Id);
                 RunMenu(offer, "MenuItem.Clipboard");
                 RunMenu(order, "MenuItem.Clipboard");
-                Assert.True(clipboard.ContainsContent(offer.Id) && clipboard.ContainsContent(order.Id));
-                RunMenu(offer, "MenuItem.RemoveFromClipboard");
-                Assert.False(clipboard.ContainsContent(offer.Id));
-                Assert.True(clipboard.ContainsContent(order.Id));
-                RunMenu(clipboard, "MenuItem.ClearClipboard");
-                Assert.Equal(0, clipboard.ContentCount);
+                var shown = Field<Panel>(Window, "groupControlPanel").Controls.OfType<GroupControl>().Single();
+                Field<TreeView>(shown, "treeView").SelectedNode = Field<TreeNode>(shown, "_clipboardNode");
+                return shown;
             });
+            // The clipboard's list shows the documents on it; a listed one is offered for removal.
+            var list = Field<TorviviaContentDataView>(control, "contentDataView");
+            WaitFor(() => list.MaxItemCount == 2 && list.GetRowById(TorviviaContent.GetRowId(offer.Id)) != null);
+            Ui.Run(() => RunMenu((TorviviaContent)list.GetRowById(TorviviaContent.GetRowId(offer.Id)), "MenuItem.RemoveFromClipboard"));
+            Assert.False(clipboard.ContainsContent(offer.Id));
+            Assert.True(clipboard.ContainsContent(order.Id));
+            WaitFor(() => list.MaxItemCount == 1);
+            Ui.Run(() => RunMenu(clipboard, "MenuItem.ClearClipboard"));
+            Assert.Equal(0, clipboard.ContentCount);
+            WaitFor(() => list.MaxItemCount == 0);
         }
     }
 }
