@@ -1,5 +1,5 @@
 // Stands in for the document-management server, which can't be had: the stand-in's own settings
-// (server.settings.xml): where it listens and the users that may sign in.
+// (server.settings.xml): where it listens and the users that may sign in, with the type of their mail settings.
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
@@ -10,7 +10,7 @@ namespace Torvivia.ServerStandIn
     {
         internal sealed class User
         {
-            internal string Name, Password, DisplayName, Language;
+            internal string Name, Password, DisplayName, Language, MailSettings;
         }
 
         internal int Port;
@@ -35,7 +35,8 @@ namespace Torvivia.ServerStandIn
                 Name = (string)u.Attribute("Name"),
                 Password = (string)u.Attribute("Password"),
                 DisplayName = (string)u.Attribute("DisplayName"),
-                Language = (string)u.Attribute("Language")
+                Language = (string)u.Attribute("Language"),
+                MailSettings = (string)u.Attribute("MailSettings")
             }));
             return settings;
         }

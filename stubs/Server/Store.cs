@@ -54,7 +54,11 @@ namespace Torvivia.ServerStandIn
             if (version != null)
                 AvailableClientVersion = new ProductVersion { Major = version[0], Minor = version[1], Build = version[2] };
             foreach (var user in settings.Users)
-                AddAccount(user.Name, user.Password, user.DisplayName, user.Language);
+            {
+                var account = AddAccount(user.Name, user.Password, user.DisplayName, user.Language);
+                if (!string.IsNullOrEmpty(user.MailSettings))
+                    account.User.EmailSettings = new EmailSettings { EmailSettingsType = (EmailSettingsType)Enum.Parse(typeof(EmailSettingsType), user.MailSettings) };
+            }
         }
 
         internal Account AddAccount(string userName, string password, string displayName, string language)

@@ -263,11 +263,17 @@ namespace ClientMain.Tests
         {
             var store = _main.StandIn.Store;
             var group = _main.NewGroup("Mail group");
-            lock (store.Sync)
+            // The group takes mail in its properties (offered as the server gives the user mail settings).
+            Ui.On<EnumComboBoxInputDialog<EmailImportType>>(d =>
             {
-                store.Groups[group.Id].EmailImportType = EmailImportType.ManualAndAutomated;
-                store.Accounts.Single(a => a.User.Id == _main.UserId).User.EmailSettings = new EmailSettings { EmailSettingsType = EmailSettingsType.UserProfile };
-            }
+                ((ComboBox)Ui.Find(d, "comboBox")).SelectedIndex = (int)EmailImportType.ManualAndAutomated;
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                Window.Toolbox.Show(group, null, false, ToolboxTab.Properties);
+                EditRow<EnumComboBoxProperty<EmailImportType>>();
+            });
             GroupEmail Stored()
             {
                 lock (store.Sync)
@@ -275,7 +281,6 @@ namespace ClientMain.Tests
             }
             Ui.Run(() =>
             {
-                Contacts.Refresh();
                 Window.Toolbox.Show(Groups.Instance.GetGroups(true).Single(g => g.Id == group.Id), null, false, ToolboxTab.EmailAddresses);
                 var emails = Field<GroupEmailGroup>(Field<ToolboxControl>(Window, "toolboxControl"), "groupEmailGroup");
                 Ui.Fill(emails, "newEmailTextBox", "scans@example.com");

@@ -203,8 +203,6 @@ namespace ClientMessages.Tests
             server.Start();
             var port = ((System.Net.IPEndPoint)server.LocalEndpoint).Port;
             EmailSettings Stored() { lock (_main.Store.Sync) return _main.Store.FindAccount(_main.Me).User.EmailSettings; }
-            lock (_main.Store.Sync)
-                _main.Store.FindAccount(_main.Me).User.EmailSettings = new EmailSettings { EmailSettingsType = EmailSettingsType.UserProfile, Active = true };
             Ui.On<InputDialog>(d =>
             {
                 var boxes = Descendants(d).OfType<TextBox>().Where(b => b.Visible).ToArray();
@@ -220,7 +218,6 @@ namespace ClientMessages.Tests
             {
                 Ui.Run(() =>
                 {
-                    Contacts.Refresh();
                     Field<ToolStripMenuItem>(Window, "userProfileMenuItem").PerformClick();
                     Window.Toolbox.Show(Contacts.Me, null, false, ToolboxTab.UserEmailSettings);
                     var toolbox = Field<ToolboxControl>(Window, "toolboxControl");
