@@ -120,6 +120,8 @@ namespace Torvivia.ServerStandIn
             try
             {
                 Caller.User.Language = CultureInfo.GetCultureInfo(arg.Language).Name;
+                // The client fetches the user again on this message (and shows his new language).
+                _store.Notify(Caller.User.Id, Guid.Empty, Caller.User.Id, ItemMessageType.AdditionalPropertiesChanged);
                 return new SetLanguageResponse { Result = SetLanguageResult.Successfully };
             }
             catch (CultureNotFoundException)
