@@ -165,6 +165,8 @@ namespace ClientMain.Tests
                 Ui.OnMessage(DialogResult.Yes);
                 var result = Ui.Run(() => typeof(SelectServer).GetMethod("Connect", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { Window, _main.StandIn.BaseUri }));
                 Assert.True(shown);
+                // Install starts the updater's window from the client's own folder.
+                Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(typeof(SelectServer).Assembly.Location), "Torvivia.UpdaterGui.exe")));
                 // The update is offered, not needed: refusing it keeps the connection.
                 Assert.Equal(DialogResult.OK, result);
             }
