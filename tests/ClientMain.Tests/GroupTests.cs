@@ -46,12 +46,21 @@ namespace ClientMain.Tests
             Field<System.Collections.Generic.Dictionary<string, System.Collections.Generic.KeyValuePair<Guid, Role>>>(_main.StandIn.Store, "_invitations");
 
         [Fact]
-        public void InvitationOfAGroupAdminGivesThePersonAPinForTheGroupAndRole()
+        public void InvitationByTheGroupsCreatorGivesThePersonAPinForTheGroupAndRole()
         {
-            var group = _main.NewGroup("Invitation group");
+            Ui.On<InputDialog>(d =>
+            {
+                d.TextBoxValue = "Invitation group";
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() => RunMenu(Groups.Instance, "MenuItem.CreateGroup"));
+            var group = Ui.Run(() => Groups.Instance.GetGroups(true).Single(g => g.Id == StoredGroup("Invitation group").Id));
+            // The creator sees himself among the group's members.
+            Ui.Run(() => Window.Toolbox.Show(group, null, false, ToolboxTab.Members));
+            Assert.Contains(Ui.Run(() => Field<TreeView>(Field<ToolboxControl>(Window, "toolboxControl"), "tvMember").Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => ((TorviviaUser)n.Tag).Id).ToList()), id => id == _main.UserId);
             Ui.On<InvitationDialog>(d =>
             {
-                Assert.Same(group, d.SelectedGroup);
+                Assert.Equal(group.Id, d.SelectedGroup.Id);
                 ((ComboBox)Ui.Find(d, "roleCombo")).SelectedIndex = 1;
                 Ui.Fill(d, "nameText", "Carla Diaz");
                 Ui.Fill(d, "emailText", "carla@example.com");
@@ -229,7 +238,9 @@ namespace ClientMain.Tests
             Ui.On<InputDialog>(d =>
             {
                 // The text values the group's documents hold are offered in a combo box.
-                Descendants(d).OfType<AutoCompleteComboBox>().Single().Text = "Renamed group";
+                var name = Descendants(d).OfType<AutoCompleteComboBox>().Single();
+                name.Text = "Renamed group";
+                name.Refresh();
                 Ui.Click(d, "okButton");
             });
             Ui.Run(() =>
@@ -238,6 +249,8 @@ namespace ClientMain.Tests
                 EditRow<EnumComboBoxProperty<VersioningType>>();
                 EditRow<NameProperty>();
             });
+            // The client's group (which the toolbox shows) gets the new versioning once the server's message came.
+            WaitFor(() => Groups.Instance.TryGetGroup(group.Id).Versioning == VersioningType.All);
             lock (_main.StandIn.Store.Sync)
             {
                 Assert.Equal(VersioningType.All, _main.StandIn.Store.Groups[group.Id].Versioning);
@@ -250,11 +263,17 @@ namespace ClientMain.Tests
         {
             var store = _main.StandIn.Store;
             var group = _main.NewGroup("Mail group");
-            lock (store.Sync)
+            // The group takes mail in its properties (offered as the server gives the user mail settings).
+            Ui.On<EnumComboBoxInputDialog<EmailImportType>>(d =>
             {
-                store.Groups[group.Id].EmailImportType = EmailImportType.ManualAndAutomated;
-                store.Accounts.Single(a => a.User.Id == _main.UserId).User.EmailSettings = new EmailSettings { EmailSettingsType = EmailSettingsType.UserProfile };
-            }
+                ((ComboBox)Ui.Find(d, "comboBox")).SelectedIndex = (int)EmailImportType.ManualAndAutomated;
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                Window.Toolbox.Show(group, null, false, ToolboxTab.Properties);
+                EditRow<EnumComboBoxProperty<EmailImportType>>();
+            });
             GroupEmail Stored()
             {
                 lock (store.Sync)
@@ -262,7 +281,6 @@ namespace ClientMain.Tests
             }
             Ui.Run(() =>
             {
-                Contacts.Refresh();
                 Window.Toolbox.Show(Groups.Instance.GetGroups(true).Single(g => g.Id == group.Id), null, false, ToolboxTab.EmailAddresses);
                 var emails = Field<GroupEmailGroup>(Field<ToolboxControl>(Window, "toolboxControl"), "groupEmailGroup");
                 Ui.Fill(emails, "newEmailTextBox", "scans@example.com");
@@ -337,19 +355,27 @@ namespace ClientMain.Tests
             var group = _main.NewGroup("Clipboard group");
             var offer = NewDoc(group.Id, "Offer.txt");
             var order = NewDoc(group.Id, "Order.txt");
+            NewDoc(group.Id, "Invoice.txt");
             var clipboard = GroupContentClipboard.Get(group.Id);
-            Ui.Run(() =>
+            var control = Ui.Run(() =>
             {
                 GroupControl.ShowGroup(group.Id);
                 RunMenu(offer, "MenuItem.Clipboard");
                 RunMenu(order, "MenuItem.Clipboard");
-                Assert.True(clipboard.ContainsContent(offer.Id) && clipboard.ContainsContent(order.Id));
-                RunMenu(offer, "MenuItem.RemoveFromClipboard");
-                Assert.False(clipboard.ContainsContent(offer.Id));
-                Assert.True(clipboard.ContainsContent(order.Id));
-                RunMenu(clipboard, "MenuItem.ClearClipboard");
-                Assert.Equal(0, clipboard.ContentCount);
+                var shown = Field<Panel>(Window, "groupControlPanel").Controls.OfType<GroupControl>().Single();
+                Field<TreeView>(shown, "treeView").SelectedNode = Field<TreeNode>(shown, "_clipboardNode");
+                return shown;
             });
+            // The clipboard's list shows the documents on it; a listed one is offered for removal.
+            var list = Field<TorviviaContentDataView>(control, "contentDataView");
+            WaitFor(() => list.MaxItemCount == 2 && list.GetRowById(TorviviaContent.GetRowId(offer.Id)) != null);
+            Ui.Run(() => RunMenu((TorviviaContent)list.GetRowById(TorviviaContent.GetRowId(offer.Id)), "MenuItem.RemoveFromClipboard"));
+            Assert.False(clipboard.ContainsContent(offer.Id));
+            Assert.True(clipboard.ContainsContent(order.Id));
+            WaitFor(() => list.MaxItemCount == 1);
+            Ui.Run(() => RunMenu(clipboard, "MenuItem.ClearClipboard"));
+            Assert.Equal(0, clipboard.ContentCount);
+            WaitFor(() => list.MaxItemCount == 0);
         }
     }
 }
