@@ -169,6 +169,9 @@ namespace ClientMessages.Tests
                 Assert.Equal(other, _main.Store.FindAccount(_main.Me).User.Language);
             }
             Assert.Equal(other, chosen);
+            // The profile shows the new language once the server told of the change.
+            var toolbox = Field<ToolboxControl>(Window, "toolboxControl");
+            WaitFor(() => Field<ListView>(toolbox, "lvProps").Items.Cast<ListViewItem>().Any(i => i.SubItems.Count > 1 && i.SubItems[1].Text == System.Globalization.CultureInfo.GetCultureInfo(other).NativeName));
         }
 
         [Fact]
@@ -203,8 +206,6 @@ namespace ClientMessages.Tests
             server.Start();
             var port = ((System.Net.IPEndPoint)server.LocalEndpoint).Port;
             EmailSettings Stored() { lock (_main.Store.Sync) return _main.Store.FindAccount(_main.Me).User.EmailSettings; }
-            lock (_main.Store.Sync)
-                _main.Store.FindAccount(_main.Me).User.EmailSettings = new EmailSettings { EmailSettingsType = EmailSettingsType.UserProfile, Active = true };
             Ui.On<InputDialog>(d =>
             {
                 var boxes = Descendants(d).OfType<TextBox>().Where(b => b.Visible).ToArray();
@@ -220,7 +221,6 @@ namespace ClientMessages.Tests
             {
                 Ui.Run(() =>
                 {
-                    Contacts.Refresh();
                     Field<ToolStripMenuItem>(Window, "userProfileMenuItem").PerformClick();
                     Window.Toolbox.Show(Contacts.Me, null, false, ToolboxTab.UserEmailSettings);
                     var toolbox = Field<ToolboxControl>(Window, "toolboxControl");
