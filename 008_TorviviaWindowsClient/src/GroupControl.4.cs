@@ -548,7 +548,8 @@ namespace Torvivia.WindowsClient
 				ServiceClient.TorviviaServiceClient.SearchContent(new SearchContentArg { SearchCondition = _selectedCondition, GroupIds = _groupId.WrapInArray(), Count = 1 });
 			contentDataView.AcquireRows = nodeArea == NodeArea.ClickFinder
 				? GetClickFinderContent
-				: nodeArea == NodeArea.Desktop ? GetDesktopContent
+				: nodeArea == NodeArea.Desktop
+				? GetDesktopContent
 				: nodeArea == NodeArea.Clipboard
 				? GetClipboardContent
 				: (Func<int, int, IDataRow[]>)GetGroupContent;
