@@ -14,9 +14,17 @@ namespace ZALVITRO.FormsUtilities
         [PublicAPI]
         public static bool BringToFront(IntPtr hWnd)
         {
-            if (User32.IsIconic(hWnd))
-                User32.ShowWindow(hWnd, User32.SW_RESTORE);
-            return User32.SetForegroundWindow(hWnd);
+            try
+            {
+                if (User32.IsIconic(hWnd))
+                    User32.ShowWindow(hWnd, User32.SW_RESTORE);
+                return User32.SetForegroundWindow(hWnd);
+            }
+            catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
+            {
+                // No user32 (as under Mono): the window is left where it is.
+                return false;
+            }
         }
     }
 }
