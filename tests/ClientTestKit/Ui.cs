@@ -20,7 +20,11 @@ namespace ClientTestKit
         private const string MessageBoxForm = "System.Windows.Forms.MessageBox+MessageBoxForm";
         private const string FileDialogForm = "System.Windows.Forms.CommonDialog+DialogForm";
 
+        /// <summary>The limits given are those of an idle machine; a busy two-core machine may take this many times as long.</summary>
+        internal const int Busy = 4;
+
         private static Form _host;
+        private static ManualResetEventSlim _done = new ManualResetEventSlim(true);
         private static bool _answering, _abort;
         private static string _closed;
         private static Form _messageBox;
@@ -54,8 +58,9 @@ namespace ClientTestKit
 
         /// <summary>
         /// Runs the code on the UI thread and gives its result. Fails with the code's exception, an
-        /// unhandled UI exception, an answer no form took, or after the time with the forms left open
-        /// (which are then closed).
+        /// unhandled UI exception, an answer no form took, or after the time (times <see cref="Busy"/>)
+        /// with the forms left open (which are then closed, and the code awaited, so the next call
+        /// finds the UI thread free).
         /// </summary>
         public static T Run<T>(Func<T> code, int seconds = 30)
         {
@@ -64,7 +69,9 @@ namespace ClientTestKit
             lock (Errors)
                 if (_host == null)
                     StartThread();
-            var done = new ManualResetEventSlim();
+            if (!Idle(seconds))
+                throw new TimeoutException("The UI is still busy with an earlier call; closed: " + _closed);
+            var done = _done = new ManualResetEventSlim();
             lock (Messages)
                 Messages.Clear();
             _host.BeginInvoke((MethodInvoker)(() =>
@@ -73,14 +80,9 @@ namespace ClientTestKit
                 catch (Exception e) { error = e; }
                 finally { done.Set(); }
             }));
-            var finished = done.Wait(TimeSpan.FromSeconds(seconds));
+            var finished = done.Wait(TimeSpan.FromSeconds(seconds * Busy));
             if (!finished)
-            {
-                _closed = "";
-                _abort = true;
-                done.Wait(TimeSpan.FromSeconds(10));
-                _abort = false;
-            }
+                Idle(seconds);
             int left;
             lock (Answers)
             {
@@ -100,6 +102,31 @@ namespace ClientTestKit
             if (left > 0)
                 throw new InvalidOperationException(left + " answer(s) taken by no form");
             return result;
+        }
+
+        /// <summary>Waits until the last code run has returned, closing the forms it left open; false when it has not by then.</summary>
+        private static bool Idle(int seconds)
+        {
+            if (_done.IsSet)
+                return true;
+            _closed = "";
+            _abort = true;
+            var idle = _done.Wait(TimeSpan.FromSeconds(seconds * Busy));
+            _abort = false;
+            return idle;
+        }
+
+        /// <summary>Before each test: the UI thread free, and no answer, message or error left from an earlier test.</summary>
+        public static void Reset()
+        {
+            Idle(30);
+            _answering = false;
+            lock (Answers)
+                Answers.Clear();
+            lock (Errors)
+                Errors.Clear();
+            lock (Messages)
+                Messages.Clear();
         }
 
         public static void Run(Action code, int seconds = 30) => Run(() => { code(); return 0; }, seconds);
@@ -157,8 +184,6 @@ namespace ClientTestKit
 
         private static void Tick(object sender, EventArgs e)
         {
-            if (_answering)
-                return;
             if (_abort)
             {
                 foreach (var open in Visible().Where(f => f != Torvivia.WindowsClient.Program.IntroForm))
@@ -169,6 +194,8 @@ namespace ClientTestKit
                 }
                 return;
             }
+            if (_answering)
+                return;
             // Under Mono a message box answered before its modal loop began stays open: answered again.
             if (_messageBox != null && _messageBox.Visible)
                 _messageBox.DialogResult = _messageResult;
