@@ -6,7 +6,7 @@ using LanbeVo;
 using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
-using static ClientMain.Tests.MainWindow;
+using static ClientTestKit.Kit;
 
 namespace ClientMain.Tests
 {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using ClientTestKit;
 using Torvivia.WindowsClient;
 using Xunit;
-using static ClientMain.Tests.MainWindow;
+using static ClientTestKit.Kit;
 
 namespace ClientMain.Tests
 {

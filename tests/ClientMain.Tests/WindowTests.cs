@@ -8,7 +8,7 @@ using Microsoft.Win32;
 using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
-using static ClientMain.Tests.MainWindow;
+using static ClientTestKit.Kit;
 
 namespace ClientMain.Tests
 {
