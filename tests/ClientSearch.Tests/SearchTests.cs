@@ -6,6 +6,7 @@ using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
 using static ClientSearch.Tests.MainWindow;
+using static ClientTestKit.Kit;
 
 namespace ClientSearch.Tests
 {
