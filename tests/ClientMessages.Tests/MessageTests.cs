@@ -8,7 +8,7 @@ using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
 using GarleVia;
-using static ClientMessages.Tests.MainWindow;
+using static ClientTestKit.Kit;
 
 namespace ClientMessages.Tests
 {
