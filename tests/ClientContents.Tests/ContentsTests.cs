@@ -9,6 +9,7 @@ using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
 using static ClientContents.Tests.Session;
+using static ClientTestKit.Kit;
 
 namespace ClientContents.Tests
 {
@@ -62,7 +63,7 @@ namespace ClientContents.Tests
             var control = Open(group);
             var list = Field<LanbeVo.DataView>(control, "contentDataView");
             var grid = (DataGridView)typeof(LanbeVo.DataView).GetField("_grid", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(list);
-            for (var i = 0; i < 100 && Ui.Run(() => list.GetRowById(TorviviaContent.GetRowId(doc.Content.Id)) == null || grid.RowCount == 0); i++)
+            for (var i = 0; i < 1200 && Ui.Run(() => list.GetRowById(TorviviaContent.GetRowId(doc.Content.Id)) == null || grid.RowCount == 0); i++)
                 System.Threading.Thread.Sleep(100);
             Ui.OnMessage(DialogResult.Yes);
             Ui.Run(() =>

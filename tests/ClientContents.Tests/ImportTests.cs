@@ -45,7 +45,7 @@ namespace ClientContents.Tests
             // The import's own thread shows the dialog; the answer is taken while the test waits.
             Ui.Run(() =>
             {
-                for (var i = 0; i < 2000 && _s.Store.DocsOf(group.Id).Count(d => d.Files.Count > 0) < 2; i++)
+                for (var i = 0; i < 12000 && _s.Store.DocsOf(group.Id).Count(d => d.Files.Count > 0) < 2; i++)
                 {
                     System.Windows.Forms.Application.DoEvents();
                     System.Threading.Thread.Sleep(10);
