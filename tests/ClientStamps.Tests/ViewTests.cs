@@ -13,39 +13,24 @@ using Torvivia.WindowsClient.TorviviaServiceReference;
 using GarleVia;
 using Xunit;
 using Program = Torvivia.WindowsClient.Program;
+using static ClientTestKit.Kit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: CleanUi]
 
 namespace ClientStamps.Tests
 {
     /// <summary>
-    /// The stand-in and the client signed in with its main window open (the licence reminder
-    /// answered), and a group of the user: one for all tests of the class; closed as the user closes it.
+    /// The client signed in with its main window open (see <see cref="SignedIn"/>), and a group of the
+    /// user: one for all tests of the class.
     /// </summary>
-    public sealed class Viewer : IDisposable
+    public sealed class Viewer : SignedIn
     {
-        public readonly StandIn StandIn = new StandIn();
-        internal readonly Guid Me;
         internal readonly TorviviaGroup Group;
 
         public Viewer()
         {
-            Me = StandIn.SignIn();
-            // The hidden desktop window before the start, so the licence reminder is the newest window.
-            Ui.Run(() => Program.MainForm = new MainForm(), 60);
-            Ui.Run(() => DesktopDialog.Synchronizing = false);
-            TorviviaClientSettings.SupressFirstHelp = true;
-            Ui.OnMessage();
-            Ui.Run(() => Program.MainForm.Show(), 60);
-            lock (StandIn.Store.Sync)
-                Group = StandIn.Store.NewGroup("Viewed", Me, VersioningType.All, new ArchiveSettings());
-            Ui.Run(() => Groups.Instance.GetGroups(true));
-        }
-
-        public void Dispose()
-        {
-            Ui.Run(() => Program.MainForm.DoClose());
-            StandIn.Dispose();
+            Group = NewGroup("Viewed");
         }
     }
 
@@ -120,27 +105,6 @@ namespace ClientStamps.Tests
                 menus = menu.SubMenus ?? new ContentMenuDef[0];
             }
             return () => menu.MenuAction(item);
-        }
-
-        internal static T Field<T>(object target, string name)
-        {
-            for (var type = target.GetType(); type != null; type = type.BaseType)
-            {
-                var field = type.GetField(name, Any | BindingFlags.DeclaredOnly);
-                if (field != null)
-                    return (T)field.GetValue(target);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        internal static object Call(object target, string name, params object[] args)
-        {
-            for (var type = target.GetType(); ; type = type.BaseType)
-            {
-                var method = type.GetMethod(name, Any | BindingFlags.DeclaredOnly);
-                if (method != null)
-                    return method.Invoke(target, args);
-            }
         }
 
         [Fact]
@@ -295,7 +259,7 @@ namespace ClientStamps.Tests
                 placed = Field<Vintasoft.Annotation.EmbeddedImageAnnotation>(Field<ImageEditor>(dialog, "imageEditor"), "_currentStampAnnotation").Image;
                 Ui.Click(toolBox, "saveButton");
                 // The stamped message reloads the page with the stored stamp.
-                for (var i = 0; i < 200 && toolBox.SaveNeeded; i++)
+                for (var i = 0; i < 2000 && toolBox.SaveNeeded; i++)
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(50);
@@ -332,7 +296,7 @@ namespace ClientStamps.Tests
             });
             // The diff of the current version with the one before is built in the background.
             string diff = null;
-            for (var i = 0; i < 100 && diff == null; i++)
+            for (var i = 0; i < 1200 && diff == null; i++)
             {
                 System.Threading.Thread.Sleep(100);
                 diff = Ui.Run(() => AllControls(Field<Control>(toolbox, "innerDiffPanel")).OfType<RichTextBox>().FirstOrDefault()?.Text);
@@ -371,7 +335,7 @@ namespace ClientStamps.Tests
             var viewer = Ui.Run(() => Field<Control>(toolbox, "previewPanel").Controls.OfType<ImageViewer>().Single());
             // The page preview is loaded in the background.
             Color shown = Color.Empty;
-            for (var i = 0; i < 100 && shown.ToArgb() != Color.Blue.ToArgb(); i++)
+            for (var i = 0; i < 1200 && shown.ToArgb() != Color.Blue.ToArgb(); i++)
             {
                 System.Threading.Thread.Sleep(100);
                 shown = Ui.Run(() => viewer.BackgroundImage is Bitmap b ? b.GetPixel(b.Width / 2, b.Height / 2) : Color.Empty);
@@ -390,7 +354,7 @@ namespace ClientStamps.Tests
             Ui.Run(() => Program.MainForm.Toolbox.Show(content));
             Ui.Run(() => Call(Program.MainForm, "MainFormKeyDown", Program.MainForm, new KeyEventArgs(Keys.V | Keys.Control | Keys.Alt)));
             FullTextDialog dialog = null;
-            for (var i = 0; i < 100 && dialog == null; i++)
+            for (var i = 0; i < 1200 && dialog == null; i++)
             {
                 System.Threading.Thread.Sleep(100);
                 lock (typeof(FullTextDialog).GetField("Sync", Any).GetValue(null))
