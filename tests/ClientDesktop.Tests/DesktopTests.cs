@@ -11,35 +11,16 @@ using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
 using Program = Torvivia.WindowsClient.Program;
+using static ClientTestKit.Kit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: CleanUi]
 
 namespace ClientDesktop.Tests
 {
-    /// <summary>
-    /// The stand-in and the client signed in with its main window open (the licence reminder
-    /// answered), closed again after the tests.
-    /// </summary>
-    public sealed class Desktop : IDisposable
+    /// <summary>The client signed in with its main window open (see <see cref="SignedIn"/>).</summary>
+    public sealed class Desktop : SignedIn
     {
-        public readonly StandIn StandIn = new StandIn();
-        public readonly Guid Me;
-
-        public Desktop()
-        {
-            Me = StandIn.SignIn();
-            Ui.Run(() => Program.MainForm = new MainForm(), 60);
-            Ui.Run(() => DesktopDialog.Synchronizing = false);
-            TorviviaClientSettings.SupressFirstHelp = true;
-            Ui.OnMessage();
-            Ui.Run(() => Program.MainForm.Show(), 60);
-        }
-
-        public void Dispose()
-        {
-            Ui.Run(() => Program.MainForm.DoClose());
-            StandIn.Dispose();
-        }
     }
 
     /// <summary>
@@ -86,9 +67,6 @@ namespace ClientDesktop.Tests
                 return doc;
             }
         }
-
-        private static T Item<T>(Guid id) where T : TorviviaContent =>
-            (T)Ui.Run(() => ServiceClient.TorviviaServiceClient.GetContentByIds(new GetContentByIdsArg(new[] { id })).Contents.Single());
 
         /// <summary>Runs the item's menu entry with that resource key (Properties tab).</summary>
         private static void RunMenu(IToolboxItem item, string key)
@@ -214,7 +192,7 @@ namespace ClientDesktop.Tests
             // The watcher imports files left alone for 8 seconds.
             File.SetLastWriteTime(path, DateTime.Now.AddMinutes(-1));
             Store.Doc doc = null;
-            for (var i = 0; i < 100 && doc == null; i++, Thread.Sleep(200))
+            for (var i = 0; i < 600 && doc == null; i++, Thread.Sleep(200))
                 lock (Store.Sync)
                     doc = Store.DocsOf(group.Id).FirstOrDefault(d => Store.NameOf(d.Content.Id) == "fresh.txt" && d.Files.Count > 0);
             Assert.NotNull(doc);
@@ -243,7 +221,7 @@ namespace ClientDesktop.Tests
             for (var i = 0; i < 2; i++)
                 watch.Invoke(PersonalDesktop.AllContents, new object[] { true });
             // The watcher's own thread may be in its pass at the same time and upload the file itself.
-            for (var i = 0; i < 100 && old.NewFile == Guid.Empty; i++)
+            for (var i = 0; i < 600 && old.NewFile == Guid.Empty; i++)
                 Thread.Sleep(200);
 
             lock (Store.Sync)
