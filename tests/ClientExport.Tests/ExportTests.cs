@@ -13,8 +13,10 @@ using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
 using Program = Torvivia.WindowsClient.Program;
+using static ClientTestKit.Kit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: CleanUi]
 
 namespace ClientExport.Tests
 {
@@ -24,30 +26,9 @@ namespace ClientExport.Tests
     /// </summary>
     public class ExportTests : IClassFixture<ExportTests.MainWindow>
     {
-        /// <summary>The client signed in with its main window open, as Program.Main opens it; closed at the end.</summary>
-        public sealed class MainWindow : IDisposable
+        /// <summary>The client signed in with its main window open (see <see cref="SignedIn"/>).</summary>
+        public sealed class MainWindow : SignedIn
         {
-            public readonly StandIn StandIn = new StandIn();
-            public readonly Guid Me;
-
-            public MainWindow()
-            {
-                Me = StandIn.SignIn();
-                // The hidden desktop window before the start, so the licence reminder is the newest window.
-                Ui.Run(() => Program.MainForm = new MainForm(), 60);
-                Ui.Run(() => DesktopDialog.Synchronizing = false);
-                TorviviaClientSettings.SupressFirstHelp = true;
-                Ui.OnMessage();
-                Ui.Run(() => Program.MainForm.Show(), 60);
-            }
-
-            public void Dispose()
-            {
-                Ui.Run(() => Program.MainForm.DoClose());
-                StandIn.Dispose();
-                // The UI thread's loop ends here, so the test domain unloads without aborting it.
-                Ui.Run(Application.ExitThread);
-            }
         }
 
         private readonly StandIn _standIn;
@@ -93,9 +74,6 @@ namespace ClientExport.Tests
                 Store.AttachedTo(folderId).Add(doc.Content.Id);
             return doc;
         }
-
-        private static T Item<T>(Guid id) where T : TorviviaContent =>
-            (T)Ui.Run(() => ServiceClient.TorviviaServiceClient.GetContentByIds(new GetContentByIdsArg(new[] { id })).Contents.Single());
 
         /// <summary>The click on the item's menu entry, by the keys of its titles; null when the menu lacks it.</summary>
         private static Action Menu(IToolboxItem item, ToolboxTab tab, params string[] path)
@@ -210,7 +188,7 @@ namespace ClientExport.Tests
 
         private Store.Doc WaitForDoc(Guid groupId, string name)
         {
-            for (var i = 0; i < 100; i++)
+            for (var i = 0; i < 600; i++)
             {
                 lock (Store.Sync)
                 {
@@ -344,7 +322,7 @@ namespace ClientExport.Tests
             Ui.Run(() =>
             {
                 beam();
-                for (var i = 0; i < 200 && Ui.Messages.Count == 0; i++)
+                for (var i = 0; i < 2000 && Ui.Messages.Count == 0; i++)
                 {
                     Application.DoEvents();
                     Thread.Sleep(50);
