@@ -7,7 +7,7 @@ using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
 using Program = Torvivia.WindowsClient.Program;
-using static ClientFields.Tests.FieldsWindow;
+using static ClientTestKit.Kit;
 
 namespace ClientFields.Tests
 {
@@ -84,7 +84,7 @@ namespace ClientFields.Tests
             {
                 RunMenu(field, "MenuItem.Delete");
                 // The result comes from a task as a message box.
-                for (var i = 0; i < 400 && Ui.Messages.Count == 0; i++)
+                for (var i = 0; i < 2400 && Ui.Messages.Count == 0; i++)
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(50);

@@ -4,7 +4,7 @@ using ClientTestKit;
 using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
-using static ClientFields.Tests.FieldsWindow;
+using static ClientTestKit.Kit;
 
 namespace ClientFields.Tests
 {

@@ -7,7 +7,7 @@ using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
 using ZALVITRO.FormsUtilities.Controls;
-using static ClientFields.Tests.FieldsWindow;
+using static ClientTestKit.Kit;
 
 namespace ClientFields.Tests
 {

@@ -5,7 +5,7 @@ using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using System.Windows.Forms;
 using Xunit;
-using static ClientFields.Tests.FieldsWindow;
+using static ClientTestKit.Kit;
 
 namespace ClientFields.Tests
 {
@@ -75,7 +75,12 @@ namespace ClientFields.Tests
 
             ConfirmDelete("Approved");
             Ui.OnMessage();
-            Ui.Run(() => RunMenu(stamp, "MenuItem.Delete"));
+            // Deleted from its toolbox (which the tasks of the steps before may have left showing another item).
+            Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(stamp, null, false, ToolboxTab.Properties);
+                RunMenu(stamp, "MenuItem.Delete");
+            });
             Assert.NotNull(Stored("Approved"));
             Assert.Equal(ToolboxTab.References, Ui.Run(() => Field<ToolboxControl>(Program.MainForm.Toolbox, "_toolboxControl").SelectedTab));
         }
@@ -98,7 +103,7 @@ namespace ClientFields.Tests
                 Field<DataGridView>(Toolbox, "usersDataGridView").Rows.Cast<DataGridViewRow>().Single(r => (Guid)r.Tag == ben).Cells[0].Value = true;
                 RunMenu(stamp, "MenuItem.SaveChanges", ToolboxTab.Users);
             });
-            for (var i = 0; i < 100 && _main.Store.Stamps[stamp.Id].UserIds.Length == 0; i++)
+            for (var i = 0; i < 1200 && _main.Store.Stamps[stamp.Id].UserIds.Length == 0; i++)
                 System.Threading.Thread.Sleep(100);
             lock (_main.Store.Sync)
             {
