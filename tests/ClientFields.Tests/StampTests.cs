@@ -75,10 +75,11 @@ namespace ClientFields.Tests
 
             ConfirmDelete("Approved");
             Ui.OnMessage();
-            // Deleted from its toolbox (which the tasks of the steps before may have left showing another item).
+            // Deleted from its node in the group tree (the toolbox shows the tree's node again once the message is closed).
             Ui.Run(() =>
             {
-                Program.MainForm.Toolbox.Show(stamp, null, false, ToolboxTab.Properties);
+                var control = Field<Panel>(Program.MainForm, "groupControlPanel").Controls.OfType<GroupControl>().Single();
+                Call(control, "SelectNode", All(Field<TreeView>(control, "treeView").Nodes).Single(n => n.GetType().GetProperty("ToolboxItem")?.GetValue(n) is TorviviaStamp s && s.Id == stamp.Id), ToolboxTab.Properties);
                 RunMenu(stamp, "MenuItem.Delete");
             });
             Assert.NotNull(Stored("Approved"));
