@@ -348,12 +348,13 @@ namespace LanbeVo
 
         /// <summary>
         /// Removes from the last index down, so the remaining indices stay valid while detaching
-        /// and disposing each item. Selection is cleared first so no deselect repaint touches
-        /// disposed items.
+        /// and disposing each item. Selection and focus are cleared first so no deselect repaint
+        /// touches disposed items.
         /// </summary>
         public void ClearRows()
         {
             SetSelectedIndices(null);
+            _focusedItem = null;
             var idx = this.Controls.Count;
             while ((idx -= 1) >= 0)
             {

@@ -219,6 +219,30 @@ namespace LanbeVo.Tests
 		}
 
 		[Fact]
+		public void AClickAfterTheListIsShownAgainLeavesTheDisposedTilesAlone()
+		{
+			var rows = MakeRows("a", "b", "c");
+			var view = new DataView { InitialViewType = DataViewType.LargeIcon };
+			using (Show(view, new Provider(rows)))
+			{
+				var preview = view.Controls.OfType<DataViewPreview>().Single();
+				Func<int, UserControl> tile = i => preview.Controls.OfType<DataViewPreviewItem>().ElementAt(i);
+				var press = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+				Call(tile(0), typeof(DataViewPreviewItem), "OnMouseDown", press);
+				var old = tile(0);
+				Assert.Equal(BorderStyle.FixedSingle, old.BorderStyle);
+				// As after stamping or an import: the list is read again and gets new tiles.
+				view.RefreshDisplay();
+				Call(tile(1), typeof(DataViewPreviewItem), "OnMouseDown", press);
+				Assert.Same(rows[1], view.SelectedRows<Row>().Single());
+				// The old tile is disposed: the new focus does not repaint it (a disposed tile
+				// whose window is not yet gone threw there).
+				Assert.True(old.IsDisposed);
+				Assert.Equal(BorderStyle.FixedSingle, old.BorderStyle);
+			}
+		}
+
+		[Fact]
 		public void AnIconListLeftToTheFinalizerLeavesItsTilesAlone()
 		{
 			var view = new DataView { InitialViewType = DataViewType.LargeIcon };
