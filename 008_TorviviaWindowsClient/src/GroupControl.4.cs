@@ -563,7 +563,8 @@ namespace Torvivia.WindowsClient
 					_nextShowContentCall = _lastShowContentRequest = DateTime.MaxValue;
 				}
 			}
-			ShowContentDataView(_nodeArea, _selectedMagnetId);
+			// The delayed refresh's thread and the message thread call this too: the list is the UI thread's.
+			this.InvokeAction(ShowContentDataView, _nodeArea, _selectedMagnetId);
 		}
 
 		#endregion

@@ -22,12 +22,26 @@ namespace ClientContents.Tests
         {
             var group = _s.NewGroup();
             var file = _s.NewFile("report.txt", "hello world");
-            Ui.OnFile(file);
+            var folder = Path.GetDirectoryName(file);
+            var others = new[] { "b.txt", "c.txt", "d.txt" }.Select(n => Path.Combine(folder, n)).ToArray();
+            foreach (var other in others)
+                File.WriteAllText(other, other);
+            var list = Session.Field<LanbeVo.DataView>(Session.Open(group), "contentDataView");
+            // The group's list gets its new tiles on the UI thread (not on the thread that hears of the import).
+            var preview = list.Controls.OfType<LanbeVo.DataViewPreview>().Single();
+            var otherThread = false;
+            preview.ControlAdded += (s, e) => otherThread |= preview.InvokeRequired;
+            // Four files at once, as the dialog's multiple selection gives them.
+            Ui.OnFile(string.Join(" ", new[] { file }.Concat(others).Select(f => "\"" + f + "\"")));
             Session.Menu(group, ToolboxTab.Properties, "MenuItem.New", "MenuItem.ImportFiles");
-            Session.AwaitImport(file);
-            var doc = _s.Store.DocsOf(group.Id).Single();
-            Assert.Equal("report.txt", _s.Store.NameOf(doc.Content.Id));
+            Session.AwaitImport(new[] { file }.Concat(others).ToArray());
+            _s.WaitFor(() => _s.Store.DocsOf(group.Id).Count() == 4);
+            var doc = _s.Store.DocsOf(group.Id).Single(d => _s.Store.NameOf(d.Content.Id) == "report.txt");
             Assert.Equal("hello world", _s.Text(doc));
+            for (var i = 0; i < 200 && Ui.Run(() => preview.Controls.Count) < 4; i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Equal(4, Ui.Run(() => preview.Controls.Count));
+            Assert.False(otherThread);
         }
         [Fact]
         public void NameClashIsSettledInTheDeferredImportDialogByTheGroupsImportBehaviour()
