@@ -144,6 +144,46 @@ namespace ClientDesktop.Tests
         }
     
         [Fact]
+        public void EditFromARowsContextMenuChecksTheDocumentOutAndSelectsItOnceTheMenuHasClosed()
+        {
+            var group = NewGroup("EditedFromTheList");
+            // A document without a file yet: there is no copy for the host to open.
+            Store.Doc doc;
+            lock (Store.Sync)
+                doc = Store.NewDoc(group.Id, "note", _me);
+            var control = Ui.Run(() =>
+            {
+                GroupControl.ShowGroup(group.Id);
+                return ((System.Collections.Generic.IDictionary<Guid, GroupControl>)typeof(GroupControl).GetField("GroupControls", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[group.Id];
+            });
+            var list = (LanbeVo.DataView)typeof(GroupControl).GetField("contentDataView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+            var row = TorviviaContent.GetRowId(doc.Content.Id);
+            for (var i = 0; i < 100 && Ui.Run(() => list.GetRowById(row) == null); i++)
+                Thread.Sleep(100);
+            var menu = list.ContextMenuStrip;
+            int rebuilt = 0, whileOpen = 0;
+            System.Windows.Forms.ToolStripItemEventHandler changed = (s, e) => { rebuilt++; whileOpen += menu.Visible ? 1 : 0; };
+            Ui.Run(() =>
+            {
+                list.SelectRow(row);
+                menu.Show(list, new System.Drawing.Point(10, 10));
+                menu.ItemAdded += changed;
+                menu.ItemRemoved += changed;
+                var item = menu.Items.Cast<System.Windows.Forms.ToolStripItem>().Single(m => m.Text == "MenuItem.Edit");
+                // The user's click on the entry: the pointer over it, pressed and let go.
+                var at = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, item.Bounds.X + 5, item.Bounds.Y + item.Bounds.Height / 2, 0);
+                foreach (var step in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+                    typeof(System.Windows.Forms.ToolStrip).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { at });
+            });
+            Assert.Equal(_me, doc.Content.CheckedOutById);
+            // The checked-out document is selected, and the menu rebuilt for it, once the menu has closed.
+            for (var i = 0; i < 100 && Ui.Run(() => rebuilt) == 0; i++)
+                Thread.Sleep(100);
+            Assert.NotEqual(0, rebuilt);
+            Assert.Equal(0, whileOpen);
+        }
+
+        [Fact]
         public void CheckingInADocumentMakesTheSavedCopyItsNewVersion()
         {
             var group = NewGroup("CheckedIn");

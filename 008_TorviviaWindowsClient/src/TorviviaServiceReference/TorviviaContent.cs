@@ -2368,7 +2368,8 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                 case CheckOutContentsResult.NotNecessary:
                     {
                         new CheckedOutContent(this).View();
-                        GroupControl.SelectCheckedOutContent(Id, this.GroupId);
+                        // Once the menu whose entry ran this has closed: the selection rebuilds its items.
+                        Program.MainForm.BeginInvoke(new Action(() => GroupControl.SelectCheckedOutContent(Id, this.GroupId)));
                         break;
                     }
                 case CheckOutContentsResult.ReadonlyUserDocCountExceeded:
