@@ -37,9 +37,9 @@ namespace Torvivia.WindowsClient
         }
 
         /// <summary>
-        /// Reading this may reconnect: an open channel is trusted for 30 seconds, after which the
-        /// server is asked whether the user is still subscribed, and on any other answer the
-        /// channel is rebuilt.
+        /// Reading this may reconnect: the state is trusted for 30 seconds, after which the
+        /// server is asked whether the user is still subscribed, and on any other answer (or with
+        /// no open channel) the channel is rebuilt.
         /// </summary>
         public static bool IsSubscribedToEventService
         {
@@ -50,13 +50,13 @@ namespace Torvivia.WindowsClient
                     _inEventServiceSync = true;
                     try
                     {
+                        //ensure EventServiceClient every 30 second
+                        if (_nextConnectCheck > DateTime.Now.Ticks)
+                        {
+                            return EventServiceClientIsOpen;
+                        }
                         if (EventServiceClientIsOpen)
                         {
-                            //ensure EventServiceClient every 30 second
-                            if (_nextConnectCheck > DateTime.Now.Ticks)
-                            {
-                                return true;
-                            }
                             try
                             {
                                 var isSubscribedRes = _torviviaEventServiceClient.IsUserSubscribed(new IsUserSubscribedArg { UserId = LogonDialog.AuthenticatedUserId });

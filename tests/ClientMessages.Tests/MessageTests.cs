@@ -45,6 +45,35 @@ namespace ClientMessages.Tests
             WaitFor(() => label.Text == ServerState.ServerStateText);
         }
 
+        /// <summary>How often the text stands in the client's log, once all logged before it is written.</summary>
+        private static int Logged(string text)
+        {
+            // The log's thread writes in order: a mark logged now stands there once all before it does.
+            var mark = Guid.NewGuid().ToString();
+            new Torvivia.ClientExceptions.TorviviaClientException(mark, true);
+            for (var i = 0; ; i++)
+            {
+                var logs = string.Concat(System.IO.Directory.GetFiles(TorviviaClientSettings.LogsPath, "*.xml", System.IO.SearchOption.AllDirectories).Select(f =>
+                {
+                    try { return System.IO.File.ReadAllText(f); }
+                    catch (System.IO.IOException) { return ""; }
+                }));
+                if (logs.Contains(mark) || i == 300)
+                    return (logs.Length - logs.Replace(text, "").Length) / text.Length;
+                System.Threading.Thread.Sleep(100);
+            }
+        }
+
+        [Fact]
+        public void AnUnreachableEventServiceIsTriedAgainAtMostEvery30Seconds()
+        {
+            // The stand-in has no event service; the client's polling reads the subscription twice a second.
+            var before = Logged("Error creating EventServiceClient");
+            for (var i = 0; i < 3; i++)
+                Assert.False(EventServiceClient.IsSubscribedToEventService);
+            Assert.InRange(Logged("Error creating EventServiceClient") - before, 0, 1);
+        }
+
         [Fact]
         public void AMessageSentToAContactIsReadByHim()
         {
