@@ -213,8 +213,9 @@ namespace LanbeVo
         #endregion
 
         /// <summary>
-        /// ClearRows runs even when not disposing, so child handlers are detached and row events
-        /// disabled before the base disposes the children.
+        /// ClearRows runs only when disposing, so child handlers are detached and row events
+        /// disabled before the base disposes the children; the finalizer's thread leaves the
+        /// children alone.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -222,7 +223,7 @@ namespace LanbeVo
             {
                 components.Dispose();
             }
-            ClearRows();
+            if (disposing) ClearRows();
             base.Dispose(disposing);
         }
 
@@ -347,12 +348,13 @@ namespace LanbeVo
 
         /// <summary>
         /// Removes from the last index down, so the remaining indices stay valid while detaching
-        /// and disposing each item. Selection is cleared first so no deselect repaint touches
-        /// disposed items.
+        /// and disposing each item. Selection and focus are cleared first so no deselect repaint
+        /// touches disposed items.
         /// </summary>
         public void ClearRows()
         {
             SetSelectedIndices(null);
+            _focusedItem = null;
             var idx = this.Controls.Count;
             while ((idx -= 1) >= 0)
             {

@@ -81,6 +81,9 @@ namespace ClientDesktop.Tests
                 return Encoding.UTF8.GetString(Store.FileBytes(doc.Files.Last()));
         }
 
+        private static System.Collections.Generic.IEnumerable<LanbeVo.DataViewPreview> Lists(System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> controls) =>
+            controls.SelectMany(c => (c is LanbeVo.DataViewPreview p ? new[] { p } : Enumerable.Empty<LanbeVo.DataViewPreview>()).Concat(Lists(c.Controls.Cast<System.Windows.Forms.Control>())));
+
         private static string DesktopFile(TorviviaGroup group, string name) => Path.Combine(Program.DesktopPath, group.Name, name);
 
         /// <summary>The document's "Edit" entry.</summary>
@@ -133,6 +136,46 @@ namespace ClientDesktop.Tests
             Assert.Equal("first text", File.ReadAllText(DesktopFile(group, "letter.txt")));
         }
     
+        [Fact]
+        public void EditFromARowsContextMenuChecksTheDocumentOutAndSelectsItOnceTheMenuHasClosed()
+        {
+            var group = NewGroup("EditedFromTheList");
+            // A document without a file yet: there is no copy for the host to open.
+            Store.Doc doc;
+            lock (Store.Sync)
+                doc = Store.NewDoc(group.Id, "note", _me);
+            var control = Ui.Run(() =>
+            {
+                GroupControl.ShowGroup(group.Id);
+                return ((System.Collections.Generic.IDictionary<Guid, GroupControl>)typeof(GroupControl).GetField("GroupControls", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[group.Id];
+            });
+            var list = (LanbeVo.DataView)typeof(GroupControl).GetField("contentDataView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+            var row = TorviviaContent.GetRowId(doc.Content.Id);
+            for (var i = 0; i < 100 && Ui.Run(() => list.GetRowById(row) == null); i++)
+                Thread.Sleep(100);
+            var menu = list.ContextMenuStrip;
+            int rebuilt = 0, whileOpen = 0;
+            System.Windows.Forms.ToolStripItemEventHandler changed = (s, e) => { rebuilt++; whileOpen += menu.Visible ? 1 : 0; };
+            Ui.Run(() =>
+            {
+                list.SelectRow(row);
+                menu.Show(list, new System.Drawing.Point(10, 10));
+                menu.ItemAdded += changed;
+                menu.ItemRemoved += changed;
+                var item = menu.Items.Cast<System.Windows.Forms.ToolStripItem>().Single(m => m.Text == "MenuItem.Edit");
+                // The user's click on the entry: the pointer over it, pressed and let go.
+                var at = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, item.Bounds.X + 5, item.Bounds.Y + item.Bounds.Height / 2, 0);
+                foreach (var step in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+                    typeof(System.Windows.Forms.ToolStrip).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { at });
+            });
+            Assert.Equal(_me, doc.Content.CheckedOutById);
+            // The checked-out document is selected, and the menu rebuilt for it, once the menu has closed.
+            for (var i = 0; i < 100 && Ui.Run(() => rebuilt) == 0; i++)
+                Thread.Sleep(100);
+            Assert.NotEqual(0, rebuilt);
+            Assert.Equal(0, whileOpen);
+        }
+
         [Fact]
         public void CheckingInADocumentMakesTheSavedCopyItsNewVersion()
         {
@@ -236,6 +279,14 @@ namespace ClientDesktop.Tests
             File.WriteAllText(DesktopFile(group, "old.txt"), "old, changed long ago");
             File.SetLastWriteTime(DesktopFile(group, "old.txt"), DateTime.Now.AddMinutes(-17));
             Save(DesktopFile(group, "recent.txt"), "recent, changed now");
+            // The client's lists (the group's, open since the edit) get their new tiles on the UI thread only.
+            var otherThread = false;
+            var added = 0;
+            Ui.Run(() =>
+            {
+                foreach (var preview in Lists(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Control>()))
+                    preview.ControlAdded += (s, e) => { added++; otherThread |= preview.InvokeRequired; };
+            });
             // Two passes of the desktop's file watcher (its thread runs one every 25 s).
             var watch = typeof(PersonalDesktop).GetMethod("WatchFiles", BindingFlags.Instance | BindingFlags.NonPublic);
             for (var i = 0; i < 2; i++)
@@ -251,6 +302,11 @@ namespace ClientDesktop.Tests
                 Assert.Equal(Guid.Empty, recent.NewFile);
                 Assert.False(recent.Synchronized);
             }
+            // The client hears of the new version and shows the list again.
+            for (var i = 0; i < 100 && added == 0; i++)
+                Thread.Sleep(200);
+            Assert.NotEqual(0, added);
+            Assert.False(otherThread);
         }
     }
 }
