@@ -521,6 +521,9 @@ namespace LanbeVo
 
 		private void ShowGridRows(bool scrollToFirstRow, [NotNull] IRowId[] selected)
 		{
+			// As in FillPreview: a refresh that updates the count asks even while it is 0.
+			if (_askWithoutCount && _maxItemCount == 0)
+				GetRows(0, 1);
 			_grid.RowCount = _maxItemCount;
 			if (scrollToFirstRow && _maxItemCount > 0)
 				_grid.FirstDisplayedScrollingRowIndex = 0;

@@ -45,18 +45,30 @@ namespace ClientMessages.Tests
         public void TheRecycleBinListsTrashedDocumentsOfAllGroupsRestoresThemAndDeletesOneFinally()
         {
             var group = _main.NewGroup("Bin group");
-            var first = Doc(group.Id, "First.txt", VisibilityStatus.Trashed);
-            var second = Doc(group.Id, "Second.txt", VisibilityStatus.Trashed);
-            Ui.Run(RecycleBin.Refresh);
-            Assert.Equal(2, RecycleBin.Instance.Count);
+            var first = Doc(group.Id, "First.txt");
+            var second = Doc(group.Id, "Second.txt");
+            var third = Doc(group.Id, "Third.txt");
+            var list = Ui.Run(() =>
+            {
+                GroupControl.ShowGroup(group.Id);
+                RunMenu(new GroupView(group.Id, Guid.Empty), "GroupControl.ViewMenu.Details");
+                return Field<TorviviaContentDataView>(Field<Panel>(Window, "groupControlPanel").Controls.OfType<GroupControl>().Single(c => c.GroupId == group.Id), "contentDataView");
+            });
+            bool Listed(TorviviaContent doc) => list.GetRowById(TorviviaContent.GetRowId(doc.Id)) != null;
+            WaitFor(() => Listed(first) && Listed(second) && Listed(third));
+            foreach (var doc in new[] { first, second, third })
+                Ui.Run(() => RunMenu(doc, "MenuItem.Delete"));
+            WaitFor(() => RecycleBin.Instance.Count == 3 && !Listed(first) && !Listed(second));
             var rows = Ui.Run(() => ((LanbeVo.IDataRowProvider)RecycleBin.Instance).AcquireRows(0, 10));
-            Assert.Equal(new[] { first.Id, second.Id }.OrderBy(i => i), rows.Cast<TorviviaContent>().Select(c => c.Id).OrderBy(i => i));
+            Assert.Equal(new[] { first.Id, second.Id, third.Id }.OrderBy(i => i), rows.Cast<TorviviaContent>().Select(c => c.Id).OrderBy(i => i));
 
-            Ui.Run(() => RunMenu((IToolboxItem)rows.Cast<TorviviaContent>().Single(c => c.Id == second.Id), "MenuItem.DeleteFinally"));
-            Assert.Null(Stored(second.Id));
+            Ui.Run(() => RunMenu((IToolboxItem)rows.Cast<TorviviaContent>().Single(c => c.Id == third.Id), "MenuItem.DeleteFinally"));
+            Assert.Null(Stored(third.Id));
             Ui.OnMessage(DialogResult.Yes);
             Ui.Run(() => RunMenu(RecycleBin.Instance, "MenuItem.RestoreAll"));
-            WaitFor(() => Stored(first.Id) == VisibilityStatus.Normal);
+            WaitFor(() => Stored(first.Id) == VisibilityStatus.Normal && Stored(second.Id) == VisibilityStatus.Normal);
+            // The open group lists them again.
+            WaitFor(() => Listed(first) && Listed(second));
         }
 
         [Fact]
