@@ -264,21 +264,34 @@ namespace ClientMessages.Tests
         {
             var group = _main.NewGroup("Task group");
             var doc = Doc(group.Id, "To approve.txt");
-            Guid magnetId;
+            var field = new SelectionPropDef { Id = Guid.NewGuid(), GroupId = group.Id, Caption = "Approver", PropType = PropertyDefinitionType.SelectionPropDef, ContentType = ContentType.Content, PropSourceType = PropertyDefinitionSourceType.UserDefined, SelectionDefType = SelectionDefinitionType.GroupMembers };
             lock (_main.Store.Sync)
             {
-                // The folder's rule names the user (a task of his) and takes the document by its name.
-                var rule = new ConditionGroup
-                {
-                    Operator = LogicalOperator.Or,
-                    SubConditions = new Condition[]
-                    {
-                        new SelectionEqualsCondition { SelectedIds = new[] { _main.Me } },
-                        new StringEqualsCondition { FieldIds = new[] { new SearchFieldId(PropertyDefinitionInfo.Name.Id, ContentType.Content) }, Value = "To approve.txt" }
-                    }
-                };
-                magnetId = _main.Store.NewMagnet(group.Id, Guid.Empty, "My approvals", rule, _main.Ben).Id;
+                _main.Store.PropertyDefinitions[field.Id] = field;
+                _main.Store.Docs[doc.Id].Content.Properties = new TorviviaProperty[] { new SelectionProperty { PropertyDefId = field.Id, SelectedIds = new[] { _main.Me } } };
             }
+            // The folder is made in the group tree: its rule selects Anna in the field.
+            Ui.On<SimpleMagnetInputDialog>(d =>
+            {
+                d.TextBoxValue = "My approvals";
+                var single = Field<SingleConditionControl>(d.Controls.Find("simpleMagnetConditionPanel", true).Single().Controls.OfType<RootConditionControl>().Single(), "_conditionControl");
+                var fields = Field<ZALVITRO.FormsUtilities.Controls.TreeViewComboBox>(single, "_fieldComboBox").TreeView;
+                Call(fields, "OnAfterSelect", new TreeViewEventArgs(Nodes(fields.Nodes).Single(n => n.Text == "Approver"), TreeViewAction.ByMouse));
+                var operators = Field<ComboBox>(single, "_operatorComboBox");
+                operators.SelectedItem = operators.Items.Cast<object>().Single(o => o.ToString() == LorvoMex.ResourceStrings.Get("SingleConditionControl.Operator.Equals"));
+                Field<SelectionTreeViewComboBox>(single, "_value1").CheckValuesById(new[] { _main.Me });
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                GroupControl.ShowGroup(group.Id);
+                var tree = Field<TreeView>(Field<Panel>(Window, "groupControlPanel").Controls.OfType<GroupControl>().Single(c => c.GroupId == group.Id), "treeView");
+                var root = Nodes(tree.Nodes).Single(n => n.Text == LorvoMex.ResourceStrings.Get("GroupControl.ContentAll"));
+                RunMenu((IToolboxItem)root.GetType().GetProperty("ToolboxItem").GetValue(root), "MenuItem.AddMagnet");
+            });
+            Guid magnetId;
+            lock (_main.Store.Sync)
+                magnetId = _main.Store.Magnets.Values.Single(m => m.GroupId == group.Id).Id;
             Ui.Run(TorviviaTasksCounts.Refresh);
             var button = Field<ToolStripButton>(Window, "tasksButton");
             WaitFor(() => button.Available);
@@ -292,6 +305,12 @@ namespace ClientMessages.Tests
                 return content.AcquireRows(0, content.MaxItemCount);
             });
             Assert.Equal(new[] { doc.Id }, rows.Cast<TorviviaContent>().Select(c => c.Id));
+            // "Show in group" opens the folder in its group.
+            Ui.Run(() => RunMenu(Window.Toolbox.Content, "GroupControl.Switch"));
+            var control = Ui.Run(() => Field<Panel>(Window, "groupControlPanel").Controls.OfType<GroupControl>().Single(c => c.GroupId == group.Id));
+            WaitFor(() => Field<Guid?>(control, "_selectedMagnetId") == magnetId && Field<TorviviaContentDataView>(control, "contentDataView").GetRowById(TorviviaContent.GetRowId(doc.Id)) != null);
         }
+
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
     }
 }
