@@ -213,8 +213,9 @@ namespace LanbeVo
         #endregion
 
         /// <summary>
-        /// ClearRows runs even when not disposing, so child handlers are detached and row events
-        /// disabled before the base disposes the children.
+        /// ClearRows runs only when disposing, so child handlers are detached and row events
+        /// disabled before the base disposes the children; the finalizer's thread leaves the
+        /// children alone.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -222,7 +223,7 @@ namespace LanbeVo
             {
                 components.Dispose();
             }
-            ClearRows();
+            if (disposing) ClearRows();
             base.Dispose(disposing);
         }
 

@@ -219,6 +219,22 @@ namespace LanbeVo.Tests
 		}
 
 		[Fact]
+		public void AnIconListLeftToTheFinalizerLeavesItsTilesAlone()
+		{
+			var view = new DataView { InitialViewType = DataViewType.LargeIcon };
+			using (Show(view, new Provider(MakeRows("a", "b"))))
+			{
+				var preview = view.Controls.OfType<DataViewPreview>().Single();
+				var tiles = preview.Controls.Cast<Control>().ToArray();
+				// The finalizer's call, on its own thread: the tiles are the UI thread's.
+				var finalizer = new System.Threading.Thread(() => typeof(DataViewPreview).GetMethod("Dispose", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(bool) }, null).Invoke(preview, new object[] { false }));
+				finalizer.Start();
+				finalizer.Join();
+				Assert.Equal(2, tiles.Count(t => !t.IsDisposed && t.Parent == preview));
+			}
+		}
+
+		[Fact]
 		public void RowCacheServesOnlyCachedRangesAndWrapsNextAndPrevious()
 		{
 			var rows = MakeRows("r2", "r3", "r4");
