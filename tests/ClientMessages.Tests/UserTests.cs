@@ -266,10 +266,40 @@ namespace ClientMessages.Tests
             var doc = Doc(group.Id, "To approve.txt");
             var field = new SelectionPropDef { Id = Guid.NewGuid(), GroupId = group.Id, Caption = "Approver", PropType = PropertyDefinitionType.SelectionPropDef, ContentType = ContentType.Content, PropSourceType = PropertyDefinitionSourceType.UserDefined, SelectionDefType = SelectionDefinitionType.GroupMembers };
             lock (_main.Store.Sync)
-            {
                 _main.Store.PropertyDefinitions[field.Id] = field;
-                _main.Store.Docs[doc.Id].Content.Properties = new TorviviaProperty[] { new SelectionProperty { PropertyDefId = field.Id, SelectedIds = new[] { _main.Me } } };
-            }
+            // The document gets Anna by a stamp of the field, made on the group's Stamps node.
+            Ui.On<StampInputDialog>(d =>
+            {
+                d.TextBoxValue = "Approve";
+                ((CheckBox)Ui.Find(d, "stampMagnetCheckBox")).Checked = false;
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() => { GroupControl.ShowGroup(group.Id); RunMenu(new StampsOfGroup(group.Id), "MenuItem.AddStamp"); });
+            WaitFor(() => GroupControl.GetStamps(group.Id).Any(s => s.Name == "Approve"));
+            var stamp = Ui.Run(() => GroupControl.GetStamps(group.Id).Single(s => s.Name == "Approve"));
+            // The field's value for the stamp: Anna ticked in the field's row.
+            Ui.On<InputDialog>(d =>
+            {
+                Descendants(d).OfType<TreeView>().SelectMany(t => Nodes(t.Nodes)).First(n => n.Tag?.ToString() == _main.Me.ToString()).Checked = true;
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                Window.Toolbox.Show(stamp, null, false, ToolboxTab.StampFields);
+                var toolbox = Field<ToolboxControl>(Window.Toolbox, "_toolboxControl");
+                Field<ToolStripDropDownItem>(Field<Panel>(toolbox, "fieldsTabPanel").Controls[0], "existingFieldMenuButton").DropDownItems.Cast<ToolStripDropDownItem>()
+                    .SelectMany(letter => letter.DropDownItems.Cast<ToolStripItem>()).Single(i => ((PropertyDefinition)i.Tag).Id == field.Id).PerformClick();
+                Call(Descendants(Field<Panel>(toolbox, "fieldsTabPanel")).Single(l => l.Tag is StampField), "OnClick", EventArgs.Empty);
+                RunMenu(stamp, "MenuItem.SaveChanges", ToolboxTab.StampFields);
+            });
+            WaitFor(() => { lock (_main.Store.Sync) return _main.Store.StampFields.TryGetValue(stamp.Id, out var f) && f.Length == 1; });
+            Ui.Run(() =>
+            {
+                var item = ServiceClient.TorviviaServiceClient.GetContentByIds(new GetContentByIdsArg(new[] { doc.Id })).Contents.Single();
+                var stamps = ((IToolboxItem)item).Menus(ToolboxTab.Properties, null).Single(m => m.Title == "MenuItem.Stamp");
+                stamps.SubMenus.Single(m => m.Title == "Approve").MenuAction(item);
+            });
+            WaitFor(() => { lock (_main.Store.Sync) return _main.Store.Docs[doc.Id].Content.Properties?.OfType<SelectionProperty>().Any(p => p.SelectedIds.Contains(_main.Me)) == true; });
             // The folder is made in the group tree: its rule selects Anna in the field.
             Ui.On<SimpleMagnetInputDialog>(d =>
             {
