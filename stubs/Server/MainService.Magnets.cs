@@ -25,8 +25,10 @@ namespace Torvivia.ServerStandIn
             var existing = _store.MagnetsOf(arg.GroupId).FirstOrDefault(m => m.ParentMagnetId == arg.ParentMagnetId && string.Equals(_store.NameOf(m.Id), name, StringComparison.OrdinalIgnoreCase));
             if (existing != null && arg.ReturnExistsingIfMagWithSameNameExistsUnderParent)
                 return new CreateNewMagnetResponse { Result = CreateNewMagnetResult.ReturnedExisting, Magnet = existing };
+            var tasks = _store.Tasks(arg.GroupId);
             var magnet = _store.NewMagnet(arg.GroupId, arg.ParentMagnetId, name, arg.Rules, me);
             _store.Notify(me, arg.GroupId, magnet.Id, ItemMessageType.MagnetCreated);
+            _store.NotifyNewTasks(me, arg.GroupId, tasks);
             return new CreateNewMagnetResponse { Result = CreateNewMagnetResult.Successfully, Magnet = magnet };
         }
 

@@ -164,8 +164,10 @@ namespace Torvivia.ServerStandIn
                     notStamped.Add(new NotStamped { ContentId = id, Reason = NotStampedReason.ContentIsNotInStampableState });
                 else
                 {
+                    var tasks = _store.Tasks(doc.Content.GroupId);
                     _store.Stamp(stamp, doc, me, input);
                     _store.Notify(me, doc.Content.GroupId, id, ItemMessageType.Stamped, stamp.Id.ToString());
+                    _store.NotifyNewTasks(me, doc.Content.GroupId, tasks);
                 }
             }
             var count = arg.ContentIds?.Length ?? 0;

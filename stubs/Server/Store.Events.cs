@@ -41,6 +41,20 @@ namespace Torvivia.ServerStandIn
             Post(new ItemMessage { GroupId = groupId, TargetId = targetId, ItemMessageType = type, Detail = detail }, initiatorId, MembersOf(groupId));
         }
 
+        /// <summary>The group's tasks: each magnet with each document its rule takes.</summary>
+        internal HashSet<(Guid, Guid)> Tasks(Guid groupId) =>
+            new HashSet<(Guid, Guid)>(MagnetsOf(groupId).SelectMany(m => ContentsOfMagnet(m.Id, MagnetAffinity.Dynamic).Select(d => (m.Id, d.Content.Id))));
+
+        /// <summary>
+        /// Tells the users a magnet selects of each document that has become their task since
+        /// <paramref name="before"/> (the client refreshes its tasks on that message).
+        /// </summary>
+        internal void NotifyNewTasks(Guid initiatorId, Guid groupId, HashSet<(Guid, Guid)> before)
+        {
+            foreach (var (magnetId, contentId) in Tasks(groupId).Except(before))
+                Post(new ItemMessage { GroupId = groupId, TargetId = contentId, ItemMessageType = ItemMessageType.UserTaskCreated, Detail = groupId.ToString("N") }, initiatorId, MembersOf(groupId).Where(u => SelectsUser(magnetId, u)));
+        }
+
         internal void SetUserState(Account account, UserState state)
         {
             account.User.UserState = state;

@@ -322,7 +322,6 @@ namespace ClientMessages.Tests
             Guid magnetId;
             lock (_main.Store.Sync)
                 magnetId = _main.Store.Magnets.Values.Single(m => m.GroupId == group.Id).Id;
-            Ui.Run(TorviviaTasksCounts.Refresh);
             var button = Field<ToolStripButton>(Window, "tasksButton");
             WaitFor(() => button.Available);
             var rows = Ui.Run(() =>
