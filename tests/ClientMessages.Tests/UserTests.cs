@@ -45,18 +45,30 @@ namespace ClientMessages.Tests
         public void TheRecycleBinListsTrashedDocumentsOfAllGroupsRestoresThemAndDeletesOneFinally()
         {
             var group = _main.NewGroup("Bin group");
-            var first = Doc(group.Id, "First.txt", VisibilityStatus.Trashed);
-            var second = Doc(group.Id, "Second.txt", VisibilityStatus.Trashed);
-            Ui.Run(RecycleBin.Refresh);
-            Assert.Equal(2, RecycleBin.Instance.Count);
+            var first = Doc(group.Id, "First.txt");
+            var second = Doc(group.Id, "Second.txt");
+            var third = Doc(group.Id, "Third.txt");
+            var list = Ui.Run(() =>
+            {
+                GroupControl.ShowGroup(group.Id);
+                RunMenu(new GroupView(group.Id, Guid.Empty), "GroupControl.ViewMenu.Details");
+                return Field<TorviviaContentDataView>(Field<Panel>(Window, "groupControlPanel").Controls.OfType<GroupControl>().Single(c => c.GroupId == group.Id), "contentDataView");
+            });
+            bool Listed(TorviviaContent doc) => list.GetRowById(TorviviaContent.GetRowId(doc.Id)) != null;
+            WaitFor(() => Listed(first) && Listed(second) && Listed(third));
+            foreach (var doc in new[] { first, second, third })
+                Ui.Run(() => RunMenu(doc, "MenuItem.Delete"));
+            WaitFor(() => RecycleBin.Instance.Count == 3 && !Listed(first) && !Listed(second));
             var rows = Ui.Run(() => ((LanbeVo.IDataRowProvider)RecycleBin.Instance).AcquireRows(0, 10));
-            Assert.Equal(new[] { first.Id, second.Id }.OrderBy(i => i), rows.Cast<TorviviaContent>().Select(c => c.Id).OrderBy(i => i));
+            Assert.Equal(new[] { first.Id, second.Id, third.Id }.OrderBy(i => i), rows.Cast<TorviviaContent>().Select(c => c.Id).OrderBy(i => i));
 
-            Ui.Run(() => RunMenu((IToolboxItem)rows.Cast<TorviviaContent>().Single(c => c.Id == second.Id), "MenuItem.DeleteFinally"));
-            Assert.Null(Stored(second.Id));
+            Ui.Run(() => RunMenu((IToolboxItem)rows.Cast<TorviviaContent>().Single(c => c.Id == third.Id), "MenuItem.DeleteFinally"));
+            Assert.Null(Stored(third.Id));
             Ui.OnMessage(DialogResult.Yes);
             Ui.Run(() => RunMenu(RecycleBin.Instance, "MenuItem.RestoreAll"));
-            WaitFor(() => Stored(first.Id) == VisibilityStatus.Normal);
+            WaitFor(() => Stored(first.Id) == VisibilityStatus.Normal && Stored(second.Id) == VisibilityStatus.Normal);
+            // The open group lists them again.
+            WaitFor(() => Listed(first) && Listed(second));
         }
 
         [Fact]
@@ -252,22 +264,64 @@ namespace ClientMessages.Tests
         {
             var group = _main.NewGroup("Task group");
             var doc = Doc(group.Id, "To approve.txt");
+            var field = new SelectionPropDef { Id = Guid.NewGuid(), GroupId = group.Id, Caption = "Approver", PropType = PropertyDefinitionType.SelectionPropDef, ContentType = ContentType.Content, PropSourceType = PropertyDefinitionSourceType.UserDefined, SelectionDefType = SelectionDefinitionType.GroupMembers };
+            lock (_main.Store.Sync)
+                _main.Store.PropertyDefinitions[field.Id] = field;
+            // The document gets Anna by a stamp of the field, made on the group's Stamps node.
+            Ui.On<StampInputDialog>(d =>
+            {
+                d.TextBoxValue = "Approve";
+                ((CheckBox)Ui.Find(d, "stampMagnetCheckBox")).Checked = false;
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() => { GroupControl.ShowGroup(group.Id); RunMenu(new StampsOfGroup(group.Id), "MenuItem.AddStamp"); });
+            WaitFor(() => GroupControl.GetStamps(group.Id).Any(s => s.Name == "Approve"));
+            var stamp = Ui.Run(() => GroupControl.GetStamps(group.Id).Single(s => s.Name == "Approve"));
+            // The field's value for the stamp: Anna ticked in the field's row.
+            Ui.On<InputDialog>(d =>
+            {
+                Descendants(d).OfType<TreeView>().SelectMany(t => Nodes(t.Nodes)).First(n => n.Tag?.ToString() == _main.Me.ToString()).Checked = true;
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                Window.Toolbox.Show(stamp, null, false, ToolboxTab.StampFields);
+                var toolbox = Field<ToolboxControl>(Window.Toolbox, "_toolboxControl");
+                Field<ToolStripDropDownItem>(Field<Panel>(toolbox, "fieldsTabPanel").Controls[0], "existingFieldMenuButton").DropDownItems.Cast<ToolStripDropDownItem>()
+                    .SelectMany(letter => letter.DropDownItems.Cast<ToolStripItem>()).Single(i => ((PropertyDefinition)i.Tag).Id == field.Id).PerformClick();
+                Call(Descendants(Field<Panel>(toolbox, "fieldsTabPanel")).Single(l => l.Tag is StampField), "OnClick", EventArgs.Empty);
+                RunMenu(stamp, "MenuItem.SaveChanges", ToolboxTab.StampFields);
+            });
+            WaitFor(() => { lock (_main.Store.Sync) return _main.Store.StampFields.TryGetValue(stamp.Id, out var f) && f.Length == 1; });
+            Ui.Run(() =>
+            {
+                var item = ServiceClient.TorviviaServiceClient.GetContentByIds(new GetContentByIdsArg(new[] { doc.Id })).Contents.Single();
+                var stamps = ((IToolboxItem)item).Menus(ToolboxTab.Properties, null).Single(m => m.Title == "MenuItem.Stamp");
+                stamps.SubMenus.Single(m => m.Title == "Approve").MenuAction(item);
+            });
+            WaitFor(() => { lock (_main.Store.Sync) return _main.Store.Docs[doc.Id].Content.Properties?.OfType<SelectionProperty>().Any(p => p.SelectedIds.Contains(_main.Me)) == true; });
+            // The folder is made in the group tree: its rule selects Anna in the field.
+            Ui.On<SimpleMagnetInputDialog>(d =>
+            {
+                d.TextBoxValue = "My approvals";
+                var single = Field<SingleConditionControl>(d.Controls.Find("simpleMagnetConditionPanel", true).Single().Controls.OfType<RootConditionControl>().Single(), "_conditionControl");
+                var fields = Field<ZALVITRO.FormsUtilities.Controls.TreeViewComboBox>(single, "_fieldComboBox").TreeView;
+                Call(fields, "OnAfterSelect", new TreeViewEventArgs(Nodes(fields.Nodes).Single(n => n.Text == "Approver"), TreeViewAction.ByMouse));
+                var operators = Field<ComboBox>(single, "_operatorComboBox");
+                operators.SelectedItem = operators.Items.Cast<object>().Single(o => o.ToString() == LorvoMex.ResourceStrings.Get("SingleConditionControl.Operator.Equals"));
+                Field<SelectionTreeViewComboBox>(single, "_value1").CheckValuesById(new[] { _main.Me });
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                GroupControl.ShowGroup(group.Id);
+                var tree = Field<TreeView>(Field<Panel>(Window, "groupControlPanel").Controls.OfType<GroupControl>().Single(c => c.GroupId == group.Id), "treeView");
+                var root = Nodes(tree.Nodes).Single(n => n.Text == LorvoMex.ResourceStrings.Get("GroupControl.ContentAll"));
+                RunMenu((IToolboxItem)root.GetType().GetProperty("ToolboxItem").GetValue(root), "MenuItem.AddMagnet");
+            });
             Guid magnetId;
             lock (_main.Store.Sync)
-            {
-                // The folder's rule names the user (a task of his) and takes the document by its name.
-                var rule = new ConditionGroup
-                {
-                    Operator = LogicalOperator.Or,
-                    SubConditions = new Condition[]
-                    {
-                        new SelectionEqualsCondition { SelectedIds = new[] { _main.Me } },
-                        new StringEqualsCondition { FieldIds = new[] { new SearchFieldId(PropertyDefinitionInfo.Name.Id, ContentType.Content) }, Value = "To approve.txt" }
-                    }
-                };
-                magnetId = _main.Store.NewMagnet(group.Id, Guid.Empty, "My approvals", rule, _main.Ben).Id;
-            }
-            Ui.Run(TorviviaTasksCounts.Refresh);
+                magnetId = _main.Store.Magnets.Values.Single(m => m.GroupId == group.Id).Id;
             var button = Field<ToolStripButton>(Window, "tasksButton");
             WaitFor(() => button.Available);
             var rows = Ui.Run(() =>
@@ -280,6 +334,12 @@ namespace ClientMessages.Tests
                 return content.AcquireRows(0, content.MaxItemCount);
             });
             Assert.Equal(new[] { doc.Id }, rows.Cast<TorviviaContent>().Select(c => c.Id));
+            // "Show in group" opens the folder in its group.
+            Ui.Run(() => RunMenu(Window.Toolbox.Content, "GroupControl.Switch"));
+            var control = Ui.Run(() => Field<Panel>(Window, "groupControlPanel").Controls.OfType<GroupControl>().Single(c => c.GroupId == group.Id));
+            WaitFor(() => Field<Guid?>(control, "_selectedMagnetId") == magnetId && Field<TorviviaContentDataView>(control, "contentDataView").GetRowById(TorviviaContent.GetRowId(doc.Id)) != null);
         }
+
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
     }
 }
