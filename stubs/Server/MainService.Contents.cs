@@ -180,6 +180,8 @@ namespace Torvivia.ServerStandIn
             if (attached)
                 _store.AttachedTo(arg.MagnetId).Add(content.Id);
             _store.Notify(me, arg.GroupId, content.Id, ItemMessageType.ContentCreated);
+            if (arg.CheckOut)
+                _store.Notify(me, arg.GroupId, content.Id, ItemMessageType.CheckedOutContent);
             return new CreateNewContentResponse { Result = CreateNewContentResult.Successfully, ContentId = content.Id, Name = name, AttachedToMagnet = attached };
         }
 

@@ -229,6 +229,13 @@ namespace ClientDesktop.Tests
         {
             var group = NewGroup("Dropped");
             Ui.Run(() => PersonalDesktop.AllContents.GetGroup(group.Id));
+            // The group open, its Desktop node counting its documents.
+            var node = Ui.Run(() =>
+            {
+                GroupControl.ShowGroup(group.Id);
+                var control = ((System.Collections.Generic.IDictionary<Guid, GroupControl>)typeof(GroupControl).GetField("GroupControls", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[group.Id];
+                return (System.Windows.Forms.TreeNode)typeof(GroupControl).GetField("_desktopNode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+            });
             var path = DesktopFile(group, "fresh.txt");
             File.WriteAllText(path, "fresh");
             // The watcher imports files left alone for 8 seconds.
@@ -240,6 +247,9 @@ namespace ClientDesktop.Tests
             Assert.NotNull(doc);
             Assert.Equal("fresh", Text(doc));
             Assert.Equal(_me, doc.Content.CheckedOutById);
+            for (var i = 0; i < 100 && !Ui.Run(() => node.Text).EndsWith("(1)"); i++)
+                Thread.Sleep(200);
+            Assert.EndsWith("(1)", Ui.Run(() => node.Text));
 
             RunMenu(OnDesktop(doc), "MenuItem.Delete");
             lock (Store.Sync)
