@@ -194,11 +194,11 @@ namespace ClientTestKit
                 }
                 return;
             }
-            if (_answering)
-                return;
             // Under Mono a message box answered before its modal loop began stays open: answered again.
             if (_messageBox != null && _messageBox.Visible)
                 _messageBox.DialogResult = _messageResult;
+            if (_answering)
+                return;
             // The newest visible form an answer takes (a hidden-meant form, e.g. the client's
             // 1x1 DesktopDialog, may stay visible under Mono above a dialog).
             Form form = null;
@@ -217,8 +217,14 @@ namespace ClientTestKit
             if (form == null)
                 return;
             if (form.GetType().FullName == MessageBoxForm)
+            {
                 lock (Messages)
                     Messages.Add((string)form.GetType().GetField("msgbox_text", Private).GetValue(form));
+                // A message box is answered in this tick (its answer opens no form): under Mono an answer
+                // posted to it before its modal loop began was lost, and with it all later answers.
+                answer(form);
+                return;
+            }
             // Answered from the message loop, not from this tick: the timer ticks again only once
             // this tick has returned, and the answer may open further forms.
             _answering = true;
