@@ -625,7 +625,8 @@ namespace ZALVITRO.FormsUtilities
         Monitor.Exit(_sync);
         // ShowDialog blocks this background thread until the form closes; from here on the form is
         // owned by this thread, so all updates must be marshalled through Invoke.
-        _dialog.Form.ShowDialog();
+        var form = _dialog.Form;
+        form.ShowDialog();
         lock (_sync)
         {
           // After the form closes for any reason, the manager is marked canceled and _dialog is
@@ -633,6 +634,9 @@ namespace ZALVITRO.FormsUtilities
           Canceled = true;
           _dialog = null;
         }
+        // Disposed here on its own thread: left to the finalizer, Mono detaches the message boxes
+        // it owns and relayouts it from the finalizer thread, which ends the process.
+        form.Dispose();
       }).Start();
     }
 

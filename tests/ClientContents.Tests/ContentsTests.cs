@@ -92,17 +92,22 @@ namespace ClientContents.Tests
             // The success message is modal to the progress window, on that window's thread, while
             // the UI thread waits for it: answered from here, not by the UI thread's Ui.OnMessage.
             string message = null;
+            Form progress = null;
             var answer = System.Threading.Tasks.Task.Run(() =>
             {
                 Form box = null;
                 for (var i = 0; i < 600 && box == null; i++, System.Threading.Thread.Sleep(100))
                     box = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                progress = box.Owner;
                 message = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box);
                 box.BeginInvoke((MethodInvoker)(() => box.DialogResult = DialogResult.OK));
             });
             Menu(group, ToolboxTab.Properties, "MenuItem.New", "MenuItem.ScanDocuments");
             answer.Wait();
             Assert.Equal(LorvoMex.ResourceStrings.Get("UploadSuccess"), message);
+            // The progress window (the message box's owner) is disposed once the job is done, not
+            // left to Mono's finalizer, which would relayout it from the finalizer thread.
+            Kit.WaitFor(() => progress.IsDisposed);
             lock (_s.Store.Sync)
             {
                 var doc = _s.Store.DocsOf(group.Id).Single();
