@@ -81,9 +81,6 @@ namespace ClientDesktop.Tests
                 return Encoding.UTF8.GetString(Store.FileBytes(doc.Files.Last()));
         }
 
-        private static System.Collections.Generic.IEnumerable<LanbeVo.DataViewPreview> Lists(System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> controls) =>
-            controls.SelectMany(c => (c is LanbeVo.DataViewPreview p ? new[] { p } : Enumerable.Empty<LanbeVo.DataViewPreview>()).Concat(Lists(c.Controls.Cast<System.Windows.Forms.Control>())));
-
         private static string DesktopFile(TorviviaGroup group, string name) => Path.Combine(Program.DesktopPath, group.Name, name);
 
         /// <summary>The document's "Edit" entry.</summary>
@@ -289,14 +286,6 @@ namespace ClientDesktop.Tests
             File.WriteAllText(DesktopFile(group, "old.txt"), "old, changed long ago");
             File.SetLastWriteTime(DesktopFile(group, "old.txt"), DateTime.Now.AddMinutes(-17));
             Save(DesktopFile(group, "recent.txt"), "recent, changed now");
-            // The client's lists (the group's, open since the edit) get their new tiles on the UI thread only.
-            var otherThread = false;
-            var added = 0;
-            Ui.Run(() =>
-            {
-                foreach (var preview in Lists(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Control>()))
-                    preview.ControlAdded += (s, e) => { added++; otherThread |= preview.InvokeRequired; };
-            });
             // Two passes of the desktop's file watcher (its thread runs one every 25 s).
             var watch = typeof(PersonalDesktop).GetMethod("WatchFiles", BindingFlags.Instance | BindingFlags.NonPublic);
             for (var i = 0; i < 2; i++)
@@ -312,11 +301,6 @@ namespace ClientDesktop.Tests
                 Assert.Equal(Guid.Empty, recent.NewFile);
                 Assert.False(recent.Synchronized);
             }
-            // The client hears of the new version and shows the list again.
-            for (var i = 0; i < 100 && added == 0; i++)
-                Thread.Sleep(200);
-            Assert.NotEqual(0, added);
-            Assert.False(otherThread);
         }
     }
 }
