@@ -53,7 +53,9 @@ namespace ClientTestKit
                 Set("Logger", TSLogger.Get(TorviviaClientSettings.LogsPath));
                 Torvivia.ClientExceptions.TorviviaClientException.Logger = Program.Logger;
                 TorviviaLocalSettings.Load();
-                Set("DesktopPath", Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "torvivia"));
+                // Program.Main takes the personal folder, which Mono reads from HOME only once, at its start:
+                // the desktop folder of this run is its own.
+                Set("DesktopPath", Path.Combine(Folder, "torvivia"));
                 typeof(Program).GetMethod("InitResources", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { true });
             });
         }

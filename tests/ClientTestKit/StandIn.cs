@@ -29,10 +29,6 @@ namespace ClientTestKit
             // every request it schedules: enough threads from the start, so no request waits for one.
             System.Threading.ThreadPool.SetMinThreads(64, 64);
             Client.Start();
-            // Mono's HTTP client sends two requests to a host at a time: the client's background calls,
-            // and a call the stand-in's host has left unanswered (until its send timeout), held them all.
-            // (After the start: Mono reads the home folder once, and the client's is set first.)
-            System.Net.ServicePointManager.DefaultConnectionLimit = 64;
             Settings = ServerSettings.Load(Path.Combine(Path.GetDirectoryName(typeof(Store).Assembly.Location), "server.settings.xml"));
             Store = new Store(Settings);
             var listener = new TcpListener(IPAddress.Loopback, 0);
