@@ -286,6 +286,7 @@ namespace ClientMain.Tests
                 Ui.Fill(emails, "newEmailTextBox", "scans@example.com");
                 Ui.Click(emails, "iconButton1");
             });
+            WaitFor(() => { lock (store.Sync) return store.GroupEmails.ContainsKey(group.Id); });
             Assert.Equal(new[] { "scans@example.com", "Active" }, new[] { Stored().Email, Stored().GroupState.ToString() });
 
             // An address the member has not answered yet is shown at start-up for allowing or ignoring.

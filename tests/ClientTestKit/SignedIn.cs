@@ -53,7 +53,10 @@ namespace ClientTestKit
                     Store.SetRole(group, Other, otherRole);
                 id = group.Id;
             }
-            return Ui.Run(() => Groups.Instance.GetGroups(true).Single(g => g.Id == id));
+            // A reload asked while the client's own reload runs (after a server message) gets the list it had.
+            TorviviaGroup found = null;
+            WaitFor(() => (found = Groups.Instance.GetGroups(true).SingleOrDefault(g => g.Id == id)) != null);
+            return found;
         }
 
         /// <summary>The user logs off from the user menu: the window closes, the server has the user logged off.</summary>
