@@ -399,7 +399,8 @@ namespace LanbeVo
                 return;
 
             // Capture is released first so the system can take the mouse for its own move loop.
-            User32.ReleaseCapture();
+            // Mono has no user32 ReleaseCapture: there the title bar does not move the form.
+            try { User32.ReleaseCapture(); } catch (EntryPointNotFoundException) { return; }
             User32.SendMessage(Handle, User32.WM_NCLBUTTONDOWN, 2, 0);
         }
         protected void TitlePanelMouseDoubleClick(object sender, MouseEventArgs e)
