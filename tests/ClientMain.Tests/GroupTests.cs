@@ -332,6 +332,7 @@ namespace ClientMain.Tests
 
             Ui.Run(() => RunMenu(view, "GroupControl.ViewMenu.EditDetails"));
             Assert.Equal(TorviviaContentDataViewType.PersonalDetails, Ui.Run(() => list.ViewType));
+            WaitFor(() => Window.Toolbox.Content is BranchColumns);
             var columns = Ui.Run(() => (BranchColumns)Window.Toolbox.Content);
             PropertyDefinition added = null;
             Ui.On<InputDialog>(d =>
