@@ -181,9 +181,13 @@ namespace ClientMessages.Tests
                 Assert.Equal(other, _main.Store.FindAccount(_main.Me).User.Language);
             }
             Assert.Equal(other, chosen);
-            // The profile shows the new language once the server told of the change.
+            // The profile, opened again from the user menu, shows the new language once the server told of the change.
             var toolbox = Field<ToolboxControl>(Window, "toolboxControl");
-            WaitFor(() => Field<ListView>(toolbox, "lvProps").Items.Cast<ListViewItem>().Any(i => i.SubItems.Count > 1 && i.SubItems[1].Text == System.Globalization.CultureInfo.GetCultureInfo(other).NativeName));
+            WaitFor(() =>
+            {
+                Field<ToolStripMenuItem>(Window, "userProfileMenuItem").PerformClick();
+                return Field<ListView>(toolbox, "lvProps").Items.Cast<ListViewItem>().Any(i => i.SubItems.Count > 1 && i.SubItems[1].Text == System.Globalization.CultureInfo.GetCultureInfo(other).NativeName);
+            });
         }
 
         [Fact]
