@@ -18,13 +18,16 @@ run() {
   # outlive the tests, so the runner is ended once its result file is written (or after 20 minutes).
   mkdir -p "out/runner-$name"; cp "$(dirname "$runner")"/* "out/runner-$name/"
   [ -f "$dll.config" ] && cp "$dll.config" "out/runner-$name/xunit.console.exe.config"
-  setsid xvfb-run -a mono "out/runner-$name/xunit.console.exe" "$dll" -noshadow -noappdomain -xml "out/$name.xml" &
+  setsid xvfb-run -a -e "out/xvfb-$name.log" mono "out/runner-$name/xunit.console.exe" "$dll" -noshadow -noappdomain -xml "out/$name.xml" &
   local pid=$!
   for _ in $(seq 1 1200); do
     { [ -s "out/$name.xml" ] || ! kill -0 "$pid" 2>/dev/null; } && break
     sleep 1
   done
   sleep 2; kill -- -"$pid" 2>/dev/null; wait "$pid" 2>/dev/null
+  # Its Xvfb may outlive xvfb-run: the next run waits until it has gone (a run after it found no display).
+  for _ in $(seq 1 30); do kill -0 -- -"$pid" 2>/dev/null || break; sleep 1; done
+  [ -s "out/$name.xml" ] || cat "out/xvfb-$name.log"
   p=$(grep -o 'passed="[0-9]*"' "out/$name.xml" | head -1 | grep -o '[0-9]*'); f=$(grep -o 'failed="[0-9]*"' "out/$name.xml" | head -1 | grep -o '[0-9]*')
   p=${p:-0}; f=${f:-1}
 }

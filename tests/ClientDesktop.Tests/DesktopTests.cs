@@ -102,9 +102,10 @@ namespace ClientDesktop.Tests
                 typeof(GroupControl).GetMethod("SelectNode", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new[] { node, (object)ToolboxTab.None });
                 return (LanbeVo.DataView)typeof(GroupControl).GetField("contentDataView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
             });
-            IToolboxItem row = null;
+            // Until the list has the Desktop node's rows: before, it may still show the group's own row of the document.
+            CheckedOutContent row = null;
             for (var i = 0; i < 100 && row == null; i++, Thread.Sleep(100))
-                row = Ui.Run(() => list.GetRowById(TorviviaContent.GetRowId(doc.Content.Id)) as IToolboxItem);
+                row = Ui.Run(() => list.GetRowById(TorviviaContent.GetRowId(doc.Content.Id)) as CheckedOutContent);
             return row;
         }
 
