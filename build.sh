@@ -34,8 +34,7 @@ run() {
 for dll in tests/*/bin/Debug/*.Tests.dll; do
   name=$(basename "$dll" .dll)
   run "$dll" "$name"
-  # Under Mono a client's HTTP call now and then never returns and the UI thread with it (Mono's
-  # connection scheduler); the tests after it then fail too. A project with failures runs once more.
+  # A project with failures runs once more.
   if [ "$f" -gt 0 ]; then echo "$name: $f failed; once more"; run "$dll" "$name"; fi
   passed=$((passed + p)); failed=$((failed + f))
 done

@@ -80,6 +80,10 @@ namespace Torvivia.WindowsClient
         static void Main(string[] args)
         {
             _args = args;
+            // No synchronization context on the UI thread: under Mono an HTTP request awaits its answer
+            // on the context of the thread that sent it, and a service call on the UI thread then waits
+            // for an answer that waits for the UI thread (until the call's timeout).
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             
             bool mutexCreatedNew;
             

@@ -43,6 +43,8 @@ namespace ClientTestKit
             {
                 Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
                 Application.ThreadException += (s, e) => { lock (Errors) Errors.Add(e.Exception); };
+                // As Program.Main: no synchronization context on the client's UI thread.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
                 _host = new Form();
                 _host.Handle.ToString();
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
