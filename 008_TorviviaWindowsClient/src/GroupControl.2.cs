@@ -192,28 +192,32 @@ namespace Torvivia.WindowsClient
         private void FillClickFinderNodes()
         {
             // The conditions are loaded on a background task, so tree changes below go through
-            // Invoke to reach the UI thread.
+            // Invoke to reach the UI thread. Fills run one after another under _clickFinderSync, as
+            // AddClickFinderCondition's: an earlier fill no longer clears the tree a later one built.
             Tools.StartTask(() =>
             {
-                var conditionsResult = ServiceClient.TorviviaServiceClient.GetClickFinderConditions(
-                    new GetClickFinderConditionsArg(_groupId));
-
-                // On a failed call the existing condition nodes are left as they were.
-                if (conditionsResult.Result != GetClickFinderConditionsResult.Successfully)
-                    return;
-
-                treeView.InvokeAction(() => _clickFinderNode.Clear());
-
-                // The node is removed only for users who are not designers and only when no
-                // conditions exist; designers keep it to be able to add conditions.
-                if (conditionsResult.Conditions.IsNullOrEmpty() && !Groups.Instance.IsDesigner(_groupId) &&
-                    treeView.Nodes.Contains(_clickFinderNode))
+                lock (_clickFinderSync)
                 {
-                    this.InvokeAction(() => treeView.Nodes.Remove(_clickFinderNode));
-                    return;
-                }
+                    var conditionsResult = ServiceClient.TorviviaServiceClient.GetClickFinderConditions(
+                        new GetClickFinderConditionsArg(_groupId));
 
-                ConditionNode.BuildTree(this, _clickFinderNode, conditionsResult.Conditions);
+                    // On a failed call the existing condition nodes are left as they were.
+                    if (conditionsResult.Result != GetClickFinderConditionsResult.Successfully)
+                        return;
+
+                    treeView.InvokeAction(() => _clickFinderNode.Clear());
+
+                    // The node is removed only for users who are not designers and only when no
+                    // conditions exist; designers keep it to be able to add conditions.
+                    if (conditionsResult.Conditions.IsNullOrEmpty() && !Groups.Instance.IsDesigner(_groupId) &&
+                        treeView.Nodes.Contains(_clickFinderNode))
+                    {
+                        this.InvokeAction(() => treeView.Nodes.Remove(_clickFinderNode));
+                        return;
+                    }
+
+                    ConditionNode.BuildTree(this, _clickFinderNode, conditionsResult.Conditions);
+                }
             });
         }
 

@@ -230,8 +230,6 @@ namespace ClientSearch.Tests
             _main.NewDoc(group.Id, "c.txt", fields: new[] { _main.Text(customer, "Miller") });
             var control = OpenGroup(group);
             var toolbox = Ui.Run(() => Field<ToolboxControl>(Window, "toolboxControl"));
-            // The group's first click finder fill (a background task) ends before the new settings rebuild it.
-            System.Threading.Thread.Sleep(2000);
             Ui.Run(() =>
             {
                 Window.Toolbox.Show(Node(control, LorvoMex.ResourceStrings.Get("GroupControl.ClickFinder")), null, true, ToolboxTab.ClickFinderSettings);
