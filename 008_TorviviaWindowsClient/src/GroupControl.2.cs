@@ -192,19 +192,20 @@ namespace Torvivia.WindowsClient
         private void FillClickFinderNodes()
         {
             // The conditions are loaded on a background task, so tree changes below go through
-            // Invoke to reach the UI thread. Fills run one after another under _clickFinderSync, as
-            // AddClickFinderCondition's: an earlier fill no longer clears the tree a later one built.
+            // Invoke to reach the UI thread.
             Tools.StartTask(() =>
             {
+                var conditionsResult = ServiceClient.TorviviaServiceClient.GetClickFinderConditions(
+                    new GetClickFinderConditionsArg(_groupId));
+
+                // On a failed call the existing condition nodes are left as they were.
+                if (conditionsResult.Result != GetClickFinderConditionsResult.Successfully)
+                    return;
+
+                // The tree is cleared and built again under _clickFinderSync, as AddClickFinderCondition
+                // builds it: a condition added between the two no longer stands in the tree twice.
                 lock (_clickFinderSync)
                 {
-                    var conditionsResult = ServiceClient.TorviviaServiceClient.GetClickFinderConditions(
-                        new GetClickFinderConditionsArg(_groupId));
-
-                    // On a failed call the existing condition nodes are left as they were.
-                    if (conditionsResult.Result != GetClickFinderConditionsResult.Successfully)
-                        return;
-
                     treeView.InvokeAction(() => _clickFinderNode.Clear());
 
                     // The node is removed only for users who are not designers and only when no
@@ -216,7 +217,7 @@ namespace Torvivia.WindowsClient
                         return;
                     }
 
-                    ConditionNode.BuildTree(this, _clickFinderNode, conditionsResult.Conditions);
+                    ConditionNode.BuildTree(this, _clickFinderNode, conditionsResult.Conditions, null, null, false);
                 }
             });
         }

@@ -191,7 +191,7 @@ namespace ClientTestKit
                 foreach (var open in Visible().Where(f => f != Torvivia.WindowsClient.Program.IntroForm))
                 {
                     if (!_closed.Contains(open.Text))
-                        _closed += open.GetType().Name + " '" + open.Text + "' ";
+                        _closed += open.GetType().Name + " '" + open.Text + "' " + (open.GetType().FullName == MessageBoxForm ? "(" + open.GetType().GetField("msgbox_text", Private).GetValue(open) + ") " : "");
                     open.DialogResult = DialogResult.Cancel;
                 }
                 return;
