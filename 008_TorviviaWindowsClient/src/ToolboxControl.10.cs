@@ -20,6 +20,8 @@ namespace Torvivia.WindowsClient
         /// </summary>
         private void EditProperty(ListViewItem item)
         {
+            // The item shown when the edit began: the toolbox may show another one before its dialog closes.
+            var editedContent = Content;
             var tag = item.Tag as PropertyTag;
             if (tag == null || tag.ReadOnly)
             {
@@ -37,7 +39,7 @@ namespace Torvivia.WindowsClient
                 var textProperty = torviviaProperty as ISingleLineTextProperty;
                 if (textProperty != null)
                 {
-                    var groupItem = Content as IGroupItem;
+                    var groupItem = editedContent as IGroupItem;
                     string[] textValues = null;
                     if (groupItem != null)
                     {
@@ -75,9 +77,9 @@ namespace Torvivia.WindowsClient
                                 // an empty string.
                                 if (textProperty.EditableValue.TrimToNull() != newValue)
                                 {
-                                    textProperty.SetValue(Content.Id, Content.GetGroupId(), newValue);
+                                    textProperty.SetValue(editedContent.Id, editedContent.GetGroupId(), newValue);
 
-                                    ReloadContent(Content as ITorviviaContent, true);
+                                    ReloadContent(editedContent as ITorviviaContent, true);
                                 }
                             }
                         }
@@ -122,9 +124,9 @@ namespace Torvivia.WindowsClient
                                 // groupItem is set whenever this branch runs.
                                 if (textProperty.EditableValue.TrimToNull() != newValue)
                                 {
-                                    textProperty.SetValue(Content.Id, groupItem.GroupId, newValue);
+                                    textProperty.SetValue(editedContent.Id, groupItem.GroupId, newValue);
 
-                                    ReloadContent(Content as ITorviviaContent, true);
+                                    ReloadContent(editedContent as ITorviviaContent, true);
                                 }
                             }
                         }
@@ -147,7 +149,7 @@ namespace Torvivia.WindowsClient
                     // so the dialog cannot move the date backwards. Otherwise the bound is 0,
                     // which leaves it open.
                     var dlg = new DateTimeDialog(
-                        (TorviviaContent)Content,
+                        (TorviviaContent)editedContent,
                         settings,
                         datePropertyDef.IncreaseOnly
                             ? dateTimeProperty.Value.Ticks
@@ -160,17 +162,17 @@ namespace Torvivia.WindowsClient
 
                     // When Content is null nothing is sent, and execution falls through to the end
                     // of the method.
-                    if (Content != null)
+                    if (editedContent != null)
                     {
                         //grpId, cntId
                         Program.MainForm.AddMessagePredicate<UpdateDateTimePropertyResponse, UpdateDateTimePropertyResult>(
                             GarleVia.ItemMessageType.AdditionalPropertiesChanged,
-                            ((IGroupItem)Content).GroupId,
-                            Content.Id,
+                            ((IGroupItem)editedContent).GroupId,
+                            editedContent.Id,
                             () => ServiceClient.TorviviaServiceClient.UpdateDateTimeProperty(
                                 new UpdateDateTimePropertyArg()
                                 {
-                                    ContentId = Content.Id,
+                                    ContentId = editedContent.Id,
                                     NewValue = dlg.CalculatedDate,
                                     Position = dateTimeProperty.Position,
                                     PropDefId = dateTimeProperty.PropertyDefId
@@ -209,9 +211,9 @@ namespace Torvivia.WindowsClient
                             // differs from the stored one.
                             if (newValue != longProp.Value)
                             {
-                                longProp.SetValue(Content.Id, Content.GetGroupId(), newValue);
+                                longProp.SetValue(editedContent.Id, editedContent.GetGroupId(), newValue);
 
-                                ReloadContent(Content as ITorviviaContent, true);
+                                ReloadContent(editedContent as ITorviviaContent, true);
                             }
                         }
                     }
@@ -242,9 +244,9 @@ namespace Torvivia.WindowsClient
                             if (newValue != null || iconProp.IconFilename.TrimToNull() != null || dlg.GenerateIcon)
                             {
                                 var groupId = Guid.Empty;
-                                Guid? contentId = Content.Id;
+                                Guid? contentId = editedContent.Id;
 
-                                var content = Content as TorviviaContent;
+                                var content = editedContent as TorviviaContent;
                                 if (content != null)
                                 {
                                     // For a group, the group's own Id is passed as groupId and
@@ -309,11 +311,11 @@ namespace Torvivia.WindowsClient
                             if(arg == null)
                                 return;
                             arg.PasswordRequired = newValue;
-                            arg.StampId = Content.Id;
+                            arg.StampId = editedContent.Id;
 
                             var stampResponse = Program.MainForm.AddMessagePredicate<UpdateStampResponse, UpdateStampResult>(
                                                 GarleVia.ItemMessageType.StampChanged,
-                                                Content.Id,null
+                                                editedContent.Id,null
                                                 , () => ServiceClient.TorviviaServiceClient.UpdateStamp(
                                                     arg), UpdateStampResult.Successfully);
 
@@ -321,7 +323,7 @@ namespace Torvivia.WindowsClient
                             // tree and the toolbox are then refreshed from it.
                             if (stampResponse.Result == UpdateStampResult.Successfully)
                             {
-                                var stamp = Content as TorviviaStamp;
+                                var stamp = editedContent as TorviviaStamp;
                                 if (stamp != null)
                                 {
                                     stamp.PasswordRequired = newValue;
@@ -358,7 +360,7 @@ namespace Torvivia.WindowsClient
                                     new SetAllowDuplicatedContentArg
                                     {
                                         AllowDuplicatedContent = newValue,
-                                        GroupId = Content.Id
+                                        GroupId = editedContent.Id
                                     }), SetAllowDuplicatedContentResult.Successfully);
 
                             if (response.Result != SetAllowDuplicatedContentResult.Successfully)
@@ -385,10 +387,10 @@ namespace Torvivia.WindowsClient
 
                             var response = Program.MainForm.AddMessagePredicate<UpdateEmailImportTypeResponse, UpdateEmailImportTypeResult>(
                                 GarleVia.ItemMessageType.EmailImportChanged,
-                                Content.Id,null,
+                                editedContent.Id,null,
                                 () => ServiceClient.TorviviaServiceClient.UpdateEmailImportType(new UpdateEmailImportTypeArg
 {
-    Id = Content.Id,
+    Id = editedContent.Id,
     EmailImportType = newValue
 }), UpdateEmailImportTypeResult.Successfully);
 
@@ -416,10 +418,10 @@ namespace Torvivia.WindowsClient
 
                             var response = Program.MainForm.AddMessagePredicate<UpdateEmailImportBehaviourResponse, UpdateEmailImportBehaviourResult>(
                                 GarleVia.ItemMessageType.EmailImportChanged,
-                                Content.Id,null,
+                                editedContent.Id,null,
                                 () => ServiceClient.TorviviaServiceClient.UpdateEmailImportBehaviour(new UpdateEmailImportBehaviourArg
                                 {
-                                    Id = Content.Id,
+                                    Id = editedContent.Id,
                                     EmailImportBehaviour = newValue
                                 }), UpdateEmailImportBehaviourResult.Successfully);
 
@@ -449,8 +451,8 @@ namespace Torvivia.WindowsClient
                             // result is not checked here.
                             Program.MainForm.AddMessagePredicate<UpdateTemplateTypeResponse, UpdateTemplateTypeResult>(
                                 GarleVia.ItemMessageType.TemplateTypeChanged,
-                                Content.GetGroupId().Value,
-                                Content.Id,
+                                editedContent.GetGroupId().Value,
+                                editedContent.Id,
                                 () => ServiceClient.TorviviaServiceClient.UpdateTemplateType(
                                     new UpdateTemplateTypeArg
                                     {
@@ -474,7 +476,7 @@ namespace Torvivia.WindowsClient
                         if (dlg.ShowDialog() == DialogResult.OK)
                         {
 
-                            var groupId = Content.GetGroupId();
+                            var groupId = editedContent.GetGroupId();
                             // Without a group there is no message to wait for, so nothing is sent.
                             if (groupId != null)
                             {
@@ -483,7 +485,7 @@ namespace Torvivia.WindowsClient
                                 Program.MainForm.AddMessagePredicate<SetPlaceholderBehaviorResponse, SetPlaceholderBehaviorResult>(
                                         GarleVia.ItemMessageType.AdditionalPropertiesChanged,
                                         groupId.Value,
-                                        Content.Id,
+                                        editedContent.Id,
                                         () => ServiceClient.TorviviaServiceClient.SetPlaceholderBehavior(
                                             new SetPlaceholderBehaviorArg
                                             {
@@ -510,10 +512,10 @@ namespace Torvivia.WindowsClient
                             var newValue = dlg.SelectedValue;
                             var response = Program.MainForm.AddMessagePredicate<SetVersioningTypeResponse, SetVersioningTypeResult>(
                                 GarleVia.ItemMessageType.VersioningTypeChanged,
-                                Content.Id,null,
+                                editedContent.Id,null,
                                 () => ServiceClient.TorviviaServiceClient.SetVersioningType(new SetVersioningTypeArg
                                                                                               {
-                                                                                                  Id = Content.Id,
+                                                                                                  Id = editedContent.Id,
                                                                                                   NewVersioningType = newValue
                                                                                               }), SetVersioningTypeResult.Successfully);
                             // A readonly-user document limit gets its own warning. Every other
@@ -549,10 +551,10 @@ namespace Torvivia.WindowsClient
 
                             var response = Program.MainForm.AddMessagePredicate<SetImportBehaviourResponse, SetImportBehaviourResult>(
                                 GarleVia.ItemMessageType.ImportBehaviourChanged,
-                                Content.Id,null,
+                                editedContent.Id,null,
                                 () => ServiceClient.TorviviaServiceClient.SetImportBehaviour(new SetImportBehaviourArg
                                                                                                 {
-                                                                                                    GroupId = Content.Id,
+                                                                                                    GroupId = editedContent.Id,
                                                                                                     ImportBehaviour = importBehaviour
                                                                                                 }), SetImportBehaviourResult.Successfully);
 
@@ -579,16 +581,16 @@ namespace Torvivia.WindowsClient
                             // The group's own ArchiveSettings object is changed in place before
                             // sending. The local copy keeps the new type even if the server
                             // rejects it.
-                            var archivSettings = ((TorviviaGroup)Content).ArchiveSettings;
+                            var archivSettings = ((TorviviaGroup)editedContent).ArchiveSettings;
                             archivSettings.ArchiveType = dlg.SelectedValue;
                             var response = Program.MainForm.AddMessagePredicate<UpdateGroupArchiveResponse, UpdateGroupArchiveResult>(
                                 GarleVia.ItemMessageType.AdditionalPropertiesChanged,
-                                Content.Id, null,
+                                editedContent.Id, null,
                                 () => 
                                     ServiceClient.TorviviaServiceClient.UpdateGroupArchive(
                                     new UpdateGroupArchiveArg()
                                                     {
-                                                        GroupId = Content.Id,
+                                                        GroupId = editedContent.Id,
                                                         ArchiveSettings = archivSettings
                                                     }),UpdateGroupArchiveResult.Successfully);
 
@@ -628,10 +630,10 @@ namespace Torvivia.WindowsClient
 
                             var response = Program.MainForm.AddMessagePredicate<SetAllowServersideImportResponse, SetAllowServersideImportResult>(
                                 GarleVia.ItemMessageType.ImportBehaviourChanged,
-                                Content.Id, null,
+                                editedContent.Id, null,
                                 () => ServiceClient.TorviviaServiceClient.SetAllowServersideImport(new SetAllowServersideImportArg
                                 {
-                                    GroupId = Content.Id,
+                                    GroupId = editedContent.Id,
                                     AllowServersideImport = allowServersideImport
                                 }), SetAllowServersideImportResult.Successfully);
 
@@ -692,10 +694,10 @@ namespace Torvivia.WindowsClient
                             // For a multi-item selection every item gets the same ids. Each item
                             // uses its own position for this definition, and an item can hold it
                             // at several positions.
-                            if (Content is GroupContentCollection)
+                            if (editedContent is GroupContentCollection)
                             {
                                 // update selection property for all items
-                                var collection = Content as GroupContentCollection;
+                                var collection = editedContent as GroupContentCollection;
                                 var items = collection.GetContents();
                                 foreach (var groupContent in items)
                                 {
@@ -729,11 +731,11 @@ namespace Torvivia.WindowsClient
                                     }
                                 }
                                 // reload content (set new, saved properties)
-                                ReloadContent(Content as ITorviviaContent, true);
+                                ReloadContent(editedContent as ITorviviaContent, true);
                             }
                             else
                             {
-                                var contentId = Content as ITorviviaContent;
+                                var contentId = editedContent as ITorviviaContent;
 
                                 if (contentId != null)
                                 {
@@ -765,8 +767,8 @@ namespace Torvivia.WindowsClient
             else if (tag.Tag is DynamicDateSettings)
             {
                 var dateSettings = (DynamicDateSettings)tag.Tag;
-                var content = Content as TorviviaContent;
-                var group = Content as TorviviaGroup;
+                var content = editedContent as TorviviaContent;
+                var group = editedContent as TorviviaGroup;
                 // Uses the content's archive end date as the dialog's minimum. Groups, or content
                 // without one, get 0, so there is no lower bound.
                 var minimumTicks = content != null && content.ArchiveEndDate.HasValue
