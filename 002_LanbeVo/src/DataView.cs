@@ -845,7 +845,18 @@ namespace LanbeVo
 		private void OnItemDoubleClick(MouseButtons button)
 		{
 			var location = PointToClient(MousePosition);
-			OnMouseDoubleClick(new MouseEventArgs(button, 2, location.X, location.Y, 0));
+			// Raised from within Mono's button-up handling: an error of a handler (an opening the
+			// shell fails) goes to the thread-exception handler here, not through that handling,
+			// which would keep its click count and take the next button-up, a right one too, for a
+			// double-click.
+			try
+			{
+				OnMouseDoubleClick(new MouseEventArgs(button, 2, location.X, location.Y, 0));
+			}
+			catch (Exception e)
+			{
+				Application.OnThreadException(e);
+			}
 		}
 
 		private void PreviewOnMouseScroll(object sender, ScrollEventArgs e)
