@@ -76,7 +76,9 @@ namespace Torvivia.ServerStandIn
             if (_store.DocsOf(group.Id).Any(d => d.Content.ArchiveEndDate > DateTime.Now.Ticks))
                 return new DeleteGroupResponse { Result = DeleteGroupResult.ArchivedContentNotDeletable };
             var members = _store.MembersOf(group.Id).ToList();
-            _store.Notify(me, group.Id, Guid.Empty, ItemMessageType.RemovedUserFromGroup, "\u001F" + _store.NameOf(group.Id));
+            // Each member is told that he is out (the client closes the group on that; on another member's removal it reloads the group).
+            foreach (var member in members)
+                _store.Post(new ItemMessage { GroupId = group.Id, TargetId = member, ItemMessageType = ItemMessageType.RemovedUserFromGroup, Detail = _store.NameOf(member) + "\u001F" + _store.NameOf(group.Id) }, me, new[] { member }, false);
             _store.DeleteGroup(group);
             return new DeleteGroupResponse { Result = DeleteGroupResult.Successfully };
         }
@@ -273,6 +275,8 @@ namespace Torvivia.ServerStandIn
                 return new UpdateEmailImportTypeResponse { Result = UpdateEmailImportTypeResult.ErrorUpdatingEmailImportType };
             group.EmailImportType = arg.EmailImportType;
             _store.Notify(Me, group.Id, Guid.Empty, ItemMessageType.EmailImportChanged);
+            // The client reloads a group on this message (it has no handling for EmailImportChanged).
+            _store.Notify(Me, group.Id, Guid.Empty, ItemMessageType.AdditionalPropertiesChanged);
             return new UpdateEmailImportTypeResponse { Result = UpdateEmailImportTypeResult.Successfully };
         }
 

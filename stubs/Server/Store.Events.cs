@@ -20,13 +20,15 @@ namespace Torvivia.ServerStandIn
         internal readonly List<Posted> Messages = new List<Posted>();
         private long _messageNo;
 
-        internal T Post<T>(T message, Guid initiatorId, IEnumerable<Guid> recipients) where T : TorviviaMessage
+        internal T Post<T>(T message, Guid initiatorId, IEnumerable<Guid> recipients, bool toInitiator = true) where T : TorviviaMessage
         {
             message.Id = Guid.NewGuid();
             message.No = ++_messageNo;
             message.CreationDate = DateTime.Now;
             message.InitiatorId = initiatorId;
-            var posted = new Posted { Message = message, Recipients = new HashSet<Guid>(recipients) { initiatorId } };
+            var posted = new Posted { Message = message, Recipients = new HashSet<Guid>(recipients) };
+            if (toInitiator)
+                posted.Recipients.Add(initiatorId);
             Messages.Add(posted);
             foreach (var account in Accounts.Where(a => posted.Recipients.Contains(a.User.Id) && (a.Subscribed & TorviviaEventType.Message) != 0))
                 account.Events.Add(message);
