@@ -96,7 +96,7 @@ namespace Torvivia.ServerStandIn
         }
 
         /// <summary>
-        /// Whether the user's mail server answers on its port.
+        /// Whether the user's mail server answers on its port; settings that pass are active.
         /// </summary>
         public CheckUserEmailSettingsResponse CheckUserEmailSettings(CheckUserEmailSettingsArg arg)
         {
@@ -107,6 +107,9 @@ namespace Torvivia.ServerStandIn
             {
                 using (var client = new TcpClient())
                     client.Connect(settings.EmailServer, settings.EmailPort);
+                settings.Active = true;
+                // The client fetches the user again on this message (its check-error banner reads Active).
+                _store.Notify(Me, Guid.Empty, Me, ItemMessageType.AdditionalPropertiesChanged);
                 return new CheckUserEmailSettingsResponse { Result = CheckUserEmailSettingsResult.Successfully };
             }
             catch (SocketException)
