@@ -655,7 +655,7 @@ namespace Torvivia.ServerStandIn
                     {
                         Id = guid,
                         Name = _store.NameOf(guid),
-                        Files = Array(_store.GroupContents(guid, VisibilityStatus.Normal, MagnetAffinity.Static).Select(d => d.Content.Id)),
+                        Files = Array(_store.GroupContents(guid, VisibilityStatus.Normal, MagnetAffinity.Any).Select(d => d.Content.Id)),
                         Folders = Array(_store.MagnetsOf(guid).Where(m => m.ParentMagnetId == Guid.Empty).Select(m => _store.Tree(m.Id)))
                     });
                 else if (_store.Magnets.TryGetValue(guid, out var magnet) && _store.IsMember(magnet.GroupId, me))

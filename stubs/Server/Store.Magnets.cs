@@ -174,7 +174,7 @@ namespace Torvivia.ServerStandIn
         }
 
         /// <summary>
-        /// A magnet with its statically attached contents and its sub-magnets, for the export.
+        /// A magnet with the contents it lists (attached or found by its condition) and its sub-magnets, for the export.
         /// </summary>
         internal ContentTreeFolder Tree(Guid magnetId)
         {
@@ -182,7 +182,7 @@ namespace Torvivia.ServerStandIn
             {
                 Id = magnetId,
                 Name = NameOf(magnetId),
-                Files = AttachedTo(magnetId).Where(id => Docs.TryGetValue(id, out var d) && d.Content.VisibilityStatus == VisibilityStatus.Normal).ToArray(),
+                Files = ContentsOfMagnet(magnetId, MagnetAffinity.Any).Select(d => d.Content.Id).ToArray(),
                 Folders = ChildrenOf(magnetId).Select(m => Tree(m.Id)).ToArray()
             };
         }

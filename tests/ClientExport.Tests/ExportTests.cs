@@ -24,7 +24,7 @@ namespace ClientExport.Tests
     /// Export, e-mail, web links, beam, send-to, virtual printer, links and the search hot key,
     /// started as the user starts them, against the stand-in (one signed-in client for all).
     /// </summary>
-    public class ExportTests : IClassFixture<ExportTests.MainWindow>
+    public partial class ExportTests : IClassFixture<ExportTests.MainWindow>
     {
         /// <summary>The client signed in with its main window open (see <see cref="SignedIn"/>).</summary>
         public sealed class MainWindow : SignedIn
