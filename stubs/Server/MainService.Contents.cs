@@ -749,6 +749,7 @@ namespace Torvivia.ServerStandIn
                 FileCreateDate = DateTime.Now,
                 FileChangeDate = DateTime.Now,
                 FileLength = template.Content.FileLength,
+                FileImportPath = template.Content.FileImportPath,
                 // the client saves the new file on its desktop and edits it there
                 CheckOut = true,
                 ClientInstanceId = arg.ClientInstanceId
