@@ -415,10 +415,16 @@ namespace Torvivia.ServerStandIn
                 }
                 if (doc.NewFile != Guid.Empty)
                 {
+                    var before = doc.BeforeNewFile;
                     doc.Files.Add(doc.NewFile);
                     doc.NewFile = Guid.Empty;
                     doc.BeforeNewFile = null;
                     _store.Changed(doc, me, true);
+                    // The version before keeps its own file's size and dates (the upload gave the content the new file's).
+                    var earlier = doc.Versions[doc.Versions.Count - 1];
+                    earlier.FileLength = before.FileLength;
+                    earlier.FileCreateDate = before.FileCreateDate;
+                    earlier.FileChangeDate = before.FileChangeDate;
                     _store.Notify(me, doc.Content.GroupId, id, ItemMessageType.NewVersionApplied);
                 }
                 if (arg.CheckIn)
@@ -554,7 +560,7 @@ namespace Torvivia.ServerStandIn
         }
 
         /// <summary>
-        /// The file and properties of the earlier version become a new version.
+        /// The file (with its size and dates) and properties of the earlier version become a new version.
         /// </summary>
         public RestoreContentVersionResponse RestoreContentVersion(RestoreContentVersionArg arg)
         {
@@ -573,6 +579,12 @@ namespace Torvivia.ServerStandIn
             if (fileChanged)
                 doc.Files.Add(doc.Files[old.FileVersion - 1]);
             _store.Changed(doc, me, fileChanged);
+            if (fileChanged)
+            {
+                doc.Content.FileLength = old.FileLength;
+                doc.Content.FileCreateDate = old.FileCreateDate;
+                doc.Content.FileChangeDate = old.FileChangeDate;
+            }
             doc.Content.Properties = old.Properties;
             _store.Notify(me, doc.Content.GroupId, doc.Content.Id, ItemMessageType.OldVersionRestored);
             return new RestoreContentVersionResponse { Result = RestoreContentVersionResult.Successfully };
