@@ -415,10 +415,16 @@ namespace Torvivia.ServerStandIn
                 }
                 if (doc.NewFile != Guid.Empty)
                 {
+                    var before = doc.BeforeNewFile;
                     doc.Files.Add(doc.NewFile);
                     doc.NewFile = Guid.Empty;
                     doc.BeforeNewFile = null;
                     _store.Changed(doc, me, true);
+                    // The version before keeps its own file's size and dates (the upload gave the content the new file's).
+                    var earlier = doc.Versions[doc.Versions.Count - 1];
+                    earlier.FileLength = before.FileLength;
+                    earlier.FileCreateDate = before.FileCreateDate;
+                    earlier.FileChangeDate = before.FileChangeDate;
                     _store.Notify(me, doc.Content.GroupId, id, ItemMessageType.NewVersionApplied);
                 }
                 if (arg.CheckIn)
@@ -554,7 +560,7 @@ namespace Torvivia.ServerStandIn
         }
 
         /// <summary>
-        /// The file and properties of the earlier version become a new version.
+        /// The file (with its size and dates) and properties of the earlier version become a new version.
         /// </summary>
         public RestoreContentVersionResponse RestoreContentVersion(RestoreContentVersionArg arg)
         {
@@ -573,6 +579,12 @@ namespace Torvivia.ServerStandIn
             if (fileChanged)
                 doc.Files.Add(doc.Files[old.FileVersion - 1]);
             _store.Changed(doc, me, fileChanged);
+            if (fileChanged)
+            {
+                doc.Content.FileLength = old.FileLength;
+                doc.Content.FileCreateDate = old.FileCreateDate;
+                doc.Content.FileChangeDate = old.FileChangeDate;
+            }
             doc.Content.Properties = old.Properties;
             _store.Notify(me, doc.Content.GroupId, doc.Content.Id, ItemMessageType.OldVersionRestored);
             return new RestoreContentVersionResponse { Result = RestoreContentVersionResult.Successfully };
@@ -655,7 +667,7 @@ namespace Torvivia.ServerStandIn
                     {
                         Id = guid,
                         Name = _store.NameOf(guid),
-                        Files = Array(_store.GroupContents(guid, VisibilityStatus.Normal, MagnetAffinity.Static).Select(d => d.Content.Id)),
+                        Files = Array(_store.GroupContents(guid, VisibilityStatus.Normal, MagnetAffinity.Any).Select(d => d.Content.Id)),
                         Folders = Array(_store.MagnetsOf(guid).Where(m => m.ParentMagnetId == Guid.Empty).Select(m => _store.Tree(m.Id)))
                     });
                 else if (_store.Magnets.TryGetValue(guid, out var magnet) && _store.IsMember(magnet.GroupId, me))
@@ -749,6 +761,7 @@ namespace Torvivia.ServerStandIn
                 FileCreateDate = DateTime.Now,
                 FileChangeDate = DateTime.Now,
                 FileLength = template.Content.FileLength,
+                FileImportPath = template.Content.FileImportPath,
                 // the client saves the new file on its desktop and edits it there
                 CheckOut = true,
                 ClientInstanceId = arg.ClientInstanceId
