@@ -14,14 +14,16 @@ namespace Torvivia.ServerStandIn
 
         /// <summary>
         /// A page of the caller's messages, newest first: with No -1 the newest, else those before
-        /// message number No; GroupId and TargetId narrow them to one group or item.
+        /// message number No; GroupId and TargetId narrow them to one group or item (a user: the
+        /// messages between him and the caller, both ways).
         /// </summary>
         public GetMessagesResponse GetMessages(GetMessagesArg arg)
         {
-            var messages = _store.MessagesOf(Me).Select(p => p.Message)
+            var me = Me;
+            var messages = _store.MessagesOf(me).Select(p => p.Message)
                 .Where(m => !(m is MessageComment) && (arg.No < 0 || m.No < arg.No) && m.CreationDate <= arg.Date)
                 .Where(m => arg.GroupId == null || (m as ItemMessage)?.GroupId == arg.GroupId)
-                .Where(m => arg.TargetId == null || (m as ItemMessage)?.TargetId == arg.TargetId)
+                .Where(m => arg.TargetId == null || (m as ItemMessage)?.TargetId == arg.TargetId || m is UserMessage u && u.InitiatorId == arg.TargetId && u.TargetId == me)
                 .OrderByDescending(m => m.No).Take(MessagePage);
             return new GetMessagesResponse { Result = GetMessagesResult.Successfully, Messages = Array(messages) };
         }
