@@ -139,6 +139,8 @@ namespace Torvivia.WindowsClient {
 
 					if (response.Result == GetMessagesResult.Successfully) {
 						if (response.Messages.HasValues()) {
+							// The first RefreshOldMessages continues before the oldest message loaded here.
+							_reloadNo = response.Messages.Min(m => m.No);
 							foreach (var msg in response.Messages) {
 								var userMsg = msg as ItemMessage;
 								// Only item messages can be ignored; every other message type is
