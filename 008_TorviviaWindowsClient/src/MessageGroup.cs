@@ -62,8 +62,8 @@ namespace Torvivia.WindowsClient
 
         /// <summary>
         /// Files the message into the tree: a comment under the message it comments, a user
-        /// message under the conversation with the other user, an item message under its group
-        /// and target.
+        /// message to a user under the conversation with the other user, any other item message
+        /// (a user message to a group or content too) under its group and target.
         /// </summary>
         internal static AddMessageResult Add(TorviviaMessage message)
         {
@@ -83,7 +83,7 @@ namespace Torvivia.WindowsClient
                 {
                     MessageGroup group;
                     var targetId = itemMessage.GetTargetId();
-                    if (itemMessage is UserMessage)
+                    if (itemMessage is UserMessage && itemMessage.GroupId.IsEmpty())
                         group = Main.GetOrAddChild(itemMessage.InitiatorId == LogonDialog.AuthenticatedUserId ? targetId : itemMessage.InitiatorId, Guid.Empty);
                     else if (itemMessage.GroupId.IsEmpty())
                         group = Main.GetOrAddChild(targetId, Guid.Empty);
