@@ -328,9 +328,10 @@ namespace Torvivia.WindowsClient
 
 							case ItemMessageType.AddedUserToGroup:
 
-								// Contacts are reloaded only when the added user is not in the
-								// local contact cache yet.
-								if (Contacts.TryGetUser(itemMessage.TargetId) == null)
+								// Contacts are reloaded when the added user is not in the local
+								// contact cache yet, or is this user (the group's members are new
+								// contacts of his).
+								if (Contacts.TryGetUser(itemMessage.TargetId) == null || itemMessage.TargetId == LogonDialog.AuthenticatedUserId)
 									contactsChanged = true;
 								groupsToReload.InsertBinaryIfNotExists(itemMessage.GroupId);
 								groupsChanged = true;
