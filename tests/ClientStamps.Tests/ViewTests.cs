@@ -38,7 +38,7 @@ namespace ClientStamps.Tests
     /// Viewing, annotating and stamping documents (D1-D6, F1), started as the user starts them,
     /// against the stand-in.
     /// </summary>
-    public class ViewTests : IClassFixture<Viewer>
+    public partial class ViewTests : IClassFixture<Viewer>
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
         private readonly StandIn _standIn;
