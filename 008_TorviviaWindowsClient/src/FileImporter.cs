@@ -783,13 +783,17 @@ namespace Torvivia.WindowsClient
 					.Select(pair => new DefferedImportItem(pair.Key, pair.Value.ConvertAll(r => (IDefferedFile)r)))
 					.OrderBy(i => i.DeferReason).ToArray())
 				                   	{Dock = DockStyle.Fill};
-				var dialogResult = new InputDialog(inputControl)
+				var dialog = new InputDialog(inputControl)
 				             	{
 				             		DialogTitle = ResourceStrings.Get("HandleDefferedImportDialog.Title"),
 				             		Description = ResourceStrings.Get("HandleDefferedImportDialog.Description"),
 				             		DialogHelpText = ResourceStrings.Get("HandleDefferedImportDialog.HelpText"),
 				             		CancelButtonVisible = cancelable,
-				             	}.ShowDialog();
+				             	};
+				var dialogResult = dialog.ShowDialog();
+				// Disposed here on the import's own thread: left to the finalizer, Mono relayouts it
+				// from the finalizer thread, which ends the process.
+				dialog.Dispose();
 
 				if (dialogResult == DialogResult.Cancel)
 					return CancelReason.ByUser;
