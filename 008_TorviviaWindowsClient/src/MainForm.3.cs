@@ -61,6 +61,10 @@ namespace Torvivia.WindowsClient
         /// <param name="e"></param>
         void ContactsDataViewSelectionChanged(object sender, EventArgs e)
         {
+            // Under Mono the list raises it while the closing window disposes it, when the toolbox's tabs are gone:
+            // the error ended the disposal, and with it Program.Main's Application.Run.
+            if (_endApp)
+                return;
             ClearContextMenuItems();
             // update the context menu
             IToolboxItem objectHandled;

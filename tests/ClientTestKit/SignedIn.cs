@@ -62,13 +62,8 @@ namespace ClientTestKit
         /// <summary>The user logs off from the user menu: the window closes, the server has the user logged off.</summary>
         public virtual void Dispose()
         {
-            // Mono raises the contacts list's selection change while the window is disposed, when its toolbox is gone.
             // Mono's tray icon closes a balloon (the notifications of the tests) in its finalizer, after the UI has gone: the balloon goes now.
-            Ui.Run(() =>
-            {
-                Field<LanbeVo.DataView>(Window, "contactsDataView").ClearDataRows(true);
-                Field<NotifyIcon>(Window, "notifyIcon").Visible = false;
-            });
+            Ui.Run(() => Field<NotifyIcon>(Window, "notifyIcon").Visible = false);
             Ui.Run(() => Field<ToolStripItem>(Window, "userLogoffMenuItem").PerformClick());
             lock (Store.Sync)
                 Assert.Equal(UserState.LoggedOff, Store.Accounts.Single(a => a.User.Id == UserId).User.UserState);
