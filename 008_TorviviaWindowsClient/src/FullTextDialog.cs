@@ -105,9 +105,6 @@ namespace Torvivia.WindowsClient
                                                                      // returns only when the window closes, so each
                                                                      // window keeps its own thread.
                                                                      dialog.ShowDialog();
-                                                                     // Disposed here on its own thread: left to the finalizer,
-                                                                     // Mono relayouts it from the finalizer thread, which ends the process.
-                                                                     dialog.Dispose();
 
                                                                  }
                                                              }
