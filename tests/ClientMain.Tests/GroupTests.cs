@@ -319,6 +319,9 @@ namespace ClientMain.Tests
         public void ViewMenuSetsTheListLayoutAndTheDetailsColumnsAddedAreSaved()
         {
             var group = _main.NewGroup("Layout group");
+            // The group list's refill after the server's message of the new membership shows the groups' toolbox:
+            // the view is set after it (a refill later took the toolbox from the columns).
+            WaitFor(() => Window.Toolbox.Content is Groups);
             IToolboxItem view = null;
             Ui.Run(() =>
             {
