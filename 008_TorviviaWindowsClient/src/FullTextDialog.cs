@@ -15,34 +15,15 @@ namespace Torvivia.WindowsClient
         private static readonly Dictionary<Guid, FullTextDialog> Dialogs = new Dictionary<Guid, FullTextDialog>(GuidComparer.Instance);
 
         private readonly Guid _contentId;
-        private readonly BoolBox _unlocked;
-
-        private sealed class BoolBox
-        {
-            public bool Value;
-        }
 
         private FullTextDialog()
         {
             InitializeComponent();
         }
 
-        private FullTextDialog( Guid contentId, string content, BoolBox unlocked)
+        private FullTextDialog( Guid contentId, string content)
             : this()
         {
-            _unlocked = unlocked;
-            Load += delegate
-            {
-                // The lock taken in ShowFulltext is held until the window loads, so a second
-                // ShowFulltext for the same id waits until the dialog is registered and has a
-                // handle before it can Invoke on it. Load runs on the dialog's own thread, the
-                // same thread that entered the monitor, so Exit here is legal.
-                Monitor.Exit(Sync);
-                // Tells the finally block in ShowFulltext that the monitor was already released,
-                // so it is not exited twice.
-                _unlocked.Value = true;
-            };
-
             _contentId = contentId;
             contentTextBox.Text = content;
         }
@@ -73,11 +54,8 @@ namespace Torvivia.WindowsClient
         {
             var thread = new System.Threading.Thread(() =>
                                                          {
-                                                             var unlocked = new BoolBox();
-                                                             var lockTaken = false;
-                                                             try
+                                                             lock (Sync)
                                                              {
-                                                                 Monitor.Enter(Sync, ref lockTaken);
                                                                  FullTextDialog dialog;
                                                                  if (Dialogs.TryGetValue(contentId, out dialog))
                                                                  {
@@ -89,10 +67,8 @@ namespace Torvivia.WindowsClient
                                                                          }
                                                                          WindowUtil.BringToFront(dialog.Handle);
                                                                      };
-                                                                     // Invoke marshals to the existing window's thread.
-                                                                     // It is safe to wait here while holding Sync because
-                                                                     // that window released Sync in its Load handler.
-                                                                     dialog.Invoke(action);
+                                                                     // Queued on the UI thread after the window's own Show.
+                                                                     Program.MainForm.BeginInvoke(action);
                                                                  }
                                                                  else
                                                                  {
@@ -100,22 +76,14 @@ namespace Torvivia.WindowsClient
                                                                      // other open, update and close waits for this server
                                                                      // call. If it returns null, the window opens with an
                                                                      // empty text box.
-                                                                     Dialogs[contentId] = dialog = new FullTextDialog(contentId, GetFulltext(contentId), unlocked);
-                                                                     // ShowDialog runs this thread's own message loop and
-                                                                     // returns only when the window closes, so each
-                                                                     // window keeps its own thread.
-                                                                     dialog.ShowDialog();
-
+                                                                     Dialogs[contentId] = dialog = new FullTextDialog(contentId, GetFulltext(contentId));
+                                                                     // Every window is shown on the UI thread: Mono's X11
+                                                                     // driver keeps one caret for all threads, and a window
+                                                                     // on a thread of its own freed it while the UI thread
+                                                                     // drew it. The window's calls are queued there in
+                                                                     // order, and none is waited for while Sync is held.
+                                                                     Program.MainForm.BeginInvoke((Action)dialog.Show);
                                                                  }
-                                                             }
-                                                             finally
-                                                             {
-                                                                 // If Load never ran (GetFulltext threw, or
-                                                                 // ShowDialog failed before loading), the lock is
-                                                                 // still held here and must be released. Once Load
-                                                                 // ran, it was already exited there.
-                                                                 if(lockTaken && !unlocked.Value)
-                                                                     Monitor.Exit(Sync);
                                                              }
                                                          });
             thread.Start();
@@ -145,7 +113,7 @@ namespace Torvivia.WindowsClient
                                                                      if (Dialogs.TryGetValue(contentId, out dialog))
                                                                      {
                                                                          Action action = () => dialog.contentTextBox.Text = fulltext;
-                                                                         dialog.Invoke(action);
+                                                                         Program.MainForm.BeginInvoke(action);
                                                                      }
                                                                  }
                                                              }
@@ -170,7 +138,7 @@ namespace Torvivia.WindowsClient
             }
 
             if (openDialog)
-                    dialog.Invoke((Action) (() =>
+                    Program.MainForm.Invoke((Action) (() =>
                                                 {
                                                     try
                                                     {

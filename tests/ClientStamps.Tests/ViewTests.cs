@@ -358,11 +358,13 @@ namespace ClientStamps.Tests
             {
                 System.Threading.Thread.Sleep(100);
                 lock (typeof(FullTextDialog).GetField("Sync", Any).GetValue(null))
-                    dialog = typeof(FullTextDialog).GetField("Dialogs", Any).GetValue(null) is System.Collections.Generic.Dictionary<Guid, FullTextDialog> d && d.TryGetValue(doc.Content.Id, out var f) ? f : null;
+                    dialog = typeof(FullTextDialog).GetField("Dialogs", Any).GetValue(null) is System.Collections.Generic.Dictionary<Guid, FullTextDialog> d && d.TryGetValue(doc.Content.Id, out var f) && f.Created ? f : null;
             }
             Assert.NotNull(dialog);
-            Assert.Equal("words of the index", (string)dialog.Invoke((Func<string>)(() => Field<TextBox>(dialog, "contentTextBox").Text)));
-            dialog.Invoke((MethodInvoker)dialog.Close);
+            // The window runs on the UI thread: Mono's one caret crashed the client when windows on threads of their own used it.
+            Assert.False(Ui.Run(() => dialog.InvokeRequired));
+            Assert.Equal("words of the index", Ui.Run(() => Field<TextBox>(dialog, "contentTextBox").Text));
+            Ui.Run(dialog.Close);
         }
     }
 }
