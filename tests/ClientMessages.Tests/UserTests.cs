@@ -261,6 +261,14 @@ namespace ClientMessages.Tests
             {
                 server.Stop();
             }
+            // After the good check, another item, then the profile again from the user menu shows no check error.
+            var toolbox = Field<ToolboxControl>(Window, "toolboxControl");
+            WaitFor(() =>
+            {
+                Window.Toolbox.Show(Groups.Instance);
+                Field<ToolStripMenuItem>(Window, "userProfileMenuItem").PerformClick();
+                return Window.Toolbox.ContentId == Contacts.Me.Id && !Field<Panel>(toolbox, "errorPanel").Visible;
+            }, 15);
         }
     
         [Fact]
