@@ -62,15 +62,14 @@ namespace ClientContents.Tests
             var file = _s.NewFile("offer-2.txt", "second");
             var control = Open(group);
             var list = Field<LanbeVo.DataView>(control, "contentDataView");
-            for (var i = 0; i < 1200 && Ui.Run(() => list.GetRowById(TorviviaContent.GetRowId(doc.Content.Id)) == null); i++)
+            var grid = (DataGridView)typeof(LanbeVo.DataView).GetField("_grid", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(list);
+            for (var i = 0; i < 1200 && Ui.Run(() => list.GetRowById(TorviviaContent.GetRowId(doc.Content.Id)) == null || grid.RowCount == 0); i++)
                 System.Threading.Thread.Sleep(100);
             Ui.OnMessage(DialogResult.Yes);
             Ui.Run(() =>
             {
-                // The point on the list (Icons view) that shows the document.
-                var r = list.RectangleToScreen(list.ClientRectangle);
-                var at = Enumerable.Range(0, r.Width * r.Height / 64).Select(n => new Point(r.Left + n % (r.Width / 8) * 8, r.Top + n / (r.Width / 8) * 8))
-                    .First(p => (list.GetRowAt(p) as TorviviaContent)?.Id == doc.Content.Id);
+                var cell = grid.GetCellDisplayRectangle(0, 0, false);
+                var at = grid.PointToScreen(new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
                 Call(control, "ContentsDataViewDragDrop", list, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, at.X, at.Y, DragDropEffects.All, DragDropEffects.Copy));
             });
             _s.WaitFor(() => doc.Files.Count == 2);
