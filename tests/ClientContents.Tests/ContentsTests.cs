@@ -208,6 +208,11 @@ namespace ClientContents.Tests
             Ui.Run(() =>
             {
                 Program.MainForm.Toolbox.Show(content, null, false, ToolboxTab.Properties);
+                // the CreatedAt row reads back, in the language's date-and-time format, as the creation date
+                var created = Field<ListView>(Field<ToolboxControl>(Program.MainForm, "toolboxControl"), "lvProps").Items.Cast<ListViewItem>()
+                    .First(i => i.Text == LorvoMex.ResourceStrings.Get("Properties.CreatedAt")).SubItems[1].Text;
+                Assert.Equal(content.CreateDate.AddTicks(-content.CreateDate.Ticks % TimeSpan.TicksPerSecond),
+                    DateTime.ParseExact(created, LorvoMex.ResourceStrings.Get("Properties.DateTime"), null));
                 EditRow<LongProperty>(p => p.PropertyDefId == amount.Id);
                 EditRow<NameProperty>();
             });
