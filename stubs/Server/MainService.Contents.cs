@@ -591,8 +591,9 @@ namespace Torvivia.ServerStandIn
         }
 
         /// <summary>
-        /// The source's file is appended to the target as its new file version; the source goes
-        /// to the recycle bin. Only files of the same kind in the same group are merged.
+        /// The source's file (with its size and dates) is appended to the target as its new file
+        /// version; the source goes to the recycle bin. Only files of the same kind in the same
+        /// group are merged.
         /// </summary>
         public MergeContentsResponse MergeContents(MergeContentsArg arg)
         {
@@ -611,6 +612,9 @@ namespace Torvivia.ServerStandIn
                 return new MergeContentsResponse { Result = MergeContentsResult.CurrentlyNotMergable };
             target.Files.Add(source.Files[source.Files.Count - 1]);
             _store.Changed(target, me, true);
+            target.Content.FileLength = source.Content.FileLength;
+            target.Content.FileCreateDate = source.Content.FileCreateDate;
+            target.Content.FileChangeDate = source.Content.FileChangeDate;
             SetVisibility(source, VisibilityStatus.Trashed, ItemMessageType.Trashed, me);
             _store.Notify(me, target.Content.GroupId, target.Content.Id, ItemMessageType.StreamChanged);
             return new MergeContentsResponse { Result = MergeContentsResult.Successfully };

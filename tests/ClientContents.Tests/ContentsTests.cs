@@ -268,7 +268,9 @@ namespace ClientContents.Tests
             var group = _s.NewGroup();
             var a = _s.NewDoc(group.Id, "a.txt", "a");
             var b = _s.NewDoc(group.Id, "b.txt", "b");
-            var c = _s.NewDoc(group.Id, "c.txt", "c");
+            var c = _s.NewDoc(group.Id, "c.txt", "the merged file");
+            lock (_s.Store.Sync)
+                c.Content.FileCreateDate = c.Content.FileChangeDate = new DateTime(2020, 1, 2, 3, 4, 5);
             Open(group);
             var target = Item<TorviviaContent>(a.Content.Id);
             var linked = Item<TorviviaContent>(b.Content.Id);
@@ -280,13 +282,18 @@ namespace ClientContents.Tests
                 GroupContentClipboard.Get(group.Id).ClearContents();
                 GroupContentClipboard.Get(group.Id).AddOrReplaceContents(new[] { merged });
             });
+            Ui.Run(() => Program.MainForm.Toolbox.Show(target, null, false, ToolboxTab.Properties));
             Menu(target, ToolboxTab.Properties, "MenuItem.SendTo", "MenuItem.MergeWithClipboardItem");
             _s.WaitFor(() => c.Content.VisibilityStatus == VisibilityStatus.Trashed);
             lock (_s.Store.Sync)
             {
                 Assert.Contains(a.Assignments, x => x.ContentId == b.Content.Id && x.IsChildReference);
-                Assert.Equal("c", _s.Text(a));
+                Assert.Equal("the merged file", _s.Text(a));
             }
+            // the target's Properties tab, reloaded on the server's message, has the merged file's size and dates
+            WaitFor(() => ((TorviviaContent)Program.MainForm.Toolbox.Content).FileVersion == 2);
+            var shown = Ui.Run(() => (TorviviaContent)Program.MainForm.Toolbox.Content);
+            Assert.Equal(new object[] { 15L, new DateTime(2020, 1, 2, 3, 4, 5), new DateTime(2020, 1, 2, 3, 4, 5) }, new object[] { shown.FileLength, shown.FileCreateDate, shown.FileChangeDate });
         }
 
         [Fact]
