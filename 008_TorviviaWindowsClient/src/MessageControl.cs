@@ -172,6 +172,10 @@ namespace Torvivia.WindowsClient
 			// The designer sets white; apply the colour chosen in the constructor.
 			tableLayoutPanel.BackColor = _backColor;
 			richTextBox.BackColor = _backColor;
+			// Under Mono the text box wraps its text at its default width (about 96 px) until its size
+			// changes while it has a handle, and the row sizes it before it has one, so the text was cut
+			// off at the row's height. Setting Multiline (already true) wraps it again at the box's width.
+			richTextBox.Multiline = true;
 		}
 
 		private void ItemIconPictureBoxDoubleClick(object sender, EventArgs e)

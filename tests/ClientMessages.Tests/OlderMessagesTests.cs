@@ -103,6 +103,7 @@ namespace ClientMessages.Tests
         [Fact]
         public void AMessageSentFromADocumentsMessagesTabShowsInThatTab()
         {
+            const string Text = "About this document: the second page needs the new figures, the third the signed form, and the last one the date of the meeting.";
             var group = _main.NewGroup("Discussed group");
             Guid id;
             lock (_main.Store.Sync)
@@ -114,10 +115,20 @@ namespace ClientMessages.Tests
             {
                 Window.Toolbox.Show(doc);
                 Field<TabControl>(toolbox, "toolboxTabs").SelectedTab = Field<TabPage>(toolbox, "tabMessages");
-                Ui.Fill(control, "newMessageTextBox", "About this document");
+                Ui.Fill(control, "newMessageTextBox", Text);
                 Ui.Click(control, "sendMessageButton");
             });
-            WaitFor(() => Field<IMessageBase>(control, "_group").Elements.OfType<UserMessage>().Any(m => m.Message == "About this document"));
+            MessageControl Row() => Field<Panel>(control, "elementsPanel").Controls.OfType<MessageControl>().SingleOrDefault(c => Field<TorviviaMessage>(c, "_message") is UserMessage u && u.Message == Text);
+            WaitFor(() => Row() != null);
+
+            // Its row's text box is high enough for all the lines its text is wrapped to.
+            var (lines, bottom, height) = Ui.Run(() =>
+            {
+                var box = Field<RichTextBox>(Row(), "richTextBox");
+                return (box.GetLineFromCharIndex(box.TextLength - 1) + 1, box.GetPositionFromCharIndex(box.TextLength - 1).Y + box.Font.Height, box.Height);
+            });
+            Assert.True(lines > 2, lines + " lines");
+            Assert.True(height >= bottom, "the text box is " + height + " px high, its " + lines + " lines need " + bottom);
         }
     }
 }
