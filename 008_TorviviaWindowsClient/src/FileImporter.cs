@@ -779,21 +779,24 @@ namespace Torvivia.WindowsClient
 				if (reasonResponseLists.ContainsKey(DeferReason.NotAnchoredToMagnet) || reasonResponseLists.ContainsKey(DeferReason.None))
 					return HandleCanceledReason(ImportFileResponse.Canceled(new InvalidOperationException("Not expected DeferReason")));
 
-				var inputControl = new HandleDefferedImportControl(reasonResponseLists
-					.Select(pair => new DefferedImportItem(pair.Key, pair.Value.ConvertAll(r => (IDefferedFile)r)))
-					.OrderBy(i => i.DeferReason).ToArray())
-				                   	{Dock = DockStyle.Fill};
-				var dialog = new InputDialog(inputControl)
-				             	{
-				             		DialogTitle = ResourceStrings.Get("HandleDefferedImportDialog.Title"),
-				             		Description = ResourceStrings.Get("HandleDefferedImportDialog.Description"),
-				             		DialogHelpText = ResourceStrings.Get("HandleDefferedImportDialog.HelpText"),
-				             		CancelButtonVisible = cancelable,
-				             	};
-				var dialogResult = dialog.ShowDialog();
-				// Disposed here on the import's own thread: left to the finalizer, Mono relayouts it
-				// from the finalizer thread, which ends the process.
-				dialog.Dispose();
+				// Made, shown and disposed on the UI thread, while the import's thread (which holds
+				// nothing the UI thread waits for) waits for the answer: Mono's X11 driver and
+				// libgdiplus share their state between every thread that shows a window.
+				var dialogResult = (DialogResult)Program.MainForm.Invoke((Func<DialogResult>)(() =>
+				{
+					var inputControl = new HandleDefferedImportControl(reasonResponseLists
+						.Select(pair => new DefferedImportItem(pair.Key, pair.Value.ConvertAll(r => (IDefferedFile)r)))
+						.OrderBy(i => i.DeferReason).ToArray())
+					                   	{Dock = DockStyle.Fill};
+					using (var dialog = new InputDialog(inputControl)
+					             	{
+					             		DialogTitle = ResourceStrings.Get("HandleDefferedImportDialog.Title"),
+					             		Description = ResourceStrings.Get("HandleDefferedImportDialog.Description"),
+					             		DialogHelpText = ResourceStrings.Get("HandleDefferedImportDialog.HelpText"),
+					             		CancelButtonVisible = cancelable,
+					             	})
+						return dialog.ShowDialog();
+				}));
 
 				if (dialogResult == DialogResult.Cancel)
 					return CancelReason.ByUser;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ClientContents.Tests
 {
-    /// <summary>The forms the import shows on a thread of its own.</summary>
+    /// <summary>The forms the import shows from a thread of its own.</summary>
     [Collection("client")]
     public class ImportDialogTests
     {
@@ -18,7 +18,7 @@ namespace ClientContents.Tests
         }
 
         [Fact]
-        public void TheNameClashDialogIsDisposedOnTheImportsThreadOnceAnswered()
+        public void TheNameClashDialogIsShownOnTheUiThreadAndDisposedOnceAnswered()
         {
             var group = _s.NewGroup();
             lock (_s.Store.Sync)
@@ -29,16 +29,11 @@ namespace ClientContents.Tests
             Ui.OnFile(file);
             Session.Menu(group, ToolboxTab.Properties, "MenuItem.New", "MenuItem.ImportFiles");
             InputDialog dialog = null;
-            Ui.On<InputDialog>(d => Ui.Click(dialog = d, "okButton"));
-            Ui.Run(() =>
-            {
-                for (var i = 0; i < 12000 && _s.Store.DocsOf(group.Id).Count(d => d.Files.Count > 0) < 2; i++)
-                {
-                    System.Windows.Forms.Application.DoEvents();
-                    System.Threading.Thread.Sleep(10);
-                }
-            });
-            Assert.NotNull(dialog);
+            Kit.WaitFor(() => (dialog = System.Windows.Forms.Application.OpenForms.OfType<InputDialog>().FirstOrDefault(d => d.Created)) != null);
+            // Shown on the UI thread: Mono's X11 driver and libgdiplus share their state between the threads that show windows.
+            Assert.False(Ui.Run(() => dialog.InvokeRequired));
+            Ui.Run(() => Ui.Click(dialog, "okButton"));
+            _s.WaitFor(() => _s.Store.DocsOf(group.Id).Count(d => d.Files.Count > 0) == 2);
             // Not left to Mono's finalizer, which would relayout it from the finalizer thread.
             Kit.WaitFor(() => dialog.IsDisposed);
         }
