@@ -80,6 +80,8 @@ namespace Torvivia.WindowsClient
 			// This adapts the settings' parameter order to TorviviaMessageBox.Show, which takes
 			// icon, buttons and default button before translate and caption.
 			ShowMessageBox = (owner, msg, translate, caption, icon, buttons, defaultButton) => TorviviaMessageBox.Show(owner, msg, icon, buttons, defaultButton, translate, caption);
+			// A dialog of another thread's work is made and shown on the main window's thread.
+			SynchronizingObject = Program.MainForm;
 		}
 	}
 }

@@ -364,6 +364,20 @@ namespace ZALVITRO.FormsUtilities
         set { lock (Sync) _showMessageBox = value; }
       }
 
+      private ISynchronizeInvoke _synchronizingObject;
+
+      /// <summary>
+      /// A control of the UI thread. A manager made on another thread makes, shows and disposes its
+      /// dialog on the UI thread: Mono's X11 driver and libgdiplus share their state between every
+      /// thread that shows a window.
+      /// </summary>
+      [PublicAPI]
+      public ISynchronizeInvoke SynchronizingObject
+      {
+        get { return _synchronizingObject; }
+        set { lock (Sync) _synchronizingObject = value; }
+      }
+
       /// <summary>
       /// Setters take this lock and the manager constructor takes it while building the dialog, so
       /// a dialog never sees a half-applied change.
@@ -592,13 +606,27 @@ namespace ZALVITRO.FormsUtilities
     {
       _sync = new object();
       _stop = new AutoResetEvent(false);
+      // Made on another thread than the UI thread's control, the dialog is made there with its
+      // images and handle, so that every later change of the form is invoked there. That thread
+      // never takes _sync: the callers hold it while they invoke there.
+      var ui = settings.SynchronizingObject;
+      if (ui != null && !ui.InvokeRequired)
+        ui = null;
       // The dialog is built under the settings lock so a concurrent setter cannot change values
       // halfway through construction.
       lock (settings.Sync)
-        _dialog = new ProgressDialog(settings);
+        _dialog = ui == null ? new ProgressDialog(settings) : (ProgressDialog)ui.Invoke(new Func<ProgressDialog>(() =>
+        {
+          var dialog = new ProgressDialog(settings);
+          dialog.SetImages(settings);
+          GC.KeepAlive(dialog.Form.Handle);
+          return dialog;
+        }), null);
+      var form = _dialog.Form;
       // The thread name is set from the Shown handler, which runs on the dialog thread, so that
       // thread carries a readable name in the debugger.
-      _dialog.Form.Shown += (s, e) => Thread.CurrentThread.Name = "ProgressDialogManager.ShowDialog Thread";
+      if (ui == null)
+        form.Shown += (s, e) => Thread.CurrentThread.Name = "ProgressDialogManager.ShowDialog Thread";
       new Thread(() =>
       {
         // The delay is waited on _stop so Cancel or WaitForDialog can cut it short; a zero delay
@@ -612,21 +640,30 @@ namespace ZALVITRO.FormsUtilities
         if(Canceled)
         {
           Monitor.Exit(_sync);
+          if (ui != null)
+            ui.Invoke(new Action(form.Dispose), null);
           return;
         }
         // _created is set while _sync is still held, so Cancel and WaitForDialog see either "not
         // yet shown" or "shown" and never a half state.
         _created = true;
-        _dialog.SetImages(settings);
-        // The handle is made on this thread before the lock is let go, so a Cancel from then on
-        // closes the form through Invoke here (a Close of a form without handle disposes it, and
-        // ShowDialog below would then throw).
-        GC.KeepAlive(_dialog.Form.Handle);
+        if (ui == null)
+        {
+          _dialog.SetImages(settings);
+          // The handle is made on this thread before the lock is let go, so a Cancel from then on
+          // closes the form through Invoke here (a Close of a form without handle disposes it, and
+          // ShowDialog below would then throw).
+          GC.KeepAlive(_dialog.Form.Handle);
+        }
         Monitor.Exit(_sync);
-        // ShowDialog blocks this background thread until the form closes; from here on the form is
-        // owned by this thread, so all updates must be marshalled through Invoke.
-        var form = _dialog.Form;
-        form.ShowDialog();
+        // ShowDialog blocks this thread until the form closes; from here on the form is owned by the
+        // thread that shows it, so all updates must be marshalled through Invoke.
+        if (ui == null)
+          form.ShowDialog();
+        else
+          // On the UI thread a Cancel's Close that came first has set Canceled, and the form is not
+          // shown then.
+          ui.Invoke(new Action(() => { if (!Canceled) form.ShowDialog(); }), null);
         lock (_sync)
         {
           // After the form closes for any reason, the manager is marked canceled and _dialog is
@@ -634,9 +671,12 @@ namespace ZALVITRO.FormsUtilities
           Canceled = true;
           _dialog = null;
         }
-        // Disposed here on its own thread: left to the finalizer, Mono detaches the message boxes
+        // Disposed on the thread that showed it: left to the finalizer, Mono detaches the message boxes
         // it owns and relayouts it from the finalizer thread, which ends the process.
-        form.Dispose();
+        if (ui == null)
+          form.Dispose();
+        else
+          ui.Invoke(new Action(form.Dispose), null);
       }).Start();
     }
 

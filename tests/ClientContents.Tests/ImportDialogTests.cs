@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using ClientTestKit;
 using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
@@ -18,7 +21,7 @@ namespace ClientContents.Tests
         }
 
         [Fact]
-        public void TheNameClashDialogIsShownOnTheUiThreadAndDisposedOnceAnswered()
+        public void TheNameClashDialogAndTheProgressWindowsOfAnImportAreOnTheUiThread()
         {
             var group = _s.NewGroup();
             lock (_s.Store.Sync)
@@ -26,16 +29,28 @@ namespace ClientContents.Tests
             Ui.Run(() => Groups.Instance.GetGroups(true));
             _s.NewDoc(group.Id, "alpha.txt", "first");
             var file = _s.NewFile("alpha.txt", "second");
+            // Whether each progress window the UI thread sees belongs to another thread.
+            var progressOfOtherThreads = new List<bool>();
+            EventHandler idle = (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.OfType<ProgressDialogForm>().Where(f => f.IsHandleCreated).ToList())
+                    lock (progressOfOtherThreads)
+                        progressOfOtherThreads.Add(f.InvokeRequired);
+            };
+            Ui.Run(() => Application.Idle += idle);
             Ui.OnFile(file);
             Session.Menu(group, ToolboxTab.Properties, "MenuItem.New", "MenuItem.ImportFiles");
             InputDialog dialog = null;
-            Kit.WaitFor(() => (dialog = System.Windows.Forms.Application.OpenForms.OfType<InputDialog>().FirstOrDefault(d => d.Created)) != null);
+            Kit.WaitFor(() => (dialog = Application.OpenForms.OfType<InputDialog>().FirstOrDefault(d => d.Created)) != null);
             // Shown on the UI thread: Mono's X11 driver and libgdiplus share their state between the threads that show windows.
             Assert.False(Ui.Run(() => dialog.InvokeRequired));
             Ui.Run(() => Ui.Click(dialog, "okButton"));
             _s.WaitFor(() => _s.Store.DocsOf(group.Id).Count(d => d.Files.Count > 0) == 2);
             // Not left to Mono's finalizer, which would relayout it from the finalizer thread.
             Kit.WaitFor(() => dialog.IsDisposed);
+            Ui.Run(() => Application.Idle -= idle);
+            lock (progressOfOtherThreads)
+                Assert.Equal(new[] { false }, progressOfOtherThreads.Distinct());
         }
     }
 }
