@@ -92,7 +92,7 @@ namespace ClientContents.Tests
                 okShown = d.ClientRectangle.Contains(d.RectangleToClient(ok.RectangleToScreen(ok.ClientRectangle)));
                 Ui.Click(d, "okButton");
             });
-            // The import's own thread shows the dialog; the answer is taken while the test waits.
+            // The import's thread has the UI thread show the dialog; the answer is taken while the test waits.
             Ui.Run(() =>
             {
                 for (var i = 0; i < 12000 && _s.Store.DocsOf(group.Id).Count(d => d.Files.Count > 0) < 2; i++)
