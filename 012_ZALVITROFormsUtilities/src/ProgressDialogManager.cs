@@ -676,7 +676,8 @@ namespace ZALVITRO.FormsUtilities
         if (ui == null)
           form.Dispose();
         else
-          ui.Invoke(new Action(form.Dispose), null);
+          // A Cancel's Close before the form was shown has disposed it already.
+          ui.Invoke(new Action(() => { if (!form.IsDisposed) form.Dispose(); }), null);
       }).Start();
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ZALVITRO.FormsUtilities;
@@ -27,6 +28,42 @@ namespace ZALVITRO.Tests
             Assert.Throws<ArgumentOutOfRangeException>(() => settings.MinMainProgressBarWidth = 50);
             settings.Steps = 3;
             Assert.Equal(new byte[] { 1, 1, 1 }, settings.StepLengths);
+        }
+
+        private sealed class CountedForm : Form
+        {
+            internal static int Disposals;
+
+            protected override void Dispose(bool disposing)
+            {
+                if (disposing)
+                    Interlocked.Increment(ref Disposals);
+                base.Dispose(disposing);
+            }
+        }
+
+        [Fact]
+        public void AProgressDialogOfAnotherThreadCanceledBeforeTheUiThreadShowsItIsDisposedThereOnce()
+        {
+            Form ui = null;
+            var ready = new ManualResetEventSlim();
+            new Thread(() =>
+            {
+                ui = new Form();
+                ui.Handle.ToString();
+                ready.Set();
+                Application.Run();
+            }) { IsBackground = true }.Start();
+            ready.Wait();
+            var progress = new ProgressDialogManager<CountedForm, Button>(new ProgressDialogManager<CountedForm, Button>.Settings { ShowDialogDelay = 300, SynchronizingObject = ui });
+            // The UI thread is busy while the dialog's thread has it show the dialog and the Cancel has it close it.
+            ui.BeginInvoke(new Action(() => Thread.Sleep(2000)));
+            Thread.Sleep(800);
+            progress.Cancel();
+            Thread.Sleep(1000);
+            // A second Dispose of a client form disposes the icon that all forms share.
+            Assert.Equal(1, CountedForm.Disposals);
+            ui.Invoke(new Action(Application.ExitThread));
         }
 
         [Fact]
