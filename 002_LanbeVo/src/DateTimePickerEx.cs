@@ -16,8 +16,11 @@ namespace LanbeVo
                     {
                         Focus();
                         // Focus must come first, because SendKeys delivers the keystroke to
-                        // whichever control has focus.
-                        SendKeys.Send("%{down}");
+                        // whichever control has focus. Not under Mono: its picker ignores Alt+Down,
+                        // and its X11 keyboard code, translating the sent keys, at times ends the
+                        // process (a SIGSEGV in Xutf8LookupString).
+                        if (Type.GetType("Mono.Runtime") == null)
+                            SendKeys.Send("%{down}");
                     }));
             }).Start();
         }
