@@ -661,8 +661,7 @@ namespace ZALVITRO.FormsUtilities
         if (ui == null)
           form.ShowDialog();
         else
-          // On the UI thread a Cancel's Close that came first has set Canceled, and the form is not
-          // shown then.
+          // A Cancel that came first has set Canceled, and the form is not shown then.
           ui.Invoke(new Action(() => { if (!Canceled) form.ShowDialog(); }), null);
         lock (_sync)
         {
@@ -676,8 +675,7 @@ namespace ZALVITRO.FormsUtilities
         if (ui == null)
           form.Dispose();
         else
-          // A Cancel's Close before the form was shown has disposed it already.
-          ui.Invoke(new Action(() => { if (!form.IsDisposed) form.Dispose(); }), null);
+          ui.Invoke(new Action(form.Dispose), null);
       }).Start();
     }
 
@@ -690,14 +688,21 @@ namespace ZALVITRO.FormsUtilities
           return;
         Canceled = true;
         // Before the form is shown, signalling _stop only wakes the waiting thread, which then
-        // sees Canceled and returns; after it is shown, Close must run on the form's own thread,
-        // hence Invoke when called from another thread.
+        // sees Canceled and returns; after it is shown, the form is closed on its own thread,
+        // hence Invoke when called from another thread. It is closed by its dialog result, as its
+        // cancel button does: Mono ignores a Close of a form that another modal window (a message
+        // box of the UI thread, say) has disabled, and the form then stayed open.
         if (!_created)
           _stop.Set();
-        else if (_dialog.Form.InvokeRequired)
-          _dialog.Form.Invoke(new Action(_dialog.Form.Close));
         else
-          _dialog.Form.Close();
+        {
+          var form = _dialog.Form;
+          Action close = () => form.DialogResult = DialogResult.Cancel;
+          if (form.InvokeRequired)
+            form.Invoke(close);
+          else
+            close();
+        }
         // _dialog is cleared inside the lock so that every other member, which checks _dialog
         // under the same lock, stops touching the form.
         _dialog = null;

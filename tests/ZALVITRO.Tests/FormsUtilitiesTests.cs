@@ -42,8 +42,8 @@ namespace ZALVITRO.Tests
             }
         }
 
-        [Fact]
-        public void AProgressDialogOfAnotherThreadCanceledBeforeTheUiThreadShowsItIsDisposedThereOnce()
+        /// <summary>A form of a thread of its own that runs a message loop, as the client's UI thread.</summary>
+        private static Form StartUiThread()
         {
             Form ui = null;
             var ready = new ManualResetEventSlim();
@@ -55,6 +55,14 @@ namespace ZALVITRO.Tests
                 Application.Run();
             }) { IsBackground = true }.Start();
             ready.Wait();
+            return ui;
+        }
+
+        [Fact]
+        public void AProgressDialogOfAnotherThreadCanceledBeforeTheUiThreadShowsItIsDisposedThereOnce()
+        {
+            var ui = StartUiThread();
+            var disposals = CountedForm.Disposals;
             var progress = new ProgressDialogManager<CountedForm, Button>(new ProgressDialogManager<CountedForm, Button>.Settings { ShowDialogDelay = 300, SynchronizingObject = ui });
             // The UI thread is busy while the dialog's thread has it show the dialog and the Cancel has it close it.
             ui.BeginInvoke(new Action(() => Thread.Sleep(2000)));
@@ -62,7 +70,25 @@ namespace ZALVITRO.Tests
             progress.Cancel();
             Thread.Sleep(1000);
             // A second Dispose of a client form disposes the icon that all forms share.
-            Assert.Equal(1, CountedForm.Disposals);
+            Assert.Equal(disposals + 1, CountedForm.Disposals);
+            ui.Invoke(new Action(Application.ExitThread));
+        }
+
+        [Fact]
+        public void AProgressDialogOnTheUiThreadClosesOnCancelWhileAModalWindowOfThatThreadIsOpen()
+        {
+            var ui = StartUiThread();
+            Form box = null;
+            var disposals = CountedForm.Disposals;
+            var progress = new ProgressDialogManager<CountedForm, Button>(new ProgressDialogManager<CountedForm, Button>.Settings { ShowDialogDelay = 0, SynchronizingObject = ui });
+            Thread.Sleep(1000);
+            // A message box of the UI thread opens over the progress window, and the work ends meanwhile.
+            ui.BeginInvoke(new Action(() => (box = new Form()).ShowDialog()));
+            Thread.Sleep(1000);
+            progress.Cancel();
+            ui.Invoke(new Action(() => box.DialogResult = DialogResult.OK));
+            Thread.Sleep(1000);
+            Assert.Equal(disposals + 1, CountedForm.Disposals);
             ui.Invoke(new Action(Application.ExitThread));
         }
 
