@@ -602,8 +602,8 @@ namespace Torvivia.WindowsClient
 
                 if (_selectedCondition == null || _selectedCondition.Id != conditionNode.Id)
                 {
-                    // The branch ids are stored before the tasks start, because the content task
-                    // reads _currentClickFinderBranchId when it builds the search view.
+                    // The branch ids are stored first, because the search view reads
+                    // _currentClickFinderBranchId when it is built.
                     _currentClickFinderBranchId = new BranchId(_groupId, Guid.Empty, conditionNode.GetFieldIds());
                     _currentClickFinderBranchIds = conditionNode.GetIds();
 
@@ -611,9 +611,8 @@ namespace Torvivia.WindowsClient
                     {
                         var selectedCondition = conditionNode.GetEditableCombinedCondition();
 
-                        // The search view is a control, so it is created on the UI thread through
-                        // BeginInvoke, while the combined condition is built on the background
-                        // task.
+                        // The search view is a control; it is created through BeginInvoke, after
+                        // this selection has been handled.
                         Program.MainForm.BeginInvoke(new Action(() =>
                         {
                             var source = new SearchView(selectedCondition, _groupId,
@@ -625,7 +624,10 @@ namespace Torvivia.WindowsClient
                         ShowContent(NodeArea.ClickFinder, null, selectedCondition);
                     };
 
-                    Tools.StartTask(loadClickFinderContentAction);
+                    // Run here on the UI thread, not on a task: a task of an earlier selection (a
+                    // parent that SelectNode selected by expanding it) could set _selectedCondition
+                    // after this one and list that parent's contents for this node.
+                    loadClickFinderContentAction();
 
                     Action buildClickFinderTreeAction = () =>
                     {
