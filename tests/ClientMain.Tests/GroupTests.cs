@@ -279,6 +279,8 @@ namespace ClientMain.Tests
                 lock (store.Sync)
                     return store.GroupEmails[group.Id].Single();
             }
+            // The toolbox offers the addresses once the client has the group's new setting from the server's event.
+            WaitFor(() => Groups.Instance.TryGetGroup(group.Id)?.EmailImportType == EmailImportType.ManualAndAutomated);
             Ui.Run(() =>
             {
                 Window.Toolbox.Show(Groups.Instance.GetGroups(true).Single(g => g.Id == group.Id), null, false, ToolboxTab.EmailAddresses);
