@@ -651,8 +651,7 @@ namespace ZALVITRO.FormsUtilities
         {
           _dialog.SetImages(settings);
           // The handle is made on this thread before the lock is let go, so a Cancel from then on
-          // closes the form through Invoke here (a Close of a form without handle disposes it, and
-          // ShowDialog below would then throw).
+          // closes the form through Invoke here (Invoke needs the handle).
           GC.KeepAlive(_dialog.Form.Handle);
         }
         Monitor.Exit(_sync);
