@@ -696,11 +696,7 @@ namespace ZALVITRO.FormsUtilities
         else
         {
           var form = _dialog.Form;
-          Action close = () => form.DialogResult = DialogResult.Cancel;
-          if (form.InvokeRequired)
-            form.Invoke(close);
-          else
-            close();
+          form.InvokeAction(() => form.DialogResult = DialogResult.Cancel);
         }
         // _dialog is cleared inside the lock so that every other member, which checks _dialog
         // under the same lock, stops touching the form.
