@@ -135,7 +135,7 @@ namespace Torvivia.ServerStandIn
         /// </summary>
         internal static byte[] Preview(Image page, int size)
         {
-            var scale = size <= 0 ? 1 : Math.Min(1.0, (double)size / Math.Max(page.Width, page.Height));
+            var scale = size <= 0 ? 1 : (double)size / Math.Max(page.Width, page.Height);
             using (var preview = new Bitmap(page, Math.Max(1, (int)(page.Width * scale)), Math.Max(1, (int)(page.Height * scale))))
             using (var result = new MemoryStream())
             {
