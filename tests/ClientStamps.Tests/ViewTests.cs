@@ -148,16 +148,22 @@ namespace ClientStamps.Tests
                 Assert.True(new FileInfo(path).IsReadOnly);
                 var pdf = File.ReadAllBytes(path);
                 Assert.Equal("%PDF", Encoding.ASCII.GetString(pdf, 0, 4));
-                // The page image (a JPEG stream): red in its middle where the highlight lies.
-                var start = Encoding.ASCII.GetString(pdf).IndexOf("/DCTDecode", StringComparison.Ordinal);
-                start = Encoding.ASCII.GetString(pdf).IndexOf("stream\n", start, StringComparison.Ordinal) + 7;
-                using (var page = new Bitmap(new MemoryStream(pdf, start, pdf.Length - start)))
+                // The page image: red in its middle where the highlight lies.
+                using (var page = PdfPage(pdf))
                 {
                     var middle = page.GetPixel(page.Width / 2, page.Height / 2);
                     Assert.Equal(annotated, middle.R - middle.G > 50);
                 }
                 Delete(path);
             }
+        }
+
+        /// <summary>The first page image of a PDF of the stand-in (a JPEG stream).</summary>
+        private static Bitmap PdfPage(byte[] pdf)
+        {
+            var start = Encoding.ASCII.GetString(pdf).IndexOf("/DCTDecode", StringComparison.Ordinal);
+            start = Encoding.ASCII.GetString(pdf).IndexOf("stream\n", start, StringComparison.Ordinal) + 7;
+            return new Bitmap(new MemoryStream(pdf, start, pdf.Length - start));
         }
 
         [Fact]
@@ -171,10 +177,11 @@ namespace ClientStamps.Tests
                 var toolBox = Field<ImageToolBox>(dialog, "imageToolBox");
                 var viewer = Field<ImageEditor>(dialog, "imageEditor").annotationViewer;
                 Call(toolBox, "InsertHighlight", Color.Yellow);
+                // Over the middle half of the page (200 x 100 px, smaller than the preview size).
                 var r = viewer.ViewerState.ImageRectInViewer;
-                Call(viewer, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, (int)r.X + 10, (int)r.Y + 10, 0));
-                Call(viewer, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, (int)r.X + 60, (int)r.Y + 40, 0));
-                Call(viewer, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, (int)r.X + 60, (int)r.Y + 40, 0));
+                Call(viewer, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, (int)(r.X + r.Width / 4), (int)(r.Y + r.Height / 4), 0));
+                Call(viewer, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, (int)(r.X + r.Width * 3 / 4), (int)(r.Y + r.Height * 3 / 4), 0));
+                Call(viewer, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, (int)(r.X + r.Width * 3 / 4), (int)(r.Y + r.Height * 3 / 4), 0));
                 Ui.Click(dialog, "saveButton");
                 dialog.DialogResult = DialogResult.Cancel;
             });
@@ -189,6 +196,18 @@ namespace ClientStamps.Tests
             });
             Ui.Run(preview);
             Assert.Equal(1, shown);
+
+            // The annotated PDF has the highlight where it was drawn: yellow inside, white outside.
+            var load = typeof(TorviviaContent).GetMethod("LoadPDF", Any, null, new[] { typeof(bool) }, null);
+            content = Item(doc.Content.Id);
+            var path = Ui.Run(() => (string)load.Invoke(content, new object[] { true }));
+            using (var page = PdfPage(File.ReadAllBytes(path)))
+                foreach (var f in new[] { 0.2, 0.3, 0.7, 0.8 })
+                {
+                    Assert.Equal(f > 0.25 && f < 0.75, page.GetPixel((int)(page.Width * f), page.Height / 2).B < 200);
+                    Assert.Equal(f > 0.25 && f < 0.75, page.GetPixel(page.Width / 2, (int)(page.Height * f)).B < 200);
+                }
+            Delete(path);
         }
 
         /// <summary>A stamp of the group with one text field that asks the user for its value.</summary>
