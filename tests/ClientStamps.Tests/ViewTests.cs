@@ -226,6 +226,20 @@ namespace ClientStamps.Tests
             Assert.Equal("checked by anna", StampedValue(doc, fieldId));
             Assert.Equal(stamp.Id, doc.Content.StampedInfos.Single().StampId);
 
+            // Stamped a second time, the document is still read (its stamps are sorted then) and its Stamps rows list both.
+            NewStamp("Checked", PasswordRequired.False, out _);
+            click = Menu(Item(doc.Content.Id), "MenuItem.Stamp", "Checked");
+            Ui.On<InputDialog>(d => { d.TextBoxValue = "ok"; Ui.Click(d, "okButton"); });
+            Ui.Run(click);
+            content = Item(doc.Content.Id);
+            var rows = Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(content);
+                return Field<ListView>(Field<ToolboxControl>(Program.MainForm, "toolboxControl"), "lvProps").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+            });
+            Assert.Contains("Approved", rows);
+            Assert.Contains("Checked", rows);
+
             // A cancelled password leaves the document unstamped.
             var other = NewDoc("receipt.txt", Encoding.UTF8.GetBytes("paid"));
             click = Menu(Item(other.Content.Id), "MenuItem.Stamp", "Approved");

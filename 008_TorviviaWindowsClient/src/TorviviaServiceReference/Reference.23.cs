@@ -593,7 +593,12 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="StampedInfo", Namespace="http://schemas.datacontract.org/2004/07/Torvivia.ExternalServiceContracts")]
-    public partial class StampedInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class StampedInfo : object, System.Runtime.Serialization.IExtensibleDataObject, System.IComparable<StampedInfo> {
+        
+        // A content's stamps are sorted by their date on deserializing (TorviviaContent.OnDeserialized).
+        public int CompareTo(StampedInfo other) {
+            return this.StampDateField.CompareTo(other.StampDateField);
+        }
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
