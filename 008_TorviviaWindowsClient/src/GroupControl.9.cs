@@ -48,8 +48,8 @@ namespace Torvivia.WindowsClient
                                 FieldIsFilled = true,
                                 Id = Guid.NewGuid()
                             };
-                            var childrenConds = cConditions.Where(cond => cond.ConditionType == ConditionType.SelectionContainsAnyIdCondition
-                                                                            && ((SelectionContainsAnyIdCondition)cond).FieldIds[0].FieldId == fieldIntegerFieldId).ToArray();
+                            var childrenConds = cConditions.Where(cond => cond is MultiFieldCondition
+                                                                            && ((MultiFieldCondition)cond).FieldIds[0].FieldId != fieldIntegerFieldId).ToArray();
                             // Look in the tree first, then among field nodes made earlier in this
                             // call. This way several conditions on one field share one "is filled"
                             // node.
@@ -87,8 +87,8 @@ namespace Torvivia.WindowsClient
                                 EndDate = fieldMaksTypeCond.Date.EndOfMonth(),
                                 FieldIds = fieldMaksTypeCond.FieldIds
                             };
-                            var childConditions = cConditions.Where(cond => cond.ConditionType == ConditionType.FixedRangeDateTimeCondition
-                                                    && ((FixedRangeDateTimeCondition)cond).FieldIds[0].FieldId == maskTypeFieldId).ToArray();
+                            var childConditions = cConditions.Where(cond => cond is MultiFieldCondition
+                                                    && ((MultiFieldCondition)cond).FieldIds[0].FieldId != maskTypeFieldId).ToArray();
                             existsNode = GetNodeByCondition(nodes, maskTypeFieldExistCond) ?? addNodes.Find(node => node.FieldId == maskTypeFieldId);
                             // Whether the field node was found decides two things later. A new
                             // field node is only added to the result once a condition has actually
@@ -182,8 +182,8 @@ namespace Torvivia.WindowsClient
                                 FieldIsFilled = true,
                                 Id = Guid.NewGuid()
                             };
-                            childConditions = cConditions.Where(cond => cond.ConditionType == ConditionType.FixedRangeLongCondition
-                                                                        && ((FixedRangeLongCondition)cond).FieldIds[0].FieldId == fixedIntFieldId).ToArray();
+                            childConditions = cConditions.Where(cond => cond is MultiFieldCondition
+                                                                        && ((MultiFieldCondition)cond).FieldIds[0].FieldId != fixedIntFieldId).ToArray();
                             existsNode = GetNodeByCondition(nodes, fixedIntFieldIntCond) ?? addNodes.Find(node => node.FieldId == fixedIntFieldId);
                             if (existsNode == null)
                             {
@@ -206,8 +206,8 @@ namespace Torvivia.WindowsClient
                                 FieldIsFilled = true,
                                 Id = Guid.NewGuid()
                             };
-                            childConditions = cConditions.Where(cond => cond.ConditionType == ConditionType.StringEqualsCondition
-                                                                        && ((StringEqualsCondition)cond).FieldIds[0].FieldId == stringFieldId).ToArray();
+                            childConditions = cConditions.Where(cond => cond is MultiFieldCondition
+                                                                        && ((MultiFieldCondition)cond).FieldIds[0].FieldId != stringFieldId).ToArray();
                             existsNode = GetNodeByCondition(nodes, stringExistsCond) ?? addNodes.Find(node => node.FieldId == stringFieldId);
                             if (existsNode == null)
                             {

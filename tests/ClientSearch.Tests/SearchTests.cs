@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ClientTestKit;
+using GarleVia;
 using Torvivia.WindowsClient;
 using Torvivia.WindowsClient.TorviviaServiceReference;
 using Xunit;
@@ -230,25 +231,31 @@ namespace ClientSearch.Tests
             _main.NewDoc(group.Id, "c.txt", fields: new[] { _main.Text(customer, "Miller") });
             var control = OpenGroup(group);
             var toolbox = Ui.Run(() => Field<ToolboxControl>(Window, "toolboxControl"));
-            Ui.Run(() =>
-            {
-                Window.Toolbox.Show(Node(control, LorvoMex.ResourceStrings.Get("GroupControl.ClickFinder")), null, true, ToolboxTab.ClickFinderSettings);
-                // The field's check box is ticked by a mouse click, as the grid gets it; Save follows at once.
-                var grid = Field<DataGridView>(toolbox, "ClickFinderFieldsDataGrid");
-                var box = grid.GetCellDisplayRectangle(2, grid.Rows.Cast<DataGridViewRow>().Single(r => (Guid)r.Tag == customer).Index, false);
-                var click = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
-                foreach (var step in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
-                    Call(grid, step, click);
-                Field<ToolStrip>(toolbox, "toolboxMenu").Items.Cast<ToolStripItem>().Single(i => i.Text == LorvoMex.ResourceStrings.Get("MenuItem.SaveChanges")).PerformClick();
-            });
-            lock (_main.Store.Sync)
-                Assert.Equal(new[] { customer }, _main.Store.ClickFinderFields(group.Id));
-
-            // The click finder's tree offers the field's values; a value lists the documents that have it.
-            // The value is selected again while its node is gone or new: a rebuild of the tree still under way replaces the nodes.
             var tree = Ui.Run(() => Field<TreeView>(control, "treeView"));
             var list = Ui.Run(() => Field<TorviviaContentDataView>(control, "contentDataView"));
-            WaitFor(() => All(tree.Nodes).Any(n => n.Text == "Smith"));
+            var creator = LorvoMex.ResourceStrings.Get("Properties.Creator");
+            foreach (var field in new[] { customer, PropertyDefinitionInfo.Author.Id })
+            {
+                Ui.Run(() =>
+                {
+                    Window.Toolbox.Show(Node(control, LorvoMex.ResourceStrings.Get("GroupControl.ClickFinder")), null, true, ToolboxTab.ClickFinderSettings);
+                    // The field's check box is ticked by a mouse click, as the grid gets it; Save follows at once.
+                    var grid = Field<DataGridView>(toolbox, "ClickFinderFieldsDataGrid");
+                    var box = grid.GetCellDisplayRectangle(2, grid.Rows.Cast<DataGridViewRow>().Single(r => (Guid)r.Tag == field).Index, false);
+                    var click = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
+                    foreach (var step in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+                        Call(grid, step, click);
+                    Field<ToolStrip>(toolbox, "toolboxMenu").Items.Cast<ToolStripItem>().Single(i => i.Text == LorvoMex.ResourceStrings.Get("MenuItem.SaveChanges")).PerformClick();
+                });
+                // The click finder's tree offers the field's values. Each Save rebuilds the tree once; the next field
+                // is saved once it has (a rebuild that comes while a value is selected first tells the user).
+                WaitFor(() => All(tree.Nodes).Any(n => n.Text == (field == customer ? "Smith" : creator)));
+            }
+            lock (_main.Store.Sync)
+                Assert.Equal(new[] { customer, PropertyDefinitionInfo.Author.Id }, _main.Store.ClickFinderFields(group.Id));
+
+            // A value lists the documents that have it.
+            // The value is selected again while its node is gone or new: a rebuild of the tree still under way replaces the nodes.
             WaitFor(() =>
             {
                 var miller = All(tree.Nodes).FirstOrDefault(n => n.Text == "Miller" && n.NextNode?.Text == "Smith");
@@ -256,6 +263,17 @@ namespace ClientSearch.Tests
                     Call(control, "SelectNode", miller, ToolboxTab.None);
                 return tree.SelectedNode?.TreeView != null && RowNames(list).SequenceEqual(new[] { "a.txt", "c.txt" });
             });
+
+            // Below a value come the other ticked fields: the Right key expands the selected node or goes to its
+            // first child, down Miller > creator field > anna, whose documents are those of Miller too.
+            WaitFor(() =>
+            {
+                Call(tree, "OnKeyDown", new KeyEventArgs(Keys.Right));
+                return tree.SelectedNode?.Parent?.Text == creator && tree.SelectedNode.Parent.Parent.Text == "Miller"
+                    && RowNames(list).SequenceEqual(new[] { "a.txt", "c.txt" });
+            });
+            // No field shows under its own value: no node repeats the text of a node above it.
+            Assert.DoesNotContain(Ui.Run(() => All(tree.Nodes).ToList()), n => { for (var up = n.Parent; up != null; up = up.Parent) if (up.Text == n.Text) return true; return false; });
         }
     }
 }
