@@ -64,6 +64,12 @@ namespace Torvivia.WindowsClient
 
         this.UpdateGroups();
       };
+      // A message row is as high as its text at the row's width: a wider or narrower panel makes its rows again.
+      this.elementsPanel.SizeChanged += delegate
+      {
+        if (this.elementsPanel.Width != this._width)
+          this.UpdateGroups();
+      };
     }
 
     /// <summary>
@@ -109,6 +115,7 @@ namespace Torvivia.WindowsClient
 
     IMessageBase[] _parentGroups;
     bool _loaded;
+    int _width;
     IMessageBase _group;
 
     internal void SetFocus()
@@ -183,11 +190,11 @@ namespace Torvivia.WindowsClient
           ctrl.Dispose();
 
         this.elementsPanel.Controls.Clear();
+        // Taken before the height below changes the panel's size (see the panel's SizeChanged).
+        var width = this._width = this.elementsPanel.Width;
         // Height is used below as the running y offset for stacking, so it must start at 0.
         // Children 40 and 25 high are placed at y 0 and 40, leaving the panel 65 high.
         this.elementsPanel.Height = 0;
-
-        var width = this.elementsPanel.Width;
 
         var elements = new List<IMessageBase>();
 

@@ -17,6 +17,8 @@ namespace Torvivia.WindowsClient
 	{
 		private readonly TorviviaMessage _message;
 		private readonly System.Drawing.Color _backColor;
+		private readonly int _heightDelta;
+		private int _measuredWidth;
 
 		[PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
 		public MessageControl(TorviviaMessage message, IMessageBase parent)
@@ -34,26 +36,11 @@ namespace Torvivia.WindowsClient
 
                 // Height used by everything except the text box. With the designer sizes this is
                 // 44 - 16 = 28, so a text measuring 32 gives a control height of 60.
-                int heightDelta = Height - richTextBox.Height;
-
-                // Установить размер контрола в соответствии с размером текста
-                String title = message.Title;
-                // Measure a copy with a space at every tenth index (10, 20, ...), so
-                // "abcdefghijklmnop" is measured as "abcdefghij lmnop". The real title is put back
-                // afterwards.
-                var text = new StringBuilder(title);
-                for (int i = 10; i < text.Length; i += 10)
-                    text[i] = ' ';
-                richTextBox.Rtf = @"{\rtf " + text + "}";
-
-                int textHeight = richTextBox.GetPreferredSize(new System.Drawing.Size(richTextBox.Width, 0)).Height;
-
-                Height = heightDelta + textHeight;
-                // The measured copy is only for sizing; the displayed text is the unchanged title.
-                richTextBox.Rtf = @"{\rtf " + title + "}";
-
-                tableLayoutPanel.Height = heightDelta + textHeight - 2;
-                richTextBox.Height = textHeight;
+                _heightDelta = Height - richTextBox.Height;
+                // Under Mono the text box wraps its text, and counts its wrapped lines, only once it has a
+                // handle; it wraps it again as its width changes.
+                _ = richTextBox.Handle;
+                SizeToText();
 
 	            dateAndInitiatorLabel.Text = (message.InitiatorId.IsEmpty()
 	                                              ? ResourceStrings.Get("Messages.System") + ", "
@@ -91,6 +78,38 @@ namespace Torvivia.WindowsClient
 
 			    itemActionPictureBox.Image = message.ActionImage16.ToImage();
 			}
+		}
+
+		/// <summary>
+		/// Sizes the control to the lines its text is wrapped to at the text box's width, or to those of a copy with a
+		/// space at every tenth index (10, 20, ...), "abcdefghijklmnop" as "abcdefghij lmnop", if that has more.
+		/// </summary>
+		private void SizeToText()
+		{
+			_measuredWidth = richTextBox.Width;
+			// Установить размер контрола в соответствии с размером текста
+			var text = new StringBuilder(_message.Title);
+			for (int i = 10; i < text.Length; i += 10)
+				text[i] = ' ';
+			richTextBox.Rtf = @"{\rtf " + text + "}";
+			int lines = richTextBox.GetLineFromCharIndex(richTextBox.TextLength);
+			// The measured copy is only for sizing; the displayed text is the unchanged title.
+			richTextBox.Rtf = @"{\rtf " + _message.Title + "}";
+			int textHeight = (Math.Max(lines, richTextBox.GetLineFromCharIndex(richTextBox.TextLength)) + 1) * richTextBox.Font.Height;
+
+			Height = _heightDelta + textHeight;
+			tableLayoutPanel.Height = _heightDelta + textHeight - 2;
+			richTextBox.Height = textHeight;
+		}
+
+		/// <summary>
+		/// The control is given its width after it is made: its height follows the text box's width.
+		/// </summary>
+		protected override void OnSizeChanged(EventArgs e)
+		{
+			base.OnSizeChanged(e);
+			if (_measuredWidth != 0 && richTextBox.Width != _measuredWidth)
+				SizeToText();
 		}
 
 		/// <summary>
@@ -172,10 +191,6 @@ namespace Torvivia.WindowsClient
 			// The designer sets white; apply the colour chosen in the constructor.
 			tableLayoutPanel.BackColor = _backColor;
 			richTextBox.BackColor = _backColor;
-			// Under Mono the text box wraps its text at its default width (about 96 px) until its size
-			// changes while it has a handle, and the row sizes it before it has one, so the text was cut
-			// off at the row's height. Setting Multiline (already true) wraps it again at the box's width.
-			richTextBox.Multiline = true;
 		}
 
 		private void ItemIconPictureBoxDoubleClick(object sender, EventArgs e)

@@ -103,7 +103,7 @@ namespace ClientMessages.Tests
         [Fact]
         public void AMessageSentFromADocumentsMessagesTabShowsInThatTab()
         {
-            const string Text = "About this document: the second page needs the new figures, the third the signed form, and the last one the date of the meeting.";
+            const string Text = "A1 Danke Ben! Die Zahlen kommen morgen frueh, ich rechne heute noch die Kosten fuer das zweite Quartal nach. Ende-A1";
             var group = _main.NewGroup("Discussed group");
             Guid id;
             lock (_main.Store.Sync)
@@ -121,14 +121,14 @@ namespace ClientMessages.Tests
             MessageControl Row() => Field<Panel>(control, "elementsPanel").Controls.OfType<MessageControl>().SingleOrDefault(c => Field<TorviviaMessage>(c, "_message") is UserMessage u && u.Message == Text);
             WaitFor(() => Row() != null);
 
-            // Its row's text box is high enough for all the lines its text is wrapped to.
-            var (lines, bottom, height) = Ui.Run(() =>
+            // Its row's text box is high enough for all the lines its text is wrapped to, and no line higher.
+            var (lines, bottom, height, line) = Ui.Run(() =>
             {
                 var box = Field<RichTextBox>(Row(), "richTextBox");
-                return (box.GetLineFromCharIndex(box.TextLength - 1) + 1, box.GetPositionFromCharIndex(box.TextLength - 1).Y + box.Font.Height, box.Height);
+                return (box.GetLineFromCharIndex(box.TextLength - 1) + 1, box.GetPositionFromCharIndex(box.TextLength - 1).Y + box.Font.Height, box.Height, box.Font.Height);
             });
             Assert.True(lines > 2, lines + " lines");
-            Assert.True(height >= bottom, "the text box is " + height + " px high, its " + lines + " lines need " + bottom);
+            Assert.InRange(height, bottom, bottom + line - 1);
         }
     }
 }
