@@ -457,7 +457,19 @@ namespace ZALVITRO.FormsUtilities
           column.Controls.Add(_cancelButton);
           Form.CancelButton = _cancelButton;
         }
-        Form.Controls.Add(row);
+        // A form that hosts its content in a panel of its own (the client's forms) takes it there
+        // and sizes itself to it; added beside that panel, the content lay beneath it, unpainted
+        // and not clickable. Such a form draws its own border: with a dialog border, Mono lays it
+        // out smaller than its window, which cut off the cancel button.
+        var host = Form as IForm;
+        if (host != null)
+        {
+          Form.FormBorderStyle = FormBorderStyle.None;
+          Form.AutoSize = false;
+          host.AddControl(row);
+        }
+        else
+          Form.Controls.Add(row);
       }
 
       private static Label NewLabel(string text, Padding padding, int width)

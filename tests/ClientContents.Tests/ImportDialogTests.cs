@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ClientTestKit;
@@ -29,13 +30,20 @@ namespace ClientContents.Tests
             Ui.Run(() => Groups.Instance.GetGroups(true));
             _s.NewDoc(group.Id, "alpha.txt", "first");
             var file = _s.NewFile("alpha.txt", "second");
-            // Whether each progress window the UI thread sees belongs to another thread.
+            // Whether each progress window the UI thread sees belongs to another thread, and whether
+            // a click on its cancel button's far corner reaches the button (no panel above it, none cutting it off).
             var progressOfOtherThreads = new List<bool>();
+            var cancelReached = new List<bool>();
             EventHandler idle = (s, e) =>
             {
                 foreach (var f in Application.OpenForms.OfType<ProgressDialogForm>().Where(f => f.IsHandleCreated).ToList())
                     lock (progressOfOtherThreads)
+                    {
                         progressOfOtherThreads.Add(f.InvokeRequired);
+                        var cancel = f.InvokeRequired || !f.Visible ? null : f.CancelButton as Control;
+                        if (cancel != null)
+                            cancelReached.Add(At(f, cancel.PointToScreen(new Point(cancel.Width - 2, cancel.Height - 2))) == cancel);
+                    }
             };
             Ui.Run(() => Application.Idle += idle);
             Ui.OnFile(file);
@@ -50,7 +58,17 @@ namespace ClientContents.Tests
             Kit.WaitFor(() => dialog.IsDisposed);
             Ui.Run(() => Application.Idle -= idle);
             lock (progressOfOtherThreads)
+            {
                 Assert.Equal(new[] { false }, progressOfOtherThreads.Distinct());
+                Assert.Equal(new[] { true }, cancelReached.Distinct());
+            }
+        }
+
+        /// <summary>The control a mouse click at the screen point reaches: the topmost visible one there.</summary>
+        private static Control At(Control control, Point screen)
+        {
+            var child = control.GetChildAtPoint(control.PointToClient(screen), GetChildAtPointSkip.Invisible);
+            return child == null ? control : At(child, screen);
         }
     }
 }
