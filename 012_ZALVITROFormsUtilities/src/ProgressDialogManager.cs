@@ -726,20 +726,20 @@ namespace ZALVITRO.FormsUtilities
 
     /// <summary>
     /// Cuts the show delay short so a message box can be parented to the progress window; it polls
-    /// for up to about 1000 ms in 1 ms sleeps and gives up early once the form is created or the
+    /// for up to about 1000 ms in 1 ms waits and gives up early once the form is created or the
     /// dialog is gone.
     /// </summary>
     private void WaitForDialog()
     {
-      // The lock is held for the whole polling loop, which keeps other callers from changing
-      // _created or _dialog meanwhile; the dialog thread needs this same lock to set _created.
+      // Each wait lets go of the lock, which the dialog thread needs to set _created; the checks
+      // between the waits hold it.
       lock (_sync)
         if (!_created && _dialog != null)
         {
           _stop.Set();
           for (int i = 1000; i > 0; --i)
           {
-            Thread.Sleep(1);
+            Monitor.Wait(_sync, 1);
             if (_created || _dialog == null)
               break;
           }

@@ -202,6 +202,21 @@ namespace ClientSearch.Tests
                     return _main.Store.Magnets.Values.Where(m => m.GroupId == group.Id && _main.Store.NameOf(m.Id) == name).Select(m => m.ParentMagnetId).ToArray();
             };
 
+            // Copied into its own child, the folder stays single: the copy's message box says so over its
+            // progress window, with a caption, on the UI thread.
+            WaitFor(() => Node(control, "Child") != null);
+            Ui.Run(() =>
+            {
+                RunMenu(Node(control, "Source"), "MenuItem.Clipboard");
+                RunMenu(Node(control, "Child"), "MenuItem.CopyMagnetsFromClipboard");
+            });
+            Form box = null;
+            WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm")) != null);
+            var overProgress = Ui.Run(() => box.Owner is ProgressDialogForm && !box.InvokeRequired && box.Text != "");
+            Ui.Run(() => box.DialogResult = DialogResult.OK);
+            Assert.True(overProgress);
+            Assert.Single(named("Source"));
+
             Ui.Run(() =>
             {
                 RunMenu(Node(control, "Source"), "MenuItem.Clipboard");
