@@ -155,6 +155,7 @@ namespace Torvivia.ServerStandIn
             if (!_store.Groups.TryGetValue(arg.GroupId, out var group) || !_store.IsAdmin(group.Id, Me))
                 return new UpdateGroupArchiveResponse { Result = UpdateGroupArchiveResult.NotAuthorized };
             group.ArchiveSettings = arg.ArchiveSettings;
+            _store.Notify(Me, group.Id, Guid.Empty, ItemMessageType.AdditionalPropertiesChanged);
             return new UpdateGroupArchiveResponse { Result = UpdateGroupArchiveResult.Successfully };
         }
 
@@ -314,6 +315,7 @@ namespace Torvivia.ServerStandIn
             if (!_store.Groups.TryGetValue(arg.GroupId, out var group) || !_store.IsAdmin(group.Id, Me))
                 return new SetAllowDuplicatedContentResponse { Result = SetAllowDuplicatedContentResult.ErrorSettingAllowDuplicatedContent };
             group.AllowDuplicatedContent = arg.AllowDuplicatedContent;
+            _store.Notify(Me, group.Id, Guid.Empty, ItemMessageType.AdditionalPropertiesChanged);
             return new SetAllowDuplicatedContentResponse { Result = SetAllowDuplicatedContentResult.Successfully };
         }
 

@@ -256,6 +256,40 @@ namespace ClientMain.Tests
                 Assert.Equal(VersioningType.All, _main.StandIn.Store.Groups[group.Id].Versioning);
                 Assert.Equal("Renamed group", _main.StandIn.Store.NameOf(group.Id));
             }
+
+            // Duplicates allowed, an archive type, and duplicates no longer allowed show in their rows at once
+            // (in the group clicked in the list: the list's refill after the change keeps no selection).
+            string Shown(string row)
+            {
+                Field<LanbeVo.DataView>(Window, "groupDataView").SelectRow(TorviviaContent.GetRowId(group.Id));
+                return Field<ListView>(Field<ToolboxControl>(Window, "toolboxControl"), "lvProps").Items.Cast<ListViewItem>()
+                    .FirstOrDefault(i => i.Text == LorvoMex.ResourceStrings.Get("Properties." + row))?.SubItems[1].Text;
+            }
+            foreach (var (allow, archive) in new[] { (AllowDuplicatedContentType.Yes, ArchiveType.Manual), (AllowDuplicatedContentType.No, ArchiveType.Automatic) })
+            {
+                Ui.On<EnumComboBoxInputDialog<AllowDuplicatedContentType>>(d =>
+                {
+                    ((ComboBox)Ui.Find(d, "comboBox")).SelectedIndex = (int)allow;
+                    Ui.Click(d, "okButton");
+                });
+                Ui.Run(() =>
+                {
+                    Window.Toolbox.Show(Groups.Instance.TryGetGroup(group.Id), null, false, ToolboxTab.Properties);
+                    EditRow<EnumComboBoxProperty<AllowDuplicatedContentType>>();
+                });
+                WaitFor(() => Shown("AllowDuplicatedContent") == LorvoMex.ResourceStrings.Get("AllowDuplicatedContentType." + allow), 1);
+                Ui.On<EnumComboBoxInputDialog<ArchiveType>>(d =>
+                {
+                    ((ComboBox)Ui.Find(d, "comboBox")).SelectedIndex = (int)archive;
+                    Ui.Click(d, "okButton");
+                });
+                Ui.Run(() =>
+                {
+                    Window.Toolbox.Show(Groups.Instance.TryGetGroup(group.Id), null, false, ToolboxTab.Properties);
+                    EditRow<EnumComboBoxProperty<ArchiveType>>();
+                });
+                WaitFor(() => Shown("ArchiveType") == LorvoMex.ResourceStrings.Get("ArchiveType." + archive), 1);
+            }
         }
     
         [Fact]
