@@ -592,7 +592,7 @@ namespace Torvivia.ServerStandIn
 
         /// <summary>
         /// The source's file (with its size and dates) is appended to the target as its new file
-        /// version; the source goes to the recycle bin. Only files of the same kind in the same
+        /// version; the source is deleted. Only files of the same kind in the same
         /// group are merged.
         /// </summary>
         public MergeContentsResponse MergeContents(MergeContentsArg arg)
@@ -615,7 +615,8 @@ namespace Torvivia.ServerStandIn
             target.Content.FileLength = source.Content.FileLength;
             target.Content.FileCreateDate = source.Content.FileCreateDate;
             target.Content.FileChangeDate = source.Content.FileChangeDate;
-            SetVisibility(source, VisibilityStatus.Trashed, ItemMessageType.Trashed, me);
+            _store.Notify(me, source.Content.GroupId, Guid.Empty, ItemMessageType.ContentDeleted, source.Content.Id.ToString("N") + " " + _store.NameOf(source.Content.Id));
+            _store.Delete(source);
             _store.Notify(me, target.Content.GroupId, target.Content.Id, ItemMessageType.StreamChanged);
             return new MergeContentsResponse { Result = MergeContentsResult.Successfully };
         }

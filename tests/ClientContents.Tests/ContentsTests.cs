@@ -276,7 +276,9 @@ namespace ClientContents.Tests
             var c = _s.NewDoc(group.Id, "c.txt", "the merged file");
             lock (_s.Store.Sync)
                 c.Content.FileCreateDate = c.Content.FileChangeDate = new DateTime(2020, 1, 2, 3, 4, 5);
-            Open(group);
+            var list = Field<LanbeVo.DataView>(Open(group), "contentDataView");
+            bool Listed(Guid id) => list.GetRowById(TorviviaContent.GetRowId(id)) != null;
+            WaitFor(() => Listed(c.Content.Id));
             var target = Item<TorviviaContent>(a.Content.Id);
             var linked = Item<TorviviaContent>(b.Content.Id);
             var merged = Item<TorviviaContent>(c.Content.Id);
@@ -289,9 +291,11 @@ namespace ClientContents.Tests
             });
             Ui.Run(() => Program.MainForm.Toolbox.Show(target, null, false, ToolboxTab.Properties));
             Menu(target, ToolboxTab.Properties, "MenuItem.SendTo", "MenuItem.MergeWithClipboardItem");
-            _s.WaitFor(() => c.Content.VisibilityStatus == VisibilityStatus.Trashed);
+            // the merged document leaves the list at once (not with the messages of the next 10 s), deleted, not in the recycle bin
+            WaitFor(() => !Listed(c.Content.Id), 1);
             lock (_s.Store.Sync)
             {
+                Assert.False(_s.Store.Docs.ContainsKey(c.Content.Id));
                 Assert.Contains(a.Assignments, x => x.ContentId == b.Content.Id && x.IsChildReference);
                 Assert.Equal("the merged file", _s.Text(a));
             }
