@@ -143,6 +143,9 @@ namespace Torvivia.WindowsClient
         {
             if (disposing && (components != null))
             {
+                // Mono's NotifyIcon joins no container: disposed here, on the UI thread, it closes its
+                // balloon there, before its finalizer would (a fatal error once the UI has gone).
+                notifyIcon.Dispose();
                 components.Dispose();
             }
             base.Dispose(disposing);

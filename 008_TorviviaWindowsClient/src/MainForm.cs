@@ -601,7 +601,10 @@ namespace Torvivia.WindowsClient
 
 									   if ( notification != null )
 									   {
-										   notifyIcon.ShowBalloonTip(2000, "torvivia", notification.ToString(), ToolTipIcon.Info);
+										   // Shown on the UI thread (its text read here): under Mono the balloon is a window
+										   // of the thread that shows it, and only a thread with a message loop hides it.
+										   var text = notification.ToString();
+										   this.InvokeAction(() => notifyIcon.ShowBalloonTip(2000, "torvivia", text, ToolTipIcon.Info), false);
 										   // Balloons are shown one at a time: the next queued
 										   // notification waits until the tip is closed or 30
 										   // seconds pass, whichever comes first.

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using ClientTestKit;
 using LanbeVo;
@@ -37,11 +38,18 @@ namespace ClientMain.Tests
                 Call(Window, "ContactsDataViewDoubleClick", null, EventArgs.Empty);
                 Assert.Equal(ToolboxTab.Messages, Field<TabControl>(Field<ToolboxControl>(Window, "toolboxControl"), "toolboxTabs").SelectedTab.Tag);
             });
+            // The other user logs on: the balloon that tells of it is a window of the UI thread (under Mono only that
+            // thread hides it again), and the log off below closes it there, not the tray icon's finalizer.
+            bool Balloon() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.GetType().Name == "BalloonWindow" && !f.InvokeRequired);
+            lock (_main.Store.Sync)
+                _main.Store.SetUserState(_main.Store.FindAccount(_main.Other), UserState.Online);
+            WaitFor(Balloon);
             // The context Program.Main's Application.Run gives the window: it ends the loop once the window's handle has gone.
             var ended = false;
             Ui.Run(() => new ApplicationContext(Window).ThreadExit += (s, e) => ended = true);
             Ui.Run(() => Field<ToolStripItem>(Window, "userLogoffMenuItem").PerformClick());
             WaitFor(() => ended);
+            Assert.False(Ui.Run(Balloon));
         }
     }
 }

@@ -62,8 +62,6 @@ namespace ClientTestKit
         /// <summary>The user logs off from the user menu: the window closes, the server has the user logged off.</summary>
         public virtual void Dispose()
         {
-            // Mono's tray icon closes a balloon (the notifications of the tests) in its finalizer, after the UI has gone: the balloon goes now.
-            Ui.Run(() => Field<NotifyIcon>(Window, "notifyIcon").Visible = false);
             Ui.Run(() => Field<ToolStripItem>(Window, "userLogoffMenuItem").PerformClick());
             lock (Store.Sync)
                 Assert.Equal(UserState.LoggedOff, Store.Accounts.Single(a => a.User.Id == UserId).User.UserState);
