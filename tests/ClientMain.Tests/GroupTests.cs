@@ -265,30 +265,24 @@ namespace ClientMain.Tests
                 return Field<ListView>(Field<ToolboxControl>(Window, "toolboxControl"), "lvProps").Items.Cast<ListViewItem>()
                     .FirstOrDefault(i => i.Text == LorvoMex.ResourceStrings.Get("Properties." + row))?.SubItems[1].Text;
             }
+            void Set<T>(T value, string row) where T : struct, IComparable, IFormattable, IConvertible
+            {
+                Ui.On<EnumComboBoxInputDialog<T>>(d =>
+                {
+                    ((ComboBox)Ui.Find(d, "comboBox")).SelectedIndex = Convert.ToInt32(value);
+                    Ui.Click(d, "okButton");
+                });
+                Ui.Run(() =>
+                {
+                    Window.Toolbox.Show(Groups.Instance.TryGetGroup(group.Id), null, false, ToolboxTab.Properties);
+                    EditRow<EnumComboBoxProperty<T>>();
+                });
+                WaitFor(() => Shown(row) == LorvoMex.ResourceStrings.Get(typeof(T).Name + "." + value), 1);
+            }
             foreach (var (allow, archive) in new[] { (AllowDuplicatedContentType.Yes, ArchiveType.Manual), (AllowDuplicatedContentType.No, ArchiveType.Automatic) })
             {
-                Ui.On<EnumComboBoxInputDialog<AllowDuplicatedContentType>>(d =>
-                {
-                    ((ComboBox)Ui.Find(d, "comboBox")).SelectedIndex = (int)allow;
-                    Ui.Click(d, "okButton");
-                });
-                Ui.Run(() =>
-                {
-                    Window.Toolbox.Show(Groups.Instance.TryGetGroup(group.Id), null, false, ToolboxTab.Properties);
-                    EditRow<EnumComboBoxProperty<AllowDuplicatedContentType>>();
-                });
-                WaitFor(() => Shown("AllowDuplicatedContent") == LorvoMex.ResourceStrings.Get("AllowDuplicatedContentType." + allow), 1);
-                Ui.On<EnumComboBoxInputDialog<ArchiveType>>(d =>
-                {
-                    ((ComboBox)Ui.Find(d, "comboBox")).SelectedIndex = (int)archive;
-                    Ui.Click(d, "okButton");
-                });
-                Ui.Run(() =>
-                {
-                    Window.Toolbox.Show(Groups.Instance.TryGetGroup(group.Id), null, false, ToolboxTab.Properties);
-                    EditRow<EnumComboBoxProperty<ArchiveType>>();
-                });
-                WaitFor(() => Shown("ArchiveType") == LorvoMex.ResourceStrings.Get("ArchiveType." + archive), 1);
+                Set(allow, "AllowDuplicatedContent");
+                Set(archive, "ArchiveType");
             }
         }
     
