@@ -44,7 +44,7 @@ namespace LanbeVo
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public new int Width
 		{
-			get { return _width; }
+			get { return base.Width; }
 			set { base.Width = _width = value; }
 		}
 
@@ -57,7 +57,7 @@ namespace LanbeVo
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public new int Height
 		{
-			get { return _height; }
+			get { return base.Height; }
 			set { base.Height = _height = value; }
 		}
 
