@@ -60,6 +60,11 @@ namespace LanbeVo
             AddEvents(item);
 
             Row = item;
+
+            SetName();
+            SetImage();
+            SetInfo();
+            SetToolTip();
         }
 
         #endregion
@@ -201,6 +206,8 @@ namespace LanbeVo
             infoPanel.Visible = dataRowInfo != null;
             // Clearing lets an InfoChanged replace the previous control instead of stacking a
             // second one.
+            foreach (Control oldControl in infoPanel.Controls)
+                ReleaseInfoControl(oldControl);
             infoPanel.Controls.Clear();
 
             if (dataRowInfo == null) return;
@@ -229,6 +236,24 @@ namespace LanbeVo
             int xLoc = Math.Max(infoPanel.Width - 8 - infoControl.Width, 0);
             int yLoc = Math.Max((infoPanel.Height - infoControl.Height) / 2, 0);
             infoControl.Location = new Point(xLoc, yLoc);
+        }
+
+        private void ReleaseInfoControl(Control infoControl)
+        {
+            infoControl.DragDrop -= OnChildDragDrop;
+            infoControl.DragEnter -= OnChildDragEnter;
+            infoControl.DragOver -= OnChildDragOver;
+            infoControl.DragLeave -= OnChildDragLeave;
+
+            infoControl.MouseClick -= OnChildMouseClick;
+            infoControl.MouseDoubleClick -= OnChildMouseDoubleClick;
+            infoControl.MouseDown -= OnChildMouseDown;
+            infoControl.MouseEnter -= OnChildMouseEnter;
+            infoControl.MouseLeave -= OnChildMouseLeave;
+            infoControl.MouseMove -= OnChildMouseMove;
+            infoControl.MouseUp -= OnChildMouseUp;
+
+            infoControl.PreviewKeyDown -= OnChildPreviewKeyDown;
         }
 
         private void SetToolTip()
