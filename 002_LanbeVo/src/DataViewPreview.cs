@@ -264,7 +264,7 @@ namespace LanbeVo
             {
                 if (rowId.Equals(c.Row.RowId))
                 {
-                    item.RowEvents.Enabled = true;
+                    if (item.RowEvents != null) item.RowEvents.Enabled = true;
                     c.Update(item);
                     break;
                 }
@@ -317,7 +317,7 @@ namespace LanbeVo
 
         public void SelectFirst()
         {
-            var firstControl = Controls.FirstOrDefault() as DataViewItem;
+            var firstControl = Controls.OfType<IDataViewItem>().FirstOrDefault() as Control;
             if (firstControl != null) SelectControl(firstControl);
         }
 
@@ -325,7 +325,7 @@ namespace LanbeVo
         {
             var idx = Controls.Count - 1;
             if (idx < 0) return;
-            var lastControl = Controls[idx] as DataViewItem;
+            var lastControl = (Controls[idx] as IDataViewItem) as Control;
             if (lastControl != null) SelectControl(lastControl);
         }
 
