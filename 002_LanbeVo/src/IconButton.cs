@@ -135,13 +135,14 @@ namespace LanbeVo
 		}
 
 		/// <summary>
-		/// Only resyncs the cached fields after a layout or auto-size change; base.OnSizeChanged is
-		/// not called, so SizeChanged subscribers are not raised from here.
+		/// Resyncs the cached fields after a layout or auto-size change, then lets the base raise
+		/// SizeChanged so subscribers see the updated values.
 		/// </summary>
 		protected override void OnSizeChanged(EventArgs e)
 		{
-			_width = Width;
-			_height = Height;
+			_width = base.Width;
+			_height = base.Height;
+			base.OnSizeChanged(e);
 		}
 
 		#region Tooltip
