@@ -445,7 +445,7 @@ namespace LanbeVo
                         SelectionStart = _selectionStart == null
                             ? TextLength
                             : _selectionStart < 0
-                                ? TextLength + _selectionStart.Value
+                                ? Math.Max(0, TextLength + _selectionStart.Value)
                                 : _selectionStart.Value;
                     }
                     break;
