@@ -380,8 +380,9 @@ namespace LorvoMex
           return false;
 
         // Rename returns a replacement entry, so the list slot is overwritten; the new id may sort
-        // elsewhere, since the list is not re-sorted here.
+        // elsewhere, so the list is re-sorted afterwards.
         _instance._entries[index] = _instance._entries[index].Rename(newId);
+        _instance._entries.Sort();
         return true;
       }
     }
@@ -418,7 +419,7 @@ namespace LorvoMex
         uCulture = CultureInfo.CreateSpecificCulture(uCulture).Name;
         // When nothing matches, the alphabetically first language is used; the lists are built by
         // sorted insertion.
-        return Array.IndexOf(langs, uCulture) < 0
+        return Array.IndexOf(langs, uCulture) < 0 && langs.Length > 0
           ? langs[0] // first language is default
           : uCulture;
       }
