@@ -527,9 +527,9 @@ namespace LorvoMex
 				return;
 			}
 
-			// Read after the add, so the new entry gets the last row. With 5 entries the new one
-			// goes to row 6.
-			var row = ResourceStrings.Count;
+			// Taken from the panel, so the new entry goes one row below the last used row even when
+			// rows were left empty by deleted entries.
+			var row = tableLayoutPanel.Controls.Cast<Control>().Max(c => tableLayoutPanel.GetRow(c)) + 1;
 			using (tableLayoutPanel.GetLayoutSuspender())
 			{
 				tableLayoutPanel.Controls.Add(new LabelBase { Text = id, AutoEllipsis = true, Dock = DockStyle.Top, Padding = new Padding(10, 5, 0, 0) }, 0, row);
@@ -557,9 +557,10 @@ namespace LorvoMex
 
 		private void SetMenuItemsVisibility()
 		{
-			// Save is enabled only when there is a file path and the model reports changes, which
-			// matches the checks in Save().
-			saveMenuItem.Enabled = _loadedFilePath != null && ResourceStrings.Changed;
+			// Save is enabled only when there is a file path, column 3 shows a real language and
+			// the model reports changes, which matches the checks in Save().
+			var lang3Item = (LangComboBoxItem)lang3ComboBox.SelectedItem;
+			saveMenuItem.Enabled = _loadedFilePath != null && lang3Item != null && lang3Item.Language != null && ResourceStrings.Changed;
 			saveAsMenuItem.Enabled = ResourceStrings.Count > 0;
 			saveChangesMenuItem.Enabled = ResourceStrings.HasChangedEntries();
 
