@@ -36,12 +36,15 @@ namespace GarleVia
             CultureInfo culture;
             // Names that are not in the table are created and then kept for later calls. An
             // unknown culture name makes the CultureInfo constructor throw, and nothing is cached
-            // for it. The dictionary is not locked, so concurrent calls can write to it at the
-            // same time.
-            if (Cache.TryGetValue(lang, out culture))
-                return culture;
-            else
-                return Cache[lang] = new CultureInfo(lang);
+            // for it. Access to the dictionary is locked, so concurrent calls do not write to it
+            // at the same time.
+            lock (Cache)
+            {
+                if (Cache.TryGetValue(lang, out culture))
+                    return culture;
+                else
+                    return Cache[lang] = new CultureInfo(lang);
+            }
         }
     }
 }
