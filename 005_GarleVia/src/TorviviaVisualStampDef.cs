@@ -311,7 +311,14 @@ namespace GarleVia
                 this.Color == other.Color &&
                 this.Font == other.Font &&
                 this.RowType == other.RowType &&
-                this.Text == other.Text;
+                this.Text == other.Text &&
+                SecondColumnsEqual(this as TorviviaVisualStampDoubleColumnRowDef, other as TorviviaVisualStampDoubleColumnRowDef);
+        }
+
+        private static bool SecondColumnsEqual(TorviviaVisualStampDoubleColumnRowDef a, TorviviaVisualStampDoubleColumnRowDef b)
+        {
+            return (object)a == null || (object)b == null ||
+                   (a.Color2 == b.Color2 && a.Font2 == b.Font2 && a.Text2 == b.Text2);
         }
     }
 
