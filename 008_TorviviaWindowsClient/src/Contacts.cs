@@ -242,8 +242,10 @@ namespace Torvivia.WindowsClient
 							UserCache.TryGetValue( LogonDialog.AuthenticatedUserId, out me );
 
 							// Merge state from actual contacts.
+							TorviviaUser cached;
 							for( var i = response.Users.Length; --i >= 0; )
-								response.Users[i] = UserCache[response.Users[i].Id];
+								if( UserCache.TryGetValue( response.Users[i].Id, out cached ) )
+									response.Users[i] = cached;
 
 							UserCache.Clear();
 							foreach( var user in response.Users )
@@ -270,8 +272,7 @@ namespace Torvivia.WindowsClient
 			}
 			catch
 			{
-				// Any failure, including a missing key in the merge, yields an empty list rather
-				// than an exception.
+				// Any failure yields an empty list rather than an exception.
 				return Empty<TorviviaUser>.Array;
 			}
 		}
