@@ -328,6 +328,8 @@ namespace Torvivia.WindowsClient
                                                  new Thread(
                                                          () =>
                                                              {
+                                                                 try
+                                                                 {
                                                                  if (Tools.ServiceClient.TrashContents(
                                                                              new TrashContentsArg
                                                                                  {
@@ -346,6 +348,11 @@ namespace Torvivia.WindowsClient
                                                                  // it, so the toolbox shows it without menus.
                                                                  _notValid = true;
                                                                  Program.MainForm.Toolbox.Show(this);
+                                                                 }
+                                                                 catch (Exception e)
+                                                                 {
+                                                                     new ClientExceptions.TorviviaClientException("Error in trash contents thread", e, true);
+                                                                 }
                                                              }).Start();
                                              }
                             });
