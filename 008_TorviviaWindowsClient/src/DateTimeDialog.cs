@@ -254,11 +254,10 @@ namespace Torvivia.WindowsClient
             {
                 if (this._contentIsGroup)
                 {
-                    // Groups always get three choices here: 2 is the calendar, 1 is the field and
-                    // 0 is the current time. If the group returned no date fields, only two
-                    // choices exist and index 2 is out of range.
+                    // The calendar is always the last choice, 1 is the field when date fields
+                    // exist and 0 is the current time.
                     selectionComboBox.SelectedIndex = DateSettings.DateTimeValue != null
-                        ? 2
+                        ? selectionComboBox.Items.Count - 1
                         : DateSettings.FieldRefId != null
                             ? 1
                             : 0;
@@ -270,11 +269,14 @@ namespace Torvivia.WindowsClient
 
                     if (DateSettings.FieldRefId != null)
                     {
-                        // First throws if the stored field id is missing from the group's fields.
-                        // No fallback exists on this path.
-                        selectionFieldComboBox.SelectedIndex = selectionFieldComboBox.Items.IndexOf(
-                            selectionFieldComboBox.Items.Cast<FieldComboBoxItem>()
-                                .First(item => item.Id == DateSettings.FieldRefId));
+                        // If the stored field id is missing from the group's fields, the first
+                        // field stays selected.
+                        FieldComboBoxItem storedField = selectionFieldComboBox.Items.Cast<FieldComboBoxItem>()
+                            .FirstOrDefault(item => item.Id == DateSettings.FieldRefId);
+                        if (storedField != null)
+                        {
+                            selectionFieldComboBox.SelectedIndex = selectionFieldComboBox.Items.IndexOf(storedField);
+                        }
                     }
                 }
                 else
@@ -433,12 +435,19 @@ namespace Torvivia.WindowsClient
             if (int.TryParse(this.additionalTextBox.Text, out number) && number < 5000)
             {
                 var addType = ((DateTimeUnit)(this.additionalComboBox.SelectedItem)).Type;
-                currentDate =
-                    addType == DateType.Month
-                        ? currentDate.AddMonths(number)
-                        : addType == DateType.Day
-                            ? currentDate.AddTicks(number * 864000000000)
-                            : currentDate.AddYears(number);
+                try
+                {
+                    currentDate =
+                        addType == DateType.Month
+                            ? currentDate.AddMonths(number)
+                            : addType == DateType.Day
+                                ? currentDate.AddTicks(number * 864000000000)
+                                : currentDate.AddYears(number);
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                    number = 0;
+                }
                 // The stored type and value must match the decoding in the load handler. Days are
                 // stored as Date with ticks, while months and years are stored as DateTime with a
                 // month count, so 3 years are stored as 36.
@@ -462,12 +471,19 @@ namespace Torvivia.WindowsClient
             if (int.TryParse(this.deductingTextBox.Text, out number) && number < 5000)
             {
                 var deductType = ((DateTimeUnit)(this.deductingComboBox.SelectedItem)).Type;
-                currentDate =
-                    deductType == DateType.Month
-                        ? currentDate.AddMonths(number * -1)
-                        : deductType == DateType.Day
-                            ? currentDate.AddTicks(number * 864000000000 * -1)
-                            : currentDate.AddYears(number * -1);
+                try
+                {
+                    currentDate =
+                        deductType == DateType.Month
+                            ? currentDate.AddMonths(number * -1)
+                            : deductType == DateType.Day
+                                ? currentDate.AddTicks(number * 864000000000 * -1)
+                                : currentDate.AddYears(number * -1);
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                    number = 0;
+                }
                 this.DateSettings.SubtractFromDateTimeValueType = (byte)(deductType) == 0 ? DateUnit.Ticks : DateUnit.Month;
                 this.DateSettings.SubtractFromDateTimeValue =
                       deductType == DateType.Day
