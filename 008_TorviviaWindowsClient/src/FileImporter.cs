@@ -976,7 +976,9 @@ namespace Torvivia.WindowsClient
 																	// (may be changed to ImportAgain if Content is suspended by user)
 																	// and Content that has been checked already with AutocheckIn and resulted 
 																	// in any other DeferReason
-																	: response.HandleType;
+																	: Array.IndexOf(importResponse.HandleTypes, response.HandleType) >= 0
+																		? response.HandleType
+																		: HandleDefferedFileType.ImportAgain;
 										break;
 
 									case ImportFileResult.ErrorCreatingContent:
