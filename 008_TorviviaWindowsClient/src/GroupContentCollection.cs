@@ -407,6 +407,10 @@ namespace Torvivia.WindowsClient
                                         }
                                     }
                                 }
+                                foreach (var missingId in props.Keys.Where(k => !ids.Contains(k)).ToList())
+                                {
+                                    props.Remove(missingId);
+                                }
                             }
                             // Only text properties whose Count equals the number of contents
                             // survive, so a text field missing from any document is dropped.
@@ -723,9 +727,9 @@ namespace Torvivia.WindowsClient
                 {
                     DoClear();
                 }
-                // On this path no TrashedOrDeleted handler is registered for the content, unlike
-                // the same-type path below.
+                // The collection is empty here, so the handler is attached for the new content.
                 _contentType = type;
+                ContentEventHolder.Get(content.Id).TrashedOrDeleted += OnTrashedOrDeleted;
             }
             else
             {
