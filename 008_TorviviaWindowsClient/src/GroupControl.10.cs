@@ -50,7 +50,7 @@ namespace Torvivia.WindowsClient
                 var parentNode = Parent as ConditionNode;
                 // Children are removed depth-first, each unregistering itself, before this node is
                 // touched on the UI thread.
-                foreach (var node in Nodes.Cast<ConditionNode>().Where(ObjectTool.IsNotNull))
+                foreach (var node in Nodes.Cast<ConditionNode>().Where(ObjectTool.IsNotNull).ToList())
                 {
                     node.RemoveNode();
                 }
