@@ -365,7 +365,7 @@ namespace Torvivia.WindowsClient
 								GroupContentClipboard.Get(_groupId).AddOrReplaceContents(Array.ConvertAll(result, c => (TorviviaContent)c));
 								return;
 							default:
-								if (Array.TrueForAll(result, c => c.CheckedOutById == LogonDialog.AuthenticatedUserId))
+								if (treeView.SelectedNode == _desktopNode && Array.TrueForAll(result, c => c.CheckedOutById == LogonDialog.AuthenticatedUserId))
 								{
 									// The default branch repeats the checks made during the drag,
 									// because drag-over alone does not guarantee them.
