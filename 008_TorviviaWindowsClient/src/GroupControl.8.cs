@@ -246,7 +246,11 @@ namespace Torvivia.WindowsClient
                         // appended unchanged at the end. The Substring length is clamped, so a
                         // text shorter than the prefix becomes its own group key.
                         conditionTypes = elements.Where(c => c.Condition.ConditionType != ConditionType.FieldExistsCondition && c.Condition.ConditionType != ConditionType.FixedRangeDateTimeCondition)
-                            .GroupBy(e => e.Condition.Text.Substring(0, ki > e.Condition.Text.Length ? e.Condition.Text.Length : ki))
+                            .GroupBy(e =>
+                            {
+                                string text = GetConditionString(e.Condition, Guid.Empty);
+                                return text.Substring(0, ki > text.Length ? text.Length : ki);
+                            })
                             .ToList();
 
                         // The result from the last pass is kept even when no pass met the limit.
