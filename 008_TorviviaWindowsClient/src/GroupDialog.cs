@@ -1416,7 +1416,18 @@ namespace Torvivia.WindowsClient
                         foreach (ListViewItem item in contentsListView.SelectedItems)
                         {
                             if (delete)
-                                ((TorviviaContent)item.Tag).Trash();
+                            {
+                                var serverContent = item.Tag as TorviviaContent;
+                                if (serverContent != null)
+                                    serverContent.Trash();
+                                else
+                                {
+                                    var response = Tools.ServiceClient.TrashContents(
+                                        new TrashContentsArg { ContentIds = new[] { ((ITorviviaContent)item.Tag).Id } });
+                                    if (response.Result == Result.Success)
+                                        Program.MainForm.RefreshMessages();
+                                }
+                            }
                             else
                                 ((TorviviaContent)item.Tag).Delete();
                         }
