@@ -68,7 +68,7 @@ namespace Torvivia.WindowsClient {
                 return new GroupEmail() {
                     Email = _groupEmail.Email,
                     Id = _groupEmail.Id,
-                    UserState = (GroupEmailState)(_forGroup ? (byte)_groupEmail.UserState : _comboBoxButton.Value),
+                    UserState = (GroupEmailState)(_forGroup || _groupEmail.GroupState == GroupEmailState.Deleted ? (byte)_groupEmail.UserState : _comboBoxButton.Value),
                     GroupState = _forGroup ? (GroupEmailState)_comboBoxButton.Value : _groupEmail.GroupState
                 };
             }
