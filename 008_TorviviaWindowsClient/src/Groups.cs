@@ -182,7 +182,8 @@ namespace Torvivia.WindowsClient
 			// Only groups where the authenticated user appears under the given role; a role key
 			// that is missing or mapped to null does not match.
 			return Array.FindAll(GetGroups(), g =>
-				g.Members.TryGetValue(role, out var members)
+				g.Members != null
+				&& g.Members.TryGetValue(role, out var members)
 				&& members != null
 				&& Array.IndexOf(members, LogonDialog.AuthenticatedUserId) >= 0);
 		}
@@ -192,6 +193,7 @@ namespace Torvivia.WindowsClient
 		{
 			// Members from all roles of all groups, each id returned once.
 			return GetGroups()
+				.Where(group => group.Members != null)
 				.SelectMany(group => group.Members.Where(pair => pair.Value != null).SelectMany(pair => pair.Value))
 				.Distinct(GuidComparer.Instance).
 				ToArray();
@@ -203,7 +205,7 @@ namespace Torvivia.WindowsClient
 			// A group is common when the contact appears under any known role in it.
 			return Array.FindAll(
 				GetGroups(),
-				g => ((Role[])Enum.GetValues(typeof(Role))).Any(role => g.Members.TryGetValue(role, out var members) && members != null && Array.IndexOf(members, contactId) >= 0)
+				g => g.Members != null && ((Role[])Enum.GetValues(typeof(Role))).Any(role => g.Members.TryGetValue(role, out var members) && members != null && Array.IndexOf(members, contactId) >= 0)
 			);
 		}
 
