@@ -232,8 +232,11 @@ namespace Torvivia.WindowsClient
         protected override void Dispose(bool disposing)
         {
             // Unhooked in every dispose path, whether or not disposing is true.
-            _defferedFileControls.ForEach(ctrl => ctrl.SelectedItemChanged -= DefferdFileOnSelectedItemChanged);
-            _defferedFileControls.Clear();
+            if (_defferedFileControls != null)
+            {
+                _defferedFileControls.ForEach(ctrl => ctrl.SelectedItemChanged -= DefferdFileOnSelectedItemChanged);
+                _defferedFileControls.Clear();
+            }
 
             if (disposing && (components != null))
             {
