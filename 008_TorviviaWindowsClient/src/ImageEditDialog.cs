@@ -212,7 +212,10 @@ namespace Torvivia.WindowsClient
         {
             imageToolBox.OkClicked += (sender, args) =>
                 {
-                    SaveChanges(true, true);
+                    if (SaveChanges(true, true) == SaveDataResult.ErrorSavingChanges)
+                    {
+                        return;
+                    }
                     DialogResult = DialogResult.OK;
                 };
 
@@ -263,7 +266,7 @@ namespace Torvivia.WindowsClient
                             // for this page is dropped and fetched again on the next request.
                             if (response.Result == SetImageRotationResult.Successfully)
                             {
-                                imageEditor.Rotate(90);
+                                this.InvokeAction(() => imageEditor.Rotate(90));
                                 ClearOcrItems(imageEditor.PageNo);
                                 return;
                             }
@@ -681,11 +684,16 @@ namespace Torvivia.WindowsClient
         {
             try
             {
-                // With no stamp and no OCR mode, only the editor's annotations are saved, and none
-                // of the error handling below applies.
+                // With no stamp and no OCR mode, only the editor's annotations are saved. A failed
+                // save reloads the content unless the dialog is closing.
                 if (imageToolBox.Stamp == null && !imageToolBox.OcrMode)
                 {
-                    return imageEditor.SaveAnnotations();
+                    SaveDataResult annotationResult = imageEditor.SaveAnnotations();
+                    if (annotationResult == SaveDataResult.ErrorSavingChanges && !closing)
+                    {
+                        LoadContent(ContentId);
+                    }
+                    return annotationResult;
                 }
                 SaveDataResult result = imageToolBox.SaveData(highPriority);
                 // While closing, the raw result is returned so the caller decides what happens
@@ -712,6 +720,10 @@ namespace Torvivia.WindowsClient
             catch (Exception e)
             {
                 new TorviviaClientException($@"Error saving Annotations: {e}", true);
+                if (!closing)
+                {
+                    LoadContent(ContentId);
+                }
                 return SaveDataResult.ErrorSavingChanges;
             }
         }
@@ -725,7 +737,11 @@ namespace Torvivia.WindowsClient
                 if (TorviviaMessageBox.ShowQuestion("ImageEditDialog.SaveQuestion", MessageBoxIcon.Question,
                         MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
-                    SaveChanges(false, true);
+                    if (SaveChanges(false, true) == SaveDataResult.ErrorSavingChanges)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
                 }
             }
             // Detaches the handlers added in SetContent, so the closed dialog no longer reloads
