@@ -662,6 +662,7 @@ namespace Torvivia.WindowsClient
 			annotationViewer.ClearAnnotations();
 			_annotations.Clear();
 			_content = content;
+			_loadedAnnotations = null;
 			var resp = ServiceClient.TorviviaServiceClient.GetAnnotations(new GetAnnotationsArg(content.Id));
 			if (resp.Result != GetAnnotationsResult.Successfully)
 				return;
