@@ -103,7 +103,7 @@ namespace Torvivia.WindowsClient
 				if (response.Result == GetImageConversionResult.Successfully)
 				{
 					conversion = response.ImageConversion;
-					if (conversion != null)
+					if (conversion != null && conversion.Existence != ImageConversionStatus.InProgress)
 					{
 						VersionCache[versionId] = conversion;
 						if(PrepareConversion(conversion))
