@@ -1652,7 +1652,7 @@ namespace Torvivia.WindowsClient
                                     {
                                         Tag = new FieldTag(property.PropertyDefinition),
                                         Format = DateTimePickerFormat.Short,
-                                        MinDate = DateTime.MinValue,
+                                        MinDate = DateTimePicker.MinimumDateTime,
                                         Value = dtp.Value,
                                         Width = Width - _scrollbarWidth,
                                         ShowHighlightBorder = true, 
