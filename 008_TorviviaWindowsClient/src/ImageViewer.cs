@@ -132,8 +132,8 @@ namespace Torvivia.WindowsClient
     }
 
     /// <summary>
-    /// Unlike the image handlers, this runs on the calling thread without locking, then recomputes
-    /// which paging buttons apply to the new page count.
+    /// Like the image handlers, this is marshalled to the control and runs under the lock, then
+    /// recomputes which paging buttons apply to the new page count.
     /// </summary>
     private void OnStreamChanged(Guid contentId)
     {
@@ -142,8 +142,13 @@ namespace Torvivia.WindowsClient
         return;
       }
 
-      ReloadPageInfos();
-      AdjustButtonVisibility();
+      this.InvokeAction(() => {
+        lock (_sync)
+        {
+          ReloadPageInfos();
+          AdjustButtonVisibility();
+        }
+      }, false);
     }
 
     private void OnPreviewImageChanged(Guid contentId)
@@ -368,7 +373,7 @@ namespace Torvivia.WindowsClient
         Program.MainForm.Toolbox.PreviewBoxHeight = 126;
         PreviewIsZoomed = false;
       }
-      else
+      else if (BackgroundImage != null)
       {
         Program.MainForm.Toolbox.PreviewBoxMaxSize();
         // Sizes the preview area to the current image plus a 10 pixel margin; this needs
