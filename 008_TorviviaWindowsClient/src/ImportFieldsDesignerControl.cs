@@ -282,7 +282,7 @@ namespace Torvivia.WindowsClient
         return;
       parent.Controls.SetChildIndex((Control) selectedControl, up ? childIndex - 1 : childIndex + 1);
       // Reopens the menu so it follows the row to its new position.
-      this.ShowMenu(new Point?());
+      selectedControl.ShowMenu(new Point?());
     }
 
     protected override void Dispose(bool disposing)
