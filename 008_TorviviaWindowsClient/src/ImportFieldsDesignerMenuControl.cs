@@ -73,7 +73,7 @@ namespace Torvivia.WindowsClient {
                         // Finds the grid that owns the selected row by going two Parent levels up
                         // from it. If that grid is not an ImportFieldsDesignerControl, nothing
                         // moves, but the menu still closes.
-                        var formulaGenerator = ((ImportFieldsDesignerControl)Parent).GetParent().SelectedControl.Parent.Parent as ImportFieldsDesignerControl;
+                        var formulaGenerator = ((ImportFieldsDesignerControl)Parent).GetParent().SelectedControl?.Parent.Parent as ImportFieldsDesignerControl;
                         if (formulaGenerator != null) {
                             // Exactly one flag is true. ButtonType is read from the captured
                             // button when the click happens.
@@ -111,7 +111,7 @@ namespace Torvivia.WindowsClient {
                     };
                     var removeTable = button.ButtonControl;
                     removeTable.Click += (sender, args) => {
-                        var formulaGenerator = ((ImportFieldsDesignerControl)Parent).GetParent().SelectedControl.Parent.Parent as ImportFieldsDesignerControl;
+                        var formulaGenerator = ((ImportFieldsDesignerControl)Parent).GetParent().SelectedControl?.Parent.Parent as ImportFieldsDesignerControl;
                         if (formulaGenerator == null || formulaGenerator.SelectedControl == null) {
                             return;
                         }
