@@ -490,6 +490,7 @@ namespace Torvivia.WindowsClient
             // 
             outerMainPanel.Controls.Add(mainPanel);
             outerMainPanel.Controls.Add(buttonPanel);
+            outerMainPanel.Controls.Add(descriptionPanel);
             outerMainPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             outerMainPanel.Location = new System.Drawing.Point(0, 0);
             outerMainPanel.Name = "outerMainPanel";
