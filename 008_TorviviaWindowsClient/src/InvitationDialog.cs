@@ -96,6 +96,7 @@ namespace Torvivia.WindowsClient
 			groups.AddRange(Groups.Instance.GetGroups(Role.Editor));
 			groups.AddRange(Groups.Instance.GetGroups(Role.Designer));
 			groups.AddRange(Groups.Instance.GetGroups(Role.Admin));
+			groups.AddRange(Groups.Instance.GetGroups(Role.Owner));
 
 			groupCombo.Items.AddRange(groups.ConvertAll(g => (object)g).ToArray());
 
