@@ -333,7 +333,7 @@ namespace Torvivia.WindowsClient
       // part of the password.
       string passwd = this.logonUserPasswordText.GetText();
       // remove carriage return, line feed and tabs, to prevent failed login because of unmatched password
-      Password = passwd == null ? null : passwd.Trim(new char[] { '\n', '\r', '\t' });
+      Program.LoginProvider.Password = passwd == null ? null : passwd.Trim(new char[] { '\n', '\r', '\t' });
       LoginStatus result;
       using (WaitCursor waitCursor = new WaitCursor(this))
       {
