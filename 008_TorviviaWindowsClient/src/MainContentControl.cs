@@ -396,7 +396,7 @@ namespace Torvivia.WindowsClient
 			_defaultToolboxItem = defaultToolboxItem;
 			_contentSourceCreator = contentSourceCreator;
 			_condition = condition;
-			SearchInfoVisible = Context == ContentContext.Search;
+			SearchInfoVisible = false;
 			ContentDataView.RefreshDisplay(updateCount: true, scrollToFirstRow: true);
 		}
 
