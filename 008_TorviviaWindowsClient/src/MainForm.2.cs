@@ -233,15 +233,16 @@ namespace Torvivia.WindowsClient
                      new TorviviaClientException(@"Could not find the pdf/tiff for print import", true);
                      return;
                   }
-                  // The mail attachment is a copy under the temp folder named after the job's file
-                  // name; an existing file with that name is reused instead of overwritten, and
-                  // the copy is deleted once the mail dialog returns or fails.
-                  var newFile = Path.Combine(Path.GetTempPath(), job.Filename);
+                  // The mail attachment is a copy in a new folder under the temp folder, named after
+                  // the job's file name, and the copy is deleted once the mail dialog returns or
+                  // fails.
+                  var newFile = Path.Combine(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), job.Filename);
                   try
                   {
                      Action sendMail = () =>
                      {
                         var mailTool = new TorviviaMapiMailTool();
+                        Directory.CreateDirectory(Path.GetDirectoryName(newFile));
                         if(!File.Exists(newFile))
                         {
                            File.Copy(file, newFile);
@@ -264,6 +265,11 @@ namespace Torvivia.WindowsClient
                   finally
                   {
                      FileTool.DeleteFile(newFile);
+                     var newFileDir = Path.GetDirectoryName(newFile);
+                     if (Directory.Exists(newFileDir) && !File.Exists(newFile))
+                     {
+                        Directory.Delete(newFileDir);
+                     }
                   }
                }
             }
