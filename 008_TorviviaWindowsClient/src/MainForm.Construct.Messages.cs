@@ -290,7 +290,13 @@ namespace Torvivia.WindowsClient {
 			};
 
 			if (threading) {
-				new Thread(predicateThread).Start(arg);
+				new Thread(o => {
+					try {
+						predicateThread(o);
+					} catch (Exception e) {
+						new TorviviaClientException("Error in message predicate thread", e, true);
+					}
+				}).Start(arg);
 			} else {
 				predicateThread(arg);
 			}
