@@ -475,9 +475,9 @@ namespace Torvivia.WindowsClient
 									   new TorviviaClientException("get emailgroups aborted", true);
 								   else
 									   new TorviviaClientException("Error in get emailgroups thread", ex, true);
-								   // The error is logged, then rethrown, so an exception here
-								   // still ends the thread unhandled.
-								   throw;
+								   // The error is logged and the thread ends without
+								   // rethrowing.
+								   return;
 							   }
 							   new LogMessage("get emailgroups thread finished");
 						   }).Start();
