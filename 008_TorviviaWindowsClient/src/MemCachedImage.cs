@@ -82,8 +82,8 @@ namespace Torvivia.WindowsClient
 
         private bool UpdateIfNeccessary(out Image img)
         {
-            // Pending removals are applied to this thread's cache only and then cleared, so other
-            // threads keep their entries for those sources.
+            // Pending removals are applied to this thread's cache and then cleared; other threads
+            // reload those sources through the refresh stamp that Remove sets.
             lock (RemoveSync)
             {
                 foreach (var removing in Removed)
@@ -146,6 +146,8 @@ namespace Torvivia.WindowsClient
         {
             lock (RemoveSync)
                 Removed.InsertBinaryIfNotExists(_originalSource);
+            lock (UpdateSync)
+                MustUpdate[_originalSource] = DateTime.Now.Ticks;
         }
 
         internal bool ImageEquals(MemCachedImage other)
