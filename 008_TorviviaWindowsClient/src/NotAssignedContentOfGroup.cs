@@ -59,9 +59,10 @@ namespace Torvivia.WindowsClient
 
 		bool IToolboxItem.EqualsForToolbox(IToolboxItem other)
 		{
-			// Equal only to the same object, so two entries created for the same group do not
+			// Equal to any entry for the same group, so two entries created for the same group
 			// match each other.
-			return ReferenceEquals(this, other);
+			var otherEntry = other as NotAssignedContentOfGroup;
+			return otherEntry != null && otherEntry._groupId == _groupId;
 		}
 
 		public ToolBoxItemType ToolBoxItemType
