@@ -30,9 +30,14 @@ namespace Torvivia.WindowsClient
                         lock (Sync)
                         {
                             if (Tasks.Count > 0)
-                            {
                                 contentId = Tasks[0];
-                                var status = ImagePreviews.HasPreview(contentId);
+                        }
+
+                        if (contentId != Guid.Empty)
+                        {
+                            var status = ImagePreviews.HasPreview(contentId);
+                            lock (Sync)
+                            {
                                 Tasks.RemoveAt(0);
 
                                 if (status == ImageConversionStatus.NonExistent)
@@ -91,7 +96,10 @@ namespace Torvivia.WindowsClient
                         if (x is ThreadAbortException)
                             new TorviviaClientException("preview icon cache thread aborted", true);
                         else
+                        {
                             new TorviviaClientException("Error in preview icon cache thread", x, true);
+                            Thread.Sleep(500);
+                        }
                     }
                 }
                 new LogMessage("preview icon cache thread finished");
