@@ -110,9 +110,18 @@ namespace Torvivia.WindowsClient
 						while(!_stop && Program.MainForm.IsRunning)
 						{
 							files.Clear();
-							files.AddRange(Directory.GetFiles(scanPath, "*.pdf", SearchOption.TopDirectoryOnly));
-							files.AddRange(Directory.GetFiles(scanPath, "*.tiff", SearchOption.TopDirectoryOnly));
-							files.AddRange(Directory.GetFiles(scanPath, "*.tif", SearchOption.TopDirectoryOnly));
+							try
+							{
+								files.AddRange(Directory.GetFiles(scanPath, "*.pdf", SearchOption.TopDirectoryOnly));
+								files.AddRange(Directory.GetFiles(scanPath, "*.tiff", SearchOption.TopDirectoryOnly));
+								files.AddRange(Directory.GetFiles(scanPath, "*.tif", SearchOption.TopDirectoryOnly));
+							}
+							catch(IOException)
+							{
+								// The scan folder may be briefly unavailable; the next pass lists it again.
+								Thread.Sleep(50);
+								continue;
+							}
 
 							// Files whose move to the error folder failed are kept in ignoredFiles
 							// so they are not retried on every pass; the list is never cleared
