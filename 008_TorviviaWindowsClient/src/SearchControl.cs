@@ -137,18 +137,20 @@ namespace Torvivia.WindowsClient
             searchTermsQueries.AcquireRows = GetTermsQueries;
             searchTermsQueries.RefreshDisplay(false, false);
 
-            Cache.SearchQueries.SearchQueriesChanged += groupId =>
-            {
-                // The cache event fires for changes in any group; only changes to this control's
-                // group trigger a refresh.
-                if (GroupId != groupId)
-                    return;
+            Cache.SearchQueries.SearchQueriesChanged += OnSearchQueriesChanged;
+        }
 
-                this.InvokeAction(() =>
-                {
-                    searchTermsQueries.RefreshDisplay(true);
-                }, false);
-            };
+        private void OnSearchQueriesChanged(Guid groupId)
+        {
+            // The cache event fires for changes in any group; only changes to this control's
+            // group trigger a refresh.
+            if (GroupId != groupId)
+                return;
+
+            this.InvokeAction(() =>
+            {
+                searchTermsQueries.RefreshDisplay(true);
+            }, false);
         }
         #endregion
 
@@ -712,6 +714,8 @@ namespace Torvivia.WindowsClient
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                Cache.SearchQueries.SearchQueriesChanged -= OnSearchQueriesChanged;
             // Disposes the condition control too, since it is kept in components.
             if (disposing && components != null)
             {
