@@ -99,6 +99,10 @@ namespace Torvivia.WindowsClient
 
         private void DataGridViewMouseDoubleClick(object sender, MouseEventArgs e)
         {
+            if (dataGridView.HitTest(e.X, e.Y).Type != DataGridViewHitTestType.Cell)
+            {
+                return;
+            }
             AcceptData();
         }
 
