@@ -570,8 +570,8 @@ namespace Torvivia.WindowsClient
                                      var spd = (SelectionPropDef) sf.PropertyDefinition;
 
                                      // Any exception while building or showing the selection
-                                     // editor reopens it. Only a pass that finishes, whether
-                                     // confirmed or cancelled, ends the loop.
+                                     // editor is shown to the user and ends the loop, as does a
+                                     // pass that finishes, whether confirmed or cancelled.
                                      var repeat = true;
 
                                      while (repeat)
@@ -609,9 +609,10 @@ namespace Torvivia.WindowsClient
 
                                              repeat = false;
                                          }
-                                         catch
+                                         catch (Exception ex)
                                          {
-                                             repeat = true;
+                                             repeat = false;
+                                             TorviviaMessageBox.ShowError(ex.Message, false);
                                          }
                                      }
                                  };
@@ -637,7 +638,7 @@ namespace Torvivia.WindowsClient
                 {
                     if (propDef.SelectionNotation == SelectionNotation.Path)
                     {
-                        text += text == string.Empty ? path + node.Value : path + ", " + node.Value;
+                        text += text == string.Empty ? path + node.Value : ", " + path + node.Value;
                     }
                     else
                     {
@@ -648,7 +649,8 @@ namespace Torvivia.WindowsClient
                 // The tree is walked depth-first, and the path grows by each node's value plus
                 // '/'. Example: a selected child "B" under "A" is written as "A/B" in path
                 // notation and as "B" otherwise.
-                text += CreateSelectionControlText(node.Nodes, path + node.Value + '/', propDef, selectedIds);
+                var childText = CreateSelectionControlText(node.Nodes, path + node.Value + '/', propDef, selectedIds);
+                text += text == string.Empty || childText == string.Empty ? childText : ", " + childText;
             }
 
             return text;
