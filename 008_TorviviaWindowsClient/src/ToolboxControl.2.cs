@@ -260,6 +260,7 @@ namespace Torvivia.WindowsClient
 			// Only the item currently shown is reloaded; any other id returns false without any
 			// work.
 			if (torviviaContent == null
+				|| Content == null
 				|| Content.Id != torviviaContent.Id)
 				return false;
 
