@@ -531,7 +531,7 @@ namespace Torvivia.WindowsClient
 					// An archive end later than now shows the active archive icon;
 					// DateTime.MaxValue ticks mean archived without limit.
 					this.archiveImage.Image = ((torviviaContent1.ArchiveEndDate > DateTime.Now.Ticks) ? Images16.Archived : Images16.ArchivedEnd).Image;
-					this.archiveLabel.Text = (torviviaContent1.ArchiveEndDate != DateTime.MaxValue.Ticks) ? (string.Format(WindowsClientResources.Get("Toolbox.ArchiveEnd"), new DateTime(torviviaContent1.ArchiveEndDate.Value).ToShortDateString()) + (torviviaContent1.InitVersionExists.Value ? string.Empty : (' ' + WindowsClientResources.Get("Toolbox.ArchiveInitVersionNotExists")))) : WindowsClientResources.Get("Toolbox.ArchivedUnlimited");
+					this.archiveLabel.Text = (torviviaContent1.ArchiveEndDate != DateTime.MaxValue.Ticks) ? (string.Format(WindowsClientResources.Get("Toolbox.ArchiveEnd"), new DateTime(torviviaContent1.ArchiveEndDate.Value).ToShortDateString()) + (torviviaContent1.InitVersionExists.GetValueOrDefault(true) ? string.Empty : (' ' + WindowsClientResources.Get("Toolbox.ArchiveInitVersionNotExists")))) : WindowsClientResources.Get("Toolbox.ArchivedUnlimited");
 				}
 
 				{
