@@ -432,8 +432,7 @@ namespace Torvivia.WindowsClient
                         GroupId = propDef.GroupId
                     };
 
-                    if (groupIsDesigner && !groupIsAdmin)
-                        tblFieldImportDef.Enabled = false;
+                    tblFieldImportDef.Enabled = !(groupIsDesigner && !groupIsAdmin);
 
                     tblFieldImportDef.RowStyles.Clear();
                     tblFieldImportDef.RowStyles.Add(new RowStyle
@@ -603,8 +602,9 @@ namespace Torvivia.WindowsClient
                             if (user != null && user.VisibilityStatus == VisibilityStatus.Normal)
                             {
                                 var ceh = ContentEventHolder.Get(user.Id);
-                                // The handlers are attached on every call without being detached
-                                // first.
+                                // The handlers are detached first, so each is attached only once.
+                                ceh.NameChanged -= MemberNameChanged;
+                                ceh.IconChanged -= MemberIconChanged;
                                 ceh.NameChanged += MemberNameChanged;
                                 ceh.IconChanged += MemberIconChanged;
 
