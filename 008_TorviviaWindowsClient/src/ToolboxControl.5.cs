@@ -567,8 +567,8 @@ namespace Torvivia.WindowsClient
                         var extendedMatches = new List<SearchMatch>();
                         var add = true;
 
-                        // For Any and All alike, a single term with no match discards every match
-                        // of this condition, so both types behave as "all terms must match".
+                        // For All, a single term with no match discards every match of this
+                        // condition. For Any, terms with no match are skipped.
                         foreach (var term in terms.Terms.NullToEmpty())
                         {
                             var pattern = string.Join(@"[\W]+", term.Split(' ').Select(subTerm => "\\b" + Regex.Escape(subTerm).Replace(@"\*", @"[\w]*").Replace(@"\?", ".") + "\\b").ToArray());
@@ -577,7 +577,7 @@ namespace Torvivia.WindowsClient
 
                             if (matches.Length > 0)
                                 extendedMatches.AddRange(matches);
-                            else
+                            else if (condition.ConditionType == ConditionType.ContainsAllStringsCondition)
                             {
                                 add = false;
                                 break;
