@@ -335,10 +335,8 @@ namespace Torvivia.WindowsClient
 									if(!item.Query.IsValidXPath())
 									{
 										TorviviaMessageBox.ShowInfo(string.Format(ResourceStrings.Get("Error.NotValidXpath"), item.Extension), MessageBoxIcon.Asterisk);
-										// This break leaves the whole loop after the first invalid
-										// XPath, yet the definitions collected so far are still
-										// saved below.
-										break;
+										// Nothing is saved when any XPath is invalid.
+										return;
 									}
 								}
 
