@@ -465,7 +465,7 @@ namespace Torvivia.WindowsClient
                           InputDialogHelpText = ResourceStrings.Get("EditStampPasswordRequired.HelpText")
                       };
                 CreateProp(ResourceStrings.Get("Properties.PasswordRequired"), ResourceStrings.Get("PasswordRequired." + stamp.PasswordRequired),
-                           DefaultImageKey, PropertyGroupInfo.Common, new PropertyTag(passwordRequired, false), true);
+                           DefaultImageKey, PropertyGroupInfo.Common, new PropertyTag(passwordRequired, cannotEdit), true);
             }
 
             // Shows the rows built above. This must run last so that every row, including the
