@@ -13,7 +13,17 @@ namespace Torvivia.WindowsClient
         [Category("Design")]
         [PublicAPI]
         [DefaultValue(false)]
-        public bool Dark { get; set; }
+        public bool Dark
+        {
+            get { return _dark; }
+            set
+            {
+                _dark = value;
+                Image = value ? Images7.CloseInactive.Image : Images7.GroupCloseBoxInactive.Image;
+            }
+        }
+
+        private bool _dark;
 
         /// <summary>
         /// Hidden from the designer and from serialization, so the image is set only by this class.
