@@ -86,8 +86,8 @@ namespace Torvivia.WindowsClient
             InitializeComponent();
             container.Add(this);
 
-			// These handlers are static events, so the view stays subscribed until the explicit
-			// IDisposable.Dispose removes them.
+			// These handlers are static events, so the view stays subscribed until Dispose
+			// removes them.
 			BranchColumns.Changed += BranchColumnsChanged;
 			BranchColumns.Deleted += BranchColumnsChanged;
 		}
@@ -278,12 +278,16 @@ namespace Torvivia.WindowsClient
 
         void IDisposable.Dispose()
         {
-			BranchColumns.Changed -= BranchColumnsChanged;
-			BranchColumns.Deleted -= BranchColumnsChanged;
+			Dispose();
 		}
 
 		protected override void Dispose(bool disposing)
 		{
+			if(disposing)
+			{
+				BranchColumns.Changed -= BranchColumnsChanged;
+				BranchColumns.Deleted -= BranchColumnsChanged;
+			}
 			if(disposing && (components != null))
 			{
 				components.Dispose();
