@@ -292,7 +292,8 @@ namespace Torvivia.WindowsClient
 		{
 			return icon == _torvivia || (_busyIcons != null && Array.Exists(_busyIcons, delegate(SysIcon ic) { return ic == icon; })) ||
 					(_greenNotifyIcons != null && Array.Exists(_greenNotifyIcons, delegate(SysIcon ic) { return ic == icon; })) ||
-					(_yellowNotifyIcons != null && Array.Exists(_yellowNotifyIcons, delegate(SysIcon ic) { return ic == icon; }));
+					(_yellowNotifyIcons != null && Array.Exists(_yellowNotifyIcons, delegate(SysIcon ic) { return ic == icon; })) ||
+					(_taskIcons != null && Array.Exists(_taskIcons, delegate(SysIcon ic) { return ic == icon; }));
 		}
 
 		#endregion
