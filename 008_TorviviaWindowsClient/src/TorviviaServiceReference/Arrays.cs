@@ -141,7 +141,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
             {
                 hash = (hash * 397) ^ (int)AttachmentsField;
                 hash = (hash * 397) ^ (BodyField != null ? BodyField.GetHashCode() : 0);
-                hash = (hash * 397) ^ (RecipientsField != null ? RecipientsField.GetHashCode() : 0);
+                hash = (hash * 397) ^ (RecipientsField != null ? RecipientsField.Length : 0);
                 hash = (hash * 397) ^ (int)PointOfMessageEventTypeField;
                 hash = (hash * 397) ^ (SubjectField != null ? SubjectField.GetHashCode() : 0);
             }
