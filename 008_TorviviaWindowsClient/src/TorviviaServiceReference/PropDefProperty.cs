@@ -561,6 +561,10 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 										// A counter default below the stored one is rejected
 										// through the same overflow path, so the user sees the
 										// same message.
+										if (longValueControl.Value.GetValueOrDefault() == defaultValue.GetValueOrDefault())
+										{
+											newDefaultValue = longProp.DefaultValue.GetValueOrDefault();
+										}
 										if (newDefaultValue < longProp.DefaultValue.GetValueOrDefault())
 										{
 											// ein kleinerer Wert als der bisherige wird wie ein Overflow behandelt
@@ -609,7 +613,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 							selectionAmount.SelectedValue = selectionProp.MaxSelect == 1 ? SelectionAmount.Single : SelectionAmount.Multi;
 							selectionValue.SelectionStyle = selectionStyle.SelectedValue;
 							selectionValue.SelectionAmount = selectionAmount.SelectedValue;
-							var cbSelection = selectionValue.Control as ComboBox;
+							var cbSelection = selectionAmount.Control as ComboBox;
 							if (cbSelection != null)
 							{
 								cbSelection.SelectedIndexChanged +=
@@ -634,7 +638,9 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 												selectionValue.SelectionAmount = selectionAmount.SelectedValue;
 											}
 										};
-								cbSelection.SelectedIndexChanged +=
+								var cbStyle = selectionStyle.Control as ComboBox;
+								if (cbStyle != null)
+								cbStyle.SelectedIndexChanged +=
 									delegate
 										{
 											// Switching to endpoints only is refused while any
@@ -647,7 +653,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 												if (checkedItems.Count(i => !i.Value) > 0)
 												{
 													TorviviaMessageBox.ShowInfo("InputDialog.SelectionEndpointModeValues", MessageBoxIcon.Asterisk);
-													cbSelection.SelectedIndex = 0;
+													cbStyle.SelectedIndex = 0;
 													return;
 												}
 												selectionValue.SelectionStyle = selectionStyle.SelectedValue;
@@ -882,6 +888,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
 			if (response.Result != UpdatePropertyDefinitionResult.Successfully)
 			{
 				TorviviaMessageBox.ShowError("ErrorMessage.UpdatePropertyDefinitionResult", true);
+				return;
 			}
 			// die Zuordnung zur Gruppe nochmal explizit updaten
 			if (!propGroupId.Equals( propDef.PropGroupId ))
