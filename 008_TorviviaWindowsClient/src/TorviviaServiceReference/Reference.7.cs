@@ -598,7 +598,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         }
 
         public static string DefaultFormatedValue(long? value, byte decimalPlaces = DefaultDecimalPlaces) {
-            return !value.HasValue ? string.Empty : value.ToString(decimalPlaces, DefaultDisplayFormat(value, DefaultDecimalPlaces));
+            return !value.HasValue ? string.Empty : value.ToString(decimalPlaces, DefaultDisplayFormat(value, decimalPlaces));
         }
 
         public string FormatedValue(long? value) {
