@@ -2906,10 +2906,9 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
             var path = CheckedOutFilePath;
             if (File.Exists(path))
             {
-                using (var sr = new StreamReader(path, Encoding.UTF8))
+                using (var fs = File.OpenRead(path))
                 {
-                    var b = Encoding.UTF8.GetBytes(sr.ReadToEnd());
-                    stream.Write(b, 0, b.Length);
+                    fs.CopyTo(stream);
                 }
             }
             else
