@@ -38,14 +38,8 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
 		{
 			unchecked
 			{
-				var hashCode = _stampFields != null ? _stampFields.GetHashCode() : 0;
-				hashCode = (hashCode * 397) ^ (_stampActions != null ? _stampActions.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (_visualStampDef != null ? _visualStampDef.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (TemporaryVisualStampDef != null ? TemporaryVisualStampDef.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (MagnetIdsField != null ? MagnetIdsField.GetHashCode() : 0);
+				var hashCode = Id.GetHashCode();
 				hashCode = (hashCode * 397) ^ MagnetIdsIsWhiteListField.GetHashCode();
-				hashCode = (hashCode * 397) ^ (int)PasswordRequiredField;
-				hashCode = (hashCode * 397) ^ (UserIdsField != null ? UserIdsField.GetHashCode() : 0);
 				hashCode = (hashCode * 397) ^ UserIdsIsWhiteListField.GetHashCode();
 				hashCode = (hashCode * 397) ^ VisualStampDefExistsField.GetHashCode();
 				return hashCode;
