@@ -492,7 +492,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
              LeftContingentField.GetHashCode() ^
              UserNameField.GetHashCode() ^
              UserStateField.GetHashCode() ^
-             EmailSettingsField.GetHashCode();
+             (EmailSettingsField?.GetHashCode() ?? 0);
     }
 
     public override bool Equals(object obj)
