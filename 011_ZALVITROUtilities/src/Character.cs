@@ -331,7 +331,7 @@ namespace ZALVITRO.Utilities {
         [PublicAPI]
         public const char Tilde='~';
         [PublicAPI]
-        public const char NoBreakSpace='\x0080';
+        public const char NoBreakSpace='\x00A0';
         /// <summary>
         /// NextLine, LineSeparator and ParagraphSeparator are Unicode line breaks that splitting on
         /// '\r' or '\n' does not catch.
