@@ -37,7 +37,10 @@ namespace ZALVITRO.Utilities
 				EventLog log;
 				// Only successful results are cached, so a pair that failed and fell back is
 				// checked again on the next call.
-				if( EventLogs.TryGetValue(id, out log) )
+				bool cached;
+				lock( Sync )
+					cached = EventLogs.TryGetValue(id, out log);
+				if( cached )
 					return log;
 				bool? allOk;
 				try
@@ -69,7 +72,7 @@ namespace ZALVITRO.Utilities
 				{
 					try
 					{
-						EventLog.CreateEventSource(logName, source);
+						EventLog.CreateEventSource(source, logName);
 						allOk = true;
 					}
 					catch
@@ -100,7 +103,8 @@ namespace ZALVITRO.Utilities
 						log = new EventLog(logName, ".", source);
 						if( allOk == null )
 							log.WriteEntry(String.Format("Got event log '{1}' with source '{0}'", source, logName));
-						EventLogs[id] = log;
+						lock( Sync )
+							EventLogs[id] = log;
 						return log;
 					}
 					catch
@@ -123,7 +127,8 @@ namespace ZALVITRO.Utilities
 				{
 					// The fallback writer is also cached under the requested pair, so later calls
 					// get the application log without checking again.
-					EventLogs[id] = log = new EventLog("Application", ".", "Application");
+					lock( Sync )
+						EventLogs[id] = log = new EventLog("Application", ".", "Application");
 					return log;
 				}
 				catch
