@@ -570,8 +570,8 @@ namespace ZALVITRO.Utilities
 
 			string dir=path;
 			// Walks up through the parent directories, stopping at rootPath (an exact string
-			// match) or at the volume root, where GetDirectoryName returns null.
-			while((dir=Path.GetDirectoryName(dir))!=null && !string.IsNullOrEmpty(dir) && dir!=rootPath)
+			// match) or at the volume root, which is not checked.
+			while((dir=Path.GetDirectoryName(dir))!=null && !string.IsNullOrEmpty(dir) && dir!=rootPath && dir!=Path.GetPathRoot(dir))
 				if((new DirectoryInfo(dir).Attributes&FileAttributes.Hidden)!=0) return false;
 			return true;
 		}
@@ -986,20 +986,23 @@ namespace ZALVITRO.Utilities
 		public static Icon GetIconForExtension(this string extension, Icon unknownIcon=null, IconSize iconSize=IconSize.MediumIcon32)
 		{
 			SHFILEINFO shilIcon=new SHFILEINFO();
+			IntPtr imlIcon=IntPtr.Zero;
 			try
 			{
 				try
 				{
-					return Icon.FromHandle(GetIconHandleFromFilePathWithFlags(extension, iconSize, ref shilIcon,
+					imlIcon=GetIconHandleFromFilePathWithFlags(extension, iconSize, ref shilIcon,
 						((uint) FileAttributes.Normal),
 						((uint) SHGetFileInfoConstants.SHGFI_TYPENAME | (uint) SHGetFileInfoConstants.SHGFI_ICON | (uint) SHGetFileInfoConstants.SHGFI_USEFILEATTRIBUTES | (uint) SHGetFileInfoConstants.SHGFI_SMALLICON)
-						)).Clone() as Icon;
+						);
+					return Icon.FromHandle(imlIcon).Clone() as Icon;
 				}
 				finally
 				{
-					// The SHGetFileInfo icon is destroyed; only the clone of the image-list icon
-					// is returned.
+					// The SHGetFileInfo icon and the image-list icon are destroyed; only the clone
+					// of the image-list icon is returned.
 					DestroyIcon(shilIcon.hIcon);
+					if(imlIcon!=IntPtr.Zero) DestroyIcon(imlIcon);
 				}
 			}
 			catch
