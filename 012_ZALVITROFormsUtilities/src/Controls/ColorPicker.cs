@@ -65,6 +65,7 @@ namespace ZALVITRO.FormsUtilities.Controls
     /// <param name="e">An <see cref="EventArgs"/> that contains the event data.</param>
     protected override void OnLoad( EventArgs e )
     {
+      base.OnLoad( e );
       // Focus and the key send are marshalled back to the UI thread from a separate thread, so
       // they run after loading finishes.
       new Thread( () => Invoke( new Action(
@@ -104,7 +105,7 @@ namespace ZALVITRO.FormsUtilities.Controls
     [PublicAPI]public Color SelectedColor {
       // Reads straight from the grid's selected object, so a user's pick shows up here.
       get{ return ( (ColorContainer)_propertyGrid.SelectedObject ).Color;  }
-      set{ ( (ColorContainer)_propertyGrid.SelectedObject ).Color = value; }
+      set{ ( (ColorContainer)_propertyGrid.SelectedObject ).Color = value; _propertyGrid.Refresh(); }
     }
     [DefaultProperty("Color")]
     private sealed class ColorContainer
