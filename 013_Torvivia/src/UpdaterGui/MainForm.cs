@@ -159,8 +159,10 @@ namespace Torvivia.UpdaterGui
             new Thread(delegate()
             {
                 // inside a separate thread
+                try
+                {
                 bool loop = true;
-                while (loop)
+                while (loop && !IsDisposed)
                 {
                     // Sleeping first means the first read happens about 100 ms after load. A
                     // failed read adds up to about 1 s more through GetStatusCode's retries.
@@ -308,8 +310,17 @@ namespace Torvivia.UpdaterGui
                     finishButton.Enabled = true;
                     finishButton.Visible = true;
                 }));
+                }
+                catch (ObjectDisposedException)
+                {
+                    // the window was closed while polling
+                }
+                catch (InvalidOperationException)
+                {
+                    // the window handle no longer exists
+                }
 
-            }).Start(); //end thread
+            }) { IsBackground = true }.Start(); //end thread
 
         }
 
