@@ -18,7 +18,7 @@ namespace ZALVITRO.TSLogging {
     private readonly SimpleList<Exception> _exceptions  = new SimpleList<Exception>();
     private readonly string _rootPath;
     private readonly object _currentLogFileSync = new object();
-    private readonly LogFile _currentLogFile;
+    private LogFile _currentLogFile;
     private readonly object _loggingThreadSync = new object();
     private       Thread _loggingThread;
 
@@ -86,10 +86,11 @@ namespace ZALVITRO.TSLogging {
                           _currentLogFile.Log(currentException);
                       else
                         Thread.Sleep(100);
-                    } catch {
-                      // A failed entry is put back at the front, so it is written first by the
-                      // next thread that Log starts.
-                      if (currentException != null) _exceptions.Insert(0, currentException);
+                    } catch (Exception loggingError) {
+                      // An entry that failed for a reason other than its own content is put back at
+                      // the front, so it is written first by the next thread that Log starts.
+                      if (currentException != null && !(loggingError is XmlException || loggingError is ArgumentException))
+                        _exceptions.Insert(0, currentException);
                       _loggingThread = null;
                       break;
                     }
@@ -103,9 +104,10 @@ namespace ZALVITRO.TSLogging {
           foreach (var directory in Directory.GetDirectories(_rootPath))
             try { Directory.Delete(directory, true); }
             catch (Exception e) { if (e is ThreadAbortException) throw; }
-          // Holding the file lock stops writes during deletion. The current month folder is
-          // recreated afterwards.
+          // Holding the file lock stops writes during deletion. The log file is reset and the
+          // current month folder is recreated afterwards.
           Thread.Sleep(100);
+          _currentLogFile = new LogFile(_rootPath, DateTime.Now);
           Directory.CreateDirectory(_currentLogFile.FolderPath);
         }
         catch (Exception e) { if (e is ThreadAbortException) throw; }
