@@ -308,7 +308,7 @@ namespace ZALVITRO.Utilities
             }
             catch (Win32Exception err)
             {
-                if (err.ErrorCode == -2147467259)
+                if (err.NativeErrorCode == 1155) // ERROR_NO_ASSOCIATION
                 {
                     return Process.Start("rundll32.exe", string.Format("shell32.dll,OpenAs_RunDLL \"{0}\"", path));
                 }
