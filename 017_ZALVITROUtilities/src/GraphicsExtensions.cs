@@ -245,7 +245,7 @@ namespace ZALVITRO.Utilities
         public static string ToColorString(this Color color)
         {
             // Color.Empty maps to null so that it reads back as Color.Empty.
-            return color == Color.Empty ? null : ColorConverter.ConvertToString(color);
+            return color == Color.Empty ? null : ColorConverter.ConvertToInvariantString(color);
         }
 
         [PublicAPI]
