@@ -54,9 +54,7 @@ namespace ZALVITRO.Utilities
 				throw new ArgumentNullException(nameof(arg));
 			}
 
-			// Runs before the lock so a reused Argument throws before any state changes.
-			arg.PrepareForInvoke();
-			
+
 			lock (_sync)
 			{
 				// Returns false without queuing when a job is still running or shutdown was
@@ -83,6 +81,10 @@ namespace ZALVITRO.Utilities
 							throw;
 						}
 					}
+					
+					// Runs only when the job will be queued, so a refused call leaves the Argument
+					// usable for a retry while a reused Argument still throws.
+					arg.PrepareForInvoke();
 					
 					// The lambda erases T so the worker can call any action through one field; the
 					// cast always succeeds because arg is the T passed in.
@@ -220,6 +222,13 @@ namespace ZALVITRO.Utilities
 					// Shutdown does nothing.
 					_shutdown = true;
 					_disposed = true;
+					if (_working)
+					{
+						// A queued job that never ran still reports completion to its caller.
+						_working = false;
+						_actionArg.Exc = new InvalidOperationException("Worker thread was shut down before the action ran");
+						_actionArg.SetDone();
+					}
 					_startWork.Dispose();
 					_startWork = null;
 				}
