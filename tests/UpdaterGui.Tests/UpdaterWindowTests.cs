@@ -94,5 +94,18 @@ namespace UpdaterGui.Tests
             Thread.Sleep(300);
             Assert.False(File.Exists(_marker));
         }
+
+        [Fact]
+        public void ClosingTheWindowWhilePollingEndsWithoutStartingProgram()
+        {
+            Start("1070");
+            Assert.True(SpinWait.SpinUntil(() => Message == "Loading the installation package. Please wait.", 5000));
+            Ui(() => { _form.Close(); return 0; });
+            Assert.True(_main.Join(5000));
+            // The polling thread would touch the closed window on its next pass.
+            Thread.Sleep(500);
+            Assert.True(File.Exists(_statusFile));
+            Assert.False(File.Exists(_marker));
+        }
     }
 }
