@@ -344,5 +344,42 @@ namespace ClientContents.Tests
 
         private static System.Collections.Generic.IEnumerable<TreeNode> Descendants(TreeNodeCollection nodes) =>
             nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Descendants(n.Nodes)));
+
+        [Fact]
+        public void ScanImportGoesOnAfterTheScanFolderWasBrieflyAway()
+        {
+            var group = _s.NewGroup();
+            var scanPath = Ui.Run(() => Program.GetScanPath(true));
+            var away = scanPath + ".away";
+            Ui.On<ScannerDialog>(d =>
+            {
+                ((ListView)Ui.Find(d, "scannerListView")).Items[0].Selected = true;
+                Ui.Click(d, "scanButton");
+                d.Close();
+            });
+            Ui.On<ScanimportDialog>(d =>
+            {
+                // The folder is gone for a second (a network drive that drops out), then back with a scan.
+                Directory.Move(scanPath, away);
+                var ticks = 0;
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    if (++ticks == 10)
+                    {
+                        Directory.Move(away, scanPath);
+                        File.WriteAllText(Path.Combine(scanPath, "late.pdf"), "%PDF-1.4 late");
+                    }
+                    if (ticks < 100 && ((ListView)Ui.Find(d, "importedListView")).Items.Count == 0)
+                        return;
+                    timer.Dispose();
+                    Ui.Click(d, "cancelButton");
+                };
+                timer.Start();
+            });
+            Menu(group, ToolboxTab.Properties, "MenuItem.New", "MenuItem.ScanDocuments");
+            lock (_s.Store.Sync)
+                Assert.Equal("%PDF-1.4 late", _s.Text(_s.Store.DocsOf(group.Id).Single(d => _s.Store.NameOf(d.Content.Id) == "late.pdf")));
+        }
     }
 }
