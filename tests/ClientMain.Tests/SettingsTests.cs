@@ -114,5 +114,22 @@ namespace ClientMain.Tests
             using (var key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\torvivia\PrinterDriver"))
                 Assert.Equal(1, key.GetValue("TIFF: Enabled"));
         }
+
+        [Fact]
+        public void LogsDeletedThroughTheSupportMenuStayDeletedWhenTheNextErrorIsLogged()
+        {
+            string Logs() => string.Concat(Directory.GetFiles(TorviviaClientSettings.LogsPath, "*.xml", SearchOption.AllDirectories)
+                .Select(f => { try { return File.ReadAllText(f); } catch (IOException) { return ""; } }));
+            new Torvivia.ClientExceptions.TorviviaClientException("Logged before deleting");
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => Logs().Contains("Logged before deleting"), 10000));
+            Ui.Run(() =>
+            {
+                Field<ToolStripMenuItem>(Window, "settingsMenuItem").PerformClick();
+                RunMenu(CSettings.Instance, "Settings.MenuItem.DeleteLogFiles");
+            });
+            new Torvivia.ClientExceptions.TorviviaClientException("Logged after deleting");
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => Logs().Contains("Logged after deleting"), 10000));
+            Assert.DoesNotContain("Logged before deleting", Logs());
+        }
     }
 }
