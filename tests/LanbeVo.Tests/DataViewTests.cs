@@ -276,5 +276,20 @@ namespace LanbeVo.Tests
 			Assert.Same(newer, cache.GetRowById(new DataViewRowId(rows[1].Id)));
 			Assert.Same(newer, cache.Get(3, 1)[0]);
 		}
+
+		[Fact]
+		public void AnUpdatedRowShowsItsNewNameInTheIconList()
+		{
+			var rows = MakeRows("a", "b");
+			var view = new DataView { InitialViewType = DataViewType.Icon };
+			using (Show(view, new Provider(rows)))
+			{
+				// As when a shown document was renamed: the row comes again with the same id.
+				view.UpdateItem(new Row("a renamed", rows[0].Id));
+				var preview = view.Controls.OfType<DataViewPreview>().Single();
+				var item = preview.Controls.OfType<DataViewItem>().First();
+				Assert.Contains("a renamed", item.Controls.OfType<Label>().Select(l => l.Text));
+			}
+		}
 	}
 }
