@@ -319,7 +319,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
             // The first role in Roles.All that lists the member wins, so the order of Roles.All
             // decides the result when a member appears under several roles. A non-member gets
             // default(Role).
-            return Roles.All.FirstOrDefault(role => this.Members.TryGetValue(role, out members) && members != null && Array.IndexOf(members, memberId) >= 0);
+            return Roles.All.FirstOrDefault(role => this.Members != null && this.Members.TryGetValue(role, out members) && members != null && Array.IndexOf(members, memberId) >= 0);
         }
 
         /// <summary>
