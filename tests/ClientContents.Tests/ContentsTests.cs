@@ -381,5 +381,19 @@ namespace ClientContents.Tests
             lock (_s.Store.Sync)
                 Assert.Equal("%PDF-1.4 late", _s.Text(_s.Store.DocsOf(group.Id).Single(d => _s.Store.NameOf(d.Content.Id) == "late.pdf")));
         }
+
+        [Fact]
+        public void ADeletedDocumentLeavesTheGroupsClipboard()
+        {
+            var group = _s.NewGroup();
+            var doc = _s.NewDoc(group.Id, "clipped.txt", "clipped");
+            Open(group);
+            var content = Item<TorviviaContent>(doc.Content.Id);
+            Menu(content, ToolboxTab.Properties, "MenuItem.SendTo", "MenuItem.Clipboard");
+            Assert.Equal(new[] { doc.Content.Id }, Ui.Run(() => GroupContentClipboard.Get(group.Id).GetContentIds()));
+            Menu(content, ToolboxTab.Properties, "MenuItem.Delete");
+            _s.WaitFor(() => doc.Content.VisibilityStatus == VisibilityStatus.Trashed);
+            WaitFor(() => GroupContentClipboard.Get(group.Id).GetContentIds().Length == 0);
+        }
     }
 }
