@@ -169,5 +169,30 @@ namespace ClientStart.Tests
             Ui.Run(() => typeof(MainForm).GetMethod("CheckLicense", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
             Assert.Equal(new[] { "Message.License.ReminderRemainingLicensedDays" }, Ui.Messages);
         }
+
+        [Fact]
+        public void AMistypedPasswordAfterASavedLogonLeavesTheSavedPassword()
+        {
+            _standIn.Connect();
+            var password = _standIn.Password("ben@example.com");
+            Ui.On<LogonDialog>(d =>
+            {
+                Ui.Fill(d, "logonUserEmailText", "ben@example.com");
+                Ui.Fill(d, "logonUserPasswordText", password);
+                ((CheckBox)Ui.Find(d, "savePasswdCheckBox")).Checked = true;
+                Ui.Click(d, "submitButton");
+            });
+            Assert.Equal(DialogResult.OK, ShowLogonDialog());
+
+            Ui.On<LogonDialog>(d =>
+            {
+                Ui.Fill(d, "logonUserPasswordText", "mistyped");
+                Ui.Click(d, "submitButton");
+                d.DialogResult = DialogResult.Cancel;
+            });
+            Ui.OnMessage();
+            ShowLogonDialog();
+            Assert.Equal(password, Ui.Run(() => TorviviaLocalSettings.GetPassword(TorviviaClientSettings.ServiceBaseUrl, "ben@example.com")));
+        }
     }
 }
