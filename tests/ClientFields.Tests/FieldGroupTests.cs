@@ -154,5 +154,24 @@ namespace ClientFields.Tests
             // No tabFieldImportDefinition: metadata import is licensed and the stand-in grants no licence.
             Assert.Equal(new[] { "tabProps", "tabReferences" }, tabs);
         }
+
+        [Fact]
+        public void ACounterWithDecimalPlacesIsSavedUnchangedWithItsDefault()
+        {
+            var id = Ui.Run(() => ServiceClient.TorviviaServiceClient.AddPropertyDefinition(new AddPropertyDefinitionArg
+            {
+                PropertyDefinition = new CounterPropDef { GroupId = _main.GroupId, Name = "Running number", DecimalPlaces = 2, DefaultValue = 12345 }
+            }).PropertyDefinition.Id);
+            var counter = Ui.Run(() =>
+            {
+                Cache.PropertyDefinitions.Clear();
+                return Cache.PropertyDefinitions.Get(id);
+            });
+            // OK in its Edit dialog, nothing changed, saves it: no message, no second dialog.
+            Ui.On<InputDialog>(d => Ui.Click(d, "okButton"));
+            Ui.Run(() => RunMenu(counter, "MenuItem.Edit"), 15);
+            lock (_main.Store.Sync)
+                Assert.Equal(12345L, ((LongPropDef)_main.Store.PropertyDefinitions[id]).DefaultValue);
+        }
     }
 }
