@@ -129,5 +129,53 @@ namespace ClientFields.Tests
             lock (_main.Store.Sync)
                 Assert.Equal(PasswordRequired.True, _main.Store.Stamps[stamp.Id].PasswordRequired);
         }
+
+        [Fact]
+        public void StampSelectionFieldShowsItsChosenValuesSeparatedInPathNotation()
+        {
+            var id = Ui.Run(() =>
+            {
+                SelectionValueNode Node(string value, params SelectionValueNode[] nodes) => new SelectionValueNode { Value = value, Active = true, Nodes = nodes };
+                var response = ServiceClient.TorviviaServiceClient.AddPropertyDefinition(new AddPropertyDefinitionArg
+                {
+                    PropertyDefinition = new SelectionPropDef
+                    {
+                        GroupId = _main.GroupId, Name = "Route", MaxSelect = 0, InnerNodeSelectable = true, SelectionNotation = SelectionNotation.Path,
+                        SelectionValueNodes = new[] { Node("Region", Node("North"), Node("South")), Node("Type", Node("Invoice")) }
+                    }
+                });
+                Cache.PropertyDefinitions.Clear();
+                return response.PropertyDefinition.Id;
+            });
+            var stamp = NewStamp("Routed", false);
+            StampFieldsControl Fields() => (StampFieldsControl)Field<Panel>(Toolbox, "fieldsTabPanel").Controls[0];
+            LinkLabel Label() => Field<TableLayoutPanel>(Fields(), "fieldsTable").Controls.OfType<LinkLabel>().Single(l => ((StampField)l.Tag).PropDefId == id);
+            // The user checks North, South and Invoice in the field's selection editor.
+            Ui.On<InputDialog>(d =>
+            {
+                var tree = Descendants(d).OfType<TreeView>().Single(t => t.Nodes.Cast<TreeNode>().Any(n => n.Text == "Region"));
+                foreach (var node in All(tree.Nodes).Where(n => n.Text != "Region" && n.Text != "Type"))
+                    node.Checked = true;
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(stamp, null, false, ToolboxTab.StampFields);
+                Field<ToolStripDropDownItem>(Fields(), "existingFieldMenuButton").DropDownItems.Cast<ToolStripDropDownItem>()
+                    .SelectMany(letter => letter.DropDownItems.Cast<ToolStripItem>()).Single(i => ((PropertyDefinition)i.Tag).Id == id).PerformClick();
+                Call(Label(), "OnClick", EventArgs.Empty);
+                RunMenu(stamp, "MenuItem.SaveChanges", ToolboxTab.StampFields);
+            }, 60);
+            WaitFor(() => { lock (_main.Store.Sync) return _main.Store.StampFields.TryGetValue(stamp.Id, out var fields) && fields.Any(f => f.DefaultSelectedIds?.Length == 3); });
+            // Shown again, the field lists the stored choice.
+            var text = Ui.Run(() =>
+            {
+                Program.MainForm.Toolbox.Show(stamp, null, false, ToolboxTab.StampFields);
+                return Label().Text;
+            });
+            Assert.Equal("Region/North, Region/South, Type/Invoice", text);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
     }
 }
