@@ -412,5 +412,32 @@ namespace ClientMain.Tests
             Assert.Equal(0, clipboard.ContentCount);
             WaitFor(() => list.MaxItemCount == 0);
         }
+
+        [Fact]
+        public void ArchiveScheduleOfARemovedFieldOpensAndTakesNoOffsetBeyondTheRangeOfDates()
+        {
+            var store = _main.StandIn.Store;
+            var group = _main.NewGroup("Removed field group");
+            var removed = Guid.NewGuid();
+            lock (store.Sync)
+                store.Groups[group.Id].ArchiveSettings = new ArchiveSettings { ArchiveType = ArchiveType.Automatic, DateSettings = new DynamicDateSettings { FieldRefId = removed } };
+            Ui.On<DateTimeDialog>(d =>
+            {
+                // 3000 years back leave the range of dates: no offset is taken
+                ((ComboBox)Ui.Find(d, "deductingComboBox")).SelectedIndex = 2;
+                Ui.Fill(d, "deductingTextBox", "3000");
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                Window.Toolbox.Show(Groups.Instance.GetGroups(true).Single(g => g.Id == group.Id), null, false, ToolboxTab.Properties);
+                EditRow<DynamicDateSettings>();
+            });
+            lock (store.Sync)
+            {
+                Assert.NotEqual(removed, store.Groups[group.Id].ArchiveSettings.DateSettings.FieldRefId);
+                Assert.Equal(0, store.Groups[group.Id].ArchiveSettings.DateSettings.SubtractFromDateTimeValue);
+            }
+        }
     }
 }
