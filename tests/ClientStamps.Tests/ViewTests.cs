@@ -399,5 +399,38 @@ namespace ClientStamps.Tests
             Assert.Equal("words of the index", Ui.Run(() => Field<TextBox>(dialog, "contentTextBox").Text));
             Ui.Run(dialog.Close);
         }
+
+        [Fact]
+        public void AnnotationsTheServerRefusesOnOkStayInTheOpenEditor()
+        {
+            var doc = NewDoc("refused.png", Png(Color.White));
+            var preview = Menu(Item(doc.Content.Id), "MenuItem.PreviewFile", "MenuItem.Preview");
+            var closedWithOk = true;
+            var kept = 0;
+            Ui.On<ImageEditDialog>(dialog =>
+            {
+                var viewer = Field<ImageEditor>(dialog, "imageEditor").annotationViewer;
+                Call(Field<ImageToolBox>(dialog, "imageToolBox"), "InsertHighlight", Color.Yellow);
+                var r = viewer.ViewerState.ImageRectInViewer;
+                Call(viewer, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, (int)(r.X + r.Width / 4), (int)(r.Y + r.Height / 4), 0));
+                Call(viewer, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, (int)(r.X + r.Width * 3 / 4), (int)(r.Y + r.Height * 3 / 4), 0));
+                Call(viewer, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, (int)(r.X + r.Width * 3 / 4), (int)(r.Y + r.Height * 3 / 4), 0));
+                // Meanwhile the other user has checked the document out: the server refuses the annotations.
+                lock (Store.Sync)
+                    doc.Content.CheckedOutById = Store.Accounts.First(a => a.User.Id != _me).User.Id;
+                Ui.Click(dialog, "okButton");
+                closedWithOk = dialog.DialogResult == DialogResult.OK;
+                kept = viewer.GetAnnotations().Length;
+                dialog.DialogResult = DialogResult.Cancel;
+            });
+            // the refusal, then the question on closing whether to save
+            Ui.OnMessage();
+            Ui.OnMessage(DialogResult.No);
+            Ui.Run(preview);
+            Assert.False(closedWithOk);
+            Assert.Equal(1, kept);
+            lock (Store.Sync)
+                Assert.Empty(Store.Docs[doc.Content.Id].Annotations);
+        }
     }
 }
