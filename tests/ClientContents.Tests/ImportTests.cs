@@ -110,5 +110,38 @@ namespace ClientContents.Tests
             }
             Assert.True(okShown);
         }
+
+        [Fact]
+        public void ARenameTheServerRefusesPausesTheImportAndAsksAgain()
+        {
+            var group = _s.NewGroup();
+            lock (_s.Store.Sync)
+                _s.Store.Groups[group.Id].ImportBehaviour = ExistingFilenameImportBehaviour.GenerateNonExistingFilename;
+            Ui.Run(() => Groups.Instance.GetGroups(true));
+            var first = _s.NewDoc(group.Id, "memo.txt", "first");
+            var file = _s.NewFile("memo.txt", "second");
+            Ui.OnFile(file);
+            Session.Menu(group, ToolboxTab.Properties, "MenuItem.New", "MenuItem.ImportFiles");
+            // A new name for the clash, while the user has lost the right to add documents meanwhile.
+            Ui.On<InputDialog>(d =>
+            {
+                lock (_s.Store.Sync)
+                    _s.Store.SetRole(_s.Store.Groups[group.Id], _s.Me, Role.Guest);
+                Ui.Click(d, "okButton");
+            });
+            // The server refuses: the import pauses; the user goes on, is told again, and cancels.
+            Ui.OnMessage(System.Windows.Forms.DialogResult.OK);
+            Ui.OnMessage(System.Windows.Forms.DialogResult.Cancel);
+            Ui.Run(() =>
+            {
+                for (var i = 0; i < 2000 && FileImporter.FileGetsImportedCurrently(file); i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+            });
+            lock (_s.Store.Sync)
+                Assert.Equal(new[] { first }, _s.Store.DocsOf(group.Id).ToArray());
+        }
     }
 }
