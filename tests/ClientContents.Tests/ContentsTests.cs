@@ -395,5 +395,41 @@ namespace ClientContents.Tests
             _s.WaitFor(() => doc.Content.VisibilityStatus == VisibilityStatus.Trashed);
             WaitFor(() => GroupContentClipboard.Get(group.Id).GetContentIds().Length == 0);
         }
+
+        [Fact]
+        public void ADocumentCheckedOutByTheUserDraggedFromTheListOntoAFolderIsFiledThere()
+        {
+            var group = _s.NewGroup();
+            Guid folderId;
+            lock (_s.Store.Sync)
+                folderId = _s.Store.NewMagnet(group.Id, Guid.Empty, "Drafts", null, _s.Me).Id;
+            var doc = _s.NewDoc(group.Id, "draft.txt", "text");
+            lock (_s.Store.Sync)
+                doc.Content.CheckedOutById = _s.Me;
+            var control = Open(group);
+            var content = Item<TorviviaContent>(doc.Content.Id);
+            Ui.Run(() =>
+            {
+                var tree = Field<TreeView>(control, "treeView");
+                var node = Field<TreeNode>(control, "_contentNode").Nodes.Cast<TreeNode>().Single(n => n.Text == "Drafts");
+                var at = tree.PointToScreen(new Point(node.Bounds.X + 5, node.Bounds.Y + node.Bounds.Height / 2));
+                var data = new DataObject();
+                data.SetData(DataFormats.GetFormat("FileGroupDescriptorW").Name, new MemoryStream());
+                data.SetData(DataFormats.GetFormat("FileContents").Name, new MemoryStream());
+                // As the list's drag: its documents are on the drag clipboard while the mouse moves and drops.
+                using (new TorviviaContentClipboard(new ITorviviaContent[] { content }))
+                {
+                    var over = new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.All, DragDropEffects.None);
+                    Call(control, "TreeViewDragEnterAndOver", tree, over);
+                    Assert.Equal(DragDropEffects.Link, over.Effect);
+                    Call(control, "TreeViewDragDrop", tree, new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.All, over.Effect));
+                }
+            });
+            lock (_s.Store.Sync)
+            {
+                Assert.True(_s.Store.IsStatic(folderId, doc.Content.Id));
+                Assert.Equal(_s.Me, doc.Content.CheckedOutById);
+            }
+        }
     }
 }
