@@ -97,7 +97,10 @@ namespace Torvivia.WindowsClient
 
         protected override void Dispose(bool disposing)
         {
-            _comboBox.SelectedItemChanged -= ComboBoxOnSelectedItemChanged;
+            if (_comboBox != null)
+            {
+                _comboBox.SelectedItemChanged -= ComboBoxOnSelectedItemChanged;
+            }
 
             if (disposing && (components != null))
             {
