@@ -11,7 +11,7 @@ using Program = Torvivia.WindowsClient.Program;
 
 namespace ClientStart.Tests
 {
-    /// <summary>The start's jobs before the main window (issue 8: A2 to A6).</summary>
+    /// <summary>The start's jobs before the main window (A2 to A6).</summary>
     public class LogonJobTests : IClassFixture<StandIn>
     {
         private readonly StandIn _standIn;

@@ -11,7 +11,7 @@ using Program = Torvivia.WindowsClient.Program;
 
 namespace ClientStart.Tests
 {
-    /// <summary>The start against the server stand-in: server selection and logon (issue 7).</summary>
+    /// <summary>The start against the server stand-in: server selection and logon.</summary>
     public class StartTests : IClassFixture<StandIn>
     {
         private readonly StandIn _standIn;
