@@ -5,7 +5,7 @@
 # Usage: ./start.sh [stand-in settings file]   (default: stubs/Server/server.settings.xml)
 set -euo pipefail
 cd "$(dirname "$0")"
-client=008_TorviviaWindowsClient/bin/Debug/Torvivia.WindowsClient.exe
+client=Torvivia.WindowsClient/bin/Debug/Torvivia.WindowsClient.exe
 server=stubs/Server/bin/Debug/Torvivia.ServerStandIn.exe
 settings="$(realpath "${1:-stubs/Server/server.settings.xml}")"
 export MONO_IOMAP=all

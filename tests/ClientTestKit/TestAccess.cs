@@ -1,4 +1,4 @@
-// Compiled into the client (008), the server stand-in and the client test kit: the test projects that
+// Compiled into the client (Torvivia.WindowsClient), the server stand-in and the client test kit: the test projects that
 // use the kit see their internals. A new test project adds its assembly name here.
 using System.Runtime.CompilerServices;
 
