@@ -44,9 +44,9 @@ namespace Torvivia.WindowsClient
 						{
 							_inHotKeyPressedHandler = true;
 
-							// Sökfältet fylls med innehåll i aktuellt fönsters markerade text
-							// kollar först om Ctrl+C är inlagd i urklipp annars kollar den med GetForegroundWindowSelectedText som inte alltid fungerar
-							// kollar sen om det finns text under muspekaren, kan endast göras med text som nätt och jämnt går att klicka på t ex URLer
+							// The search field is filled with the text selected in the current window
+							// first checks whether Ctrl+C put it on the clipboard, else checks with GetForegroundWindowSelectedText, which does not always work
+							// then checks whether there is text under the mouse pointer; this only works for text that can just barely be clicked, e.g. URLs
 							string text = WindowUtil.GetForegroundWindowSelectedTextClipboard().TrimToNull() ??
 								WindowUtilEx.GetForegroundWindowSelectedText().TrimToNull() ??
 								WindowUtil.GetTextAtMousePosition().TrimToNull();
@@ -488,8 +488,8 @@ namespace Torvivia.WindowsClient
 
 			internal void FocusMessageControl()
 			{
-				// skall man köra med InvokeAction här så blir det ett segmeteringsfel
-				// tray ikonen gör då också ett dubbelklick.
+				// running this with InvokeAction here gives a segmentation fault
+				// and the tray icon then also does a double click.
 				Tools.StartTask(() => _toolboxControl.InvokeAction(_toolboxControl.FocusMessageControl));
 			}
 

@@ -56,7 +56,7 @@ namespace Torvivia.WindowsClient
         }
 
         /// <summary>
-        /// Retorna os ids dos selecteds com bool indicando se é folha.
+        /// Returns the ids of the selected entries, each with a bool telling whether it is a leaf.
         /// </summary>
         public Dictionary<Guid, bool> CheckedItemsChildNodes
         {
@@ -143,7 +143,7 @@ namespace Torvivia.WindowsClient
         }
 
         /// <summary>
-        /// Retorna os valores (completos, pois os treeviews são completos) que estão selecionados (lookupname ou lookupvalue).
+        /// Returns the values (complete, as the tree views are complete) that are selected (lookupname or lookupvalue).
         /// </summary>
         [NotNull]
         public List<string> GetCheckedNames()

@@ -18,24 +18,24 @@ namespace Torvivia.WindowsClient
         public enum Type
         {
             /// <summary>
-            /// Não pode ser null nem vazio.
+            /// May be neither null nor empty.
             /// </summary>
             SingleLine,
             /// <summary>
-            /// Não pode ser null nem vazio.
+            /// May be neither null nor empty.
             /// </summary>
             SingleLineWithDataSource,
             /// <summary>
-            /// Pode ser null mas não pode ser vazio.
+            /// May be null but not empty.
             /// </summary>
             NullableSingleLine,
             /// <summary>
-            /// Pode ser null mas não pode ser vazio.
+            /// May be null but not empty.
             /// </summary>
             NullableSingleLineWithDataSource,
             MultiLine,
             /// <summary>
-            /// Não pode ser null nem vazio.
+            /// May be neither null nor empty.
             /// </summary>
             Password
         }
@@ -46,8 +46,8 @@ namespace Torvivia.WindowsClient
         private string _value;
         private Control _control;
 
-        /// <param name="type">indica se o valor pode ser null.</param>
-        /// <param name="overrideTextOnSelect">true indica que, ao trocar o selected index (comboboxwithdatasource), o text é atualizado que nem o value</param>
+        /// <param name="type">tells whether the value may be null.</param>
+        /// <param name="overrideTextOnSelect">true means that when the selected index changes (combobox with data source), the text is updated just like the value</param>
         public StringValue(Type type, int maxLength = 32767, bool overrideTextOnSelect = false)
         {
             _type = type;

@@ -3,7 +3,7 @@ using Torvivia.WindowsClient.TorviviaServiceReference;
 namespace Torvivia.WindowsClient
 {
     /// <summary>
-    /// Corresponde a la implementación de funciones que realizan consultas hacia el servidor.
+    /// Implements the functions that send queries to the server.
     /// </summary>
     internal sealed partial class TorviviaService : ITorviviaService
     {

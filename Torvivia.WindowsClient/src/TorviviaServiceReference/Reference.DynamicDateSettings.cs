@@ -5,7 +5,7 @@ using GarleVia;
 
 namespace Torvivia.WindowsClient.TorviviaServiceReference {
     /// <summary>
-    /// PastDateTimeCondition представляет условие на дату в пределах прошедшего интервала времени до текущего момента.
+    /// PastDateTimeCondition is a condition on a date within a past interval of time up to the current moment.
     /// </summary>
     [System.Runtime.Serialization.DataContractAttribute(Name="PastDateTimeCondition", Namespace="http://schemas.datacontract.org/2004/07/Torvivia.ExternalServiceContract" +
         "s")]
@@ -18,7 +18,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         }
         
         /// <summary>
-        /// Тип условия.
+        /// The type of the condition.
         /// </summary>
         public override GarleVia.ConditionType ConditionType {
             get {
@@ -27,9 +27,9 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         }
         
         /// <summary>
-        /// Проверить отвечает ли переданное значение условию.
+        /// Checks whether the given value meets the condition.
         /// </summary>
-        /// <param name="value">Значение.</param>
+        /// <param name="value">The value.</param>
         public override bool Matches(System.DateTime value) {
             System.DateTime endDate = System.DateTime.Now;
             System.DateTime startDate = endDate.Add(Unit, -Span);
@@ -67,7 +67,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         }
 
         /// <summary>
-        /// Возвращает строковое представление объекта типа <see cref="DynamicDateSettings"/>.
+        /// Returns the string representation of a <see cref="DynamicDateSettings"/> object.
         /// </summary>
         public override string ToString()
         {
@@ -100,7 +100,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference {
         }
 
         /// <summary>
-        /// Создать копию объекта <see cref="DynamicDateSettings"/>.
+        /// Creates a copy of the <see cref="DynamicDateSettings"/> object.
         /// </summary>
         public DynamicDateSettings Clone()
         {
