@@ -8,7 +8,7 @@ namespace ZALVITRO.Utilities
     /// <summary>
     /// A read-only <see cref="IList{T}"/> wrapping a specified non-null and 
     /// copied (directly after instanciation) <see cref="IList{T}"/>. The 
-    /// specified <see cref="IList{T}"/> may optionally be sorted while beеng 
+    /// specified <see cref="IList{T}"/> may optionally be sorted while being 
     /// copied by specifying a sorter. Also, the actual <see cref="Contains"/>
     /// and (of course) <see cref="IndexOf"/> implementation may optionally be 
     /// overriden for the allocated <see cref="IList{T}"/> by specifying an
