@@ -13,8 +13,8 @@ namespace ZALVITRO.Utilities {
 		/// </summary>
 		bool _free;
 		readonly SHA1Managed _sha=new SHA1Managed();
-		static readonly object WorkerSync=new object();
-		static readonly List<HashComputer> Worker=new List<HashComputer>();
+		static readonly object Sync=new object();
+		static readonly List<HashComputer> HashComputers=new List<HashComputer>();
 
 		HashComputer() {}
 
@@ -24,24 +24,24 @@ namespace ZALVITRO.Utilities {
 		/// <param name="stream">Readable stream to hash.</param>
 		/// <returns>A byte array containing the hash value.</returns>
 		public static byte[] ComputeHash(Stream stream) {
-			HashComputer c=null; byte[] z;
+			HashComputer hashComputer=null; byte[] hash;
 			try {
 				// Finding, claiming and creating happen under one lock, so two callers never share
 				// an instance and creation is never concurrent.
-				lock(WorkerSync) {
-					c=Worker.Find(b=>b._free);
-					if(c!=null)
-						c._free=false;
+				lock(Sync) {
+					hashComputer=HashComputers.Find(b=>b._free);
+					if(hashComputer!=null)
+						hashComputer._free=false;
 					else
-						Worker.Add(c=new HashComputer());
+						HashComputers.Add(hashComputer=new HashComputer());
 				}
-				z=c._sha.ComputeHash(stream);
+				hash=hashComputer._sha.ComputeHash(stream);
 			} finally {
-				// c stays null if nothing was claimed.
-				if(c!=null)
-					c._free=true;
+				// hashComputer stays null if nothing was claimed.
+				if(hashComputer!=null)
+					hashComputer._free=true;
 			}
-			return z;
+			return hash;
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace ZALVITRO.Utilities
     public sealed class HashComputer<T> where T : HashAlgorithm, new()
     {
         bool _free;
-        readonly HashAlgorithm _ha = new T();
+        readonly HashAlgorithm _hashAlgorithm = new T();
 
         /// <summary>
         /// A private array used only as a lock object, so outside code cannot lock on it.
@@ -60,7 +60,7 @@ namespace ZALVITRO.Utilities
 
                 // Runs outside the lock so several streams can be hashed in parallel on different
                 // pooled instances.
-                return hashComputer._ha.ComputeHash(stream);
+                return hashComputer._hashAlgorithm.ComputeHash(stream);
             }
             finally
             {
@@ -93,7 +93,7 @@ namespace ZALVITRO.Utilities
 
                             try
                             {
-                                hashComputer._ha.Dispose();
+                                hashComputer._hashAlgorithm.Dispose();
                             }
                             finally
                             {
