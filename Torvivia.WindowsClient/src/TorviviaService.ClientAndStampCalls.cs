@@ -152,7 +152,7 @@ namespace Torvivia.WindowsClient
                     // count of 3 there are three attempts in total before the loop gives up.
                     if (--maxRetryCount <= 0)
                         break;
-                    Thread.Sleep(SleepBetweenReplies);
+                    Thread.Sleep(SleepBetweenRetries);
                     continue;
                 }
                 return result;

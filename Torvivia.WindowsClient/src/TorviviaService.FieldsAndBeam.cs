@@ -28,12 +28,12 @@ namespace Torvivia.WindowsClient {
 		/// <summary>
 		/// How many repeats the call has for WCF errors?
 		/// </summary>
-		private const int Replies = 3;
+		private const int Retries = 3;
 
 		/// <summary>
-		/// How many milliseconds for sleep between replies?
+		/// How many milliseconds for sleep between retries?
 		/// </summary>
-		private const int SleepBetweenReplies = 200;
+		private const int SleepBetweenRetries = 200;
 
 		#endregion
 
