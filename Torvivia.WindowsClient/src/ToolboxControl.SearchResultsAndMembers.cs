@@ -77,7 +77,7 @@ namespace Torvivia.WindowsClient
                             if (multi == null) throw new InvalidOperationException();
 
                             // Does content contain the search terms?
-                            foreach (var issueText in torviviaContent.GetPropertyStrings(propId, "g"))
+                            foreach (var propertyText in torviviaContent.GetPropertyStrings(propId, "g"))
                             {
                                 var foundAll = false;
                                 foreach (var term in multi.Terms.NullToEmpty())
@@ -98,11 +98,11 @@ namespace Torvivia.WindowsClient
                                     // order, separated only by non-word characters. A "*" matches
                                     // any run of word characters and a "?" matches any single
                                     // character.
-                                    if (issueText != null &&
-                                        Regex.IsMatch(issueText, alternateMatchPattern, RegexOptions.IgnoreCase))
+                                    if (propertyText != null &&
+                                        Regex.IsMatch(propertyText, alternateMatchPattern, RegexOptions.IgnoreCase))
                                     {
                                         relevantPropType = PropDefType.SingleLineText;
-                                        textValue = issueText;
+                                        textValue = propertyText;
                                         foundAll = true;
                                         break; // Contain: OR-Suche
                                     }
@@ -118,7 +118,7 @@ namespace Torvivia.WindowsClient
                             if (multi == null) throw new InvalidOperationException();
 
                             // Does content contain the search terms?
-                            foreach (var issueText in torviviaContent.GetPropertyStrings(propId, "g"))
+                            foreach (var propertyText in torviviaContent.GetPropertyStrings(propId, "g"))
                             {
                                 var foundAll = true;
                                 foreach (var term in multi.Terms.NullToEmpty())
@@ -134,7 +134,7 @@ namespace Torvivia.WindowsClient
                                                                                         .Replace("\\?", ".") +
                                                                                     "\\b").ToArray());
 
-                                    if (issueText == null || !Regex.IsMatch(issueText, alternateMatchPattern, RegexOptions.IgnoreCase))
+                                    if (propertyText == null || !Regex.IsMatch(propertyText, alternateMatchPattern, RegexOptions.IgnoreCase))
                                     {
                                         foundAll = false;
                                         break; // Not AND: Did not match all terms
@@ -147,7 +147,7 @@ namespace Torvivia.WindowsClient
                                 if (foundAll)
                                 {
                                     relevantPropType = PropDefType.SingleLineText;
-                                    textValue = issueText;
+                                    textValue = propertyText;
                                     break;
                                 }
                             }
@@ -157,7 +157,7 @@ namespace Torvivia.WindowsClient
                             if (multi == null) throw new InvalidOperationException();
 
                             // Does content start with a keyword?
-                            foreach (var issueText in torviviaContent.GetPropertyStrings(propId, "g"))
+                            foreach (var propertyText in torviviaContent.GetPropertyStrings(propId, "g"))
                             {
                                 var foundAll = false;
                                 foreach (var term in multi.Terms.NullToEmpty())
@@ -166,11 +166,11 @@ namespace Torvivia.WindowsClient
                                     var alternateMatchPattern = "\\A" + Regex.Escape(term)
                                                                              .Replace("\\*", "[\\w]*")
                                                                              .Replace("\\?", ".");
-                                    if (issueText != null &&
-                                        Regex.IsMatch(issueText, alternateMatchPattern, RegexOptions.IgnoreCase))
+                                    if (propertyText != null &&
+                                        Regex.IsMatch(propertyText, alternateMatchPattern, RegexOptions.IgnoreCase))
                                     {
                                         relevantPropType = PropDefType.SingleLineText;
-                                        textValue = issueText;
+                                        textValue = propertyText;
                                         foundAll = true;
                                         break; // With OR: Startswith A or starts with B etc.
                                     }
@@ -188,14 +188,14 @@ namespace Torvivia.WindowsClient
                             // this one.
                             if (regexCondition.Pattern == null) continue;
 
-                            foreach (var issueText in torviviaContent.GetPropertyStrings(propId, "g"))
+                            foreach (var propertyText in torviviaContent.GetPropertyStrings(propId, "g"))
                             {
                                 // The stored pattern is applied case-sensitively and unchanged,
                                 // unlike the other text conditions, which ignore case.
-                                if (issueText != null &&
-                                    Regex.IsMatch(issueText, regexCondition.Pattern))
+                                if (propertyText != null &&
+                                    Regex.IsMatch(propertyText, regexCondition.Pattern))
                                 {
-                                    textValue = issueText;
+                                    textValue = propertyText;
                                     relevantPropType = PropDefType.SingleLineText;
                                     break;
                                 }
@@ -205,12 +205,12 @@ namespace Torvivia.WindowsClient
                         case ConditionType.StringEqualsCondition: // Is property equals with a keyword
                             var strequalsCondition = (StringEqualsCondition) condition;
                             if (strequalsCondition.Value == null) continue;
-                            foreach (var issueText in torviviaContent.GetPropertyStrings(propId, "g"))
+                            foreach (var propertyText in torviviaContent.GetPropertyStrings(propId, "g"))
                             {
-                                if (issueText != null &&
-                                    String.Equals(strequalsCondition.Value, issueText, StringComparison.OrdinalIgnoreCase))
+                                if (propertyText != null &&
+                                    String.Equals(strequalsCondition.Value, propertyText, StringComparison.OrdinalIgnoreCase))
                                 {
-                                    textValue = issueText;
+                                    textValue = propertyText;
                                     relevantPropType = PropDefType.SingleLineText;
                                     break;
                                 }
@@ -222,16 +222,16 @@ namespace Torvivia.WindowsClient
                             var longCondition = (FixedRangeLongConditionBase) condition;
                             if (longCondition == null) continue;
 
-                            foreach (var iss_ in torviviaContent.GetPropertyLong(propId))
+                            foreach (var propertyValue in torviviaContent.GetPropertyLong(propId))
                             {
                                 // Both the including and the excluding range are tested against
                                 // IncludingLowerBound and IncludingUpperBound, with both ends
                                 // inclusive.
-                                if (iss_.Value >= longCondition.IncludingLowerBound &&
-                                    iss_.Value <= longCondition.IncludingUpperBound)
+                                if (propertyValue.Value >= longCondition.IncludingLowerBound &&
+                                    propertyValue.Value <= longCondition.IncludingUpperBound)
                                 {
                                     relevantPropType = PropDefType.Long;
-                                    textValue = iss_.DisplayValue;
+                                    textValue = propertyValue.DisplayValue;
                                     break;
                                 }
                             }
@@ -245,14 +245,14 @@ namespace Torvivia.WindowsClient
                             var dateCondition = condition as DateTimeCondition;
                             if (dateCondition == null) continue;
 
-                            foreach (var iss_ in torviviaContent.GetPropertyDateTime(propId))
+                            foreach (var propertyValue in torviviaContent.GetPropertyDateTime(propId))
                             {
                                 // The stored date is rounded to the date before matching, so the
                                 // time of day never affects the result.
-                                if (dateCondition.Matches(iss_.Value.Round(DateTimeRoundType.BeginOfDay)))
+                                if (dateCondition.Matches(propertyValue.Value.Round(DateTimeRoundType.BeginOfDay)))
                                 {
                                     relevantPropType = PropDefType.DateTime;
-                                    textValue = iss_.DisplayValue;
+                                    textValue = propertyValue.DisplayValue;
                                     break;
                                 }
                             }
@@ -276,9 +276,9 @@ namespace Torvivia.WindowsClient
                             var selPropDef = Cache.PropertyDefinitions.Get(propId) as SelectionPropDef;
                             if (selPropDef == null) continue;
 
-                            foreach (var iss_ in torviviaContent.GetPropSelectionIds(propId))
+                            foreach (var propertyValue in torviviaContent.GetPropSelectionIds(propId))
                             {
-                                if (selOperatorCondition.Matches(iss_.SelectedIds))
+                                if (selOperatorCondition.Matches(propertyValue.SelectedIds))
                                 {
                                     relevantPropType = PropDefType.Selection;
                                     // Only the captions of the selection entries named in the
@@ -289,7 +289,7 @@ namespace Torvivia.WindowsClient
                                                            .Where(v => selOperatorCondition.SelectedIds.Contains(v.Key))
                                                            .Select(v => v.Value)
                                                            .ToArray();
-                                    textValue = iss_.DisplayValue;
+                                    textValue = propertyValue.DisplayValue;
                                     break;
                                 }
                             }
