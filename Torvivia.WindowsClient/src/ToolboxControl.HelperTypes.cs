@@ -285,8 +285,8 @@ namespace Torvivia.WindowsClient
 
         [SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible", Justification = "Justified.")]
         private sealed class PropertyEditScope {
-            public DateTimeProperty dtp;
-            public SelectionProperty spd;
+            public DateTimeProperty dateTimeProperty;
+            public SelectionProperty selectionProperty;
             public ToolboxControl owner;
 
             public PropertyEditScope() {
@@ -312,8 +312,8 @@ namespace Torvivia.WindowsClient
                     new UpdateDateTimePropertyArg {
                         ContentId = scope.owner.Content.Id,
                         NewValue = dlg.CalculatedDate,
-                        Position = scope.dtp.Position,
-                        PropDefId = scope.dtp.PropertyDefId
+                        Position = scope.dateTimeProperty.Position,
+                        PropDefId = scope.dateTimeProperty.PropertyDefId
                     });
             }
         }
@@ -511,8 +511,8 @@ namespace Torvivia.WindowsClient
                     new UpdateSelectionPropertyArg {
                         ContentId = torviviaContent.Id,
                         NewSelectedIds = checkedIds,
-                        Position = scope.spd.Position,
-                        PropDefId = scope.spd.PropertyDefId
+                        Position = scope.selectionProperty.Position,
+                        PropDefId = scope.selectionProperty.PropertyDefId
                     });
             }
         }
@@ -543,7 +543,7 @@ namespace Torvivia.WindowsClient
                         ContentId = contentIdHolder.id,
                         NewSelectedIds = selection.checkedIds,
                         Position = pos,
-                        PropDefId = scope.spd.PropertyDefId
+                        PropDefId = scope.selectionProperty.PropertyDefId
                     });
             }
         }
