@@ -165,13 +165,13 @@ namespace Torvivia.WindowsClient {
 
         public ToolStripMenuItem this[ContentMenuDef md] {
             set {
-                List<ToolStripMenuItem> mis;
+                List<ToolStripMenuItem> menuItems;
                 // First assignment for a definition creates its list; later assignments append, so
                 // the same item assigned twice is stored twice.
-                if (!_assignment.TryGetValue(md, out mis)) {
-                    _assignment[md] = mis = new List<ToolStripMenuItem>();
+                if (!_assignment.TryGetValue(md, out menuItems)) {
+                    _assignment[md] = menuItems = new List<ToolStripMenuItem>();
                 }
-                mis.Add(value);
+                menuItems.Add(value);
             }
         }
 
@@ -181,8 +181,8 @@ namespace Torvivia.WindowsClient {
         /// </summary>
         internal void Refresh() {
             foreach (var pair in _assignment) {
-                bool chck = pair.Key.IsChecked();
-                pair.Value.ForEach(mi => mi.Checked = chck);
+                bool isChecked = pair.Key.IsChecked();
+                pair.Value.ForEach(mi => mi.Checked = isChecked);
             }
         }
     }
