@@ -73,7 +73,7 @@ namespace Torvivia.WindowsClient
         {
             // One counter covers both plain retries and re-logins, so the two kinds of attempt
             // share the same budget.
-            int maxRetryCount = 3;
+            int maxRetryCount = Retries;
             while (true)
             {
                 TResponse result;
