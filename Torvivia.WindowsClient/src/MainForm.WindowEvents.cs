@@ -236,13 +236,14 @@ namespace Torvivia.WindowsClient
                   // The mail attachment is a copy in a new folder under the temp folder, named after
                   // the job's file name, and the copy is deleted once the mail dialog returns or
                   // fails.
-                  var newFile = Path.Combine(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), job.Filename);
+                  var newFolder = ZALVITRO.TempPathTool.TempPath.GetFilename();
+                  var newFile = Path.Combine(newFolder, job.Filename);
                   try
                   {
                      Action sendMail = () =>
                      {
                         var mailTool = new TorviviaMapiMailTool();
-                        Directory.CreateDirectory(Path.GetDirectoryName(newFile));
+                        Directory.CreateDirectory(newFolder);
                         if(!File.Exists(newFile))
                         {
                            File.Copy(file, newFile);
@@ -265,10 +266,9 @@ namespace Torvivia.WindowsClient
                   finally
                   {
                      FileTool.DeleteFile(newFile);
-                     var newFileDir = Path.GetDirectoryName(newFile);
-                     if (Directory.Exists(newFileDir) && !File.Exists(newFile))
+                     if (Directory.Exists(newFolder) && !File.Exists(newFile))
                      {
-                        Directory.Delete(newFileDir);
+                        Directory.Delete(newFolder);
                      }
                   }
                }
