@@ -274,7 +274,7 @@ namespace Torvivia.WindowsClient
 							// Update group content tabs
 							case ItemMessageType.Trashed:
 
-								// AddToGroup is queued as trashed, and the recycle bin and group
+								// The trashed content is queued, and the recycle bin and group
 								// trash are refreshed with it.
 								updateContentListInstant.InsertBinaryIfNotExists(itemMessage.GroupId);
 								trashedContents.InsertBinaryIfNotExists(itemMessage.TargetId);
