@@ -234,8 +234,7 @@ namespace Torvivia.WindowsClient
             break;
           case InputSupportType.SQL:
             // Users without SQL rights get an empty connection string shown instead of the stored
-            // one. GetPropertyGroup writes the text box back, so saving from here stores that
-            // empty value.
+            // one. GetPropertyGroup does not write it back, so the stored value stays.
             connectionStringTextBox.SetText(Contacts.Me.SQLInputSupport ? pg.SQLConnectionString : string.Empty);
             if (Contacts.Me.SQLInputSupport)
             {
@@ -294,8 +293,9 @@ namespace Torvivia.WindowsClient
     }
 
     /// <summary>
-    /// Returns null unless the shown group has the asked id. The returned group is the shown object
-    /// itself, updated in place with the panel's current values.
+    /// Returns null unless the shown group has the asked id, and for an SQL group shown to a user
+    /// without SQL rights, who sees neither its connection string nor its queries. The returned
+    /// group is the shown object itself, updated in place with the panel's current values.
     /// </summary>
     internal PropertyGroup GetPropertyGroup(Guid id)
     {
@@ -305,6 +305,10 @@ namespace Torvivia.WindowsClient
         return null;
       }
       var inputSupport = GetInputSupportType();
+      if (inputSupport == InputSupportType.SQL && !Contacts.Me.SQLInputSupport)
+      {
+        return null;
+      }
       pg.InputSupportType = inputSupport;
       pg.SQLConnectionString = connectionStringTextBox.GetText();
       // A pending checkbox edit is committed first; otherwise the last toggle would not be in the
