@@ -260,10 +260,10 @@ namespace Torvivia.WindowsClient
 					}
 				}
 				// The "no forward printer" entry is added last, but the sorted combo box puts it
-				// in alphabetical order, so index 0 is not necessarily this entry.
-				forwardComboBox.Items.Add(new ImageComboItem(ResourceStrings.Get("VirtualPrinterDialog.NoForwardPrinter"), 0));
+				// in alphabetical order; without a last used printer it is the one selected.
+				int noForwardIndex = forwardComboBox.Items.Add(new ImageComboItem(ResourceStrings.Get("VirtualPrinterDialog.NoForwardPrinter"), 0));
 				if (forwardComboBox.SelectedIndex == -1)
-					forwardComboBox.SelectedIndex = 0;
+					forwardComboBox.SelectedIndex = noForwardIndex;
 				forwardComboBox.ImageList = new ImageList();
 				forwardComboBox.ImageList.Images.Add(Images16.PrinterDriver.Image);
 			}
