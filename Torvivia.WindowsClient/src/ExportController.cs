@@ -203,8 +203,9 @@ namespace Torvivia.WindowsClient
 					#region FolderStructure == None
 
 					// Selecting documents always exports flat, whatever the folder-structure
-					// setting. Only the first selected id decides this.
-					if (settingFolderStructure == ExportDialog.SettingFolderStructure.FolderStructure.None || _contentIds[0].ContentType == ContentType.Content)
+					// setting. Only the first selected id decides this. A click finder's export
+					// has no content tree, so it is flat too.
+					if (settingFolderStructure == ExportDialog.SettingFolderStructure.FolderStructure.None || _clickFinder || _contentIds[0].ContentType == ContentType.Content)
 					{
 						foreach (var content in ContentDict)
 						{
