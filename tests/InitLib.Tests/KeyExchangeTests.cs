@@ -74,6 +74,7 @@ namespace InitLib.Tests
             Assert.Null(Tool.GetKey(baseUri, out var useDefaultWebProxy));
             Assert.True(useDefaultWebProxy);
             Assert.Null(InitService.GetKey(baseUri));
+            Assert.True(InitService.UseDefaultWebProxy);
         }
     }
 }

@@ -40,18 +40,27 @@ namespace Torvivia.InitLib
                 {
                     var uri = new Uri(Path.Combine(baseUri.AbsoluteUri, "TorviviaInitService.svc"));
                     // Reuses the client only while it is usable and still points at the same
-                    // service address; a faulted or closed client is replaced.
+                    // service address; a faulted or closed client is replaced. Making a client
+                    // does not touch the network, so a new one calls the server once here.
                     if (_client == null || _client == null || (_client.State != CommunicationState.Created && _client.State != CommunicationState.Opening && _client.State != CommunicationState.Opened) || _client.Endpoint.Address.Uri != uri)
+                    {
                         _client = new TorviviaInitServiceClient("Init", new EndpointAddress(uri));
+                        ((BasicHttpBinding)_client.Endpoint.Binding).UseDefaultWebProxy |= backupDefaultProxy;
+                        _client.GetServerTimeUTC();
+                    }
 
                     return _client;
                 }
                 catch
                 {
-                    // On the first failure, retries once with the system proxy switched on; a
-                    // second failure, or no existing client, gives null.
+                    // On the first failure, closes the client and retries once with a new one
+                    // that has the system proxy switched on (the closed client's binding is not
+                    // carried over); a second failure, or no existing client, gives null.
                     if (_client != null && !backupDefaultProxy)
-                        ((BasicHttpBinding)_client.Endpoint.Binding).UseDefaultWebProxy = backupDefaultProxy = true;
+                    {
+                        _client.Abort();
+                        backupDefaultProxy = true;
+                    }
                     else
                         return null;
                 }
