@@ -53,13 +53,13 @@ namespace Torvivia.InitLib
                 }
                 catch
                 {
-                    // On the first failure, closes the client and retries once with a new one
-                    // that has the system proxy switched on (the closed client's binding is not
-                    // carried over); a second failure, or no existing client, gives null.
+                    // On the first failure, aborts the client and retries once with a new one
+                    // that has the system proxy switched on; a second failure, or no existing
+                    // client, gives null.
                     if (_client != null && !backupDefaultProxy)
                     {
+                        ((BasicHttpBinding)_client.Endpoint.Binding).UseDefaultWebProxy = backupDefaultProxy = true;
                         _client.Abort();
-                        backupDefaultProxy = true;
                     }
                     else
                         return null;
