@@ -433,12 +433,10 @@ namespace Torvivia.WindowsClient
 					if (_currentStatus == NodeStatus.None && status != NodeStatus.None)
 					{
 						_currentStatus = status;
-						// The plain text is captured once, so the status-decorated text is never
-						// saved as the text to restore.
-						if (_initialNodeText.IsNullOrEmpty())
-						{
-							_initialNodeText = Text;
-						}
+						// The plain text is captured each time the node turns busy, so a name
+						// changed since its last load is the one restored; this branch runs only
+						// while the node is not busy, so the text is not the status-decorated one.
+						_initialNodeText = Text;
 						// The status resource is formatted with the current text, so the busy
 						// label is built from the node's own name.
 						newNodeText = ResourceStrings.Get("GroupControl.NodeStatus." + status).Format(Text);
