@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ClientTestKit;
@@ -234,6 +235,63 @@ namespace ClientSearch.Tests
             });
             WaitFor(() => named("Source").Length == 1);
             Assert.Equal(new[] { target }, named("Source"));
+        }
+
+        [Fact]
+        public void ARenamedFolderKeepsItsNewNameWhenItLoadsAgain()
+        {
+            var group = _main.NewGroup("Rename group");
+            var shelf = _main.NewMagnet(group.Id, "Shelf");
+            var source = _main.NewMagnet(group.Id, "Source");
+            var doc = _main.NewDoc(group.Id, "letter.txt");
+            lock (_main.Store.Sync)
+                _main.Store.AttachedTo(_main.NewMagnet(group.Id, "March", parentId: _main.NewMagnet(group.Id, "2024", parentId: source))).Add(doc);
+            var control = OpenGroup(group);
+            var toolbox = Ui.Run(() => Field<ToolboxControl>(Window, "toolboxControl"));
+            WaitFor(() => Node(control, "Shelf") != null && Node(control, "Source") != null);
+            Func<Guid, Guid> under = parent => { lock (_main.Store.Sync) return _main.Store.Magnets.Values.SingleOrDefault(m => m.ParentMagnetId == parent)?.Id ?? Guid.Empty; };
+            Func<Guid, TreeNode> folder = id => All(Field<TreeView>(control, "treeView").Nodes).FirstOrDefault(n => (n.GetType().GetProperty("ToolboxItem")?.GetValue(n) as TorviviaMagnet)?.Id == id);
+
+            // The copy stands in the tree without its sub-folders; selected, it loads them.
+            Ui.Run(() =>
+            {
+                RunMenu(Node(control, "Source"), "MenuItem.Clipboard");
+                RunMenu(Node(control, "Shelf"), "MenuItem.CopyMagnetsFromClipboard");
+            });
+            WaitFor(() => folder(under(shelf)) != null);
+            var copy = under(shelf);
+            Ui.Run(() => Call(control, "SelectNode", folder(copy), ToolboxTab.None));
+            WaitFor(() => folder(under(copy)) != null && !(bool)folder(copy).GetType().GetProperty("IsWorking").GetValue(folder(copy)));
+
+            // Renamed in its properties.
+            Ui.On<InputDialog>(d =>
+            {
+                IEnumerable<Control> below(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(below(x)));
+                var name = below(d).OfType<LanbeVo.AutoCompleteComboBox>().Single();
+                name.Text = "Archive";
+                name.Refresh();
+                Ui.Click(d, "okButton");
+            });
+            Ui.Run(() =>
+            {
+                Window.Toolbox.Show((IToolboxItem)folder(copy).GetType().GetProperty("ToolboxItem").GetValue(folder(copy)), null, false, ToolboxTab.Properties);
+                Call(toolbox, "EditProperty", Field<ListView>(toolbox, "lvProps").Items.Cast<ListViewItem>()
+                    .First(i => i.Tag?.GetType().GetField("Tag", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(i.Tag) is NameProperty));
+            });
+            WaitFor(() => folder(copy).Text == "Archive");
+
+            // The document's copied folder, opened from its See-also tab, loads the renamed folder again on its way.
+            var march = under(under(copy));
+            var content = Item<TorviviaContent>(doc);
+            Ui.Run(() =>
+            {
+                Window.Toolbox.Show(content, null, false, ToolboxTab.SeeAlso);
+                var tree = Field<TreeView>(toolbox, "seeAlsoTreeView");
+                tree.SelectedNode = All(tree.Nodes).First(n => n.Tag is MagnetAttachment a && a.MagnetId == march);
+                Call(toolbox, "SeeAlsoTreeViewMouseDoubleClick", tree, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+            });
+            Assert.Same(Ui.Run(() => folder(march)), Ui.Run(() => Field<TreeView>(control, "treeView").SelectedNode));
+            Assert.Equal("Archive", Ui.Run(() => folder(copy).Text));
         }
     
         [Fact]
