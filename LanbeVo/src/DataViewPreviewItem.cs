@@ -343,6 +343,13 @@ namespace LanbeVo
 			_dragEntered = false;
 		}
 
+		protected override void OnDragDrop(DragEventArgs e)
+		{
+			// A drop ends the drag without a DragLeave, so the next drag's enter reaches the host.
+			_dragEntered = false;
+			base.OnDragDrop(e);
+		}
+
 		protected override void OnPreviewKeyDown(PreviewKeyDownEventArgs e)
 		{
 			base.OnPreviewKeyDown(e);
