@@ -159,9 +159,11 @@ namespace LanbeVo
 			Row = item;
 			SetName();
 			SetSortValue();
-			// SetImage adds its argument to the current index, so 0 reloads the current page
-			// rather than resetting to the first.
+			// SetImage adds its argument to the current index, so 0 reloads the current page; an
+			// index past the new row's last page falls back to the first, as in OnRowImageChanged.
+			if (_currentPageIndex >= Row.NumberOfPages) _currentPageIndex = 0;
 			SetImage(0);
+			SetButtonVisibility();
 		}
 
 		private void AddEvents(IDataRow row = null)

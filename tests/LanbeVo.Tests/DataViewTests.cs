@@ -30,6 +30,8 @@ namespace LanbeVo.Tests
 			public readonly Guid Id;
 			public readonly Events Events = new Events();
 			public DataViewFormatProvider SeenFormat;
+			public int Pages = 1;
+			public int? AskedPage;
 
 			public Row(string name, Guid id = default(Guid))
 			{
@@ -38,7 +40,7 @@ namespace LanbeVo.Tests
 			}
 
 			public IRowId RowId { get { return new DataViewRowId(Id); } }
-			public int NumberOfPages { get { return 1; } }
+			public int NumberOfPages { get { return Pages; } }
 			public string RowName { get; private set; }
 			public RowEventsContainer RowEvents { get { return Events; } }
 
@@ -46,6 +48,7 @@ namespace LanbeVo.Tests
 			{
 				// Like the client's rows: previews and icons come in the size the view type names.
 				var size = viewType == DataViewType.Details ? 16 : (int)viewType;
+				AskedPage = pageIndex;
 				return new Bitmap(size, size);
 			}
 
@@ -289,6 +292,28 @@ namespace LanbeVo.Tests
 				var preview = view.Controls.OfType<DataViewPreview>().Single();
 				var item = preview.Controls.OfType<DataViewItem>().First();
 				Assert.Contains("a renamed", item.Controls.OfType<Label>().Select(l => l.Text));
+			}
+		}
+
+		[Fact]
+		public void AnUpdatedRowWithFewerPagesShowsItsFirstPageWithoutArrows()
+		{
+			var rows = new[] { new Row("a") { Pages = 3 } };
+			var view = new DataView { InitialViewType = DataViewType.LargePreview };
+			using (Show(view, new Provider(rows)))
+			{
+				var tile = view.Controls.OfType<DataViewPreview>().Single().Controls.OfType<DataViewPreviewItem>().Single();
+				Func<string, Button> arrow = name => (Button)tile.Controls.Find(name, true).Single();
+				// The pointer over the tile's picture, and two clicks on the next arrow to the last page.
+				Call(tile.Controls.OfType<PictureBox>().Single(), typeof(Control), "OnMouseEnter", EventArgs.Empty);
+				arrow("nextButton").PerformClick();
+				arrow("nextButton").PerformClick();
+				Assert.Equal(2, rows[0].AskedPage);
+				// As after a new version of one page: the row comes again with the same id.
+				var newer = new Row("a", rows[0].Id);
+				view.UpdateItem(newer);
+				Assert.Equal(0, newer.AskedPage);
+				Assert.False(arrow("prevButton").Visible);
 			}
 		}
 
