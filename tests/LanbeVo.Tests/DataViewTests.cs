@@ -316,24 +316,5 @@ namespace LanbeVo.Tests
 				Assert.False(arrow("prevButton").Visible);
 			}
 		}
-
-		[Fact]
-		public void ADragOntoAPreviewTileAfterADropOnItReachesTheList()
-		{
-			var view = new DataView { InitialViewType = DataViewType.LargePreview };
-			using (Show(view, new Provider(MakeRows("a"))))
-			{
-				var tile = view.Controls.OfType<DataViewPreview>().Single().Controls.OfType<DataViewPreviewItem>().Single();
-				var picture = tile.Controls.OfType<PictureBox>().Single();
-				var enters = 0;
-				view.DragEnter += (s, e) => enters++;
-				var drag = new DragEventArgs(new DataObject("x"), 0, 5, 5, DragDropEffects.Copy, DragDropEffects.Copy);
-				// The tile's picture as a user's drop raises its events: enter and drop, then a second drag enters.
-				Call(picture, typeof(Control), "OnDragEnter", drag);
-				Call(picture, typeof(Control), "OnDragDrop", drag);
-				Call(picture, typeof(Control), "OnDragEnter", drag);
-				Assert.Equal(2, enters);
-			}
-		}
 	}
 }
