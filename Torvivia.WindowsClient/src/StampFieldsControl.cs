@@ -580,13 +580,13 @@ namespace Torvivia.WindowsClient
                                          {
                                              // The editor starts from the field's own selection,
                                              // or from the definition's defaults when the field
-                                             // has none. MaxSelect 0 allows any number of nodes;
-                                             // any other value allows one. When inner nodes aren't
+                                             // has none. MaxSelect 1 allows one node; any other
+                                             // value allows several. When inner nodes aren't
                                              // selectable, only the lowest nodes can be picked.
                                              var selectionValue = new SelectionValue(spd, true, sf.DefaultSelectedIds ?? spd.DefaultSelectedIds)
                                                                   {
                                                                       SelectionStyle = spd.InnerNodeSelectable ? SelectionStyle.All : SelectionStyle.Endpoints,
-                                                                      SelectionAmount = spd.MaxSelect == 0 ? SelectionAmount.Multi : SelectionAmount.Single
+                                                                      SelectionAmount = spd.MaxSelect == 1 ? SelectionAmount.Single : SelectionAmount.Multi
                                                                   };
 
                                              using (var editor = new InputDialog(selectionValue.Control)

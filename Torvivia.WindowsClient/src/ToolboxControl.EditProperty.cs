@@ -667,12 +667,12 @@ namespace Torvivia.WindowsClient
                     if (selectionDef == null)
                         return;
 
-                    // MaxSelect 0 means unlimited and gives multi-select. Any other value gives
-                    // single selection in this control.
+                    // MaxSelect 1 gives single selection in this control. Any other value (0 means
+                    // unlimited) gives multi-select.
                     var selectionValue = new SelectionValue(selectionProperty.PropertyDefinition, true, selectionProperty.SelectedIds)
                     {
                         SelectionStyle = selectionDef.InnerNodeSelectable ? SelectionStyle.All : SelectionStyle.Endpoints,
-                        SelectionAmount = (selectionDef.MaxSelect == 0) ? SelectionAmount.Multi : SelectionAmount.Single
+                        SelectionAmount = (selectionDef.MaxSelect == 1) ? SelectionAmount.Single : SelectionAmount.Multi
                     };
 
                     // The help text and description switch to the singular wording only when

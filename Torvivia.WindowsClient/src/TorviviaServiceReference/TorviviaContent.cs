@@ -1941,7 +1941,7 @@ namespace Torvivia.WindowsClient.TorviviaServiceReference
                                 {
                                     selectedIds = selProp.DefaultSelectedIds;
                                 }
-                                var input = new SelectionValue(selProp, true, selectedIds) { SelectionStyle = selProp.InnerNodeSelectable ? SelectionStyle.All : SelectionStyle.Endpoints, SelectionAmount = selProp.MaxSelect == 0 ? SelectionAmount.Multi : SelectionAmount.Single };
+                                var input = new SelectionValue(selProp, true, selectedIds) { SelectionStyle = selProp.InnerNodeSelectable ? SelectionStyle.All : SelectionStyle.Endpoints, SelectionAmount = selProp.MaxSelect == 1 ? SelectionAmount.Single : SelectionAmount.Multi };
                                 using (var prop = new InputDialog(input.Control)
                                 {
                                     DialogTitle = string.Format(ResourceStrings.Get("StampInputDialog.Title"), stamp.Name),
