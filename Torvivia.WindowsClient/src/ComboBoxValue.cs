@@ -42,8 +42,8 @@ namespace Torvivia.WindowsClient
         }
 
         /// <summary>
-        /// Builds the control if needed; an id not in the list selects a default KeyValuePair with
-        /// an empty key and null text.
+        /// Builds the control if needed; an id that is not an item of it (not in the list, or a
+        /// separator's) keeps the current selection.
         /// </summary>
         public void SetSelected(Guid id)
         {
@@ -51,7 +51,7 @@ namespace Torvivia.WindowsClient
                 return;
             var value = _values.Find(v => v.Key == id);
             var cb = Control as ComboBox;
-            if (cb != null)
+            if (cb != null && cb.Items.Contains(value))
                 cb.SelectedItem = value;
         }
 
